@@ -1,0 +1,282 @@
+using System;
+using System.Xml.Serialization;
+
+using GARVOVAN.FileIO;
+using GARVOVAN.Profile.Utilities.Core;
+
+namespace GARVOVAN.Profile.Utilities.Logs
+{
+    /// <summary>
+    /// Velocity parameters for a combo device
+    /// </summary>
+    public class ComboVelocityParameters : ComboParameters
+    {
+        #region Variables
+        /// <summary>
+        /// Sensitivity
+        /// </summary>
+        private int sensitivity = 10;
+        
+        /// <summary>
+        /// Velocity direction in xml
+        /// </summary>
+        private short direction;
+        
+        /// <summary>
+        /// Duration in seconds
+        /// </summary>
+        private float duration = 3.0f;
+        
+        /// <summary>
+        /// Maximum distance in inches
+        /// </summary>
+        private float maximum;
+        
+        /// <summary>
+        /// Flow type
+        /// </summary>
+        private short flowType;
+
+        /// <summary>
+        /// DAC Gain in dB
+        /// </summary>
+        private float dacGain;
+
+        /// <summary>
+        /// Ping amplitude in db
+        /// </summary>
+        private float pingAmplitude;
+
+        /// <summary>
+        /// Transducer frequency in MHz
+        /// </summary>
+        private float frequency = 1f;
+        #endregion
+
+        #region Constructors
+        /// <summary>
+        /// Constructor from a device
+        /// </summary>
+        /// <param name="device">Device</param>
+        public ComboVelocityParameters(Device device)
+        {
+            // The setter runs first and only allows the COMBO1, COMBO3 and PEAK_SF families, so
+            // the branches below cover every accepted type.
+            ComboDevice = (short)device.Type;
+
+            // The casts below need a description, so a device without one is rejected here.
+            if (device.Description == null)
+                throw new ArgumentNullException("Device description is null");
+
+            // Each branch casts the description to its concrete type. A description of another
+            // type throws InvalidCastException.
+            this.monitoringPoint = device.MonitoringPoint;
+            // Duration is not read from the description, so it keeps its 3-second default on this
+            // path.
+            if (device.Type == DeviceTypes.COMBO1 || device.Type == DeviceTypes.COMBO1_2G)
+            {
+                Device8kCombo1 d = (Device8kCombo1)device.Description;
+                this.temperatureSensor = (ComboWhichTemperature)d.TemperatureSensor;
+                this.sensitivity = d.VelocitySensitivity;
+                this.direction = d.VelocityDirection;
+                this.flowType = d.VelocityFlowType;
+                this.maximum = d.VelocityMaximum;
+                this.storeData = d.VelocityStoreData;
+                this.enable = d.VelocityEnable;
+                this.frequency = d.VelocityFrequency;
+                this.dacGain = d.VelocityDacGain;
+                this.pingAmplitude = d.VelocityPingAmplitude;
+                this.channel = d.SensorChannel;
+            }
+            else if (device.Type == DeviceTypes.PEAK_SF || device.Type == DeviceTypes.PEAK_SF_2G)
+            {
+                Device8kPeakSF d = (Device8kPeakSF)device.Description;
+                this.temperatureSensor = (ComboWhichTemperature)d.TemperatureSensor;
+                this.sensitivity = d.VelocitySensitivity;
+                this.direction = d.VelocityDirection;
+                this.flowType = d.VelocityFlowType;
+                this.maximum = d.VelocityMaximum;
+                this.storeData = d.VelocityStoreData;
+                this.enable = d.VelocityEnable;
+                this.frequency = d.VelocityFrequency;
+                this.dacGain = d.VelocityDacGain;
+                this.pingAmplitude = d.VelocityPingAmplitude;
+                this.channel = d.SensorChannel;
+            }
+            else
+            {
+                Device8kCombo3 d = (Device8kCombo3)device.Description;
+                this.temperatureSensor = (ComboWhichTemperature)d.TemperatureSensor;
+                this.sensitivity = d.VelocitySensitivity;
+                this.direction = d.VelocityDirection;
+                this.flowType = d.VelocityFlowType;
+                this.maximum = d.VelocityMaximum;
+                this.storeData = d.VelocityStoreData;
+                this.enable = d.VelocityEnable;
+                this.frequency = d.VelocityFrequency;
+                this.dacGain = d.VelocityDacGain;
+                this.pingAmplitude = d.VelocityPingAmplitude;
+                this.channel = d.SensorChannel;
+            }
+        }
+
+        /// <summary>
+        /// Constructor from parameters
+        /// </summary>
+        /// <param name="type">Device type</param>
+        /// <param name="monPt">Monitoring point</param>
+        /// <param name="velTempSensor">Temperature sensor</param>
+        /// <param name="velSensitivity">Velocity sensitivity</param>
+        /// <param name="velDirection">Comm-value of velocity direction</param>
+        /// <param name="velFlowType">Comm-value of flow type</param>
+        /// <param name="velDuration">Ping duration in seconds</param>
+        /// <param name="velMaximum">Maximum distance in inches</param>
+        /// <param name="velDacGain">DAC gain in dB</param>
+        /// <param name="velPingAmp">Ping amplitude in dB</param>
+        /// <param name="velFrequency">Transducer frequency in MHz</param>
+        /// <param name="velStoreData">Flag to store data?</param>
+        /// <param name="velEnable">Flag to enable?</param>
+        /// <param name="velChannel">Velocity channel</param>
+        public ComboVelocityParameters(DeviceTypes type,
+            int monPt,
+            ComboWhichTemperature velTempSensor,
+            int velSensitivity,
+            short velDirection,
+            short velFlowType,
+            float velDuration,
+            float velMaximum,
+            float velDacGain,
+            float velPingAmp,
+            float velFrequency,
+            bool velStoreData,
+            bool velEnable,
+            short velChannel)
+        {
+            // This goes through the validating setter, so an unsupported type throws before any
+            // other field is set.
+            this.ComboDevice = (short)type;
+
+            this.monitoringPoint = monPt;
+            this.sensitivity = velSensitivity;
+            this.direction = velDirection;
+            this.flowType = velFlowType;
+            this.duration = velDuration;
+            this.maximum = velMaximum;
+            this.frequency = velFrequency;
+            this.storeData = velStoreData;
+            this.enable = velEnable;
+            this.dacGain = velDacGain;
+            this.pingAmplitude = velPingAmp;
+            this.channel = velChannel;
+        }
+
+        /// <summary>
+        /// Default constructor for serialization
+        /// </summary>
+        public ComboVelocityParameters()
+            : base()
+        {
+        }
+        #endregion
+
+        #region GettersAndSetters
+        /// <summary>
+        /// Combo device type
+        /// </summary>
+        public override short ComboDevice
+        {
+            get { return this.comboDevice; }
+            // ULTRA and PROFILER types are rejected here even though the temperature parameters
+            // accept them.
+            set 
+            {
+                switch ((DeviceTypes)value)
+                {
+                    case DeviceTypes.COMBO1:
+                    case DeviceTypes.COMBO3:
+                    case DeviceTypes.PEAK_SF:
+                    case DeviceTypes.COMBO1_2G:
+                    case DeviceTypes.COMBO3_2G:
+                    case DeviceTypes.PEAK_SF_2G:
+                        this.comboDevice = value;
+                        break;
+                    default:
+                        throw new Exception("Device type must be a combo 1 or 3 device.");
+                }
+            }
+        }
+
+        /// <summary>
+        /// Sensitivity
+        /// </summary>
+        public int Sensitivity
+        {
+            get { return sensitivity; }
+            set { sensitivity = value; }
+        }
+
+        /// <summary>
+        /// Velocity direction in xml
+        /// </summary>
+        public short Direction
+        {
+            get { return direction; }
+            set { direction = value; }
+        }
+
+        /// <summary>
+        /// Flow type
+        /// </summary>
+        public short FlowType
+        {
+            get { return flowType; }
+            set { flowType = value; }
+        }
+
+        /// <summary>
+        /// Duration in seconds
+        /// </summary>
+        public float Duration
+        {
+            get { return duration; }
+            set { duration = value; }
+        }
+
+        /// <summary>
+        /// Maximum distance in inches
+        /// </summary>
+        public float Maximum
+        {
+            get { return maximum; }
+            set { maximum = value; }
+        }
+
+        /// <summary>
+        /// Gets or sets dac gain in dB
+        /// </summary>
+        public float DacGain
+        {
+            get { return this.dacGain; }
+            set { this.dacGain = value; }
+        }
+
+        /// <summary>
+        /// Gets or sets ping amplitude in dB
+        /// </summary>
+        public float PingAmplitude
+        {
+            get { return this.pingAmplitude; }
+            set { this.pingAmplitude = value; }
+        }
+
+        /// <summary>
+        /// Gets or sets frequency in mhz
+        /// </summary>
+        public float Frequency
+        {
+            get { return this.frequency; }
+            set { this.frequency = value; }
+        }
+        #endregion
+    }
+}

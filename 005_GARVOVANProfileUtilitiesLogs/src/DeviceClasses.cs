@@ -1,0 +1,49 @@
+using System.Xml.Serialization;
+
+namespace GARVOVAN.Profile.Utilities.Logs
+{
+    /// <summary>
+    /// Device classes
+    /// </summary>
+    public enum DeviceClass
+    {
+        /// <summary>
+        /// Ultrasonic sensor
+        /// </summary>
+        Ultrasonic,
+        /// <summary>
+        /// Velocity sensor
+        /// </summary>
+        Velocity,
+        /// <summary>
+        /// Pressure sensor
+        /// </summary>
+        Pressure,
+        /// <summary>
+        /// Rain gauge
+        /// </summary>
+        Rain
+    }
+
+    /// <summary>
+    /// Members take the default values 0, 1 and 2, so their order matters if they are stored as
+    /// numbers.
+    /// </summary>
+    public enum QualityRating
+    {
+        Good,
+        Poor, 
+        Bad 
+    }
+
+    /// <summary>
+    /// Members take the default values 0, 1 and 2, so their order matters if they are stored as
+    /// numbers.
+    /// </summary>
+    public enum ConfidenceLevel
+    {
+        High,
+        Medium,
+        Low 
+    }
+}

@@ -1,0 +1,237 @@
+using System;
+using System.Collections;
+
+using GARVOVAN.FileIO;
+using GARVOVAN.Profile.Utilities.Core;
+
+namespace GARVOVAN.Profile.Utilities.Logs
+{
+	/// <summary>
+	/// Flow Device Parameters
+	/// </summary>
+	public class FlowX6Parameters : DeviceParameters
+	{
+		private string depthType;
+		private string velocityType;
+		private string flowType;
+
+
+		#region Constructors and Destructors
+
+		public FlowX6Parameters(Device device, ArrayList devices)
+		{
+			// The checks run in this order so that the cast of Description below cannot fail on a
+			// null device or a non-flow type.
+			if (device == null)
+			{
+				throw new ArgumentNullException("Flow device is null");
+			}
+
+			if (device.Description == null)
+			{
+				throw new ArgumentNullException("Flow device description is null");
+			}
+
+			if (device.Type != DeviceTypes.Flow && device.Type != DeviceTypes.FlowInverted)
+			{
+				throw new ArgumentOutOfRangeException("Type", device.Type, @"Device type must be flow");
+			}
+
+			// Throws InvalidCastException if a flow-type device carries a different description
+			// class.
+			DeviceX6Flow flow = (DeviceX6Flow)device.Description;
+			this.monitoringPoint = device.MonitoringPoint;
+			// The stored text is the enum name, so renaming an enum member changes what is saved
+			// and shown.
+			flowType = ((FlowDeviceFlowType)flow.FlowType).ToString();
+			// Both lookups scan the same device list and leave the type null when no sensor
+			// matches.
+			GetFlowDepthType((FlowDeviceDepthType)flow.DepthType, devices);
+			GetFlowVelocityType((FlowDeviceVelocityType)flow.VelocityType, devices);
+		}
+
+		/// <summary>
+		/// Parameterless constructor for XML deserialization; all three types stay null until set.
+		/// </summary>
+		public FlowX6Parameters()
+		{
+		}
+		#endregion
+
+		#region Properties
+
+		public string DepthType
+		{
+			get { return depthType; }
+			set { depthType = value; }
+		}
+
+		public string VelocityType
+		{
+			get { return velocityType; }
+			set { velocityType = value; }
+		}
+
+		public string FlowType
+		{
+			get { return flowType; }
+			set { flowType = value; }
+		}
+		
+		#endregion
+
+		#region Methods
+
+		/// <summary>
+		/// Ultrasonic depth types are resolved by searching the devices for the sensor on the
+		/// matching channel. Pressure and Unidepth types are named directly. Any other type leaves
+		/// depthType null.
+		/// </summary>
+		private void GetFlowDepthType(FlowDeviceDepthType type, ArrayList devices)
+		{
+			switch (type)
+			{
+				case FlowDeviceDepthType.Ultra1:
+				case FlowDeviceDepthType.Ultra2:
+				{
+					// Every item is cast to Device, so a list holding any other type throws. A
+					// null list throws only for ultrasonic types.
+					foreach (Device device in devices)
+					{
+						switch (device.Type)
+						{
+							case DeviceTypes.UltraCombo1:
+							case DeviceTypes.UltraCombo1Inverted:
+							{
+								Device8kCombo1 sensor = (Device8kCombo1)device.Description;
+								// Channel 1 matches Ultra1 and channel 2 matches Ultra2; the label
+								// is the same for either channel.
+								if ((sensor.SensorChannel == 1 && type == FlowDeviceDepthType.Ultra1) ||
+									(sensor.SensorChannel == 2 && type == FlowDeviceDepthType.Ultra2))
+								{
+									depthType = @"Upward Ultrasonic 1";	
+								}
+								break;
+							}
+							case DeviceTypes.PeakVelocity:
+							case DeviceTypes.PeakVelocityInverted:
+							{	
+								Device8kPeakSF sensor = (Device8kPeakSF)device.Description;
+								if ((sensor.SensorChannel == 1 && type == FlowDeviceDepthType.Ultra1) ||
+									(sensor.SensorChannel == 2 && type == FlowDeviceDepthType.Ultra2))
+								{
+									depthType = @"Upward Ultrasonic 1";	
+								}
+								break;
+							}
+							case DeviceTypes.Surface3:
+							case DeviceTypes.SurfaceCombo3:
+							{
+								Device8kCombo3 sensor = (Device8kCombo3)device.Description;
+								if ((sensor.SensorChannel == 1 && type == FlowDeviceDepthType.Ultra1) ||
+									(sensor.SensorChannel == 2 && type == FlowDeviceDepthType.Ultra2))
+								{
+									depthType = @"Smart Depth 3";	
+								}
+								break;
+							}
+							case DeviceTypes.Surface3Inverted:
+							case DeviceTypes.SurfaceCombo3Inverted:
+							{
+								// The inverted surface types carry a Device8kUltra description
+								// rather than Device8kCombo3.
+								Device8kUltra sensor = (Device8kUltra)device.Description;
+								if ((sensor.SensorChannel == 1 && type == FlowDeviceDepthType.Ultra1) ||
+									(sensor.SensorChannel == 2 && type == FlowDeviceDepthType.Ultra2))
+								{
+									depthType = @"Smart Depth 3";	
+								}
+								break;
+							}
+						}
+						// Stops at the first match, so when several sensors share a channel the
+						// earliest one in the list wins.
+						if (depthType != null)
+						{
+							break;
+						}
+					}
+					break;
+				}
+				case FlowDeviceDepthType.Pressure1:
+				case FlowDeviceDepthType.Pressure2:
+				{
+					// Both pressure channels give the same label.
+					depthType = "Pressure 1";
+					break;
+				}
+				case FlowDeviceDepthType.Unidepth1:
+				{
+					depthType = "Unidepth 1";
+					break;
+				}
+				case FlowDeviceDepthType.Unidepth2:
+				{
+					depthType = "Unidepth 2";
+					break;
+				}
+			}
+		}
+
+
+		/// <summary>
+		/// Unlike the depth lookup, this always scans the list whatever the velocity type, so a
+		/// null list always throws here. Inverted surface devices are not checked, so they never
+		/// set a velocity type.
+		/// </summary>
+		private void GetFlowVelocityType(FlowDeviceVelocityType type, ArrayList devices)
+		{
+			foreach (Device device in devices)
+			{
+				switch (device.Type)
+				{
+					case DeviceTypes.UltraCombo1:
+					case DeviceTypes.UltraCombo1Inverted:
+					{
+						Device8kCombo1 sensor = (Device8kCombo1)device.Description;
+						if ((sensor.SensorChannel == 1 && type == FlowDeviceVelocityType.PeakVelocity1) ||
+							(sensor.SensorChannel == 2 && type == FlowDeviceVelocityType.PeakVelocity2))
+						{
+							velocityType = "Peak Velocity 1";	
+						}
+						break;
+					}
+					case DeviceTypes.PeakVelocity:
+					case DeviceTypes.PeakVelocityInverted:
+					{	
+						Device8kPeakSF sensor = (Device8kPeakSF)device.Description;
+						if ((sensor.SensorChannel == 1 && type == FlowDeviceVelocityType.PeakVelocity1) ||
+							(sensor.SensorChannel == 2 && type == FlowDeviceVelocityType.PeakVelocity2))
+						{
+							velocityType = "Peak Velocity 1";	
+						}
+						break;
+					}
+					case DeviceTypes.Surface3:
+					case DeviceTypes.SurfaceCombo3:
+					{
+						Device8kCombo3 sensor = (Device8kCombo3)device.Description;
+						if ((sensor.SensorChannel == 1 && type == FlowDeviceVelocityType.PeakVelocity1) ||
+							(sensor.SensorChannel == 2 && type == FlowDeviceVelocityType.PeakVelocity2))
+						{
+							velocityType = "Surface Velocity 3";	
+						}
+						break;
+					}
+				}
+				// Stops at the first matching sensor; if none matches, velocityType stays null.
+				if (velocityType != null)
+				{
+					break;
+				}
+			}
+		}
+
+		#endregion
+	}
+}

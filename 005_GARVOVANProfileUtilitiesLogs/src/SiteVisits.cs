@@ -1,0 +1,18 @@
+using System.Xml.Serialization;
+
+namespace GARVOVAN.Profile.Utilities.Logs
+{
+    // include this class and derived classes so XmlSerializer knows about it
+    [XmlInclude(typeof(SiteVisit))]
+    public class SiteVisits : Logs
+    {
+        #region Constructor
+
+        // needed by XmlSerializer
+        public SiteVisits()
+        {
+        }
+
+        #endregion
+    }
+}

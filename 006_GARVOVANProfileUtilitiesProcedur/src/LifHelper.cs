@@ -1,0 +1,264 @@
+using System;
+using GARVOVAN.FileIO;
+
+namespace GARVOVAN.Profile.Utilities.Procedures
+{
+    /// <summary>
+    /// Static lookups over a Lif site configuration; every method throws ArgumentNullException when
+    /// the Lif or device passed in is null.
+    /// </summary>
+    internal class LifHelper
+    {
+        /// <summary>
+        /// Number of transducer pair offsets read per device; GetAllElectronicOffsets always
+        /// returns arrays of exactly this length.
+        /// </summary>
+        public const int MaxPairs = 12;
+
+        public static Array GetMonitoringPoints(Lif lif)
+        {
+            if (lif == null)
+                throw new ArgumentNullException("Lif", "Lif cannot be null");
+
+            return lif.MonitoringPoints;
+        }
+
+        /// <summary>
+        /// Returns the first monitoring point whose number matches, or null when none match or the
+        /// Lif has no points.
+        /// </summary>
+        public static MonitoringPoint GetMonitoringPoint(Lif lif, short monitoringPointNumber)
+        {
+            MonitoringPoint result = null;
+
+            // check parameters
+            if (lif == null)
+                throw new ArgumentNullException("Lif", "Lif cannot be null");
+
+            Array points = GetMonitoringPoints(lif);
+            if ((points != null) && (points.Length > 0))
+            {
+                // The foreach casts each element to MonitoringPoint, so an element of any other
+                // type throws InvalidCastException.
+                foreach (MonitoringPoint point in points)
+                {
+                    if (point.monitoringPointNumber == monitoringPointNumber)
+                    {
+                        result = point;
+                        break;
+                    }
+                }
+            }
+
+            return result;
+        }
+
+        /// <summary>
+        /// Returns null for any device type not listed below rather than throwing, so callers must
+        /// check for a null result.
+        /// </summary>
+        public static float[] GetAllElectronicOffsets(Device device)
+        {
+            float[] result = null;
+
+            if (device == null)
+                throw new ArgumentNullException("Device", "Device is null");
+
+            if (device.Description == null)
+                throw new ArgumentNullException("Description", "Device description is null");
+
+            switch (device.Type)
+            {
+                case DeviceTypes.profile_x6_liquid_flow:
+                case DeviceTypes.profile_x6_ultra_sonic:
+                    {
+                        // The cast assumes the description matches the device type; a mismatched
+                        // description throws InvalidCastException.
+                        DeviceX6Ultra x6 = (DeviceX6Ultra)device.Description;
+                        result = new float[MaxPairs];
+                        for (short paircount = 0; paircount < MaxPairs; paircount++)
+                            result[paircount] = x6.get_Offsets(paircount);
+                        break;
+                    }
+
+                case DeviceTypes.profile_8k_combo3:
+                    {
+                        var cmb3 = (Device8kCombo3)device.Description;
+                        result = new float[MaxPairs];
+                        for (short paircount = 0; paircount < MaxPairs; paircount++)
+                            result[paircount] = cmb3.get_UltrasonicOffsets(paircount);
+                        break;
+                    }
+
+                case DeviceTypes.profile_8k_ultra:
+                    {
+                        var u8k = (Device8kUltra)device.Description;
+                        result = new float[MaxPairs];
+                        for (short paircount = 0; paircount < MaxPairs; paircount++)
+                            result[paircount] = u8k.get_UltrasonicOffsets(paircount);
+                        break;
+                    }
+            }
+
+            return result;
+        }
+
+        /// <summary>
+        /// Maps a pair number onto a zero-based offset index, skipping 6 and 11: pair 2 gives index
+        /// 0, pair 7 gives index 4 and pair 15 gives index 11. Any number outside the mapped set
+        /// falls back to index 0.
+        /// </summary>
+        public static float GetElectronicOffset(Device8kCombo3 cmb, short pairNumber)
+        {
+            short paircount = 0;
+            switch (pairNumber)
+            {
+                case 2:
+                    paircount = 0;
+                    break;
+                case 3:
+                    paircount = 1;
+                    break;
+                case 4:
+                    paircount = 2;
+                    break;
+                case 5:
+                    paircount = 3;
+                    break;
+                case 7:
+                    paircount = 4;
+                    break;
+                case 8:
+                    paircount = 5;
+                    break;
+                case 9:
+                    paircount = 6;
+                    break;
+                case 10:
+                    paircount = 7;
+                    break;
+                case 12:
+                    paircount = 8;
+                    break;
+                case 13:
+                    paircount = 9;
+                    break;
+                case 14:
+                    paircount = 10;
+                    break;
+                case 15:
+                    paircount = 11;
+                    break;
+            }
+
+            return cmb.get_UltrasonicOffsets(paircount);
+        }
+
+        /// <summary>
+        /// Uses the same pair-number-to-index mapping as the combo overload, with the same fallback
+        /// to index 0 for unmapped numbers.
+        /// </summary>
+        public static float GetElectronicOffset(Device8kUltra u, short pairNumber)
+        {
+            short paircount = 0;
+            switch (pairNumber)
+            {
+                case 2:
+                    paircount = 0;
+                    break;
+                case 3:
+                    paircount = 1;
+                    break;
+                case 4:
+                    paircount = 2;
+                    break;
+                case 5:
+                    paircount = 3;
+                    break;
+                case 7:
+                    paircount = 4;
+                    break;
+                case 8:
+                    paircount = 5;
+                    break;
+                case 9:
+                    paircount = 6;
+                    break;
+                case 10:
+                    paircount = 7;
+                    break;
+                case 12:
+                    paircount = 8;
+                    break;
+                case 13:
+                    paircount = 9;
+                    break;
+                case 14:
+                    paircount = 10;
+                    break;
+                case 15:
+                    paircount = 11;
+                    break;
+            }
+
+            return u.get_UltrasonicOffsets(paircount);
+        }
+
+        /// <summary>
+        /// Returns the first active device of the given type, or null; inactive devices of that
+        /// type are skipped.
+        /// </summary>
+        public static Device GetDevice(DeviceTypes deviceType, Lif lif)
+        {
+            Device result = null;
+
+            // check parameters
+            if (lif == null)
+                throw new ArgumentNullException("Lif", "Lif cannot be null");
+
+            Array devices = lif.Devices;
+            if (devices != null)
+            {
+                foreach (Device device in devices)
+                {
+                    if (device.Type == deviceType && device.Active)
+                    {
+                        result = device;
+                        break;
+                    }
+                }
+            }
+
+            return result;
+        }
+
+        /// <summary>
+        /// Same as the two-argument overload, but the device must also belong to the given
+        /// monitoring point.
+        /// </summary>
+        public static Device GetDevice(DeviceTypes deviceType, Lif lif, short monitoringPointNumber)
+        {
+            Device result = null;
+
+            // check parameters
+            if (lif == null)
+                throw new ArgumentNullException("Lif", "Lif cannot be null");
+
+            Array devices = lif.Devices;
+            if (devices != null)
+            {
+                foreach (Device device in devices)
+                {
+                    if (device.Type == deviceType && device.Active && device.MonitoringPoint == monitoringPointNumber)
+                    {
+                        result = device;
+                        break;
+                    }
+                }
+            }
+
+            return result;
+        }
+    }
+
+}

@@ -1,0 +1,71 @@
+using GARVOVAN.Profile.Utilities.Communications.Protocol;
+using GARVOVAN.Profile.Utilities.Logs;
+using GARVOVAN.FileIO;
+
+namespace GARVOVAN.Profile.Utilities.Procedures
+{
+	/// <summary>
+	/// The base ReadDevice
+	/// </summary>
+	public class ReadDevice : IReadDevice
+	{
+		#region Member Variables
+
+		protected int timeZoneOffset = 0;
+		protected SensorResults mResults;
+		#endregion
+
+		#region Events
+
+		/// <summary>
+		/// Virtual so subclasses can redeclare it; a subclass's override is a separate event, so
+		/// handlers must be attached to the concrete reader.
+		/// </summary>
+		public virtual event CommunicationStatusDelegate communicationStatus;
+
+        #endregion
+
+        #region Constructors
+
+        /// <summary>
+        /// tzOffset is a whole number of hours added to the local clock for result timestamps.
+        /// </summary>
+        protected ReadDevice(int tzOffset)
+        {
+            timeZoneOffset = tzOffset;
+        }
+		#endregion
+
+		#region Properties
+
+		/// <summary>
+		/// This is the results from the sensor reading.
+		/// </summary>
+		public SensorResults Results
+		{
+			get { return mResults; }
+			// Overwritten by each Read call in the derived readers.
+			set { mResults = value; }
+		}
+		#endregion
+
+		#region Methods
+
+		/// <summary>
+		/// This method reads the specified device.
+		/// </summary>
+		/// <param name="device">An Device object that is used to take the reading.  This must have a Yapp supported sensor.</param>
+		/// <returns>Results from sensor reading</returns>
+		public virtual SensorResults Read(GARVOVAN.FileIO.Device device)
+		{
+			// The base class reads nothing; derived readers supply the device-specific exchange.
+			return null;
+		}
+        public virtual float ReadValue(Device device)
+		{
+			return 0;
+		}
+        #endregion
+
+    }   // end of the class
+}   // end of the namespace
