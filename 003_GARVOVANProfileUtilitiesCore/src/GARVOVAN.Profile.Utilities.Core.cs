@@ -63,7 +63,32 @@ namespace GARVOVAN.Profile.Utilities.Core
 		/// <summary>
 		/// Unsupported
 		/// </summary>
-		Unsupported = 99
+		Unsupported = 99,
+
+		// Names the other parts read for the members above.
+		IT_PIPE = Pipe,
+		IT_FLUME = Flume,
+		IT_WEIR = Weir,
+		IT_STREAM = Stream,
+		IT_RAIN = Rain,
+		Primary = Pipe,
+		Pipeline = Pipe,
+		Detailed = Pipe,
+		Circular = Pipe,
+		Unknown = None,
+
+		// Channel shapes and lookup table installations.
+		Rectangular = 9,
+		Area_Velocity = 10,
+		Trapezoidal = 11,
+		LookupTable = 12,
+
+		// Installation of a monitor kind.
+		TritonPlus = 20,
+		Echo = 21,
+		Illuminator = 22,
+		FlowShark = 23,
+		RainAlert = 24,
 	}
 
 	#endregion
@@ -705,7 +730,208 @@ namespace GARVOVAN.Profile.Utilities.Core
         /// <summary>
         /// Echo Modem
         /// </summary>
-        EchoModem = 10003
+        EchoModem = 10003,
+
+        // Names the other parts read for the members above: each one is the same device.
+        TritonPeak = PeakCombo1,
+        EchoPeak = PeakCombo2,
+        TritonAvGated = AVGated1,
+        EchoAvGated = AVGated2,
+        TritonSurface = SurfaceCombo1,
+        EchoSurface = SurfaceCombo2,
+        EchoBasic = SurfaceCombo2,
+        TritonSmartBat = TritonSmartBat1,
+        EchoSmartBat = TritonSmartBat2,
+        TritonPeakSlimLine = PeakSL1,
+        EchoPeakSlimLine = PeakSL2,
+        TritonLongRangeDepth = LongRangeDepth1,
+        EchoLongRangeDepth = LongRangeDepth2,
+        EchoLongRangeDepth2 = LongRangeDepth2,
+        TritonFlowLoss = FlowLoss1,
+        EchoFlowLoss = FlowLoss2,
+        TritonAlarms = EchoAlarm1,
+        EchoAlarms = EchoAlarm2,
+        EchoAlarmRainGauge = EchoAlarm2,
+        EchoAlarmRev2 = EchoAlarm2,
+        EchoLongRangeDepthAlarm = EchoAlarm1,
+        TritonDataDelivery = EchoDataDelivery,
+        TritonClock = Clock,
+        X0271 = EchoClock,
+        TritonXIO = XIO,
+        TritonExpanderIO = XIO,
+        Device8kNativeXIO = XIO,
+        TritonInclinometer = Inclinometer,
+        TritonModem = EchoModem,
+        TritonPlusAnalog = TritonAnalog,
+        AnalogIn = TritonAnalog,
+        AnalogInput = Analog,
+        Battery = EchoBattery,
+        EchoBatteryVoltage = EchoBattery,
+        Rain = RainGauge,
+        SamplerManager = Sampler,
+        AutoSampler = Sampler,
+        FTPDiag = FtpDiagnostics,
+        TRITON_MLI = DeviceMLI,
+        DeprecatedMLI = DeviceMLI,
+        UltrasonicDepth = Ultra,
+        UltrasonicSmall = Ultra,
+        UltrasonicDepth2 = Ultra2,
+        DPressure = Pressure,
+        PressureSmall = Pressure,
+        Pressure6k = X6Pressure,
+        RainMini = RainGauge,
+        VelocityMini = Velocity,
+
+        // The types that the XmlConfiguration devices set (TritonPeak, TritonAvGated, ...).
+        DepthVelocityAndPressure = PeakCombo1,
+        ReferenceIntegrator = PeakCombo2,
+        DT_TRITON_AVG_COMBO = AVGated1,
+        DT_TRITON_SB_COMBO = AVGated2,
+        DT_TRITON_SURFACE_COMBO = SurfaceCombo1,
+        DT_TRITON_SURFACE_SB_COMBO = SurfaceCombo2,
+        DT_TRITON_SMART_BAT_COMBO = TritonSmartBat1,
+        DT_TRITON_SMART_BAT_SB_COMBO = TritonSmartBat2,
+        PeakSlimLine = PeakSL1,
+        DepthSensor = LongRangeDepth1,
+
+        // Channel 1 and channel 2 names of the combination sensors.
+        PeakCombo = PeakCombo2,
+        PeakPlusV4 = PeakCombo1,
+        PeakPlusV3 = PeakCombo2,
+        TritonPeakAv = PeakCombo2,
+        TritonPeak_1 = PeakCombo1,
+        TritonPeak_2 = PeakCombo2,
+        TritonPlusPortable = PeakCombo1,
+        TritonPlusPortableAdvanced = PeakCombo2,
+        UltrasonicCombo1 = PeakCombo1,
+        UltrasonicCombo2 = PeakCombo2,
+        ProfilerCombo = AVGated2,
+        ProfilerCombo1 = AVGated1,
+        ProfilerCombo2 = AVGated2,
+        ProflexSmart = AVGated1,
+        ProflexV3 = AVGated2,
+        TritonAvGatedAv = AVGated2,
+        TritonAvGated_1 = AVGated1,
+        TritonAvGated_2 = AVGated2,
+        AvFlowStation = AVGated1,
+        AvMonitor = AVGated2,
+        SurfaceCombo = SurfaceCombo2,
+        SurfacePlus = SurfaceCombo1,
+        SurfaceV3 = SurfaceCombo2,
+        SurfaceVelocityCombo1 = SurfaceCombo1,
+        SurfaceVelocityCombo2 = SurfaceCombo2,
+        TritonSurfaceAv = SurfaceCombo2,
+        TritonAdvancedSurface_1 = SurfaceCombo1,
+        TritonAdvancedSurface_2 = SurfaceCombo2,
+        TritonPlusSurface = SurfaceCombo1,
+        TritonPlusOpenChannel = SurfaceCombo2,
+        SmartDepthCombo = TritonSmartBat2,
+        SmartDepthCombo1 = TritonSmartBat1,
+        SmartDepthCombo2 = TritonSmartBat2,
+        SmartDepthV2 = TritonSmartBat1,
+        SmartDepthV1 = TritonSmartBat2,
+        TritonSmartBatAv = TritonSmartBat2,
+        Triton_SmartBat_1 = TritonSmartBat1,
+        Triton_SmartBat_2 = TritonSmartBat2,
+        Ultrasonic1 = TritonSmartBat1,
+        Ultrasonic2 = TritonSmartBat2,
+        PeakComboSL = PeakSL2,
+        PeakComboSL1 = PeakSL1,
+        PeakPlusV4SL = PeakSL1,
+        PeakPlusV3SL = PeakSL2,
+        TritonPeakSlimLineAv = PeakSL2,
+        TritonPeakSlimLine_1 = PeakSL1,
+        TritonPeakSlimLine_2 = PeakSL2,
+        TritonPlusFlowmeter = PeakSL1,
+        TritonPlusFlowmeterOpenCloseChannel = PeakSL2,
+        UltrasonicSLCombo1 = PeakSL1,
+        UltrasonicSLCombo2 = PeakSL2,
+        LongRange = LongRangeDepth1,
+        LongRangeDepth = LongRangeDepth1,
+        LongRangeDepth_1 = LongRangeDepth1,
+        LongRangeDepth_2 = LongRangeDepth2,
+        Surcharge8kDepth = LongRangeDepth2,
+        SurchargeCombo1 = LongRangeDepth1,
+        SurchargeCombo2 = LongRangeDepth2,
+        FlowLoss = FlowLoss1,
+        Limit = FlowLoss2,
+        TritonFlowLossSilt = FlowLoss1,
+        TritonFlowLossSiltB = FlowLoss2,
+        ProfilerFlow = FlowLoss1,
+        Average = FlowLoss2,
+
+        // Flow devices: 008's TritonFlow takes Flow and Flow + 1.
+        Flow = 260,
+        FlowShark = 261,
+        TritonFlow = Flow,
+        EchoFlow = FlowShark,
+        FlowInput1 = Flow,
+        FlowInput2 = FlowShark,
+        TritonUltrasonicFlow = Flow,
+        TritonUltrasonicFlowB = FlowShark,
+        TritonFlow3 = 262,
+        TritonFlow4 = 263,
+
+        // Types that no member above stands for.
+        TRITON_XRF_MLI = 181,
+        DeprecatedMLI2 = TRITON_XRF_MLI,
+        TritonCombo = 300,
+        TritonEchoZoom = 301,
+        ComboSensor1 = 302,
+        FTPOperations = 303,
+        Radar = 304,
+        Device8kNativeRadar = 305,
+        Echo = 306,
+        EchoPlus = 307,
+        EchoLite = 308,
+        MiniTriton = 309,
+        DepthInch = 310,
+        DepthInchUltrasonic = 311,
+        DepthFeet = 312,
+        DepthFeetUltrasonic = 313,
+        DepthFeet0 = 314,
+        DepthFeet0Ultrasonic = 315,
+        DepthMm = 316,
+        DepthMmUltrasonic = 317,
+        Manhole = 318,
+        ManholeEz = 319,
+        ShortRange = 320,
+        ShortRangeUltrasonic = 321,
+        doFlash = 322,
+        doLatch = 323,
+        UpwardsUltrasonic1 = 324,
+        UpwardsUltrasonic2 = 325,
+        UpwardVelocity1 = 326,
+        UpwardVelocity2 = 327,
+        UltrasonicMini = 328,
+        PressureMini = 329,
+        VelocityStandalone = 330,
+        PPressure = 331,
+        DIntPressure = 332,
+        PNRIntPressure = 333,
+        PNRPressure = 334,
+        P8LIntPressure = 335,
+        P8LPressure = 336,
+        P10LIntPressure = 337,
+        P12LIntPressure = 338,
+        P12LPressure = 339,
+        ImpeReader = 340,
+        ExciterRT = 341,
+        HOAImpellerExciter = 342,
+        SamplerReader = 343,
+        MonProc1 = 344,
+        MonProc2 = 345,
+        MonProc3 = 346,
+        MonProc4 = 347,
+        MonProc5 = 348,
+        MonProc6 = 349,
+        ExcProc1 = 350,
+        ExcProc2 = 351,
+        ExcProc3 = 352,
+        ExcProc4 = 353,
+        ExcProc5 = 354,
+        ExcProc6 = 355,
+        Accumulator = 356,
     }
 
 	#endregion
@@ -740,7 +966,11 @@ namespace GARVOVAN.Profile.Utilities.Core
 		/// <summary>
 		/// pH type analog channel
 		/// </summary>
-		pH = 5
+		pH = 5,
+
+		Flow = Quantity,
+		TotalizerRelay = 6,
+		UnitsPerCount = 7,
 	}
 
 	#endregion
@@ -862,7 +1092,20 @@ namespace GARVOVAN.Profile.Utilities.Core
 		/// <summary>
 		/// LongRangeCapacitance sensor.
 		/// </summary>
-		LongRangeCapacitance = 54 + 18		
+		LongRangeCapacitance = 54 + 18,
+
+		Upward = UpwardUltrasonic1,
+		Ultrasonic = Ultrasonic3,
+		Velocity = PeakVelocity1,
+		LongRange = LongRangeDepth,
+
+		// Sensor kinds of the combination sensor forms.
+		Combo = 100,
+		CbShallow = 101,
+		DopCombo = 102,
+		IQ = 103,
+		Surface = 104,
+		Combo3SensorCombined = 105,
 	}
 
 	#endregion
@@ -897,7 +1140,11 @@ namespace GARVOVAN.Profile.Utilities.Core
 		/// <summary>
 		/// Combo3 type sensor.
 		/// </summary>
-		Combo3 = 5
+		Combo3 = 5,
+
+		ServerTemp = Monitor,
+		None = 6,
+		BySensorPhysical = 7,
 	}
 
 	#endregion
@@ -920,7 +1167,10 @@ namespace GARVOVAN.Profile.Utilities.Core
 		/// <summary>
 		/// Targeted sensor.
 		/// </summary>
-		Targeted = 2
+		Targeted = 2,
+
+		Embedded = Sensor,
+		Unknown = 3,
 	}
 
 	#endregion
@@ -970,7 +1220,14 @@ namespace GARVOVAN.Profile.Utilities.Core
 		/// <summary>
 		/// Unidepth 2
 		/// </summary>
-		Unidepth2
+		Unidepth2,
+
+		Ultra1 = Ultrasonic1,
+		Ultra2 = Ultrasonic2,
+		CHANNEL_1_UPWARD_DEPTH = Ultrasonic1,
+		CHANNEL_2_UPWARD_DEPTH = Ultrasonic2,
+		CHANNEL_1_PRESSURE_DEPTH = Pressure1,
+		CHANNEL_2_PRESSURE_DEPTH = Pressure2,
 	}
 
 	#endregion
@@ -1005,7 +1262,12 @@ namespace GARVOVAN.Profile.Utilities.Core
 		/// <summary>
 		/// Raw Velocity 2
 		/// </summary>
-		RawVelocity2
+		RawVelocity2,
+
+		PeakVelocity1 = Velocity1,
+		PeakVelocity2 = Velocity2,
+		CHANNEL_1_VELOCITY = Velocity1,
+		CHANNEL_2_VELOCITY = Velocity2,
 	}
 
 	#endregion
@@ -1035,7 +1297,9 @@ namespace GARVOVAN.Profile.Utilities.Core
 		/// <summary>
 		/// Q Lookup
 		/// </summary>
-		QLookup = 18
+		QLookup = 18,
+
+		Intersection = QContinuity,
 	}
 
 	#endregion
@@ -1195,7 +1459,37 @@ namespace GARVOVAN.Profile.Utilities.Core
 		/// <summary>
 		/// Lookup
 		/// </summary>
-		Lookup
+		Lookup,
+
+		// Names the other parts read for the members above.
+		Circle = Circular,
+		PT_CIRCULAR = Circular,
+		Pipe_Circular = Circular,
+		Pipe_OneBy = Elliptical,
+		Pipe_EggShapedStandard = StandardEgg,
+		Pipe_OneByStandard = OneByThreeFourthsOval,
+		Pipe_Egg = Ovoid,
+		Pipe_HorseShoeStandard = StandardHorseshoe,
+		Pipe_HorseShoeModified_I = ModifiedHorseshoeI,
+		Pipe_HorseShoeModified_II = ModifiedHorseshoeII,
+		Pipe_BasketHandle = BasketHandle,
+
+		// Shapes of CreatePipeTable and the pipe editor.
+		Pipe_FlatBottom = 214,
+		Pipe_GARVOVANFlatBottom,
+		Pipe_TriangularSquareUp,
+		Pipe_TriangularRoundUp,
+		Egg2DW,
+		EggHJ,
+		Egg1DC55,
+		Egg1DC55flow,
+		Egg1DC53flow,
+		Arch18incline,
+		Egg1DC54,
+		Egg1DTO,
+		BoxCulvert,
+		BurnsWells,
+		SpecialStructre,
 	}
 
 	#endregion
@@ -1380,7 +1674,44 @@ namespace GARVOVAN.Profile.Utilities.Core
 		/// <summary>
 		/// Rain
 		/// </summary>
-		Rain = 800
+		Rain = 800,
+
+		// Names the other parts read for the members above.
+		NA = None,
+		NONE = None,
+		ECHO_RAIN = Rain,
+		Circular = PipeCircular,
+		Pipe_Circular = PipeCircular,
+		Pipe_OneBy = PipeElliptical,
+		Pipe_EggShapedStandard = PipeStandardEgg,
+		Pipe_OneByStandard = PipeOneByThreeFourthsOval,
+		Pipe_Egg = PipeOvoid,
+		Pipe_HorseShoeStandard = PipeStandardHorseshoe,
+		Pipe_HorseShoeModified_I = PipeModifiedHorseshoeI,
+		Pipe_HorseShoeModified_II = PipeModifiedHorseshoeII,
+		Pipe_BasketHandle = PipeBasketHandle,
+		Pipe_FlatBottom = PipeType.Pipe_FlatBottom,
+		Pipe_GARVOVANFlatBottom = PipeType.Pipe_GARVOVANFlatBottom,
+		Pipe_TriangularSquareUp = PipeType.Pipe_TriangularSquareUp,
+		Pipe_TriangularRoundUp = PipeType.Pipe_TriangularRoundUp,
+
+		// Weirs and flumes of the installation editor; each block stays contiguous.
+		Weir_FourInchBottomSuppressed = 312,
+		Weir_RPCLongerBottom,
+		Weir_RPCShorterBottom,
+		Weir_TriangularSBV,
+		Flume_PPRectanglar = 407,
+		Flume_18x2x2ft,
+		Flume_18x3x3ft,
+		Flume_PPRRectangular6ft,
+		Flume_PPRRectangular9ft,
+		Flume_Adjustable,
+
+		Stream = 500,
+		CreekRiverStreamSite = Stream,
+		ECHO_CLOCK = 900,
+		Pipeline = 901,
+		SingleSite = 902,
 	}
 
 	#endregion
@@ -1460,7 +1791,30 @@ namespace GARVOVAN.Profile.Utilities.Core
         /// <summary>
         /// Bluetooth connection
         /// </summary>
-        Bluetooth = 4
+        Bluetooth = 4,
+
+        // Names the other parts read for the members above.
+        Direct = Serial,
+        Directly = Serial,
+        Modem = Landline,
+        MODEM = Landline,
+        RAS = Landline,
+        RasDialAut = Landline,
+        GSM = Wireless,
+        Cdpd = Wireless,
+        Ftp = FTP,
+        Monitor = FTP,
+        Monitoring = FTP,
+
+        Ethernet = 5,
+        IP = Ethernet,
+        TCP = Ethernet,
+        TCPIP = Ethernet,
+        Modbus = 6,
+        USB = 7,
+        HTTP = 8,
+        RADIO = 9,
+        Null = 10,
 	}
 
 	#endregion
@@ -1486,7 +1840,9 @@ namespace GARVOVAN.Profile.Utilities.Core
 		/// <summary>
 		/// FTPGeCsv mode.
 		/// </summary>
-		FTPGeCsv = 101
+		FTPGeCsv = 101,
+
+		Client = 3,
 	}
 
 	#endregion
@@ -1529,7 +1885,14 @@ namespace GARVOVAN.Profile.Utilities.Core
 		/// <summary>
 		/// Email type notification.
 		/// </summary>
-		Email = 2
+		Email = 2,
+
+		NONE = Disabled,
+		None = Disabled,
+		EMAIL = Email,
+		Dialout = 3,
+		UseMCFormat = 4,
+		Default = 5,
 	}
 
 	#endregion
@@ -1548,7 +1911,9 @@ namespace GARVOVAN.Profile.Utilities.Core
 		/// <summary>
 		/// Accu-YAPP protocol type
 		/// </summary>
-		AccuYapp = 3
+		AccuYapp = 3,
+
+		Modbus = 4,
 	}
 
 	#endregion
@@ -1566,7 +1931,9 @@ namespace GARVOVAN.Profile.Utilities.Core
 		/// <summary>
 		/// Passive
 		/// </summary>
-		Passive = 1
+		Passive = 1,
+
+		SFTP = 2,
 	}
 
 	#endregion
@@ -1592,7 +1959,14 @@ namespace GARVOVAN.Profile.Utilities.Core
 		/// <summary>
 		/// TwoCard monitor type
 		/// </summary>
-		TwoCard = 3
+		TwoCard = 3,
+
+		Intrinsic = IntrinsicallySafe,
+		Satellite = 4,
+		FlowShark = 5,
+		InSitu = 6,
+		Confined = 7,
+		ADSMLI = 8,
 	}
 
 	#endregion
@@ -1611,7 +1985,10 @@ namespace GARVOVAN.Profile.Utilities.Core
 		/// <summary>
 		/// Depth Type.
 		/// </summary>
-		Depth = 1
+		Depth = 1,
+
+		LowFlow = Flow,
+		Average = 2,
 	}
 
 	#endregion
@@ -1635,7 +2012,9 @@ namespace GARVOVAN.Profile.Utilities.Core
         /// <summary>
         /// HighSensitivity type.
         /// </summary>
-        High = 2
+        High = 2,
+
+        Normal = Medium,
 	}
 
 	#endregion
@@ -1757,7 +2136,10 @@ namespace GARVOVAN.Profile.Utilities.Core
 		/// <summary>
 		/// Challenge Handshake Authentication Protocol.
 		/// </summary>
-		CHAP = 2
+		CHAP = 2,
+
+		NormalModem = None,
+		Chap = CHAP,
 	}
 
 	#endregion
@@ -1788,7 +2170,9 @@ namespace GARVOVAN.Profile.Utilities.Core
 		/// <summary>
 		/// span off
 		/// </summary>
-		SpanOff = 3
+		SpanOff = 3,
+
+		RTOff = AlwaysOff,
 	}
 
 	#endregion
@@ -1917,7 +2301,16 @@ namespace GARVOVAN.Profile.Utilities.Core
 		/// <summary>
 		/// no monitoring point in lif
 		/// </summary>
-		NoMonitoringPointInLif
+		NoMonitoringPointInLif,
+
+		// Names the other parts read for the members above.
+		Complete = Success,
+		NoData = NoDataToCollect,
+		PartialCollect = Partial,
+		Error = Failed,
+		NoConnection = UnableToConnect,
+		UserAbort = Aborted,
+		Other = 100,
 	}
 
 	#endregion
@@ -1987,7 +2380,12 @@ namespace GARVOVAN.Profile.Utilities.Core
 		/// <summary>
 		/// low battery 
 		/// </summary>
-		LowBattery
+		LowBattery,
+
+		Successful = Success,
+		Failed = Error,
+		Failure = Error,
+		Unknown = 100,
 	}
 
 	#endregion
@@ -2012,7 +2410,9 @@ namespace GARVOVAN.Profile.Utilities.Core
         /// <summary>
         /// GE Format
         /// </summary>
-        GE = 2
+        GE = 2,
+
+        Manual = 3,
     }
 
     #endregion

@@ -8,6 +8,8 @@ namespace GARVOVAN.Profile.Utilities.Core
         Off = 0,
         Fast = 1,
         Typical = 2,
-        Slow = 3
+        Slow = 3,
+
+        SkipDataError = 4,
     } 
 } 
