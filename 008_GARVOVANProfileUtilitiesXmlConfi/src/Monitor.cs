@@ -48,6 +48,8 @@ namespace GARVOVAN.Profile.Utilities.XmlConfiguration
     [XmlInclude(typeof(TritonAnalog))]
     [XmlInclude(typeof(TritonFlow))]
     [XmlInclude(typeof(TritonFlowLoss))]
+    [XmlInclude(typeof(TritonMli))]
+    [XmlInclude(typeof(TritonFtpOperations))]
     public class Monitor
     {
         #region Instance variables
