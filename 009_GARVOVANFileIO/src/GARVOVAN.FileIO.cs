@@ -48,12 +48,11 @@ namespace GARVOVAN.FileIO
 				}
 
 				/// <summary>
-				/// This runs the finalizer's cleanup now and then tells the GC not to run it again,
-				/// so the cleanup happens once per provider.
+				/// The provider has no finalizer of its own, so this only tells the GC not to finalize
+				/// it.
 				/// </summary>
 				public void Dispose()
 				{
-						this.Finalize();
 						System.GC.SuppressFinalize(this);
 				}
 		}
@@ -81,7 +80,6 @@ namespace GARVOVAN.FileIO
 
 				public void Dispose()
 				{
-						this.Finalize();
 						System.GC.SuppressFinalize(this);
 				}
 		}
@@ -109,7 +107,6 @@ namespace GARVOVAN.FileIO
 
 				public void Dispose()
 				{
-						this.Finalize();
 						System.GC.SuppressFinalize(this);
 				}
 		}
@@ -137,7 +134,6 @@ namespace GARVOVAN.FileIO
 
 				public void Dispose()
 				{
-						this.Finalize();
 						System.GC.SuppressFinalize(this);
 				}
 		}
@@ -165,7 +161,6 @@ namespace GARVOVAN.FileIO
 
 				public void Dispose()
 				{
-						this.Finalize();
 						System.GC.SuppressFinalize(this);
 				}
 		}
@@ -194,7 +189,6 @@ namespace GARVOVAN.FileIO
 
 				public void Dispose()
 				{
-						this.Finalize();
 						System.GC.SuppressFinalize(this);
 				}
 		}
@@ -222,7 +216,6 @@ namespace GARVOVAN.FileIO
 
 				public void Dispose()
 				{
-						this.Finalize();
 						System.GC.SuppressFinalize(this);
 				}
 		}
@@ -250,7 +243,6 @@ namespace GARVOVAN.FileIO
 
 				public void Dispose()
 				{
-						this.Finalize();
 						System.GC.SuppressFinalize(this);
 				}
 		}
@@ -278,7 +270,6 @@ namespace GARVOVAN.FileIO
 
 				public void Dispose()
 				{
-						this.Finalize();
 						System.GC.SuppressFinalize(this);
 				}
 		}
@@ -306,7 +297,6 @@ namespace GARVOVAN.FileIO
 
 				public void Dispose()
 				{
-						this.Finalize();
 						System.GC.SuppressFinalize(this);
 				}
 		}
@@ -334,7 +324,6 @@ namespace GARVOVAN.FileIO
 
 				public void Dispose()
 				{
-						this.Finalize();
 						System.GC.SuppressFinalize(this);
 				}
 		}
@@ -362,7 +351,6 @@ namespace GARVOVAN.FileIO
 
 				public void Dispose()
 				{
-						this.Finalize();
 						System.GC.SuppressFinalize(this);
 				}
 		}
@@ -390,7 +378,6 @@ namespace GARVOVAN.FileIO
 
 				public void Dispose()
 				{
-						this.Finalize();
 						System.GC.SuppressFinalize(this);
 				}
 		}
@@ -417,7 +404,6 @@ namespace GARVOVAN.FileIO
 
 				public void Dispose()
 				{
-						this.Finalize();
 						System.GC.SuppressFinalize(this);
 				}
 		}
@@ -445,7 +431,6 @@ namespace GARVOVAN.FileIO
 
 				public void Dispose()
 				{
-						this.Finalize();
 						System.GC.SuppressFinalize(this);
 				}
 		}
@@ -474,7 +459,6 @@ namespace GARVOVAN.FileIO
 
 				public void Dispose()
 				{
-						this.Finalize();
 						System.GC.SuppressFinalize(this);
 				}
 		}

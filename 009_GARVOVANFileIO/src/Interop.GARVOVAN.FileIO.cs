@@ -72,10 +72,6 @@ namespace GARVOVAN.FileIO {
         /// will be suppressed.
         /// </summary>
         public void Dispose() {
-            // Cleanup runs first. If it throws, SuppressFinalize is never reached and the
-            // finalizer still runs later.
-            this.Finalize();
-            // This keeps the garbage collector from running the same cleanup a second time.
             System.GC.SuppressFinalize(this);
         }
     }
@@ -135,9 +131,6 @@ namespace GARVOVAN.FileIO {
         /// will be suppressed.
         /// </summary>
         public void Dispose() {
-            // Cleanup runs before finalization is suppressed, so a throw here leaves the finalizer
-            // in place.
-            this.Finalize();
             System.GC.SuppressFinalize(this);
         }
     }
@@ -197,8 +190,6 @@ namespace GARVOVAN.FileIO {
         /// will be suppressed.
         /// </summary>
         public void Dispose() {
-            // Cleanup comes first, and a throw here skips SuppressFinalize.
-            this.Finalize();
             System.GC.SuppressFinalize(this);
         }
     }
@@ -257,8 +248,6 @@ namespace GARVOVAN.FileIO {
         /// will be suppressed.
         /// </summary>
         public void Dispose() {
-            // Cleanup runs before SuppressFinalize so the finalizer stays armed if cleanup throws.
-            this.Finalize();
             System.GC.SuppressFinalize(this);
         }
     }
@@ -316,8 +305,6 @@ namespace GARVOVAN.FileIO {
         /// will be suppressed.
         /// </summary>
         public void Dispose() {
-            // Cleanup comes first, then finalization is suppressed.
-            this.Finalize();
             System.GC.SuppressFinalize(this);
         }
     }
@@ -375,8 +362,6 @@ namespace GARVOVAN.FileIO {
         /// will be suppressed.
         /// </summary>
         public void Dispose() {
-            // A throw during cleanup skips SuppressFinalize, so finalization still happens.
-            this.Finalize();
             System.GC.SuppressFinalize(this);
         }
     }
@@ -434,8 +419,6 @@ namespace GARVOVAN.FileIO {
         /// will be suppressed.
         /// </summary>
         public void Dispose() {
-            // Cleanup runs before SuppressFinalize.
-            this.Finalize();
             System.GC.SuppressFinalize(this);
         }
     }
@@ -492,8 +475,6 @@ namespace GARVOVAN.FileIO {
         /// will be suppressed.
         /// </summary>
         public void Dispose() {
-            // Cleanup comes first, and a throw keeps the finalizer active.
-            this.Finalize();
             System.GC.SuppressFinalize(this);
         }
     }
@@ -550,8 +531,6 @@ namespace GARVOVAN.FileIO {
         /// will be suppressed.
         /// </summary>
         public void Dispose() {
-            // Cleanup runs before finalization is suppressed.
-            this.Finalize();
             System.GC.SuppressFinalize(this);
         }
     }
@@ -608,8 +587,6 @@ namespace GARVOVAN.FileIO {
         /// will be suppressed.
         /// </summary>
         public void Dispose() {
-            // A throw during cleanup leaves the finalizer registered.
-            this.Finalize();
             System.GC.SuppressFinalize(this);
         }
     }
@@ -667,8 +644,6 @@ namespace GARVOVAN.FileIO {
         /// will be suppressed.
         /// </summary>
         public void Dispose() {
-            // Cleanup comes first, then SuppressFinalize.
-            this.Finalize();
             System.GC.SuppressFinalize(this);
         }
     }
@@ -726,8 +701,6 @@ namespace GARVOVAN.FileIO {
         /// will be suppressed.
         /// </summary>
         public void Dispose() {
-            // Cleanup runs before finalization is suppressed.
-            this.Finalize();
             System.GC.SuppressFinalize(this);
         }
     }
@@ -784,8 +757,6 @@ namespace GARVOVAN.FileIO {
         /// will be suppressed.
         /// </summary>
         public void Dispose() {
-            // A throw during cleanup skips SuppressFinalize.
-            this.Finalize();
             System.GC.SuppressFinalize(this);
         }
     }
@@ -843,8 +814,6 @@ namespace GARVOVAN.FileIO {
         /// will be suppressed.
         /// </summary>
         public void Dispose() {
-            // Cleanup comes first, then finalization is suppressed.
-            this.Finalize();
             System.GC.SuppressFinalize(this);
         }
     }
@@ -902,8 +871,6 @@ namespace GARVOVAN.FileIO {
         /// will be suppressed.
         /// </summary>
         public void Dispose() {
-            // Cleanup runs before SuppressFinalize, so a throw keeps the finalizer in place.
-            this.Finalize();
             System.GC.SuppressFinalize(this);
         }
     }

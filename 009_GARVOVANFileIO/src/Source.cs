@@ -44,9 +44,6 @@ namespace GARVOVAN.FileIO {
         }
 
         public void Dispose() {
-            // Finalize is called directly here; suppressing finalization next keeps the runtime
-            // from running it a second time.
-            Finalize();
             System.GC.SuppressFinalize(this);
         }
     }
@@ -76,8 +73,6 @@ namespace GARVOVAN.FileIO {
         }
 
         public void Dispose() {
-            // Called directly, so the suppression below keeps it from running twice.
-            Finalize();
             System.GC.SuppressFinalize(this);
         }
     }
@@ -107,8 +102,6 @@ namespace GARVOVAN.FileIO {
         }
 
         public void Dispose() {
-            // Called directly, so the suppression below keeps it from running twice.
-            Finalize();
             System.GC.SuppressFinalize(this);
         }
     }
@@ -138,8 +131,6 @@ namespace GARVOVAN.FileIO {
         }
 
         public void Dispose() {
-            // Called directly, so the suppression below keeps it from running twice.
-            Finalize();
             System.GC.SuppressFinalize(this);
         }
     }
@@ -169,8 +160,6 @@ namespace GARVOVAN.FileIO {
         }
 
         public void Dispose() {
-            // Called directly, so the suppression below keeps it from running twice.
-            Finalize();
             System.GC.SuppressFinalize(this);
         }
     }
@@ -200,8 +189,6 @@ namespace GARVOVAN.FileIO {
         }
 
         public void Dispose() {
-            // Called directly, so the suppression below keeps it from running twice.
-            Finalize();
             System.GC.SuppressFinalize(this);
         }
     }
@@ -231,8 +218,6 @@ namespace GARVOVAN.FileIO {
         }
 
         public void Dispose() {
-            // Called directly, so the suppression below keeps it from running twice.
-            Finalize();
             System.GC.SuppressFinalize(this);
         }
     }
@@ -262,8 +247,6 @@ namespace GARVOVAN.FileIO {
         }
 
         public void Dispose() {
-            // Called directly, so the suppression below keeps it from running twice.
-            Finalize();
             System.GC.SuppressFinalize(this);
         }
     }
@@ -293,8 +276,6 @@ namespace GARVOVAN.FileIO {
         }
 
         public void Dispose() {
-            // Called directly, so the suppression below keeps it from running twice.
-            Finalize();
             System.GC.SuppressFinalize(this);
         }
     }
