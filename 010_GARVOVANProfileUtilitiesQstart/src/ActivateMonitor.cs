@@ -17,12 +17,6 @@ using GARVOVAN.Profile.Utilities.Communications.Devices;
 
 namespace GARVOVAN.Profile.Utilities.Qstart
 {
-    #region Callbacks 
-
-    internal delegate void UpdateMonitorStatus(double battery, float sampleRate, DateTime time, DateTime hostTime);
-
-    #endregion
-
     class ActivateMonitor
     {
         #region Member Variables

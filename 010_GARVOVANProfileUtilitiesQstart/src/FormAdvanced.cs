@@ -10,11 +10,6 @@ using System.Windows.Forms;
 
 namespace GARVOVAN.Profile.Utilities.Qstart
 {
-    /// <summary>
-    /// Receives the monitor's time as read back and the computer's time taken at that moment.
-    /// </summary>
-    public delegate void UpdateMonitorTime(DateTime time, DateTime computerTime);
-
     public partial class FormAdvanced : Form
     {
         #region Events and Delegates

@@ -26,20 +26,6 @@ namespace GARVOVAN.Profile.Utilities.Qstart
 {
     public partial class FormConfiguration : Form
     {
-        private ToolStripStatusLabel toolStripVoltage;
-        private ToolStripStatusLabel toolStripSampleRate;
-        private ToolStripStatusLabel toolStripMonitorTime;
-        private ToolStripStatusLabel toolStripSignalStrength;
-
-        private MonitorConfiguration monConfig;
-        private ToolStripStatusLabel toolStripStatus;
-
-        private MonitoringPointConfiguration monPtConfig1;
-        private MonitoringPointConfiguration monPtConfig2;
-        private Settings settings;
-        private ResourceManager resourceManager;
-        private UnitsInformation unitsInformation;
-
         #region Methods
 
         /// <summary>

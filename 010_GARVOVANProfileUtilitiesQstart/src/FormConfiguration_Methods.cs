@@ -256,7 +256,15 @@ namespace GARVOVAN.Profile.Utilities.Qstart
             // The buffer is 1024 characters; if the call fails, for example because the path does
             // not exist, the buffer stays empty and an empty string is returned.
             StringBuilder shortNameBuffer = new StringBuilder(bufferSize);
-            GetShortPathName(longFileName, shortNameBuffer, bufferSize);
+            try
+            {
+                GetShortPathName(longFileName, shortNameBuffer, bufferSize);
+            }
+            catch (TypeLoadException)
+            {
+                // No GetShortPathName (Mono off Windows): no short names there, so the long one stands.
+                return longFileName;
+            }
             return shortNameBuffer.ToString();
         }
 

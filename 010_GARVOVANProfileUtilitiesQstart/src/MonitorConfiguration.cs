@@ -98,25 +98,6 @@ namespace GARVOVAN.Profile.Utilities.Qstart
             LoadComboBoxes();
         }
 
-        /// <summary>This delegate defines the method for the ConnectionTypeChanged event</summary>
-        /// <param name="selectedValue"></param>
-        public delegate void ConnectionTypeChanged(ConnectionType selectedValue);
-        
-        /// <summary>This delegate defines the method for a series changed event</summary>
-        /// <param name="selectedValue"></param>
-        public delegate void SeriesChanged(MonitorType selectedValue);
-
-        /// <summary>This delegate defines the method for the LocationChanged event</summary>
-        /// <param name="selectedLocation"></param>
-        public delegate void LocationChanged(Location selectedLocation);
-
-        /// <summary>This delegate defines the method for the LocationNameChanged event</summary>
-        /// <param name="selectedLocation"></param>
-        public delegate void LocationNameChanged(string selectedLocationName);
-
-        public delegate void SampleRateChanged(Int32 sampleRate);
-
-
         // Implementation of the LocationChanged event
         public event ConnectionTypeChanged connectionTypeChanged = null;
         public event SeriesChanged seriesChanged = null;

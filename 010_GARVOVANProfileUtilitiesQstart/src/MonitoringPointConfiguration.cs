@@ -65,22 +65,16 @@ namespace GARVOVAN.Profile.Utilities.Qstart
 
         #region Public Events
 
-        public delegate void DisplayAvailableDevices(int monitoringPoint);
         public event DisplayAvailableDevices displayAvailableDevices = null;
 
-        public delegate void ViewDevice(Device device);
         public event ViewDevice viewDevice = null;
 
-        public delegate void ConfirmDevice(Device device);
         public event ConfirmDevice confirmDevice = null;
 
-        public delegate void ReadAllDevices(int monitoringPoint);
         public event ReadAllDevices readAllDevices = null;
 
-        public delegate Device UpdateSeriesDevice(Device device);
         public event UpdateSeriesDevice updateSeriesDevice = null;
 
-        public delegate void DisplayLookupTable(int monitoringPoint);
         public event DisplayLookupTable displayLookupTable = null;
 
         #endregion

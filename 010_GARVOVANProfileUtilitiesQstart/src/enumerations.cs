@@ -114,9 +114,12 @@ namespace GARVOVAN.Profile.Utilities.Qstart
     public enum MonitorType:int
     {
         /// <summary>
-        /// Values start at 8, so casting 0 gives no named member.
+        /// The series this program configures start at 8; the older ones keep their numbers below.
         /// </summary>
-        TritonPlus = 8, RainAlertIII = 9, Echo = 10
+        TritonPlus = 8, RainAlertIII = 9, Echo = 10,
+        Triton = 0, FlowShark = 2, FlowSharkIS = 3, FlowSharkRT = 4, FlowAlert = 5, RainAlertII = 6,
+        EchoPlus = 11, Hawk = 12, Eagle = 13, MapCON = 14, MapCON_PlusPower = 15, Vector = 16, Insite2P = 17,
+        Ultrasonic = 18, Photon = 19
     }
 
     public enum FlowSharkQuantity: int
