@@ -24,7 +24,12 @@ namespace GARVOVAN.Profile.Utilities.Communications
 		AuthenticationError = 5,
 		SiteParametersError = 6,
 		Failed = 7,
-		IncorrectModel = 8
+		IncorrectModel = 8,
+		ModelNotFound = 9,
+		Success = Connected,
+		InvalidID = IncorrectID,
+		InvalidModel = IncorrectModel,
+		CommunicationInterfaceError = InvalidCommInterface
 	}
 
 	/// <summary>

@@ -230,6 +230,11 @@ namespace GARVOVAN.Profile.Utilities.Communications
 
                     break;
 
+                case ConnectionType.Ethernet:
+
+                    this.commObj = new TCPIPComm();
+                    break;
+
                 default:
 
                     throw new ApplicationException("Invalid connect mode");

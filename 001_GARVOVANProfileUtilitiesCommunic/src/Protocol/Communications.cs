@@ -63,6 +63,9 @@ namespace GARVOVAN.Profile.Utilities.Communications.Protocol
 		SetSiteParameters,
 		SetPumpParameters,
 		SetPumpTable,
+		ActivateBlock = ActivateDownloadBlock,
+		ActivateSensors = PostDeactivateDelay,
+		ActivatedSensorInformation = PostDeactivateDelayTick,
 	}
 
 	/// <summary>
@@ -159,13 +162,20 @@ namespace GARVOVAN.Profile.Utilities.Communications.Protocol
 	{
 		Configuration = 15,
 		FtpsCert1		= 64,
-		FtpsCert2		= 65
+		FtpsCert2		= 65,
+		UserSetting		= 16,
+		MonitorConfiguration = Configuration,
+		EchoDownloadFtps1RootCaCert = FtpsCert1,
+		EchoDownloadFtps2RootCaCert = FtpsCert2
 	}
 	public enum EchoEvent
 	{
 		FileDownload,
 		FileDownloadBlock,
-		BurnFlash
+		BurnFlash,
+		BlocksToDownload = FileDownload,
+		BlockDownloaded = FileDownloadBlock,
+		BlockErased = BurnFlash
 	}
 
 	public enum EchoWaveformLogMode

@@ -27,13 +27,13 @@ namespace GARVOVAN.Profile.Utilities.Communications.Protocol
 		/// can be chosen in one call.
 		/// </summary>
 		void SetCollectVariables(bool getAttention, uint LogVarMask, uint DiagVarMask);
-		DataLogDirectory GetDataLogDirectory(bool getAttention);
+		Accusonic.DataLogDirectory GetDataLogDirectory(bool getAttention);
 		/// <summary>
 		/// Record range is given as a first index plus a count, read against the directory passed
 		/// in, so fetch the directory first.
 		/// </summary>
-		ArrayList GetDataLog(bool GetAttention, DataLogDirectory LogDir, int FirstRecord, int NumberOfRecords);
-		ArrayList GetDataLogBlock(bool getAttention, DataLogDirectory LogDir, int FirstRecord);
+		ArrayList GetDataLog(bool GetAttention, Accusonic.DataLogDirectory LogDir, int FirstRecord, int NumberOfRecords);
+		ArrayList GetDataLogBlock(bool getAttention, Accusonic.DataLogDirectory LogDir, int FirstRecord);
 		/// <summary>
 		/// Result is passed by ref so a caller can see the outcome even when the list returned
 		/// holds only part of the span.

@@ -26,7 +26,7 @@ namespace GARVOVAN.Profile.Utilities.Communications.Protocol
 
 	public enum SamplerMode { Off = 0, TimeBased, FlowProportional };
 
-	public enum StreamStatus { NotChecked = 0, Available, NotAvailable}
+	public enum StreamStatus { NotChecked = 0, Available, NotAvailable, Enabled = Available }
 
 	public enum PressureUltrasonicTracker { Reset = 0, UseCurrent}
 
@@ -55,7 +55,20 @@ namespace GARVOVAN.Profile.Utilities.Communications.Protocol
 		WaveformBlockCount,
 		WaveformBlock,
 		MemoryBlockCount,
-		MemoryBlock
+		MemoryBlock,
+		SensorInformation,
+		TotalArrayNames = SymbolCount,
+		IndividualArrayName = Symbol,
+		TotalArrayValues = ArrayNameCount,
+		IndividualArrayValue = ArrayName,
+		TotalIndividualArrayValues = ArrayValueCount,
+		IndividualArrayValues = ArrayValue,
+		TotalStringArrayNames = StringArrayNameCount,
+		IndividualStringArrayName = StringArrayName,
+		TotalStringArrayValues = StringArrayValueCount,
+		IndividualStringArrayValues = StringArrayValue,
+		ReceivedBlocksToUpload = MemoryBlockCount,
+		ReceivedBlockUploaded = MemoryBlock
 	};
 
 	/// <summary>
@@ -87,6 +100,10 @@ namespace GARVOVAN.Profile.Utilities.Communications.Protocol
 		/// We want this mask for areas that have a sensor at each node.
 		/// </summary>
 		Demand = 0x03,
+		/// <summary>
+		/// Apply every mask level given (long range depth).
+		/// </summary>
+		All = 0xFF,
 	}
 
 	/// <summary>
@@ -123,6 +140,8 @@ namespace GARVOVAN.Profile.Utilities.Communications.Protocol
 		LongRangeAll = 0x22,
 		FtpsCert1 = 0x40,
 		FtpsCert2 = 0x41,
+		EchoUploadFtps1RootCaCert = FtpsCert1,
+		EchoUploadFtps2RootCaCert = FtpsCert2,
 		/// <summary>
 		/// The values from 0xFC to 0xFF ask for whole lists rather than a single named item.
 		/// </summary>
@@ -147,7 +166,9 @@ namespace GARVOVAN.Profile.Utilities.Communications.Protocol
 		PingUltrasonicChirp = 0x0B,
 		Replica = 0x0C,
 		ActivateData = 0x0D,
-		LIF = 0X0E
+		LIF = 0X0E,
+		Raw = 0x0F,
+		Command = ActivateData
 	}
 
 	/// <summary>
@@ -245,14 +266,17 @@ namespace GARVOVAN.Profile.Utilities.Communications.Protocol
 
 	public enum TritonConnectType
 	{
-		Serial, GSMCSD, GPRS, LandLineModem
+		Serial, GSMCSD, GPRS, LandLineModem, TCPIP = GPRS
 	};
 
 	public enum TritonEvent
 	{
 		FileDownload,
 		FileDownloadBlock,
-		BurnFlash
+		BurnFlash,
+		BlocksToDownload = FileDownload,
+		BlockDownloaded = FileDownloadBlock,
+		BlockErased = BurnFlash
 	};
 
 	public enum VelocityWaveformType

@@ -1,0 +1,159 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using GARVOVAN.Profile.Utilities.Communications;
+using GARVOVAN.Profile.Utilities.Communications.Protocol;
+using GARVOVAN.Profile.Utilities.Core;
+using Xunit;
+
+namespace GARVOVAN.Tests
+{
+	/// <summary>
+	/// Starts the monitor stand-in (stubs/Monitor) on a free loopback port for the tests.
+	/// </summary>
+	public class MonitorFixture : IDisposable
+	{
+		public const int SerialNumber = 8012;
+		public readonly int Port;
+		private readonly Process monitor;
+
+		public MonitorFixture()
+		{
+			TcpListener free = new TcpListener(IPAddress.Loopback, 0);
+			free.Start();
+			Port = ((IPEndPoint)free.LocalEndpoint).Port;
+			free.Stop();
+			string exe = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory,
+				"../../../../../stubs/Monitor/bin/Debug/net48/Monitor.exe"));
+			monitor = Process.Start(new ProcessStartInfo("mono", string.Format("\"{0}\" --serial {1} --port {2}", exe, SerialNumber, Port))
+			{
+				UseShellExecute = false,
+				RedirectStandardOutput = true
+			});
+			monitor.StandardOutput.ReadLine();
+		}
+
+		public Connection Connect(int serialNumber)
+		{
+			Connection conn = new Connection();
+			Assert.Equal(ConnectResult.Success, conn.Connect(ConnectionType.Ethernet, 8000, 0, serialNumber, "127.0.0.1:" + Port, null, true));
+			return conn;
+		}
+
+		public void Dispose()
+		{
+			monitor.Kill();
+		}
+	}
+
+	public class CommunicationsTests : IClassFixture<MonitorFixture>
+	{
+		private readonly MonitorFixture monitor;
+
+		public CommunicationsTests(MonitorFixture monitor)
+		{
+			this.monitor = monitor;
+		}
+
+		[Fact]
+		public void ConnectReadsInitializationInfoAndRefusesAnotherSerialNumber()
+		{
+			Connection conn = monitor.Connect(MonitorFixture.SerialNumber);
+			InitializationInfo info = conn.YappComm.GetInitializationInfo(false);
+			Assert.Equal("8000", info.ModelNumber);
+			Assert.True(info.NewestEntryTime > info.OldestEntryTime);
+			conn.HangUp();
+
+			Connection other = new Connection();
+			Assert.Equal(ConnectResult.InvalidID, other.Connect(ConnectionType.Ethernet, 8000, 0, 8013, "127.0.0.1:" + monitor.Port, null, true));
+			Assert.Null(other.YappComm);
+		}
+
+		[Fact]
+		public void SetTimeIsReadBackAndCollectReturnsBinDatBlocksUpToIt()
+		{
+			Connection conn = monitor.Connect(MonitorFixture.SerialNumber);
+			DateTime set = DateTime.Now.Date.AddHours(-6);
+			conn.YappComm.SetTime(set);
+			InitializationInfo info = conn.YappComm.GetInitializationInfo(false);
+			Assert.InRange((info.CurrentMonitorTime - set).TotalSeconds, 0, 5);
+
+			conn.YappComm.BlocksToStream = 4;
+			CollectResult result = CollectResult.Failed;
+			ArrayList blocks = conn.YappComm.CollectData(set.AddHours(-12), set.AddHours(6), null, null, ref result);
+			Assert.Equal(CollectResult.Success, result);
+			Assert.True(blocks.Count > 4);
+			byte[] last = (byte[])blocks[blocks.Count - 1];
+			int stamp = last.Length - 30;
+			Assert.Equal(0xFF, last[stamp]);
+			uint seconds = (uint)((last[stamp + 2] << 24) | (last[stamp + 3] << 16) | (last[stamp + 4] << 8) | last[stamp + 5]);
+			Assert.Equal(info.NewestEntryTime, new DateTime(1970, 1, 1).AddSeconds(seconds));
+			conn.HangUp();
+		}
+
+		[Theory]
+		[InlineData("crc", YappErr.BadCrc)]
+		[InlineData("nak", YappErr.MaximumNak)]
+		[InlineData("none", YappErr.TimeoutError)]
+		[InlineData("message", YappErr.InvalidResponseId)]
+		[InlineData("device", YappErr.IncorrectID)]
+		public void FramingFaultsRaiseTheirYappError(string fault, YappErr expected)
+		{
+			ScriptedComm comm = new ScriptedComm();
+			for (int i = 0; i < Yapp.MaxNak; i++)
+			{
+				byte[] reply = YappMessenger.BuildFrame((byte)(fault == "device" ? 13 : 12),
+					fault == "nak" ? YappMessageId.Nak : fault == "message" ? YappMessageId.SetTime : YappMessageId.Initialization,
+					new byte[42], 0, fault == "nak" ? 1 : 42);
+				if (fault == "crc") reply[reply.Length - 1] ^= 1;
+				if (fault != "none") comm.Replies.Enqueue(reply);
+			}
+			YappException e = Assert.Throws<YappException>(() => new Yapp(comm, 12, 8000).GetInitializationInfo(false));
+			Assert.Equal(expected, e.YappCode);
+			Assert.Equal(fault == "nak" ? Yapp.MaxNak : 1, comm.Sent);
+		}
+
+		/// <summary>
+		/// An IComm that answers each request with the next scripted frame, and reads nothing once
+		/// they are spent.
+		/// </summary>
+		private class ScriptedComm : IComm
+		{
+			public readonly Queue<byte[]> Replies = new Queue<byte[]>();
+			public int Sent;
+			private byte[] current = new byte[0];
+			private int position;
+
+			public int Send(byte[] Message, int Offset, int BytesToSend)
+			{
+				Sent++;
+				current = Replies.Count > 0 ? Replies.Dequeue() : new byte[0];
+				position = 0;
+				return BytesToSend;
+			}
+
+			public int Receive(ref byte[] Buffer, int Offset, int BytesToReceive)
+			{
+				int n = Math.Min(BytesToReceive, current.Length - position);
+				Array.Copy(current, position, Buffer, Offset, n);
+				position += n;
+				return n;
+			}
+
+			public void Connect(string connectString) { }
+			public bool IsConnected { get { return true; } }
+			public bool IsListening { get { return false; } }
+			public void Disconnect() { }
+			public void Listen(string Port, AcceptDelegate acceptDelegate) { }
+			public void StopListen() { }
+			public ConnectionType GetConnectionType() { return ConnectionType.Ethernet; }
+			public void SetTimeouts(int a, int b, int c, int d, int e) { }
+			public void GetTimeouts(out int a, out int b, out int c, out int d, out int e) { a = b = c = d = e = 0; }
+			public string GetIpPort() { return ""; }
+		}
+	}
+}
