@@ -14,6 +14,18 @@ using GARVOVAN.Profile.Utilities.DataProcess;
 using GARVOVAN.Profile.Utilities.Controls;
 using GARVOVAN.Profile.Utilities.Communications.Protocol;
 using GARVOVAN.Profile.Utilities.Communications.Devices;
+using ComboPressureParameters = GARVOVAN.Profile.Utilities.Logs.ComboPressureParameters;
+using ComboUltrasonicParameters = GARVOVAN.Profile.Utilities.Logs.ComboUltrasonicParameters;
+using ComboDownwardVelocityParameters = GARVOVAN.Profile.Utilities.Logs.ComboDownwardVelocityParameters;
+using ComboUpwardUltrasonicParameters = GARVOVAN.Profile.Utilities.Logs.ComboUpwardUltrasonicParameters;
+using ComboTemperatureParameters = GARVOVAN.Profile.Utilities.Logs.ComboTemperatureParameters;
+using XIOParameters = GARVOVAN.Profile.Utilities.Logs.XIOParameters;
+using AnalogParameters = GARVOVAN.Profile.Utilities.Logs.AnalogParameters;
+using ClockParameters = GARVOVAN.Profile.Utilities.Logs.ClockParameters;
+using FlowLossParameters = GARVOVAN.Profile.Utilities.Logs.FlowLossParameters;
+using EchoClock = GARVOVAN.Profile.Utilities.XmlConfiguration.EchoClock;
+using EchoAlarm = GARVOVAN.Profile.Utilities.XmlConfiguration.EchoAlarm;
+using Logicals = GARVOVAN.Profile.Utilities.DataProcess.Logicals;
 
 namespace GARVOVAN.Profile.Utilities.Qstart
 {

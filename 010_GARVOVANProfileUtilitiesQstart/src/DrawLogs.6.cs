@@ -10,6 +10,12 @@ using GARVOVAN.Profile.Utilities.DataProcess;
 using System.Globalization;
 using System.Resources;
 using GARVOVAN.Profile.Utilities.Core;
+using ComboUltrasonicParameters = GARVOVAN.Profile.Utilities.Logs.ComboUltrasonicParameters;
+using DataDeliveryParameters = GARVOVAN.Profile.Utilities.Logs.DataDeliveryParameters;
+using ComboUpwardUltrasonicParameters = GARVOVAN.Profile.Utilities.Logs.ComboUpwardUltrasonicParameters;
+using XIOParameters = GARVOVAN.Profile.Utilities.Logs.XIOParameters;
+using AnalogParameters = GARVOVAN.Profile.Utilities.Logs.AnalogParameters;
+using ClockParameters = GARVOVAN.Profile.Utilities.Logs.ClockParameters;
 
 namespace GARVOVAN.Profile.Utilities.Qstart
 {

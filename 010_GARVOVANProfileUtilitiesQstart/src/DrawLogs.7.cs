@@ -10,6 +10,7 @@ using GARVOVAN.Profile.Utilities.DataProcess;
 using GARVOVAN.Profile.Utilities.Core;
 using GARVOVAN.Profile.Utilities.Procedures;
 using GARVOVAN.Profile.Utilities.Logs;
+using ComboDownwardVelocityParameters = GARVOVAN.Profile.Utilities.Logs.ComboDownwardVelocityParameters;
 
 namespace GARVOVAN.Profile.Utilities.Qstart
 {

@@ -8,6 +8,7 @@ using System.Drawing.Printing;
 using GARVOVAN.Profile.Utilities.Core;
 using GARVOVAN.Profile.Utilities.Logs;
 using GARVOVAN.Profile.Utilities.XmlConfiguration;
+using FlowLossParameters = GARVOVAN.Profile.Utilities.Logs.FlowLossParameters;
 
 namespace GARVOVAN.Profile.Utilities.Qstart
 {

@@ -14,6 +14,10 @@ using GARVOVAN.Profile.Utilities.DataProcess;
 using GARVOVAN.Profile.Utilities.Controls;
 using GARVOVAN.Profile.Utilities.XmlConfiguration;
 using GARVOVAN.Profile.Utilities.Communications;
+using EchoDataDelivery = GARVOVAN.Profile.Utilities.XmlConfiguration.EchoDataDelivery;
+using EchoLongRangeDepth = GARVOVAN.Profile.Utilities.XmlConfiguration.EchoLongRangeDepth;
+using EchoClock = GARVOVAN.Profile.Utilities.XmlConfiguration.EchoClock;
+using EchoAlarm = GARVOVAN.Profile.Utilities.XmlConfiguration.EchoAlarm;
 
 namespace GARVOVAN.Profile.Utilities.Qstart
 {

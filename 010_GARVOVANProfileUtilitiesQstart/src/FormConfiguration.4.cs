@@ -21,6 +21,8 @@ using GARVOVAN.Profile.Utilities.DataProcess;
 using GARVOVAN.Profile.Utilities.Logs;
 using GARVOVAN.Profile.Utilities.Procedures;
 using GARVOVAN.Profile.Utilities.XmlConfiguration;
+using EchoClock = GARVOVAN.Profile.Utilities.XmlConfiguration.EchoClock;
+using EchoAlarm = GARVOVAN.Profile.Utilities.XmlConfiguration.EchoAlarm;
 
 namespace GARVOVAN.Profile.Utilities.Qstart
 {

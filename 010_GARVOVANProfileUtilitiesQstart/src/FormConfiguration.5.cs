@@ -12,6 +12,7 @@ using GARVOVAN.Profile.Utilities.Core;
 using GARVOVAN.Profile.Utilities.DataProcess;
 using GARVOVAN.Profile.Utilities.Logs;
 using GARVOVAN.Profile.Utilities.XmlConfiguration;
+using Logicals = GARVOVAN.Profile.Utilities.DataProcess.Logicals;
 using Monitor = GARVOVAN.Profile.Utilities.XmlConfiguration.Monitor;
 
 namespace GARVOVAN.Profile.Utilities.Qstart

@@ -12,6 +12,9 @@ namespace GARVOVAN.Profile.Utilities.Qstart
  using GARVOVAN.Profile.Utilities.Core;
  using GARVOVAN.Profile.Utilities.Logs;
  using GARVOVAN.Profile.Utilities.XmlConfiguration;
+ using EchoDataDelivery = GARVOVAN.Profile.Utilities.XmlConfiguration.EchoDataDelivery;
+ using SiteParameters = GARVOVAN.Profile.Utilities.Communications.Protocol.SiteParameters;
+ using FlowSharkSiteParameters = GARVOVAN.Profile.Utilities.Communications.Protocol.FlowSharkSiteParameters;
  using Monitor = GARVOVAN.Profile.Utilities.XmlConfiguration.Monitor;
 
  public partial class FormConfiguration : Form

@@ -15,6 +15,8 @@ namespace GARVOVAN.Profile.Utilities.Qstart
     using GARVOVAN.Profile.Utilities.Core;
     using GARVOVAN.Profile.Utilities.Logs;
     using GARVOVAN.Profile.Utilities.XmlConfiguration;
+    using ClockParameters = GARVOVAN.Profile.Utilities.Controls.ClockParameters;
+    using FlowLossParameters = GARVOVAN.Profile.Utilities.Controls.FlowLossParameters;
 
     /// <summary>
     /// Edit dialog for one device's settings. It optionally takes live readings and manages FTPS

@@ -8,6 +8,14 @@ using GARVOVAN.Profile.Utilities.Core;
 using GARVOVAN.Profile.Utilities.Logs;
 using GARVOVAN.Profile.Utilities.Procedures;
 using GARVOVAN.Profile.Utilities.XmlConfiguration;
+using ComboPressureParameters = GARVOVAN.Profile.Utilities.Logs.ComboPressureParameters;
+using ComboUltrasonicParameters = GARVOVAN.Profile.Utilities.Logs.ComboUltrasonicParameters;
+using ComboDownwardVelocityParameters = GARVOVAN.Profile.Utilities.Logs.ComboDownwardVelocityParameters;
+using ComboUpwardUltrasonicParameters = GARVOVAN.Profile.Utilities.Logs.ComboUpwardUltrasonicParameters;
+using ComboTemperatureParameters = GARVOVAN.Profile.Utilities.Logs.ComboTemperatureParameters;
+using XIOParameters = GARVOVAN.Profile.Utilities.Logs.XIOParameters;
+using AnalogParameters = GARVOVAN.Profile.Utilities.Logs.AnalogParameters;
+using EchoAlarm = GARVOVAN.Profile.Utilities.XmlConfiguration.EchoAlarm;
 
 namespace GARVOVAN.Profile.Utilities.Qstart
 {

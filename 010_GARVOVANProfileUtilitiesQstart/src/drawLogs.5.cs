@@ -7,6 +7,7 @@ using System.Globalization;
 using GARVOVAN.Profile.Utilities.Core;
 using GARVOVAN.Profile.Utilities.Logs;
 using GARVOVAN.Profile.Utilities.XmlConfiguration;
+using FlowLossParameters = GARVOVAN.Profile.Utilities.Logs.FlowLossParameters;
 
 namespace GARVOVAN.Profile.Utilities.Qstart
 {
