@@ -1,5 +1,6 @@
 using GARVOVAN.FileIO;
 using GARVOVAN.Profile.Utilities.Communications.Protocol;
+using GARVOVAN.Profile.Utilities.Logs;
 using System;
 
 namespace GARVOVAN.Profile.Utilities.Procedures
@@ -33,6 +34,22 @@ namespace GARVOVAN.Profile.Utilities.Procedures
             // checking it.
             mComm = accuYappComm;
             updateParams = updateparams;
+        }
+        #endregion
+
+        #region Methods
+        /// <summary>
+        /// The older monitors' devices are described by FileIO, not by the XmlConfiguration
+        /// device that ReadDevice reads; the AccuYapp readers override these.
+        /// </summary>
+        public virtual SensorResults Read(Device device)
+        {
+            return null;
+        }
+
+        public virtual float ReadValue(Device device)
+        {
+            return 0;
         }
         #endregion
     }

@@ -1,9 +1,9 @@
 using System;
-using GARVOVAN.FileIO;
 using GARVOVAN.Profile.Utilities.Core;
 using GARVOVAN.Profile.Utilities.Communications;
 using GARVOVAN.Profile.Utilities.Communications.Protocol;
 using GARVOVAN.Profile.Utilities.Logs;
+using GARVOVAN.Profile.Utilities.XmlConfiguration;
 
 namespace GARVOVAN.Profile.Utilities.Procedures
 {
@@ -26,7 +26,7 @@ namespace GARVOVAN.Profile.Utilities.Procedures
 
         #region Constructors
 
-        public ComboReadDownwardVelocity(Protocol.Yapp yappComm, int tzOffset, float pipeheight)
+        public ComboReadDownwardVelocity(Yapp yappComm, int tzOffset, float pipeheight)
             : base(yappComm, tzOffset)
         {
             pipeHeight = pipeheight;
@@ -38,24 +38,23 @@ namespace GARVOVAN.Profile.Utilities.Procedures
 		/// <summary>
 		/// Reads a downward looking velocity sensor using the YAPP communication protocol.
 		/// </summary>
-		/// <param name="device">GARVOVAN.FileIO.Device which contains information for reading the sensor. The Dac Gain, Sensitivity, Direction and Temperature Sensor fields are important for these readings.</param>
+		/// <param name="device">TritonSurface which contains information for reading the sensor. The Dac Gain, Sensitivity, Direction and Temperature Sensor fields are important for these readings.</param>
 		/// <returns>Object containing the results of the downward looking velocity sensor reading</returns>
 		public override SensorResults Read(Device device)
         {
 			// Cleared so that a failed read never leaves an earlier device's result in Results.
 			mResults = null;
 
-			// Only the two combo 3 device types are accepted, matching the Device8kCombo3 cast
-			// below. A wrong type is reported as ArgumentNullException, with the message in the
-			// parameter-name slot.
+			// Only the two combo 3 (Surface) device types are accepted, matching the TritonSurface
+			// cast below. A wrong type is reported as ArgumentNullException, with the message in
+			// the parameter-name slot.
 			if (device == null)
 				throw new ArgumentNullException("Device", "Device is null");
-			else if (device.Description == null)
-				throw new ArgumentNullException("Description", "Device description is null");
-			else if (device.Type != devicetype.ComboUltrasonicTransmitTimeMode && device.Type != devicetype.ComboUltrasonicTransmitTimeThresholdModeHighRange)
+			else if (device.Type != DeviceType.DT_TRITON_SURFACE_COMBO && device.Type != DeviceType.DT_TRITON_SURFACE_SB_COMBO)
 				throw new ArgumentNullException("Device must be combo 3.");
 
-			// These defaults are all overwritten from the description before use.
+			// These defaults are overwritten from the device before use, except the coefficients:
+			// the XmlConfiguration device holds none, so they stay at A = 0, B = 1 (velocity as read).
 			ComboWhichTemperature whichTemperature = ComboWhichTemperature.ServerTemp;
             ComboSensor whichCombo = ComboSensor.Velocity;
 			float downwardVelocitySensitivity = 0;
@@ -65,19 +64,17 @@ namespace GARVOVAN.Profile.Utilities.Procedures
 			float downwardVelocityFrequency = 0;
 			float downwardVelocityDacGain = 0;
 			float downwardVelocityPingAmplitude = 0;
-			float coefficientA = 1;
-			float coefficientB = 0;
-			Device8kCombo3 comboDescription = (Device8kCombo3)device.Description;
-			whichTemperature = (ComboWhichTemperature)comboDescription.TemperatureSensor;
-			downwardVelocitySensitivity = comboDescription.DownwardVelocitySensitivity;
-			downwardVelocityDirection = comboDescription.DownwardVelocityDirection;
-			downwardVelocityMaximum = comboDescription.DownwardVelocityMaximum;
-			downwardVelocityDuration = comboDescription.DownwardVelocityDuration;
-			downwardVelocityFrequency = comboDescription.DownwardVelocityFrequency;
-			downwardVelocityDacGain = comboDescription.DownwardVelocityDacGain;
-			downwardVelocityPingAmplitude = comboDescription.DownwardVelocityPingAmplitude;
-			coefficientA = comboDescription.DownwardVelocityCoefficientA;
-			coefficientB = comboDescription.DownwardVelocityCoefficientB;
+			float coefficientA = 0;
+			float coefficientB = 1;
+			TritonSurface comboDescription = (TritonSurface)device;
+			whichTemperature = comboDescription.TemperatureSensor;
+			downwardVelocitySensitivity = comboDescription.SurfaceVelocitySensitivity;
+			downwardVelocityDirection = comboDescription.SurfaceVelocityDirection;
+			downwardVelocityMaximum = comboDescription.SurfaceVelocityMaximum;
+			downwardVelocityDuration = comboDescription.SurfaceVelocityDuration;
+			downwardVelocityFrequency = comboDescription.SurfaceVelocityFrequency;
+			downwardVelocityDacGain = comboDescription.SurfaceVelocityDacGain;
+			downwardVelocityPingAmplitude = comboDescription.SurfaceVelocityPingAmplitude;
 
 			// The time-zone shifted timestamp is taken before the velocity exchange, matching the
 			// ultrasonic reader.
@@ -86,12 +83,12 @@ namespace GARVOVAN.Profile.Utilities.Procedures
             communicationStatus?.Invoke("Reading velocity sensor");
 			ComboDownwardVelocityReading reading = mComm.ReadComboDownwardVelocity(whichCombo, whichTemperature, downwardVelocitySensitivity, downwardVelocityDirection,
 				downwardVelocityMaximum, downwardVelocityDuration, downwardVelocityFrequency,
-				downwardVelocityDacGain, downwardVelocityPingAmplitude, comboDescription.SensorChannel);
+				downwardVelocityDacGain, downwardVelocityPingAmplitude, comboDescription.Channel);
 
 			// Coefficients A and B are passed into the result unchanged; they are never sent to
 			// the device.
 			mResults = new ComboDownwardVelocityResults(timestamp,
-													device.MonitoringPoint,
+													device.InstallationNumber,
 													reading.Velocity,
 													reading.Quality,
 													reading.MaximumSignal,

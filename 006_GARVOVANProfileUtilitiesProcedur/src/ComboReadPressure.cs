@@ -1,6 +1,7 @@
-using GARVOVAN.FileIO;
 using GARVOVAN.Profile.Utilities.Communications.Protocol;
+using GARVOVAN.Profile.Utilities.Core;
 using GARVOVAN.Profile.Utilities.Logs;
+using GARVOVAN.Profile.Utilities.XmlConfiguration;
 using System;
 
 namespace GARVOVAN.Profile.Utilities.Procedures
@@ -8,8 +9,8 @@ namespace GARVOVAN.Profile.Utilities.Procedures
     public partial class ComboReadPressure : YappReadDevice
     {
         /// <summary>
-        /// Pipe height is supplied at construction and kept for the reading logic in the other
-        /// parts of this partial class.
+        /// Pipe height is supplied at construction; Read adjusts a Surface's (combo 3) pressure
+        /// depth with it.
         /// </summary>
         private Single pipeHeight;
 
@@ -33,6 +34,53 @@ namespace GARVOVAN.Profile.Utilities.Procedures
         #endregion Constructors
 
         #region Public Methods
+
+        /// <summary>
+        /// Reads the pressure sensor of a Peak (combo 1), AV|Gated (combo 2) or Surface (combo 3).
+        /// </summary>
+        /// <param name="device">Combo device to read.</param>
+        /// <returns>ComboPressureResults, the depth adjusted by the device's offsets.</returns>
+        public override SensorResults Read(Device device)
+        {
+            // Cleared first so that a throw below leaves no result from an earlier call for
+            // ReadValue to return.
+            mResults = null;
+
+            if (device == null)
+                throw new ArgumentNullException("Device", "Device is null");
+
+            ComboSensor sensor;
+            Single electronicOffset;
+            switch (device)
+            {
+                case TritonPeak d:
+                    sensor = ComboSensor.Pressure1;
+                    electronicOffset = d.PressureElectronicOffset;
+                    break;
+                case TritonAvGated d:
+                    sensor = ComboSensor.Pressure2;
+                    electronicOffset = d.PressureElectronicOffset;
+                    break;
+                case TritonSurface d:
+                    sensor = ComboSensor.Combo3SensorCombined;
+                    electronicOffset = d.PressureElectronicOffset;
+                    break;
+                default:
+                    throw new ArgumentException("Device must be a Peak, AV|Gated or Surface combo.", "Device");
+            }
+            TritonComboDevice combo = (TritonComboDevice)device;
+
+            DateTime timestamp = DateTime.Now.AddHours(timeZoneOffset);
+
+            communicationStatus?.Invoke("Reading pressure sensor");
+
+            ComboPressureReading reading = mComm.ReadComboPressure(sensor, combo.Channel);
+
+            // A combo has no pressure K, so none is taken off the depth.
+            mResults = new ComboPressureResults(timestamp, device.InstallationNumber, sensor, reading.Depth, reading.Quality,
+                pipeHeight, electronicOffset, combo.PhysicalOffset, 0);
+            return mResults;
+        }
 
         /// <summary>
         /// Reads the pressure sensor.

@@ -1,10 +1,10 @@
 using System;
 
-using GARVOVAN.FileIO;
 using GARVOVAN.Profile.Utilities.Core;
 using GARVOVAN.Profile.Utilities.Communications;
 using GARVOVAN.Profile.Utilities.Communications.Protocol;
 using GARVOVAN.Profile.Utilities.Logs;
+using GARVOVAN.Profile.Utilities.XmlConfiguration;
 
 namespace GARVOVAN.Profile.Utilities.Procedures
 {
@@ -27,7 +27,7 @@ namespace GARVOVAN.Profile.Utilities.Procedures
 		#endregion
 
 		#region Constructors
-		public ComboReadUltrasonic(Protocol.Yapp yappComm, int tzOffset, float pipeheight)
+		public ComboReadUltrasonic(Yapp yappComm, int tzOffset, float pipeheight)
             : base(yappComm, tzOffset)
         {
             pipeHeight = pipeheight;
@@ -47,36 +47,31 @@ namespace GARVOVAN.Profile.Utilities.Procedures
 		/// <summary>
 		/// Reads an Ultrasonic sensor using the YAPP communication protocol.
 		/// </summary>
-		/// <param name="device">GARVOVAN.FileIO.Device which contains information for reading the sensor. The Temperature Sensor and ultrasonic fields are important for these readings.</param>
+		/// <param name="device">TritonSurface or TritonSmartBat which contains information for reading the sensor. The Temperature Sensor and ultrasonic fields are important for these readings.</param>
 		/// <returns>Object containing the results of the sensor reading, along with other configurtion fields (ie. pipe height)</returns>
-		public override SensorResults Read(GARVOVAN.FileIO.Device device)
+		public override SensorResults Read(Device device)
 		{
 			// Cleared first so that a thrown validation or communication error leaves Results null
 			// rather than holding the previous device's reading.
 			mResults = null;
 
-			// Only the four combo ultrasonic device types are accepted; any other type throws
-			// before anything is sent to the monitor.
+			// Only the four combo ultrasonic device types (Surface and Smart Bat) are accepted; any
+			// other type throws before anything is sent to the monitor.
 			if (device == null)
 				throw new ArgumentNullException("Device is null.");
-			else if (device.Type != devicetype.ComboUltrasonicTransmitTimeMode
-				&& device.Type != devicetype.ComboUltrasonicTransmitTimeThresholdMode
-				&& device.Type != devicetype.ComboUltrasonicTransmitTimeThresholdModeHighRange
-				&& device.Type != devicetype.ComboUltrasonicTransmitTimeModeHighRange)
+			else if (device.Type != DeviceType.DT_TRITON_SURFACE_COMBO
+				&& device.Type != DeviceType.DT_TRITON_SMART_BAT_COMBO
+				&& device.Type != DeviceType.DT_TRITON_SURFACE_SB_COMBO
+				&& device.Type != DeviceType.DT_TRITON_SMART_BAT_SB_COMBO)
 				throw new Exception("Device must have an ultrasonic bat.");
-
-			// Both read paths cast Description to a concrete type, so a null Description is
-			// rejected here rather than failing inside the cast.
-			if (device.Description == null)
-				throw new ArgumentNullException("Device description is null.");
 
             communicationStatus?.Invoke("Reading ultrasonic sensor");
 
-            // Only these two types carry a Device8kCombo3 description; the other two accepted
-            // types are read as Device8kUltra. Moving a type to the wrong branch makes the cast in
-            // the chosen method throw InvalidCastException.
-            if(device.Type == devicetype.ComboUltrasonicTransmitTimeMode
-				|| device.Type == devicetype.ComboUltrasonicTransmitTimeThresholdModeHighRange)
+            // Only these two types are TritonSurface devices; the other two accepted types are read
+            // as TritonSmartBat. Moving a type to the wrong branch makes the cast in the chosen
+            // method throw InvalidCastException.
+            if(device.Type == DeviceType.DT_TRITON_SURFACE_COMBO
+				|| device.Type == DeviceType.DT_TRITON_SURFACE_SB_COMBO)
 				mResults = ReadCombo3(device);
 			else
 				mResults = ReadUltrasonic(device);
@@ -87,13 +82,13 @@ namespace GARVOVAN.Profile.Utilities.Procedures
 		/// <summary>
 		/// Reads an Ultrasonic sensor using the YAPP communication protocol.
 		/// </summary>
-		/// <param name="device">GARVOVAN.FileIO.Device which contains information for reading the sensor. The Temperature Sensor and ultrasonic fields are important for these readings.</param>
+		/// <param name="device">TritonSurface or TritonSmartBat which contains information for reading the sensor. The Temperature Sensor and ultrasonic fields are important for these readings.</param>
 		/// <returns>Object containing the results of the sensor reading, along with other configurtion fields (ie. pipe height)</returns>
-		private SensorResults ReadCombo3(GARVOVAN.FileIO.Device device)
+		private SensorResults ReadCombo3(Device device)
 		{
 			#region Variable Declaration
-			// The cast throws if Description is not a Device8kCombo3, which Read prevents by type.
-			Device8kCombo3 description = (Device8kCombo3)device.Description;
+			// The cast throws if the device is not a TritonSurface, which Read prevents by type.
+			TritonSurface description = (TritonSurface)device;
 			ComboSensor whichSensor = ComboSensor.Ultrasonic;
 			#endregion
 
@@ -112,7 +107,7 @@ namespace GARVOVAN.Profile.Utilities.Procedures
 				ultrasonicPairs[i] = new UltrasonicPair(0, 0);
 				// The same offset for pair 0 is stored in every slot, because every slot holds
 				// pair 0.
-				ultrasonicElectronicOffsets[i] = LifHelper.GetElectronicOffset((Device8kCombo3)device.Description, 0);
+				ultrasonicElectronicOffsets[i] = LifHelper.GetElectronicOffset(description, 0);
 
 			}
 			#endregion
@@ -123,20 +118,20 @@ namespace GARVOVAN.Profile.Utilities.Procedures
 			DateTime timestamp = DateTime.Now.AddHours(timeZoneOffset);
 
 
-			// Only the offset at index 1 is sent, and surcharge detection is sent as 1 when
+			// The blanking is sent as a whole number, and surcharge detection is sent as 1 when
 			// disabled and 0 otherwise.
 			ComboUltrasonicReading reading = mComm.ReadComboUltrasonic(whichSensor,
 																	   ultrasonicPairs,
-																   (ComboWhichTemperature)description.TemperatureSensor,
+																   description.TemperatureSensor,
 																	   (int)description.UltrasonicDacGain,
 																	   description.UltrasonicDisableSurchargeDetection == true ? 1 : 0,
 																	   (int)description.UltrasonicMode,
-																	   (int)description.get_UltrasonicOffsets(1),
-																	   description.SensorChannel);
+																	   (int)description.UltrasonicBlanking,
+																	   description.Channel);
 
 			// Load the sensor results with this data
 			return new ComboUltrasonicResults(timestamp,
-									  device.MonitoringPoint,
+									  device.InstallationNumber,
 									  pairsToStore,
 									  ultrasonicElectronicOffsets,
 									  reading.Ranges[0],
@@ -144,20 +139,20 @@ namespace GARVOVAN.Profile.Utilities.Procedures
 									  reading.MaximumSignal[0],
 									  reading.DacGain[0],
 									  pipeHeight,
-									  description.SensorPhysicalOffset,
+									  description.PhysicalOffset,
 									  reading.Temperature);
 
 		}
 		/// <summary>
 		/// Reads an Ultrasonic sensor using the YAPP communication protocol.
 		/// </summary>
-		/// <param name="device">GARVOVAN.FileIO.Device which contains information for reading the sensor. The Temperature Sensor and ultrasonic fields are important for these readings.</param>
+		/// <param name="device">TritonSurface or TritonSmartBat which contains information for reading the sensor. The Temperature Sensor and ultrasonic fields are important for these readings.</param>
 		/// <returns>Object containing the results of the sensor reading, along with other configurtion fields (ie. pipe height)</returns>
-		private SensorResults ReadUltrasonic(GARVOVAN.FileIO.Device device)
+		private SensorResults ReadUltrasonic(Device device)
 		{
 			#region Variable Declaration
-			// Same flow as ReadCombo3, but for devices whose description is a Device8kUltra.
-			Device8kUltra description = (Device8kUltra)device.Description;
+			// Same flow as ReadCombo3, but for TritonSmartBat devices.
+			TritonSmartBat description = (TritonSmartBat)device;
 			ComboSensor whichSensor = ComboSensor.Ultrasonic;
 			#endregion
 
@@ -171,7 +166,7 @@ namespace GARVOVAN.Profile.Utilities.Procedures
 			for (int i = 0; i < 4; ++i)
 			{
 				pairsToStore[i] = 0;
-				ultrasonicElectronicOffsets[i] = LifHelper.GetElectronicOffset((Device8kUltra)device.Description, 0);
+				ultrasonicElectronicOffsets[i] = LifHelper.GetElectronicOffset(description, 0);
 				ultrasonicPairs[i] = new UltrasonicPair(0, 0);
 			}
 			#endregion
@@ -181,16 +176,16 @@ namespace GARVOVAN.Profile.Utilities.Procedures
 
 			ComboUltrasonicReading reading = mComm.ReadComboUltrasonic(whichSensor,
 																		   ultrasonicPairs,
-																	   (ComboWhichTemperature)description.TemperatureSensor,
+																	   description.TemperatureSensor,
 																		   (int)description.UltrasonicDacGain,
 																		   description.UltrasonicDisableSurchargeDetection == true ? 1 : 0,
 																		   (int)description.UltrasonicMode,
-																		   (int)description.get_UltrasonicOffsets(1),
-																		   description.SensorChannel);
+																		   (int)description.UltrasonicBlanking,
+																		   description.Channel);
 
 			// Load the sensor results with this data
 			return new ComboUltrasonicResults(timestamp,
-									  device.MonitoringPoint,
+									  device.InstallationNumber,
 									  pairsToStore,
 									  ultrasonicElectronicOffsets,
 									  reading.Ranges[0],
@@ -198,7 +193,7 @@ namespace GARVOVAN.Profile.Utilities.Procedures
 									  reading.MaximumSignal[0],
 									  reading.DacGain[0],
 									  pipeHeight,
-									  description.SensorPhysicalOffset,
+									  description.PhysicalOffset,
 									  reading.Temperature);
 
 		}

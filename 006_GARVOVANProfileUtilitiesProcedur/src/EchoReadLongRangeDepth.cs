@@ -1,8 +1,8 @@
 using System;
-using GARVOVAN.FileIO;
 using GARVOVAN.Profile.Utilities.Communications.Protocol;
 using GARVOVAN.Profile.Utilities.Core;
 using GARVOVAN.Profile.Utilities.Logs;
+using GARVOVAN.Profile.Utilities.XmlConfiguration;
 
 namespace GARVOVAN.Profile.Utilities.Procedures
 {
@@ -10,9 +10,15 @@ namespace GARVOVAN.Profile.Utilities.Procedures
     {
         public override event CommunicationStatusDelegate communicationStatus;
 
-        public EchoReadLongRangeDepth(Yapp yappComm, int tzOffset)
+        /// <summary>
+        /// The manhole depth is not a setting of the device; it goes into every result.
+        /// </summary>
+        private float manholeDepth;
+
+        public EchoReadLongRangeDepth(Yapp yappComm, int tzOffset, float manholedepth)
             : base(yappComm, tzOffset)
         {
+            manholeDepth = manholedepth;
         }
 
         public override SensorResults Read(Device device)
@@ -23,20 +29,13 @@ namespace GARVOVAN.Profile.Utilities.Procedures
             {
                 throw new ArgumentNullException("Device is null.");
             }
-            // Only the LEL and MDL long range types are accepted. This check runs before the
-            // description cast and before the device is contacted.
-            if (device.Type != DeviceTypes.zLongRangeLEL && device.Type != DeviceTypes.zLongRangeMDL)
+            // Only the Echo long range device is accepted. This check runs before the device is
+            // contacted.
+            EchoLongRangeDepth desc = device as EchoLongRangeDepth;
+            if (desc == null)
             {
                 throw new Exception("Device must be a long range sensor.");
             }
-            if (device.Description == null)
-            {
-                throw new ArgumentNullException("Device description is null.");
-            }
-
-            // The description must be a Device8kSurcharge; any other description type throws
-            // InvalidCastException here.
-            Device8kSurcharge desc = (Device8kSurcharge)device.Description;
 
             GARVOVAN.Profile.Utilities.Core.ComboSensor sensor = GARVOVAN.Profile.Utilities.Core.ComboSensor.LongRange;
 
@@ -49,15 +48,15 @@ namespace GARVOVAN.Profile.Utilities.Procedures
             // the local clock shifted by timeZoneOffset hours.
             DateTime results_dt = System.DateTime.Now.AddHours(timeZoneOffset);
 
-            // The device takes the pressure switch as an integer flag: 1 when enabled, 0
-            // otherwise.
-            EchoLongRangeDepthReading result = mComm.EchoReadLongRangeDepth(sensor, (LongRangeWhichTemperature)desc.TemperatureSensor,
-                desc.GainControl, desc.PressureEnable ? 1 : 0,
+            // The device takes the pressure switch as an integer flag: 1 when pressure is stored,
+            // 0 otherwise.
+            EchoLongRangeDepthReading result = mComm.EchoReadLongRangeDepth(sensor, desc.TemperatureSensor,
+                desc.GainControl, desc.PressureStore ? 1 : 0,
                 desc.Power, desc.Blanking);
 
-            mResults = new EchoLongRangeDepthResults(results_dt, (int)device.MonitoringPoint,
+            mResults = new EchoLongRangeDepthResults(results_dt, device.InstallationNumber,
                 result.Depth, result.Range, result.Quality, result.MaximumSignal,
-                result.Gain, desc.ManholeDepth, desc.PhysicalOffset,
+                result.Gain, manholeDepth, desc.PhysicalOffset,
                 desc.ElectronicOffset,
                 result.Temperature, result.PressureVoltage, result.PressureDepth, result.Overflow);
 

@@ -1,8 +1,8 @@
 using System;
-using GARVOVAN.FileIO;
 using GARVOVAN.Profile.Utilities.Communications.Protocol;
 using GARVOVAN.Profile.Utilities.Core;
 using GARVOVAN.Profile.Utilities.Logs;
+using GARVOVAN.Profile.Utilities.XmlConfiguration;
 
 namespace GARVOVAN.Profile.Utilities.Procedures
 {
@@ -23,21 +23,17 @@ namespace GARVOVAN.Profile.Utilities.Procedures
             {
                 throw new ArgumentNullException("Device", "Device is null");
             }
-            if (device.Description == null)
-            {
-                throw new ArgumentNullException("Description", "Device description is null");
-            }
 
             DateTime results_dt;
             float gauge;
 
-            DeviceTypes type = device.Type;
+            DeviceType type = device.Type;
 
-            // Only zPluvioRain is handled. Every other type throws ArgumentOutOfRangeException
+            // Only EchoRain is handled. Every other type throws ArgumentOutOfRangeException
             // before the device is contacted.
             switch (type)
             {
-                case DeviceTypes.zPluvioRain:
+                case DeviceType.EchoRain:
                     // The stamp here is UTC shifted by timeZoneOffset hours.
                     results_dt = System.DateTime.UtcNow.AddHours(timeZoneOffset);
 
@@ -48,7 +44,7 @@ namespace GARVOVAN.Profile.Utilities.Procedures
 
                     gauge = mComm.ReadRainGauge(false);
 
-                    mResults = new RainX6Results(results_dt, (int)device.MonitoringPoint, gauge);
+                    mResults = new RainX6Results(results_dt, device.InstallationNumber, gauge);
                     break;
                 default:
                     throw new ArgumentOutOfRangeException("type", device.Type, "Unsupported rain gauge type");

@@ -104,104 +104,20 @@ namespace GARVOVAN.Profile.Utilities.Procedures
         }
 
         /// <summary>
-        /// Maps a pair number onto a zero-based offset index, skipping 6 and 11: pair 2 gives index
-        /// 0, pair 7 gives index 4 and pair 15 gives index 11. Any number outside the mapped set
-        /// falls back to index 0.
+        /// The XmlConfiguration device holds one ultrasonic electronic offset (the first pair's,
+        /// index 0 of the older description's offsets), so every pair number gets it.
         /// </summary>
-        public static float GetElectronicOffset(Device8kCombo3 cmb, short pairNumber)
+        public static float GetElectronicOffset(XmlConfiguration.TritonSurface cmb, short pairNumber)
         {
-            short paircount = 0;
-            switch (pairNumber)
-            {
-                case 2:
-                    paircount = 0;
-                    break;
-                case 3:
-                    paircount = 1;
-                    break;
-                case 4:
-                    paircount = 2;
-                    break;
-                case 5:
-                    paircount = 3;
-                    break;
-                case 7:
-                    paircount = 4;
-                    break;
-                case 8:
-                    paircount = 5;
-                    break;
-                case 9:
-                    paircount = 6;
-                    break;
-                case 10:
-                    paircount = 7;
-                    break;
-                case 12:
-                    paircount = 8;
-                    break;
-                case 13:
-                    paircount = 9;
-                    break;
-                case 14:
-                    paircount = 10;
-                    break;
-                case 15:
-                    paircount = 11;
-                    break;
-            }
-
-            return cmb.get_UltrasonicOffsets(paircount);
+            return cmb.UltrasonicElectronicOffset;
         }
 
         /// <summary>
-        /// Uses the same pair-number-to-index mapping as the combo overload, with the same fallback
-        /// to index 0 for unmapped numbers.
+        /// Same as the Surface overload, for a Smart Bat.
         /// </summary>
-        public static float GetElectronicOffset(Device8kUltra u, short pairNumber)
+        public static float GetElectronicOffset(XmlConfiguration.TritonSmartBat u, short pairNumber)
         {
-            short paircount = 0;
-            switch (pairNumber)
-            {
-                case 2:
-                    paircount = 0;
-                    break;
-                case 3:
-                    paircount = 1;
-                    break;
-                case 4:
-                    paircount = 2;
-                    break;
-                case 5:
-                    paircount = 3;
-                    break;
-                case 7:
-                    paircount = 4;
-                    break;
-                case 8:
-                    paircount = 5;
-                    break;
-                case 9:
-                    paircount = 6;
-                    break;
-                case 10:
-                    paircount = 7;
-                    break;
-                case 12:
-                    paircount = 8;
-                    break;
-                case 13:
-                    paircount = 9;
-                    break;
-                case 14:
-                    paircount = 10;
-                    break;
-                case 15:
-                    paircount = 11;
-                    break;
-            }
-
-            return u.get_UltrasonicOffsets(paircount);
+            return u.UltrasonicElectronicOffset;
         }
 
         /// <summary>

@@ -1,8 +1,8 @@
 using System;
-using GARVOVAN.FileIO;
 using GARVOVAN.Profile.Utilities.Communications.Protocol;
 using GARVOVAN.Profile.Utilities.Core;
 using GARVOVAN.Profile.Utilities.Logs;
+using GARVOVAN.Profile.Utilities.XmlConfiguration;
 
 namespace GARVOVAN.Profile.Utilities.Procedures
 {
@@ -23,10 +23,6 @@ namespace GARVOVAN.Profile.Utilities.Procedures
             {
                 throw new ArgumentNullException("Device", "Device is null");
             }
-            if (device.Description == null)
-            {
-                throw new ArgumentNullException("Description", "Device description is null");
-            }
 
             mResults = ReadAnalog(device);
 
@@ -35,8 +31,8 @@ namespace GARVOVAN.Profile.Utilities.Procedures
 
         private SensorResults ReadAnalog(Device device)
         {
-            // The type is checked before the description is cast to Device8kAnalog.
-            if (device.Type != DeviceTypes.zAnalogInput)
+            // The type is checked before the device is cast to TritonAnalog.
+            if (device.Type != DeviceType.Analog)
             {
                 throw new Exception("Device must be an analog");
             }
@@ -48,16 +44,16 @@ namespace GARVOVAN.Profile.Utilities.Procedures
                 communicationStatus("Reading analog device");
             }
 
-            Device8kAnalog desc = (Device8kAnalog)device.Description;
+            TritonAnalog desc = (TritonAnalog)device;
 
-            AnalogResults results = new AnalogResults(DateTime.Now, (int)device.MonitoringPoint);
+            AnalogResults results = new AnalogResults(DateTime.Now, device.InstallationNumber);
 
             // There are eight slots. A slot is read only when its Modbus ID is nonzero and its
             // read/write flag is 0. Skipped slots keep whatever AnalogResults starts with.
             for (int i = 0; i < 8; i++)
             {
-                short id = desc.get_ModbusID(i);
-                short op = desc.get_ReadWrite(i);
+                short id = desc.ModbusID[i];
+                short op = desc.ReadWrite[i];
                 if (id != 0 && op == 0)
                 {
                     if (communicationStatus != null)

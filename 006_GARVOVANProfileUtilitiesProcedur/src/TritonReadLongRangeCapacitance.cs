@@ -1,8 +1,8 @@
 using System;
-using GARVOVAN.FileIO;
 using GARVOVAN.Profile.Utilities.Communications.Protocol;
 using GARVOVAN.Profile.Utilities.Core;
 using GARVOVAN.Profile.Utilities.Logs;
+using GARVOVAN.Profile.Utilities.XmlConfiguration;
 
 namespace GARVOVAN.Profile.Utilities.Procedures
 {
@@ -22,20 +22,15 @@ namespace GARVOVAN.Profile.Utilities.Procedures
             {
                 throw new ArgumentNullException("Device is null.");
             }
-            // Only LEL and MDL long range types are accepted, checked before the description cast.
-            if (device.Type != DeviceTypes.zLongRangeLEL && device.Type != DeviceTypes.zLongRangeMDL)
+            // Only long range devices are accepted, checked before anything is sent.
+            TritonLongRangeDepth desc = device as TritonLongRangeDepth;
+            if (desc == null)
             {
                 throw new Exception("Device must be a long range sensor.");
             }
-            if (device.Description == null)
-            {
-                throw new ArgumentNullException("Device description is null.");
-            }
-
-            Device8kSurcharge desc = (Device8kSurcharge)device.Description;
 
             // This uses the LongRangeCapacitance selector. The only setting sent from the
-            // description is the sensor channel.
+            // device is the sensor channel.
             GARVOVAN.Profile.Utilities.Core.ComboSensor sensor = GARVOVAN.Profile.Utilities.Core.ComboSensor.LongRangeCapacitance;
 
             if (communicationStatus != null)
@@ -45,9 +40,9 @@ namespace GARVOVAN.Profile.Utilities.Procedures
 
             DateTime results_dt = System.DateTime.Now.AddHours(timeZoneOffset);
 
-            LongRangeCapacitanceReading result = mComm.ReadLongRangeCapacitance(sensor, desc.SensorChannel);
+            LongRangeCapacitanceReading result = mComm.ReadLongRangeCapacitance(sensor, desc.Channel);
 
-            mResults = new LongRangeCapacitanceResults(results_dt, (int)device.MonitoringPoint,
+            mResults = new LongRangeCapacitanceResults(results_dt, device.InstallationNumber,
                 result.Capacitance, result.Quality);
 
             return mResults;

@@ -1,8 +1,8 @@
 using System;
-using GARVOVAN.FileIO;
 using GARVOVAN.Profile.Utilities.Communications.Protocol;
 using GARVOVAN.Profile.Utilities.Core;
 using GARVOVAN.Profile.Utilities.Logs;
+using GARVOVAN.Profile.Utilities.XmlConfiguration;
 
 namespace GARVOVAN.Profile.Utilities.Procedures
 {
@@ -10,9 +10,15 @@ namespace GARVOVAN.Profile.Utilities.Procedures
     {
         public override event CommunicationStatusDelegate communicationStatus;
 
-        public TritonReadLongRangeDepth(Yapp yappComm, int tzOffset)
+        /// <summary>
+        /// The manhole depth is not a setting of the device; it goes into every result.
+        /// </summary>
+        private float manholeDepth;
+
+        public TritonReadLongRangeDepth(Yapp yappComm, int tzOffset, float manholedepth)
             : base(yappComm, tzOffset)
         {
+            manholeDepth = manholedepth;
         }
 
         public override SensorResults Read(Device device)
@@ -23,16 +29,11 @@ namespace GARVOVAN.Profile.Utilities.Procedures
             {
                 throw new ArgumentNullException("Device is null.");
             }
-            if (device.Type != DeviceTypes.zLongRangeLEL && device.Type != DeviceTypes.zLongRangeMDL)
+            TritonLongRangeDepth desc = device as TritonLongRangeDepth;
+            if (desc == null)
             {
                 throw new Exception("Device must be a long range sensor.");
             }
-            if (device.Description == null)
-            {
-                throw new ArgumentNullException("Device description is null.");
-            }
-
-            Device8kSurcharge desc = (Device8kSurcharge)device.Description;
 
             GARVOVAN.Profile.Utilities.Core.ComboSensor sensor = GARVOVAN.Profile.Utilities.Core.ComboSensor.LongRange;
 
@@ -41,30 +42,25 @@ namespace GARVOVAN.Profile.Utilities.Procedures
                 communicationStatus("Reading long range depth");
             }
 
-            // Always need to pass 5 level masks...
+            // Always need to pass 5 level masks... The device holds no mask levels, so five zero
+            // levels go with SurchargeWhichMask.None and none is applied.
             float[] lr_masks = new float[5];
-            // Mask levels 0 to 4 are copied in order. They go with SurchargeWhichMask.All, so all
-            // five are applied.
-            for (short m = 0; m < lr_masks.Length; m++)
-            {
-                lr_masks[m] = desc.get_MaskLevel(m);
-            }
 
             DateTime results_dt = System.DateTime.Now.AddHours(timeZoneOffset);
 
             // DisableCapacitance is sent as 1 when set and 0 otherwise. The channel comes from the
             // description.
-            LongRangeDepthReading result = mComm.ReadLongRangeDepth(sensor, (LongRangeWhichTemperature)desc.TemperatureSensor,
+            LongRangeDepthReading result = mComm.ReadLongRangeDepth(sensor, desc.TemperatureSensor,
                 desc.GainControl, desc.DisableCapacitance ? 1 : 0,
                 desc.Power, desc.Blanking, desc.Frequency,
-                SurchargeWhichMask.All, lr_masks,
-                desc.SensorChannel);
+                SurchargeWhichMask.None, lr_masks,
+                desc.Channel);
 
             // No depth from the reply is passed in. The results receive the range together with
-            // the manhole depth and offsets from the description.
-            mResults = new LongRangeDepthResults(results_dt, (int)device.MonitoringPoint,
+            // the manhole depth given at construction and the offsets from the device.
+            mResults = new LongRangeDepthResults(results_dt, device.InstallationNumber,
                 result.Range, result.Quality, result.MaximumSignal,
-                result.Gain, desc.ManholeDepth, desc.PhysicalOffset,
+                result.Gain, manholeDepth, desc.PhysicalOffset,
                 desc.ElectronicOffset,
                 result.Temperature, result.Capacitance, result.CapacitanceQuality,
                 result.Submerged);

@@ -1,5 +1,7 @@
 using GARVOVAN.Profile.Utilities.Communications.Protocol;
+using GARVOVAN.Profile.Utilities.Core;
 using GARVOVAN.Profile.Utilities.Logs;
+using GARVOVAN.Profile.Utilities.XmlConfiguration;
 
 namespace GARVOVAN.Profile.Utilities.Procedures
 {
@@ -24,7 +26,7 @@ namespace GARVOVAN.Profile.Utilities.Procedures
         /// </summary>
         /// <param name="device">device to read</param>
         /// <returns>sensor results</returns>
-        public override SensorResults Read(FileIO.Device device)
+        public override SensorResults Read(Device device)
         {
             // Cleared first so that a failed validation below leaves no results from an earlier
             // read in mResults.
@@ -35,11 +37,6 @@ namespace GARVOVAN.Profile.Utilities.Procedures
                 throw new System.ArgumentNullException("Device", "Device is null");
             }
 
-            if (device.Description == null)
-            {
-                throw new System.ArgumentNullException("Description", "Device description is null");
-            }
-
             mResults = ReadXIO(device);
 
             return mResults;
@@ -48,11 +45,11 @@ namespace GARVOVAN.Profile.Utilities.Procedures
         /// <summary>
         /// read values of a XIO device
         /// </summary>
-        private SensorResults ReadXIO(FileIO.Device device)
+        private SensorResults ReadXIO(Device device)
         {
-            // Checked before the cast to Device8kXIO, so a wrongly typed device fails with a clear
+            // Checked before the cast to TritonXIO, so a wrongly typed device fails with a clear
             // message.
-            if (device.Type != FileIO.DeviceTypes.XIO)
+            if (device.Type != DeviceType.XIO)
             {
                 throw new System.Exception("Device must be an XIO");
             }
@@ -63,56 +60,56 @@ namespace GARVOVAN.Profile.Utilities.Procedures
                 communicationStatus.Invoke("Reading XIO device");
             }
 
-            // The cast throws InvalidCastException if the description is not a Device8kXIO, even
-            // when Type says XIO.
-            FileIO.Device8kXIO dev = (FileIO.Device8kXIO)device.Description;
+            // The cast throws InvalidCastException if the device is not a TritonXIO, even when Type
+            // says XIO.
+            TritonXIO dev = (TritonXIO)device;
             // The timestamp is local time taken before any reads, so it marks the start of the
             // read.
-            XIOResults results = new XIOResults(System.DateTime.Now, device.MonitoringPoint);
+            XIOResults results = new XIOResults(System.DateTime.Now, device.InstallationNumber);
 
             // An entity of -1 means the input is not configured; it is skipped and no request is
             // sent for it.
-            if (dev.get_AnalogInputEntity(0) != -1)
+            if (dev.AnalogInputEntity[0] != -1)
             {
                 if (communicationStatus != null)
                 {
                     communicationStatus.Invoke("Reading analog input 1");
                 }
-                results.AnalogInputType[0] = dev.get_AnalogInputEntity(0);
+                results.AnalogInputType[0] = dev.AnalogInputEntity[0];
                 // Each analog input has its own value and average elements in the XC array.
                 results.AnalogInputValue[0] = mComm.ReadArrayElement("XC", 0);
                 results.AnalogInputAverageValue[0] = mComm.ReadArrayElement("XC", 3);
             }
 
-            if (dev.get_AnalogInputEntity(1) != -1)
+            if (dev.AnalogInputEntity[1] != -1)
             {
                 if (communicationStatus != null)
                 {
                     communicationStatus.Invoke("Reading analog input 2");
                 }
-                results.AnalogInputType[1] = dev.get_AnalogInputEntity(1);
+                results.AnalogInputType[1] = dev.AnalogInputEntity[1];
                 results.AnalogInputValue[1] = mComm.ReadArrayElement("XC", 4);
                 results.AnalogInputAverageValue[1] = mComm.ReadArrayElement("XC", 7);
             }
 
-            if (dev.get_DigitalInputEntity(0) != -1)
+            if (dev.DigitalInputEntity[0] != -1)
             {
                 if (communicationStatus != null)
                 {
                     communicationStatus.Invoke("Reading digital input 1");
                 }
-                results.DigitalInputType[0] = dev.get_DigitalInputEntity(0);
+                results.DigitalInputType[0] = dev.DigitalInputEntity[0];
                 // Digital inputs have no average, so each needs only one element.
                 results.DigitalInputValue[0] = mComm.ReadArrayElement("XC", 8);
             }
 
-            if (dev.get_DigitalInputEntity(1) != -1)
+            if (dev.DigitalInputEntity[1] != -1)
             {
                 if (communicationStatus != null)
                 {
                     communicationStatus.Invoke("Reading digital input 2");
                 }
-                results.DigitalInputType[1] = dev.get_DigitalInputEntity(1);
+                results.DigitalInputType[1] = dev.DigitalInputEntity[1];
                 results.DigitalInputValue[1] = mComm.ReadArrayElement("XC", 9);
             }
 
