@@ -56,7 +56,7 @@ namespace GARVOVAN.Profile.Utilities.Procedures
 			// These defaults are overwritten from the device before use, except the coefficients:
 			// the XmlConfiguration device holds none, so they stay at A = 0, B = 1 (velocity as read).
 			ComboWhichTemperature whichTemperature = ComboWhichTemperature.ServerTemp;
-            ComboSensor whichCombo = ComboSensor.Velocity;
+            ComboSensor whichCombo = ComboSensor.DownwardVelocity3;
 			float downwardVelocitySensitivity = 0;
 			float downwardVelocityDirection = 0;
 			float downwardVelocityMaximum = 0;

@@ -62,7 +62,7 @@ namespace GARVOVAN.Profile.Utilities.Procedures
                     electronicOffset = d.PressureElectronicOffset;
                     break;
                 case TritonSurface d:
-                    sensor = ComboSensor.Combo3SensorCombined;
+                    sensor = ComboSensor.Pressure3;
                     electronicOffset = d.PressureElectronicOffset;
                     break;
                 default:
@@ -76,8 +76,10 @@ namespace GARVOVAN.Profile.Utilities.Procedures
 
             ComboPressureReading reading = mComm.ReadComboPressure(sensor, combo.Channel);
 
-            // A combo has no pressure K, so none is taken off the depth.
-            mResults = new ComboPressureResults(timestamp, device.InstallationNumber, sensor, reading.Depth, reading.Quality,
+            // A combo has no pressure K, so none is taken off the depth; a Surface's depth is
+            // measured from the pipe height (the combined combo 3 rule of the results).
+            mResults = new ComboPressureResults(timestamp, device.InstallationNumber,
+                device is TritonSurface ? ComboSensor.Combo3SensorCombined : sensor, reading.Depth, reading.Quality,
                 pipeHeight, electronicOffset, combo.PhysicalOffset, 0);
             return mResults;
         }
