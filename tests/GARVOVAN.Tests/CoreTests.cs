@@ -1,3 +1,4 @@
+using System;
 using System.IO;
 using GARVOVAN.Profile.Utilities.Core;
 using Xunit;
@@ -22,6 +23,33 @@ namespace GARVOVAN.Tests
 			string decoded = Path.Combine(dir, "decoded.bin");
 			Assert.True(new ASCIIEncodeDecode().DecodeFile(encoded, decoded));
 			Assert.Equal(bytes, File.ReadAllBytes(decoded));
+		}
+
+		[Fact]
+		public void DefaultUnitsGiveEachSlotItsTitle()
+		{
+			var units = new UnitsInformation();
+			Assert.Equal("in", units.GetTitle(Units.In));
+			Assert.Equal("MGD", units.GetTitle(Units.Quantity));
+			Assert.Equal("F", units.GetTitle(Units.Temperature));
+			Assert.Equal("Flow: 1.50 gpm", units.GetValueString(Units.Gpm, "Flow", 1.5f));
+			Assert.Equal(Units.Quantity, UnitsInformation.GetUnits("gpm"));
+			Assert.Equal(Units.None, UnitsInformation.GetUnits("psi"));
+		}
+
+		[Fact]
+		public void FactorsConvertValuesAndBack()
+		{
+			var units = new UnitsInformation();
+			units.Factors[(int)Units.Depth] = UnitsInformation.GetFactor("ft");
+			Assert.Equal(2f, units.ApplyFactor(24f, Units.Depth), 2);
+			Assert.Equal(24f, units.RemoveFactor(2f, Units.Depth), 2);
+			units.Factors[(int)Units.Temperature] = UnitsInformation.GetFactor("C");
+			Assert.Equal(100f, units.ApplyFactor(212f, Units.Temperature), 3);
+			Assert.Equal(212f, units.RemoveFactor(100f, Units.Temperature), 3);
+			units.Factors[(int)Units.Time] = 60f;
+			Assert.Equal(2f, units.ApplyFactor(120f, Units.Time));
+			Assert.Throws<ArgumentOutOfRangeException>(() => units.ApplyFactor(1f, (Units)44));
 		}
 	}
 }
