@@ -189,7 +189,7 @@ namespace GARVOVAN.Profile.Utilities.Controls
             this.labelResistor = new System.Windows.Forms.Label();
             this.labelMaxScale = new System.Windows.Forms.Label();
             this.labelMinScale = new System.Windows.Forms.Label();
-            this.errorProvider.BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.errorProvider)).BeginInit();
             this.groupBoxParameters.SuspendLayout();
             this.SuspendLayout();
             // 
@@ -504,7 +504,7 @@ namespace GARVOVAN.Profile.Utilities.Controls
             this.Name = "FlowSharkAnalogInputParameters";
             this.Size = new System.Drawing.Size(248, 200);
             this.Load += new System.EventHandler(this.AnalogInput5kParameters_Load);
-            this.errorProvider.EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.errorProvider)).EndInit();
             this.groupBoxParameters.ResumeLayout(false);
             this.groupBoxParameters.PerformLayout();
             this.ResumeLayout(false);

@@ -124,7 +124,7 @@ namespace GARVOVAN.Profile.Utilities.Controls
             this.labelManual = new System.Windows.Forms.Label();
             this.labelMaxScale = new System.Windows.Forms.Label();
             this.labelMinScale = new System.Windows.Forms.Label();
-            this.errorProvider.BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.errorProvider)).BeginInit();
             this.groupBoxParameters.SuspendLayout();
             this.SuspendLayout();
             // 
@@ -526,7 +526,7 @@ namespace GARVOVAN.Profile.Utilities.Controls
             this.Name = "FlowSharkAnalogOutputParameters";
             this.Size = new System.Drawing.Size(224, 232);
             this.Load += new System.EventHandler(this.AnalogOutput5kParameters_Load);
-            this.errorProvider.EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.errorProvider)).EndInit();
             this.groupBoxParameters.ResumeLayout(false);
             this.ResumeLayout(false);
 

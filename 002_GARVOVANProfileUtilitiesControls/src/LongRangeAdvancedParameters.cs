@@ -3,6 +3,7 @@ using System.Collections;
 using System.Windows.Forms;
 using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win;
+using ColumnStyle = Infragistics.Win.UltraWinGrid.ColumnStyle;
 using System.Drawing;
 using GARVOVAN.Profile.Utilities.Core;
 
