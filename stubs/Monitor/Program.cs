@@ -12,7 +12,6 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.IO.Ports;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
@@ -52,14 +51,14 @@ namespace GARVOVAN.Stubs.Monitor
 				{
 					using (client)
 					{
-						new Session(state, client.GetStream()).Run();
+						new Session(state, client.GetStream(), client.GetStream()).Run();
 					}
 				}) { IsBackground = true }.Start();
 			}
 		}
 
 		/// <summary>
-		/// Serves the serial device, opening it again after each session.
+		/// Serves the serial device (a pseudo-terminal in raw mode: read and written as a file).
 		/// </summary>
 		private static void ServeSerial(MonitorState state, string device)
 		{
@@ -67,10 +66,10 @@ namespace GARVOVAN.Stubs.Monitor
 			{
 				try
 				{
-					using (SerialPort port = new SerialPort(device, 19200))
+					using (FileStream input = new FileStream(device, FileMode.Open, FileAccess.Read, FileShare.ReadWrite, 1))
+					using (FileStream output = new FileStream(device, FileMode.Open, FileAccess.Write, FileShare.ReadWrite, 1))
 					{
-						port.Open();
-						new Session(state, port.BaseStream).Run();
+						new Session(state, input, output).Run();
 					}
 				}
 				catch (Exception e)
@@ -89,12 +88,13 @@ namespace GARVOVAN.Stubs.Monitor
 	{
 		private const byte Header = 0x7E, Ack = 0x59, Nak = 0x4E, WhoAreYou = 0xAA;
 		private readonly MonitorState state;
-		private readonly Stream stream;
+		private readonly Stream stream, output;
 
-		public Session(MonitorState state, Stream stream)
+		public Session(MonitorState state, Stream input, Stream output)
 		{
 			this.state = state;
-			this.stream = stream;
+			this.stream = input;
+			this.output = output;
 		}
 
 		public void Run()
@@ -109,17 +109,23 @@ namespace GARVOVAN.Stubs.Monitor
 					{
 						ReadFrame();
 					}
-					else if (b == '\r' || b == '\n')
-					{
-						if (line.Length > 0)
-						{
-							Reply(AtCommand(line.ToString().Trim()));
-						}
-						line.Clear();
-					}
 					else
 					{
-						line.Append((char)b);
+						// Text between frames is a command line: echoed, as a modem in command mode does.
+						output.WriteByte((byte)b);
+						if (b == '\r' || b == '\n')
+						{
+							if (line.Length > 0)
+							{
+								Reply(AtCommand(line.ToString().Trim()));
+							}
+							line.Clear();
+						}
+						else if (line.Append((char)b).ToString() == "+++")
+						{
+							Reply("\r\nOK\r\n");
+							line.Clear();
+						}
 					}
 				}
 			}
@@ -158,7 +164,8 @@ namespace GARVOVAN.Stubs.Monitor
 			if (text != null)
 			{
 				byte[] b = Encoding.ASCII.GetBytes(text);
-				stream.Write(b, 0, b.Length);
+				output.Write(b, 0, b.Length);
+				output.Flush();
 			}
 		}
 
@@ -221,8 +228,8 @@ namespace GARVOVAN.Stubs.Monitor
 			ushort crc = Crc(frame, 1, 5 + payload.Length);
 			frame[frame.Length - 2] = (byte)(crc >> 8);
 			frame[frame.Length - 1] = (byte)crc;
-			stream.Write(frame, 0, frame.Length);
-			stream.Flush();
+			output.Write(frame, 0, frame.Length);
+			output.Flush();
 		}
 
 		private void ReadExact(byte[] buffer, int offset, int count)

@@ -1,5 +1,7 @@
 using System;
+using System.IO;
 using System.Threading;
+using System.Threading.Tasks;
 using Ports = System.IO.Ports;
 
 namespace GARVOVAN.Profile.Utilities.Communications.Devices
@@ -18,8 +20,9 @@ namespace GARVOVAN.Profile.Utilities.Communications.Devices
 	/// <summary>
 	/// A serial (COM) port over System.IO.Ports.SerialPort: port settings in the DCB form, timeouts
 	/// in the COMMTIMEOUTS form (a read returns 0 bytes when its total timeout passes), DTR and
-	/// modem status lines. A port without modem lines, such as a pseudo-terminal, reports CTS,
-	/// DSR and RLSD on.
+	/// modem status lines. A device without modem lines, such as a pseudo-terminal (which
+	/// SerialPort cannot open), is read and written as a file: it keeps the line settings it was
+	/// given (socat's raw) and reports CTS, DSR and RLSD on.
 	/// </summary>
 	public class SerialStream
 	{
@@ -44,6 +47,10 @@ namespace GARVOVAN.Profile.Utilities.Communications.Devices
 		}
 
 		private Ports.SerialPort port = null;
+		private FileStream input = null, output = null;
+		private Task<int> pendingRead = null;
+		private byte[] readBuffer = new byte[4096];
+		private int readOffset = 0, readLength = 0;
 		private string portName = null;
 		private int readInterval = 0, readMultiplier = 0, readConstant = 0, writeMultiplier = 0, writeConstant = 0;
 
@@ -68,7 +75,16 @@ namespace GARVOVAN.Profile.Utilities.Communications.Devices
 		{
 			portName = Port;
 			port = new Ports.SerialPort(Port);
-			port.Open();
+			try
+			{
+				port.Open();
+			}
+			catch (IOException)
+			{
+				port = null;
+				input = new FileStream(Port, FileMode.Open, FileAccess.Read, FileShare.ReadWrite, 1);
+				output = new FileStream(Port, FileMode.Open, FileAccess.Write, FileShare.ReadWrite, 1);
+			}
 		}
 
 		public void Close()
@@ -78,11 +94,17 @@ namespace GARVOVAN.Profile.Utilities.Communications.Devices
 				port.Close();
 				port = null;
 			}
+			if (input != null)
+			{
+				input.Dispose();
+				output.Dispose();
+				input = output = null;
+			}
 		}
 
 		public bool Closed
 		{
-			get { return port == null || !port.IsOpen; }
+			get { return input == null && (port == null || !port.IsOpen); }
 		}
 
 		public string Port
@@ -93,6 +115,12 @@ namespace GARVOVAN.Profile.Utilities.Communications.Devices
 		public void GetPortSettings(out DCB Settings)
 		{
 			Settings = new DCB();
+			Settings.XonChar = 0x11;
+			Settings.XoffChar = 0x13;
+			if (port == null)
+			{
+				return;
+			}
 			Settings.BaudRate = (uint)port.BaudRate;
 			Settings.ByteSize = (byte)port.DataBits;
 			Settings.Parity = (byte)port.Parity;
@@ -101,12 +129,14 @@ namespace GARVOVAN.Profile.Utilities.Communications.Devices
 			Settings.fRtsControl = port.RtsEnable ? 1u : 0u;
 			Settings.fOutxCtsFlow = port.Handshake == Ports.Handshake.RequestToSend ? 1u : 0u;
 			Settings.fOutX = Settings.fInX = port.Handshake == Ports.Handshake.XOnXOff ? 1u : 0u;
-			Settings.XonChar = 0x11;
-			Settings.XoffChar = 0x13;
 		}
 
 		public void SetPortSettings(DCB Settings)
 		{
+			if (port == null)
+			{
+				return;
+			}
 			port.BaudRate = (int)Settings.BaudRate;
 			port.DataBits = Settings.ByteSize;
 			port.Parity = (Ports.Parity)Settings.Parity;
@@ -167,7 +197,25 @@ namespace GARVOVAN.Profile.Utilities.Communications.Devices
 			int total = 0;
 			int timeout = readConstant + readMultiplier * Count;
 			DateTime end = DateTime.Now.AddMilliseconds(timeout);
-			while (total < Count)
+			while (port == null && total < Count)
+			{
+				if (readOffset == readLength)
+				{
+					pendingRead = pendingRead ?? input.ReadAsync(readBuffer, 0, readBuffer.Length);
+					if (!pendingRead.Wait(Math.Max(0, (int)(end - DateTime.Now).TotalMilliseconds)))
+					{
+						break;
+					}
+					readLength = pendingRead.Result;
+					readOffset = 0;
+					pendingRead = null;
+				}
+				int n = Math.Min(Count - total, readLength - readOffset);
+				Array.Copy(readBuffer, readOffset, Buffer, Offset + total, n);
+				readOffset += n;
+				total += n;
+			}
+			while (port != null && total < Count)
 			{
 				int left = (int)(end - DateTime.Now).TotalMilliseconds;
 				if (port.BytesToRead == 0 && left <= 0)
@@ -193,8 +241,16 @@ namespace GARVOVAN.Profile.Utilities.Communications.Devices
 
 		public void Write(byte[] Buffer, int Offset, int Count)
 		{
-			port.WriteTimeout = writeConstant + writeMultiplier * Count > 0 ? writeConstant + writeMultiplier * Count : Ports.SerialPort.InfiniteTimeout;
-			port.Write(Buffer, Offset, Count);
+			if (port == null)
+			{
+				output.Write(Buffer, Offset, Count);
+				output.Flush();
+			}
+			else
+			{
+				port.WriteTimeout = writeConstant + writeMultiplier * Count > 0 ? writeConstant + writeMultiplier * Count : Ports.SerialPort.InfiniteTimeout;
+				port.Write(Buffer, Offset, Count);
+			}
 			if (OnUpdateSerial != null)
 			{
 				OnUpdateSerial(false, false);
@@ -212,7 +268,18 @@ namespace GARVOVAN.Profile.Utilities.Communications.Devices
 
 		public void PurgeRead()
 		{
-			port.DiscardInBuffer();
+			if (port != null)
+			{
+				port.DiscardInBuffer();
+			}
+			else
+			{
+				readOffset = readLength;
+				while ((pendingRead = pendingRead ?? input.ReadAsync(readBuffer, 0, readBuffer.Length)).Wait(50))
+				{
+					pendingRead = null;
+				}
+			}
 			if (OnUpdateSerial != null)
 			{
 				OnUpdateSerial(true, true);
@@ -221,7 +288,10 @@ namespace GARVOVAN.Profile.Utilities.Communications.Devices
 
 		public void Purge()
 		{
-			port.DiscardOutBuffer();
+			if (port != null)
+			{
+				port.DiscardOutBuffer();
+			}
 			PurgeRead();
 		}
 
