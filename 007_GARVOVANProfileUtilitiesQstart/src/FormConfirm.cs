@@ -20,7 +20,7 @@ namespace GARVOVAN.Profile.Utilities.Qstart
         private bool wroteConfirmation = false;
 
         private Connection conn;
-        private Device combo;
+        private GARVOVAN.Profile.Utilities.XmlConfiguration.Device combo;
         private Device ultrasonic;
         private Device velocity;
         private Device pressure;
@@ -56,7 +56,7 @@ namespace GARVOVAN.Profile.Utilities.Qstart
         private ToolTip toolTip;
         private IContainer components;
 
-        public FormConfirm(Connection connection, Device cmb, float pipeHeight, Location loc, int tzOffset, UnitsInformation units, DataType type)
+        public FormConfirm(Connection connection, GARVOVAN.Profile.Utilities.XmlConfiguration.Device cmb, float pipeHeight, Location loc, int tzOffset, UnitsInformation units, DataType type)
         {
             conn = connection;
             combo = cmb;
@@ -74,16 +74,13 @@ namespace GARVOVAN.Profile.Utilities.Qstart
             LoadUnitsInformation();
 
             float pipeHt = pipeHeight;
-            DeviceTypes deviceType = cmb.Type;
+            DeviceType deviceType = cmb.Type;
             switch (deviceType)
             {
-                case DeviceTypes.Depth_8k_Manhole:
-                case DeviceTypes.XLDepth_8k_Manhole:
-                    // The cast relies on Description holding a Device8kSurcharge for manhole
-                    // types. Manhole devices show and use the manhole depth in place of the passed
-                    // pipe height.
-                    Device8kSurcharge manhole = (Device8kSurcharge)cmb.Description;
-                    pipeHt = manhole.ManholeDepth;
+                case DeviceType.doFlash:
+                case DeviceType.doLatch:
+                    // The caller passes the manhole depth for these types in place of the pipe
+                    // height.
                     labelPipeHeight.Text = "Manhole Depth";
                     break;
             }
@@ -909,34 +906,34 @@ namespace GARVOVAN.Profile.Utilities.Qstart
                 // Unlisted device types do nothing and write nothing.
                 if ((combo != null))
                 {
-                    monitoringPoint = combo.MonitoringPoint;
+                    monitoringPoint = combo.InstallationNumber;
                     switch (combo.Type)
                     {
-                        case DeviceTypes.Depth_Surface_Combo:
-                        case DeviceTypes.Depth_Surface_Combo_Dual:
+                        case DeviceType.PeakPlusV4:
+                        case DeviceType.PeakPlusV3:
                             ReadPeakCombo();
                             break;
 
-                        case DeviceTypes.Depth_Profiler_SlowRotate_Combo:
-                        case DeviceTypes.Depth_Profiler_SlowRotate_Combo_Dual:
+                        case DeviceType.PeakPlusV4SL:
+                        case DeviceType.PeakPlusV3SL:
                             ReadPeakComboSL();
                             break;
 
-                        case DeviceTypes.Depth_Profiler_Combo:
-                        case DeviceTypes.Depth_Profiler_Combo_Dual:
+                        case DeviceType.ProflexSmart:
+                        case DeviceType.ProflexV3:
                             ReadProfilerCombo();
                             break;
 
-                        case DeviceTypes.Depth_8k_Combo3:
-                        case DeviceTypes.XLDepth_8k_Combo3:
+                        case DeviceType.SurfacePlus:
+                        case DeviceType.SurfaceV3:
                             ReadSurfaceCombo();
                             break;
-                        case DeviceTypes.Depth_8k_Ultra:
-                        case DeviceTypes.XLDepth_8k_Ultra:
+                        case DeviceType.SmartDepthV2:
+                        case DeviceType.SmartDepthV1:
                             ReadSmartDepth();
                             break;
-                        case DeviceTypes.Depth_8k_Manhole:
-                        case DeviceTypes.XLDepth_8k_Manhole:
+                        case DeviceType.TritonLongRangeDepth:
+                        case DeviceType.EchoLongRangeDepth:
                             ReadLongRangeDepth();
                             break;
                     }
@@ -1309,15 +1306,15 @@ namespace GARVOVAN.Profile.Utilities.Qstart
             string DOFTypes = "DOF,0;Air DOF Crown,1;Air DOF Bat,2";
             if (null != combo)
             {
-                DeviceTypes deviceType = combo.Type;
+                DeviceType deviceType = combo.Type;
                 switch (deviceType)
                 {
-                    case DeviceTypes.Depth_Surface_Combo:
-                    case DeviceTypes.Depth_Surface_Combo_Dual:
+                    case DeviceType.PeakPlusV4:
+                    case DeviceType.PeakPlusV3:
                         DOFTypes = "DOF,0;Air DOF Crown,1";
                         break;
-                    case DeviceTypes.Depth_8k_Manhole:
-                    case DeviceTypes.XLDepth_8k_Manhole:
+                    case DeviceType.TritonLongRangeDepth:
+                    case DeviceType.EchoLongRangeDepth:
                         DOFTypes = "DOF,0;Air DOF Manhole,3";
                         break;
                 }
@@ -1416,29 +1413,21 @@ namespace GARVOVAN.Profile.Utilities.Qstart
             float offset = 0;
             if (null != combo)
             {
-                DeviceTypes dType = combo.Type;
+                DeviceType dType = combo.Type;
                 switch (dType)
                 {
-                    case DeviceTypes.XLDepth_RefTan_Combo3:
-                    case DeviceTypes.Depth_Surface_Combo_Dual:
-                    case DeviceTypes.Depth_Profiler_Combo_Dual:
+                    case DeviceType.SurfacePlus:
+                    case DeviceType.SurfaceV3:
+                    case DeviceType.SmartDepthV2:
+                    case DeviceType.SmartDepthV1:
+                        // Surface and smart depth combos hold the offset on the combo device.
+                        offset = ((GARVOVAN.Profile.Utilities.XmlConfiguration.TritonComboDevice)combo).PhysicalOffset;
                         break;
-                    case DeviceTypes.Depth_8k_Combo3:
-                    case DeviceTypes.XLDepth_8k_Combo3:
-                        // The cast relies on Description holding a Device8kCombo3 for these device
-                        // types; another type throws InvalidCastException.
-                        Device8kCombo3 combo3 = (Device8kCombo3)combo.Description;
-                        offset = combo3.SensorPhysicalOffset;
+                    case DeviceType.TritonLongRangeDepth:
+                        offset = ((GARVOVAN.Profile.Utilities.XmlConfiguration.TritonLongRangeDepth)combo).PhysicalOffset;
                         break;
-                    case DeviceTypes.Depth_8k_Ultra:
-                    case DeviceTypes.XLDepth_8k_Ultra:
-                        Device8kUltra sonic = (Device8kUltra)combo.Description;
-                        offset = sonic.SensorPhysicalOffset;
-                        break;
-                    case DeviceTypes.Depth_8k_Manhole:
-                    case DeviceTypes.XLDepth_8k_Manhole:
-                        Device8kSurcharge surCharge = (Device8kSurcharge)combo.Description;
-                        offset = surCharge.PhysicalOffset;
+                    case DeviceType.EchoLongRangeDepth:
+                        offset = ((GARVOVAN.Profile.Utilities.XmlConfiguration.EchoLongRangeDepth)combo).PhysicalOffset;
                         break;
                 }
 
