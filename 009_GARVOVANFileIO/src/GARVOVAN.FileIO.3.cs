@@ -65,6 +65,48 @@ namespace GARVOVAN.FileIO
         
         [DispIdAttribute(17)]
         public virtual extern void set_PipeCurve(short Index, float pVal);
+        [DispId(18)]
+        public virtual extern float DdrThreshold { get; set; }
+        [DispId(19)]
+        public virtual extern int DualDataRate { get; set; }
+        [DispId(20)]
+        public virtual extern bool FlowLossEnable { get; set; }
+        [DispId(21)]
+        public virtual extern short FlowLossEntity { get; set; }
+        [DispId(22)]
+        public virtual extern float FlowLossPercentageLoss { get; set; }
+        [DispId(23)]
+        public virtual extern short FlowLossWetRecovery { get; set; }
+        [DispId(24)]
+        public virtual extern short FlowsToAverage { get; set; }
+        [DispId(25)]
+        public virtual extern bool Holidays { get; set; }
+        [DispId(26)]
+        public virtual extern bool PressureCalibration { get; set; }
+        [DispId(27)]
+        public virtual extern bool SamplerEnable { get; set; }
+        [DispId(28)]
+        public virtual extern short SamplerEntity { get; set; }
+        [DispId(29)]
+        public virtual extern float SamplerFPQuantityThreshold { get; set; }
+        [DispId(30)]
+        public virtual extern short SamplerFPQuantityType { get; set; }
+        [DispId(31)]
+        public virtual extern short SamplerMode { get; set; }
+        [DispId(32)]
+        public virtual extern short SamplerNumBottles { get; set; }
+        [DispId(33)]
+        public virtual extern short SamplerPulseWidth { get; set; }
+        [DispId(34)]
+        public virtual extern float SamplerThresholdOff { get; set; }
+        [DispId(35)]
+        public virtual extern float SamplerThresholdOn { get; set; }
+        [DispId(36)]
+        public virtual extern bool StoreAverageUnidepth { get; set; }
+        [DispId(37)]
+        public virtual extern short UnidepthsToAverage { get; set; }
+        [DispId(38)]
+        public virtual extern short get_BasicTriggerEntity([In] short Index);
     }
 
     /// <summary>
@@ -112,6 +154,22 @@ namespace GARVOVAN.FileIO
         
         [DispIdAttribute(10)]
         public virtual extern void set_PumpNumEntries(short Pump, short pVal);
+        [DispId(11)]
+        public virtual extern float LevelPumpOff { get; set; }
+        [DispId(12)]
+        public virtual extern short MaxPumpTables { get; set; }
+        [DispId(13)]
+        public virtual extern short MaxPumps { get; set; }
+        [DispId(14)]
+        public virtual extern short MaxTableEntries { get; set; }
+        [DispId(15)]
+        public virtual extern short NumPumps { get; set; }
+        [DispId(16)]
+        public virtual extern bool WetWellLevelEnable { get; set; }
+        [DispId(17)]
+        public virtual extern short WetWellNumEntries { get; set; }
+        [DispId(18)]
+        public virtual extern float get_LevelPumpOn([In] short Index);
     }
 
     /// <summary>
@@ -182,6 +240,8 @@ namespace GARVOVAN.FileIO
         
         [DispIdAttribute(10)]
         public virtual extern void set_StoreData(int Index, bool pVal);
+        [DispId(11)]
+        public virtual extern short get_ModbusID([In] int Index);
     }
 
     [ComImportAttribute()]
@@ -201,6 +261,72 @@ namespace GARVOVAN.FileIO
         
         [DispIdAttribute(9)]
         public virtual extern void set_UltrasonicOffsets(short Index, float pVal);
+        [DispId(10)]
+        public virtual extern short DownwardVelocityCoefficientA { get; set; }
+        [DispId(11)]
+        public virtual extern short DownwardVelocityCoefficientB { get; set; }
+        [DispId(12)]
+        public virtual extern short DownwardVelocityCrossCheckGain { get; set; }
+        [DispId(13)]
+        public virtual extern short DownwardVelocityDacGain { get; set; }
+        [DispId(14)]
+        public virtual extern short DownwardVelocityDirection { get; set; }
+        [DispId(15)]
+        public virtual extern short DownwardVelocityDuration { get; set; }
+        [DispId(16)]
+        public virtual extern bool DownwardVelocityEnable { get; set; }
+        [DispId(17)]
+        public virtual extern short DownwardVelocityFrequency { get; set; }
+        [DispId(18)]
+        public virtual extern float DownwardVelocityMaximum { get; set; }
+        [DispId(19)]
+        public virtual extern short DownwardVelocityPingAmplitude { get; set; }
+        [DispId(20)]
+        public virtual extern short DownwardVelocitySensitivity { get; set; }
+        [DispId(21)]
+        public virtual extern bool DownwardVelocityStoreData { get; set; }
+        [DispId(22)]
+        public virtual extern float PressureElectronicOffset { get; set; }
+        [DispId(23)]
+        public virtual extern bool PressureEnable { get; set; }
+        [DispId(24)]
+        public virtual extern bool PressureStoreData { get; set; }
+        [DispId(25)]
+        public virtual extern short SensorChannel { get; set; }
+        [DispId(26)]
+        public virtual extern float SensorPhysicalOffset { get; set; }
+        [DispId(27)]
+        public virtual extern short TemperatureSensor { get; set; }
+        [DispId(28)]
+        public virtual extern bool TemperatureStoreData { get; set; }
+        [DispId(29)]
+        public virtual extern short UltrasonicDacGain { get; set; }
+        [DispId(30)]
+        public virtual extern bool UltrasonicDisableSurchargeDetection { get; set; }
+        [DispId(31)]
+        public virtual extern bool UltrasonicEnable { get; set; }
+        [DispId(32)]
+        public virtual extern short UltrasonicMode { get; set; }
+        [DispId(33)]
+        public virtual extern bool UltrasonicStoreData { get; set; }
+        [DispId(34)]
+        public virtual extern short VelocityDacGain { get; set; }
+        [DispId(35)]
+        public virtual extern short VelocityDirection { get; set; }
+        [DispId(36)]
+        public virtual extern bool VelocityEnable { get; set; }
+        [DispId(37)]
+        public virtual extern short VelocityFlowType { get; set; }
+        [DispId(38)]
+        public virtual extern short VelocityFrequency { get; set; }
+        [DispId(39)]
+        public virtual extern float VelocityMaximum { get; set; }
+        [DispId(40)]
+        public virtual extern short VelocityPingAmplitude { get; set; }
+        [DispId(41)]
+        public virtual extern short VelocitySensitivity { get; set; }
+        [DispId(42)]
+        public virtual extern bool VelocityStoreData { get; set; }
     }
 
     [ComImportAttribute()]
@@ -215,6 +341,24 @@ namespace GARVOVAN.FileIO
         
         [DispIdAttribute(10)]
         public virtual extern void set_UltrasonicOffsets(short Index, float pVal);
+        [DispId(11)]
+        public virtual extern short SensorChannel { get; set; }
+        [DispId(12)]
+        public virtual extern float SensorPhysicalOffset { get; set; }
+        [DispId(13)]
+        public virtual extern short TemperatureSensor { get; set; }
+        [DispId(14)]
+        public virtual extern bool TemperatureStoreData { get; set; }
+        [DispId(15)]
+        public virtual extern short UltrasonicDacGain { get; set; }
+        [DispId(16)]
+        public virtual extern bool UltrasonicDisableSurchargeDetection { get; set; }
+        [DispId(17)]
+        public virtual extern bool UltrasonicEnable { get; set; }
+        [DispId(18)]
+        public virtual extern short UltrasonicMode { get; set; }
+        [DispId(19)]
+        public virtual extern bool UltrasonicStoreData { get; set; }
     }
 
     [ComImportAttribute()]
@@ -322,5 +466,7 @@ namespace GARVOVAN.FileIO
         
         [DispIdAttribute(16)]
         public virtual extern void set_AnalogInputStoreAvg(short Index, bool pVal);
+        [DispId(17)]
+        public virtual extern short get_AnalogInputEntity([In] short Index);
     }
 }

@@ -48,6 +48,62 @@ public interface IDevice5kMLI
     float get_PipeCurve(short Index);
     [DispId(21)]
     void set_PipeCurve(short Index, [In] float pVal);
+    [DispId(22)]
+    float DdrThreshold { get; set; }
+    [DispId(23)]
+    bool DialOutEnable { get; set; }
+    [DispId(24)]
+    string DialOutPhoneNumber { get; set; }
+    [DispId(25)]
+    short DialOutRetries { get; set; }
+    [DispId(26)]
+    int DualDataRate { get; set; }
+    [DispId(27)]
+    bool FlowLossEnable { get; set; }
+    [DispId(28)]
+    short FlowLossEntity { get; set; }
+    [DispId(29)]
+    bool FlowLossMore { get; set; }
+    [DispId(30)]
+    float FlowLossPercentageLoss { get; set; }
+    [DispId(31)]
+    short FlowLossWetRecovery { get; set; }
+    [DispId(32)]
+    short FlowsToAverage { get; set; }
+    [DispId(33)]
+    bool Holidays { get; set; }
+    [DispId(34)]
+    bool PreLoadPipeCurve { get; set; }
+    [DispId(35)]
+    bool PressureCalibration { get; set; }
+    [DispId(36)]
+    bool SamplerEnable { get; set; }
+    [DispId(37)]
+    short SamplerEntity { get; set; }
+    [DispId(38)]
+    float SamplerFPQuantityThreshold { get; set; }
+    [DispId(39)]
+    short SamplerFPQuantityType { get; set; }
+    [DispId(40)]
+    short SamplerMode { get; set; }
+    [DispId(41)]
+    bool SamplerMore { get; set; }
+    [DispId(42)]
+    short SamplerNumBottles { get; set; }
+    [DispId(43)]
+    short SamplerPulseWidth { get; set; }
+    [DispId(44)]
+    float SamplerThresholdOff { get; set; }
+    [DispId(45)]
+    float SamplerThresholdOn { get; set; }
+    [DispId(46)]
+    bool StoreAverageUnidepth { get; set; }
+    [DispId(47)]
+    short UnidepthsToAverage { get; set; }
+    [DispId(48)]
+    short get_BasicTriggerEntity([In] short Index);
+    [DispId(48)]
+    void set_BasicTriggerEntity([In] short Index, [In] short pVal);
 }
 
 /// <summary>
@@ -70,6 +126,8 @@ public interface IDevice6kFloat
     float get_Elevation(short Index);
     [DispId(4)]
     void set_Elevation(short Index, [In] float pVal);
+    [DispId(5)]
+    short get_AlarmType([In] short Index);
 }
 
 [ComImport]
@@ -101,6 +159,48 @@ public interface IDevice6kMLI
     float get_PipeCurve(short Index);
     [DispId(17)]
     void set_PipeCurve(short Index, [In] float pVal);
+    [DispId(18)]
+    float DdrThreshold { get; set; }
+    [DispId(19)]
+    int DualDataRate { get; set; }
+    [DispId(20)]
+    bool FlowLossEnable { get; set; }
+    [DispId(21)]
+    short FlowLossEntity { get; set; }
+    [DispId(22)]
+    float FlowLossPercentageLoss { get; set; }
+    [DispId(23)]
+    short FlowLossWetRecovery { get; set; }
+    [DispId(24)]
+    short FlowsToAverage { get; set; }
+    [DispId(25)]
+    bool Holidays { get; set; }
+    [DispId(26)]
+    bool PressureCalibration { get; set; }
+    [DispId(27)]
+    bool SamplerEnable { get; set; }
+    [DispId(28)]
+    short SamplerEntity { get; set; }
+    [DispId(29)]
+    float SamplerFPQuantityThreshold { get; set; }
+    [DispId(30)]
+    short SamplerFPQuantityType { get; set; }
+    [DispId(31)]
+    short SamplerMode { get; set; }
+    [DispId(32)]
+    short SamplerNumBottles { get; set; }
+    [DispId(33)]
+    short SamplerPulseWidth { get; set; }
+    [DispId(34)]
+    float SamplerThresholdOff { get; set; }
+    [DispId(35)]
+    float SamplerThresholdOn { get; set; }
+    [DispId(36)]
+    bool StoreAverageUnidepth { get; set; }
+    [DispId(37)]
+    short UnidepthsToAverage { get; set; }
+    [DispId(38)]
+    short get_BasicTriggerEntity([In] short Index);
 }
 
 /// <summary>
@@ -136,6 +236,22 @@ public interface IDevice6kPump
     short get_PumpNumEntries(short Pump);
     [DispId(10)]
     void set_PumpNumEntries(short Pump, [In] short pVal);
+    [DispId(11)]
+    float LevelPumpOff { get; set; }
+    [DispId(12)]
+    short MaxPumpTables { get; set; }
+    [DispId(13)]
+    short MaxPumps { get; set; }
+    [DispId(14)]
+    short MaxTableEntries { get; set; }
+    [DispId(15)]
+    short NumPumps { get; set; }
+    [DispId(16)]
+    bool WetWellLevelEnable { get; set; }
+    [DispId(17)]
+    short WetWellNumEntries { get; set; }
+    [DispId(18)]
+    float get_LevelPumpOn([In] short Index);
 }
 
 /// <summary>
@@ -187,6 +303,8 @@ public interface IDevice8kAnalog
     bool get_StoreData(int Index);
     [DispId(10)]
     void set_StoreData(int Index, [In] bool pVal);
+    [DispId(11)]
+    short get_ModbusID([In] int Index);
 }
 
 /// <summary>
@@ -206,6 +324,72 @@ public interface IDevice8kCombo3
     float get_UltrasonicOffsets([In] short Index);
     [DispId(9)]
     void set_UltrasonicOffsets([In] short Index, [In] float pVal);
+    [DispId(10)]
+    short DownwardVelocityCoefficientA { get; set; }
+    [DispId(11)]
+    short DownwardVelocityCoefficientB { get; set; }
+    [DispId(12)]
+    short DownwardVelocityCrossCheckGain { get; set; }
+    [DispId(13)]
+    short DownwardVelocityDacGain { get; set; }
+    [DispId(14)]
+    short DownwardVelocityDirection { get; set; }
+    [DispId(15)]
+    short DownwardVelocityDuration { get; set; }
+    [DispId(16)]
+    bool DownwardVelocityEnable { get; set; }
+    [DispId(17)]
+    short DownwardVelocityFrequency { get; set; }
+    [DispId(18)]
+    float DownwardVelocityMaximum { get; set; }
+    [DispId(19)]
+    short DownwardVelocityPingAmplitude { get; set; }
+    [DispId(20)]
+    short DownwardVelocitySensitivity { get; set; }
+    [DispId(21)]
+    bool DownwardVelocityStoreData { get; set; }
+    [DispId(22)]
+    float PressureElectronicOffset { get; set; }
+    [DispId(23)]
+    bool PressureEnable { get; set; }
+    [DispId(24)]
+    bool PressureStoreData { get; set; }
+    [DispId(25)]
+    short SensorChannel { get; set; }
+    [DispId(26)]
+    float SensorPhysicalOffset { get; set; }
+    [DispId(27)]
+    short TemperatureSensor { get; set; }
+    [DispId(28)]
+    bool TemperatureStoreData { get; set; }
+    [DispId(29)]
+    short UltrasonicDacGain { get; set; }
+    [DispId(30)]
+    bool UltrasonicDisableSurchargeDetection { get; set; }
+    [DispId(31)]
+    bool UltrasonicEnable { get; set; }
+    [DispId(32)]
+    short UltrasonicMode { get; set; }
+    [DispId(33)]
+    bool UltrasonicStoreData { get; set; }
+    [DispId(34)]
+    short VelocityDacGain { get; set; }
+    [DispId(35)]
+    short VelocityDirection { get; set; }
+    [DispId(36)]
+    bool VelocityEnable { get; set; }
+    [DispId(37)]
+    short VelocityFlowType { get; set; }
+    [DispId(38)]
+    short VelocityFrequency { get; set; }
+    [DispId(39)]
+    float VelocityMaximum { get; set; }
+    [DispId(40)]
+    short VelocityPingAmplitude { get; set; }
+    [DispId(41)]
+    short VelocitySensitivity { get; set; }
+    [DispId(42)]
+    bool VelocityStoreData { get; set; }
 }
 
 [ComImport]
@@ -217,6 +401,24 @@ public interface IDevice8kUltra
     float get_UltrasonicOffsets([In] short Index);
     [DispId(10)]
     void set_UltrasonicOffsets([In] short Index, [In] float pVal);
+    [DispId(11)]
+    short SensorChannel { get; set; }
+    [DispId(12)]
+    float SensorPhysicalOffset { get; set; }
+    [DispId(13)]
+    short TemperatureSensor { get; set; }
+    [DispId(14)]
+    bool TemperatureStoreData { get; set; }
+    [DispId(15)]
+    short UltrasonicDacGain { get; set; }
+    [DispId(16)]
+    bool UltrasonicDisableSurchargeDetection { get; set; }
+    [DispId(17)]
+    bool UltrasonicEnable { get; set; }
+    [DispId(18)]
+    short UltrasonicMode { get; set; }
+    [DispId(19)]
+    bool UltrasonicStoreData { get; set; }
 }
 
 /// <summary>
@@ -288,4 +490,6 @@ public interface IDevice8kXIO
     bool get_AnalogInputStoreAvg(short Index);
     [DispId(16)]
     void set_AnalogInputStoreAvg(short Index, [In] bool pVal);
+    [DispId(17)]
+    short get_AnalogInputEntity([In] short Index);
 }

@@ -182,9 +182,140 @@ namespace GARVOVAN.FileIO {
         DEVICE_9K_CLOCK,
         DEVICE_9K_ALARM,
         /// <summary>
-        /// Fixed at 300, above every assigned value, so it cannot collide with a device type.
+        /// Fixed at 300, apart from every assigned value, so it cannot collide with a device type.
         /// </summary>
-        DEVICE_UNKNOWN = 300
+        DEVICE_UNKNOWN = 300,
+        /// <summary>
+        /// Names the older program reads. One that differs from a member above only in case is that
+        /// member; the others are kinds the blocks above don't hold, numbered from 1000.
+        /// </summary>
+        DEVICE_8k_ANALOG = DEVICE_8K_ANALOG,
+        DEVICE_8k_CLOCK = DEVICE_8K_CLOCK,
+        DEVICE_8k_COMBO1 = DEVICE_8K_COMBO1,
+        DEVICE_8k_COMBO3 = DEVICE_8K_COMBO3,
+        DEVICE_8k_FTP_DIAG = DEVICE_8K_FTP_DIAG,
+        DEVICE_8k_MODEM = DEVICE_8K_MODEM,
+        DEVICE_8k_XIO = DEVICE_8K_XIO,
+        DEVICE_9k_ADVANCED = DEVICE_9K_ADVANCED,
+        DEVICE_9k_ALARM = DEVICE_9K_ALARM,
+        DEVICE_9k_CLOCK = DEVICE_9K_CLOCK,
+        DEVICE_9k_RAIN = DEVICE_9K_RAIN,
+        DEVICE_8k_DATADELIVERY = 1000,
+        DEVICE_8k_EMAIL_NOTIFY,
+        DEVICE_8k_FIXED_FLOW,
+        DEVICE_8k_FLOW,
+        DEVICE_8k_MLI,
+        DEVICE_8k_MLI_V4,
+        DEVICE_8k_OCM_LONG_RANGE_DEPTH,
+        DEVICE_8k_OCM_PEAK,
+        DEVICE_8k_OCM_PEAK_SL,
+        DEVICE_8k_OCM_PING,
+        DEVICE_8k_OCM_RADAR,
+        DEVICE_8k_PEAK_SL,
+        DEVICE_8k_PROFILER,
+        DEVICE_8k_SURCHARGE_LONG_RANGE_DEPTH,
+        DEVICE_8k_ULTRASONIC,
+        DEVICE_8k_VELOCITY_PROFILE,
+        DEVICE_9k_PUSH,
+        Depth_8k_Combo3,
+        Depth_8k_Manhole,
+        Depth_8k_Ultra,
+        Depth_Profiler_Combo,
+        Depth_Profiler_Combo_Dual,
+        Depth_Profiler_SlowRotate_Combo,
+        Depth_Profiler_SlowRotate_Combo_Dual,
+        Depth_Surface_Combo,
+        Depth_Surface_Combo_Dual,
+        Device3kAlarm,
+        Device3kAnalogInput,
+        Device3kDepth,
+        Device3kDopplerVelocity,
+        Device3kEncoderPurge,
+        Device5kAlarm,
+        Device5kAnalogInput,
+        Device5kDualEncoder,
+        Device5kOpticalEncoder,
+        Device5kRESERVED1,
+        Device5kRESERVED2,
+        Device5kRESERVED3,
+        Device5kRESERVED4,
+        Device5kRefractor,
+        Device8kAdvanced1c,
+        Device8kAdvanced3c,
+        Device8kAdvanced5c,
+        Device8kAdvanced9I,
+        Device8kAdvanced9c,
+        Device8kHorizonSensor,
+        Device8kLevelLogger,
+        Device8kSfPeak1d,
+        Device8kSfPeak1m,
+        Device8kSmartCombo1A,
+        Device8kSmartCombo3A,
+        Device8kSmartCombo5A,
+        Device8kSmartMulti9A,
+        Device9kClock,
+        DeviceIsco,
+        DeviceLd,
+        DeviceLdo,
+        DeviceLtx,
+        DeviceUsgs,
+        DeviceUsgsPressure,
+        Float,
+        FlowShark_Press_420,
+        FlowShark_Press_820,
+        FlowShark_Ultra_420,
+        FlowShark_Ultra_820,
+        FlowShark_Velocity_420,
+        FlowShark_Velocity_820,
+        MultiLevel,
+        MultiLevel5k,
+        Notification,
+        Pressure,
+        Pump,
+        Rain,
+        Sampler,
+        XLDepth_8k_Combo3,
+        XLDepth_8k_Manhole,
+        XLDepth_8k_Ultra,
+        XLDepth_RefTan_Combo3,
+        _5KAIN1SENTRY,
+        _5KAIN2SENTRY,
+        _5KAOUT1SENTRY,
+        _5KAOUT2SENTRY,
+        _5KAnalogIn2,
+        _5KAnalogOut2,
+        _5kAnalogIn1,
+        _5kAnalogOut1,
+        _5kBuiltIn,
+        _5kBuiltInSentry,
+        _5kDiscreteIn,
+        _5kDiscreteInSentry,
+        _5kMLI,
+        _5kMLISentry,
+        _5kPower,
+        _5kPowerSentry,
+        _5kPressure,
+        _5kPressureSentry,
+        _5kRainGauge,
+        _5kRainGaugeSentry,
+        _5kUltra,
+        _5kUltraSentry,
+        _5kVelocity,
+        _5kVelocitySentry,
+        profile_x6_liquid_flow,
+        profile_x6_ultra_sonic,
+        profile_8k_combo3,
+        profile_8k_ultra,
+        PeakCombo1,
+        AVGated1,
+        SurfaceCombo1,
+        SmartDepthCombo1,
+        PeakComboSL1,
+        PeakCombo2,
+        AVGated2,
+        SurfaceCombo2,
+        SmartDepthCombo2,
+        PeakComboSL2
     }
 
     /// <summary>
@@ -237,6 +368,46 @@ namespace GARVOVAN.FileIO {
         public virtual extern short get_NotificationSmsEndHour(short Index);
         [DispId(0x1b)]
         public virtual extern void set_NotificationSmsEndHour(short Index, [In] short pVal);
+        [DispId(28)]
+        public virtual extern bool BatteryStore { get; set; }
+        [DispId(29)]
+        public virtual extern bool BatteryStoreAverage { get; set; }
+        [DispId(30)]
+        public virtual extern string ModemApnProvider { get; set; }
+        [DispId(31)]
+        public virtual extern short ModemAuthenticationType { get; set; }
+        [DispId(32)]
+        public virtual extern string ModemPassword { get; set; }
+        [DispId(33)]
+        public virtual extern string ModemUsername { get; set; }
+        [DispId(34)]
+        public virtual extern bool NotificationCheckInEnable { get; set; }
+        [DispId(35)]
+        public virtual extern short NotificationCheckInHour { get; set; }
+        [DispId(36)]
+        public virtual extern int NotificationEmailFastInterval { get; set; }
+        [DispId(37)]
+        public virtual extern int NotificationEmailNormalInterval { get; set; }
+        [DispId(38)]
+        public virtual extern string NotificationSmtpPassword { get; set; }
+        [DispId(39)]
+        public virtual extern string NotificationSmtpSenderAddress { get; set; }
+        [DispId(40)]
+        public virtual extern string NotificationSmtpServer { get; set; }
+        [DispId(41)]
+        public virtual extern string NotificationSmtpUsername { get; set; }
+        [DispId(42)]
+        public virtual extern float TemperatureCompensatedHigh { get; set; }
+        [DispId(43)]
+        public virtual extern float TemperatureCompensatedLow { get; set; }
+        [DispId(44)]
+        public virtual extern float TemperatureExternalPhysicalOffset { get; set; }
+        [DispId(45)]
+        public virtual extern short TemperaturePseudoType { get; set; }
+        [DispId(46)]
+        public virtual extern float TemperatureTargetedDistance { get; set; }
+        [DispId(47)]
+        public virtual extern bool get_TemperatureEnable([In] short Index);
     }
 
     /// <summary>
@@ -291,6 +462,14 @@ namespace GARVOVAN.FileIO {
         public virtual extern bool get_FtpEnableOperations(short Index);
         [DispId(12)]
         public virtual extern void set_FtpEnableOperations(short Index, [In] bool pVal);
+        [DispId(13)]
+        public virtual extern int FlowViewFastInterval { get; set; }
+        [DispId(14)]
+        public virtual extern int FlowViewNormalInterval { get; set; }
+        [DispId(15)]
+        public virtual extern string FlowViewServer { get; set; }
+        [DispId(16)]
+        public virtual extern int get_FtpNormalInterval([In] short Index);
     }
 
     /// <summary>

@@ -60,6 +60,46 @@ namespace GARVOVAN.FileIO {
         short get_NotificationSmsEndHour(short Index);
         [DispId(0x1b)]
         void set_NotificationSmsEndHour(short Index, [In] short pVal);
+        [DispId(28)]
+        bool BatteryStore { get; set; }
+        [DispId(29)]
+        bool BatteryStoreAverage { get; set; }
+        [DispId(30)]
+        string ModemApnProvider { get; set; }
+        [DispId(31)]
+        short ModemAuthenticationType { get; set; }
+        [DispId(32)]
+        string ModemPassword { get; set; }
+        [DispId(33)]
+        string ModemUsername { get; set; }
+        [DispId(34)]
+        bool NotificationCheckInEnable { get; set; }
+        [DispId(35)]
+        short NotificationCheckInHour { get; set; }
+        [DispId(36)]
+        int NotificationEmailFastInterval { get; set; }
+        [DispId(37)]
+        int NotificationEmailNormalInterval { get; set; }
+        [DispId(38)]
+        string NotificationSmtpPassword { get; set; }
+        [DispId(39)]
+        string NotificationSmtpSenderAddress { get; set; }
+        [DispId(40)]
+        string NotificationSmtpServer { get; set; }
+        [DispId(41)]
+        string NotificationSmtpUsername { get; set; }
+        [DispId(42)]
+        float TemperatureCompensatedHigh { get; set; }
+        [DispId(43)]
+        float TemperatureCompensatedLow { get; set; }
+        [DispId(44)]
+        float TemperatureExternalPhysicalOffset { get; set; }
+        [DispId(45)]
+        short TemperaturePseudoType { get; set; }
+        [DispId(46)]
+        float TemperatureTargetedDistance { get; set; }
+        [DispId(47)]
+        bool get_TemperatureEnable([In] short Index);
     }
 
     [ComImport, TypeLibType((short) 4160), Guid("C6883C9C-EFB5-4851-ACCE-45D7D6C65F5C")]
@@ -104,6 +144,14 @@ namespace GARVOVAN.FileIO {
         bool get_FtpEnableOperations(short Index);
         [DispId(12)]
         void set_FtpEnableOperations(short Index, [In] bool pVal);
+        [DispId(13)]
+        int FlowViewFastInterval { get; set; }
+        [DispId(14)]
+        int FlowViewNormalInterval { get; set; }
+        [DispId(15)]
+        string FlowViewServer { get; set; }
+        [DispId(16)]
+        int get_FtpNormalInterval([In] short Index);
     }
 
     [ComImport, TypeLibType((short) 4160), Guid("4335419B-4DBE-4E75-891B-F1E2B0536044")]
@@ -143,9 +191,14 @@ namespace GARVOVAN.FileIO {
     [ComImport, Guid("A48EB0C1-7DD9-42F9-B116-9D8B416CCFBD"), CoClass(typeof(Device8kXIOClass))]
     public interface Device8kXIO : IDevice8kXIO, _IDevice8kXIOEvents_Event { }
     [ComImport, Guid("A7F07F93-C803-4728-82ED-561CD8F35419"), CoClass(typeof(Device9kAdvancedClass))]
-    public interface Device9kAdvanced : IDevice9kAdvanced, _IDevice9kAdvancedEvents_Event { }
+    public interface Device9kAdvanced : IDevice9kAdvanced, _IDevice9kAdvancedEvents_Event {
+        const short MAX_SMS_RECIPIENTS = 5;
+        const short NUM_TEMP_SENSORS = 3;
+    }
     [ComImport, Guid("C6883C9C-EFB5-4851-ACCE-45D7D6C65F5C"), CoClass(typeof(Device9kDataDeliveryClass))]
-    public interface Device9kDataDelivery : IDevice9kDataDelivery, _IDevice9kDataDeliveryEvents_Event { }
+    public interface Device9kDataDelivery : IDevice9kDataDelivery, _IDevice9kDataDeliveryEvents_Event {
+        const short MAX_FTP_ACCOUNTS = 2;
+    }
     [ComImport, Guid("4335419B-4DBE-4E75-891B-F1E2B0536044"), CoClass(typeof(DeviceUltraClass))]
     public interface DeviceUltra : IDeviceUltra, _IDeviceUltraEvents_Event { }
     [ComImport, Guid("F2289FC8-ADA0-4120-8377-AC2213454017"), CoClass(typeof(DeviceX6AnalogOutClass))]
