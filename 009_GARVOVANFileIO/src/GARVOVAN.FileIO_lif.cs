@@ -881,7 +881,7 @@ namespace GARVOVAN.FileIO {
     [ComImport, TypeLibType((short) 4160), Guid("15F3EC5A-A5DA-4677-B348-4AA245B0BBD3")]
     public interface IDeviceMLI {
         [DispId(1)]
-        bool AutoPressureCal { get; set; }
+        short AutoPressureCal { get; set; }
         [DispId(2)]
         bool CrossCheckDepth { get; set; }
         [DispId(3)]
@@ -901,17 +901,17 @@ namespace GARVOVAN.FileIO {
         [DispId(10)]
         float DepthThreshold2 { get; set; }
         [DispId(11)]
-        int DualDataRate { get; set; }
+        short DualDataRate { get; set; }
         [DispId(12)]
-        bool Holidays { get; set; }
+        short Holidays { get; set; }
         [DispId(13)]
-        bool LowFlowAlarm { get; set; }
+        short LowFlowAlarm { get; set; }
         [DispId(14)]
         short PercentLoss { get; set; }
         [DispId(15)]
         string PhoneNumber { get; set; }
         [DispId(16)]
-        short RainTotal { get; set; }
+        float RainTotal { get; set; }
         [DispId(17)]
         short ReadingsToAverage { get; set; }
         [DispId(18)]
@@ -919,15 +919,15 @@ namespace GARVOVAN.FileIO {
         [DispId(19)]
         short Sampling { get; set; }
         [DispId(20)]
-        bool Scada { get; set; }
+        short Scada { get; set; }
         [DispId(21)]
-        bool StoreAverageUnidepth { get; set; }
+        short StoreAverageUnidepth { get; set; }
         [DispId(22)]
         float Trigger { get; set; }
         [DispId(23)]
         short UnidepthsToAverage { get; set; }
         [DispId(24)]
-        int UnitOfTime { get; set; }
+        short UnitOfTime { get; set; }
         [DispId(25)]
         short VelocityComboSensor { get; set; }
         [DispId(26)]
