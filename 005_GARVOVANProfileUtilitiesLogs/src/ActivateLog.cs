@@ -148,6 +148,13 @@ namespace GARVOVAN.Profile.Utilities.Logs
         // check for null rather than for an empty array.
         private float[] mSilts;
         private float[] mGains;
+        private float[] mHCs;
+        private int[] mDepthSensor;
+        private int[] mVelocitySensor;
+        private double[] mLatitude;
+        private double[] mLongitude;
+        private string[] mMpDesc;
+        private float mManholeDepth = 0;
         private uint[] mDataVariables;
         private uint[] mDiagVariables;
 
@@ -156,12 +163,12 @@ namespace GARVOVAN.Profile.Utilities.Logs
 
         // Serial number, connect string and the per-device objects are not taken here and must be
         // set through their properties after construction.
-        public ActivateLog(int version, ActivateResult result, 
+        public ActivateLog(LogType version, ActivateResult result, 
             string locName, DateTime dateTime, int timeOnline, string terminationMessage,
             string devices)
             : base(locName, dateTime)
         {
-            mVersion = version;
+            mVersion = (int)version;
             mResult = result;
             mTimeOnline = timeOnline;
             mTerminationMessage = terminationMessage;
@@ -403,6 +410,42 @@ namespace GARVOVAN.Profile.Utilities.Logs
         {
             get { return mGains; }
             set { mGains = value; }
+        }
+        // One entry per installation, like Silts.
+        public float[] HCs
+        {
+            get { return mHCs; }
+            set { mHCs = value; }
+        }
+        public int[] DepthSensor
+        {
+            get { return mDepthSensor; }
+            set { mDepthSensor = value; }
+        }
+        public int[] VelocitySensor
+        {
+            get { return mVelocitySensor; }
+            set { mVelocitySensor = value; }
+        }
+        public double[] Latitude
+        {
+            get { return mLatitude; }
+            set { mLatitude = value; }
+        }
+        public double[] Longitude
+        {
+            get { return mLongitude; }
+            set { mLongitude = value; }
+        }
+        public string[] MpDesc
+        {
+            get { return mMpDesc; }
+            set { mMpDesc = value; }
+        }
+        public float ManholeDepth
+        {
+            get { return mManholeDepth; }
+            set { mManholeDepth = value; }
         }
 
         public MonitorStatus MonitorStatus

@@ -1,5 +1,6 @@
 using System;
-using GARVOVAN.FileIO;
+using GARVOVAN.Profile.Utilities.Core;
+using GARVOVAN.Profile.Utilities.XmlConfiguration;
 
 namespace GARVOVAN.Profile.Utilities.Logs
 {
@@ -27,18 +28,13 @@ namespace GARVOVAN.Profile.Utilities.Logs
         /// Copies all eight channels from an analog device. Throws if the device or its description
         /// is null, or if its type is not Analog.
         /// </summary>
-        public AnalogParameters(GARVOVAN.FileIO.Device device)
+        public AnalogParameters(Device device)
         {
             if (device == null)
             {
                 throw new System.ArgumentNullException("Analog device is null");
             }
 
-            if (device.Description == null)
-            {
-                throw new System.ArgumentNullException("Analog device description is null");
-            }
-            
             if (device.Type != DeviceType.Analog)
             {
                 throw new System.ArgumentOutOfRangeException("Type", device.Type, "Device type must be analog");
@@ -46,24 +42,24 @@ namespace GARVOVAN.Profile.Utilities.Logs
 
             // The type check above guards this cast. A description of another type would throw
             // InvalidCastException here.
-            Device8kAnalog deviceDescription = (Device8kAnalog)device.Description;
+            TritonAnalog deviceDescription = (TritonAnalog)device;
             for (int i = 0; i < 8; i++)
             {
-                this.modbusID[i] = deviceDescription.get_ModbusID(i);
-                this.readWrite[i] = deviceDescription.get_ReadWrite(i);
-                this.moduleRegister[i] = deviceDescription.get_ModuleRegister(i);
-                this.style[i] = deviceDescription.get_Style(i);
-                this.minimumRegister[i] = deviceDescription.get_MinimumRegister(i);
-                this.maximumRegister[i] = deviceDescription.get_MaximumRegister(i);
-                this.tritonRegister[i] = deviceDescription.get_TritonRegister(i);
-                this.minimumVariable[i] = deviceDescription.get_MinimumVariable(i);
-                this.maximumVariable[i] = deviceDescription.get_MaximumVariable(i);
-                this.storeData[i] = deviceDescription.get_StoreData(i);
+                this.modbusID[i] = deviceDescription.ModbusID[i];
+                this.readWrite[i] = deviceDescription.ReadWrite[i];
+                this.moduleRegister[i] = deviceDescription.ModuleRegister[i];
+                this.style[i] = deviceDescription.Style[i];
+                this.minimumRegister[i] = deviceDescription.MinimumRegister[i];
+                this.maximumRegister[i] = deviceDescription.MaximumRegister[i];
+                this.tritonRegister[i] = deviceDescription.TritonRegister[i];
+                this.minimumVariable[i] = deviceDescription.MinimumVariable[i];
+                this.maximumVariable[i] = deviceDescription.MaximumVariable[i];
+                this.storeData[i] = deviceDescription.StoreData[i];
             }
 
             // The monitoring point is copied only after every channel has been read, so a failing
             // getter leaves it unset.
-            this.monitoringPoint = device.MonitoringPoint;
+            this.monitoringPoint = device.InstallationNumber;
         }
 
         /// <summary>

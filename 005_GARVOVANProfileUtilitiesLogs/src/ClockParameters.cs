@@ -1,5 +1,6 @@
 using System;
-using GARVOVAN.FileIO;
+using GARVOVAN.Profile.Utilities.Core;
+using GARVOVAN.Profile.Utilities.XmlConfiguration;
 
 namespace GARVOVAN.Profile.Utilities.Logs
 {
@@ -22,16 +23,11 @@ namespace GARVOVAN.Profile.Utilities.Logs
         /// <summary>
         /// Throws if the device or its description is null, or if the device type is not Clock.
         /// </summary>
-        public ClockParameters(GARVOVAN.FileIO.Device device)
+        public ClockParameters(Device device)
         {
             if (device == null)
             {
                 throw new System.ArgumentNullException("Clock device is null");
-            }
-
-            if (device.Description == null)
-            {
-                throw new System.ArgumentNullException("Clock device description is null");
             }
 
             if (device.Type != DeviceType.Clock)
@@ -39,17 +35,17 @@ namespace GARVOVAN.Profile.Utilities.Logs
                 throw new System.ArgumentOutOfRangeException("Type", device.Type, "Device type must be clock");
             }
 
-            Device8kClock deviceDescription = (Device8kClock)device.Description;
+            TritonClock deviceDescription = (TritonClock)device;
             // These assign the fields directly, so values read from the device are not passed
             // through the range checks in the setters.
-            this.dstMonth = deviceDescription.DSTMonth;
-            this.dstDay = deviceDescription.DSTDay;
-            this.dstHour = deviceDescription.DSTHour;
+            this.dstMonth = deviceDescription.DstMonth;
+            this.dstDay = deviceDescription.DstDay;
+            this.dstHour = deviceDescription.DstHour;
             this.standardMonth = deviceDescription.StandardMonth;
             this.standardDay = deviceDescription.StandardDay;
             this.standardHour = deviceDescription.StandardHour;
 
-            this.monitoringPoint = device.MonitoringPoint;
+            this.monitoringPoint = device.InstallationNumber;
         }
 
         public ClockParameters()

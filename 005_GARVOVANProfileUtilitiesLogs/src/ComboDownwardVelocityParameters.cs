@@ -1,7 +1,7 @@
 using System;
 using System.Xml.Serialization;
 
-using GARVOVAN.FileIO;
+using GARVOVAN.Profile.Utilities.XmlConfiguration;
 using GARVOVAN.Profile.Utilities.Core;
 
 namespace GARVOVAN.Profile.Utilities.Logs
@@ -16,36 +16,28 @@ namespace GARVOVAN.Profile.Utilities.Logs
         /// Constructor from device
         /// </summary>
         /// <param name="device">Device</param>
-        public ComboDownwardVelocityParameters(Device device)
+        public ComboDownwardVelocityParameters(TritonComboDevice device)
         {
             // Only COMBO3 and COMBO3_2G are accepted. The check runs before the null check, so a
             // wrong type throws first.
-            ComboDevice = (short)device.Type;
+            ComboDevice = ComboDeviceOf(device);
 
-            // The cast below needs a description, so a device without one is rejected here.
-            if (device.Description == null)
-                throw new ArgumentNullException("Device description is null");
-
-            this.monitoringPoint = device.MonitoringPoint;
-            // The description must be a Device8kCombo3. Any other type throws
-            // InvalidCastException.
-            Device8kCombo3 d = (Device8kCombo3)device.Description;
+            this.monitoringPoint = device.InstallationNumber;
+            // The device must be a Surface combo. Any other type throws InvalidCastException.
+            TritonSurface d = (TritonSurface)device;
             this.temperatureSensor = (ComboWhichTemperature)d.TemperatureSensor;
-            this.sensitivity = d.DownwardVelocitySensitivity;
-            this.direction = d.DownwardVelocityDirection;
-            this.frequency = d.DownwardVelocityFrequency;
-            this.maximum = d.DownwardVelocityMaximum;
-            this.storeData = d.DownwardVelocityStoreData;
-            this.enable = d.DownwardVelocityEnable;
-            this.duration = d.DownwardVelocityDuration;
-            this.dacGain = d.DownwardVelocityDacGain;
-            this.pingAmplitude = d.DownwardVelocityPingAmplitude;
-            this.frequency = d.DownwardVelocityFrequency;
-            // The coefficients are only set by this constructor. The parameter constructor leaves
-            // both at 0.
-            this.coefficientA = d.DownwardVelocityCoefficientA;
-            this.coefficientB = d.DownwardVelocityCoefficientB;
-            this.channel = d.SensorChannel;
+            this.sensitivity = d.SurfaceVelocitySensitivity;
+            this.direction = d.SurfaceVelocityDirection;
+            this.frequency = d.SurfaceVelocityFrequency;
+            this.maximum = d.SurfaceVelocityMaximum;
+            this.storeData = d.SurfaceVelocityStoreData;
+            this.enable = d.SurfaceVelocityEnable;
+            this.duration = d.SurfaceVelocityDuration;
+            this.dacGain = d.SurfaceVelocityDacGain;
+            this.pingAmplitude = d.SurfaceVelocityPingAmplitude;
+            this.frequency = d.SurfaceVelocityFrequency;
+            // The configured device keeps no coefficients, so both stay at 0.
+            this.channel = d.Channel;
         }
 
         /// <summary>
@@ -65,7 +57,7 @@ namespace GARVOVAN.Profile.Utilities.Logs
         /// <param name="velEnable">Flag to enable?</param>
         /// <param name="velFrequency">Transducer frequency in MHz</param>
         /// <param name="velChannel">Velocity channel</param>
-        public ComboDownwardVelocityParameters(DeviceTypes type,
+        public ComboDownwardVelocityParameters(DeviceType type,
             int monPt,
             ComboWhichTemperature velTempSensor,
             int velSensitivity,
@@ -170,10 +162,10 @@ namespace GARVOVAN.Profile.Utilities.Logs
             // deserialization.
             set
             {
-                switch ((DeviceTypes)value)
+                switch ((DeviceType)value)
                 {
-                    case DeviceTypes.COMBO3:
-                    case DeviceTypes.COMBO3_2G:
+                    case DeviceType.SurfaceCombo1:
+                    case DeviceType.SurfaceCombo2:
                         this.comboDevice = value;
                         break;
                     default:

@@ -2,7 +2,7 @@ namespace GARVOVAN.Profile.Utilities.Logs
 {
     using System;
     using System.Xml.Serialization;
-    using GARVOVAN.FileIO;
+    using GARVOVAN.Profile.Utilities.XmlConfiguration;
     using GARVOVAN.Profile.Utilities.Core;
 
     /// <summary>
@@ -87,6 +87,21 @@ namespace GARVOVAN.Profile.Utilities.Logs
 
         protected ComboParameters()
         {
+        }
+
+        /// <summary>
+        /// The combo device number of a configured device: its kind, and the second of the kind
+        /// when it is not on the first installation.
+        /// </summary>
+        protected static short ComboDeviceOf(TritonComboDevice device)
+        {
+            bool first = device.InstallationNumber == 0;
+            if (device is TritonPeak) return (short)(first ? DeviceType.PeakCombo1 : DeviceType.PeakCombo2);
+            if (device is TritonAvGated) return (short)(first ? DeviceType.AVGated1 : DeviceType.AVGated2);
+            if (device is TritonSurface) return (short)(first ? DeviceType.SurfaceCombo1 : DeviceType.SurfaceCombo2);
+            if (device is TritonSmartBat) return (short)(first ? DeviceType.TritonSmartBat1 : DeviceType.TritonSmartBat2);
+            if (device is TritonPeakSlimLine) return (short)(first ? DeviceType.PeakSL1 : DeviceType.PeakSL2);
+            return (short)device.ComboDevice;
         }
 
         #endregion

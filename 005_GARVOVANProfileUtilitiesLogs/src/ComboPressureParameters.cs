@@ -3,6 +3,7 @@ namespace GARVOVAN.Profile.Utilities.Logs
 	using System;
 	using System.Xml.Serialization;
 	using GARVOVAN.Profile.Utilities.Core;
+	using GARVOVAN.Profile.Utilities.XmlConfiguration;
 
 	/// <summary>
 	/// Summary description for ComboPressureParameters.
@@ -20,52 +21,50 @@ namespace GARVOVAN.Profile.Utilities.Logs
 		/// Loads values from an existing device.
 		/// </summary>
 		/// <param name="device">Device to load values from.</param>
-		public ComboPressureParameters(GARVOVAN.FileIO.Device device)
+		public ComboPressureParameters(TritonComboDevice device)
 		{
 			// Only the six combo types pass; any other value throws before the description is
 			// read.
-			this.ComboDevice = (short)device.Type;
-			if (device.Description == null)
-				throw new ArgumentNullException("Device description is null");
-			this.monitoringPoint = device.MonitoringPoint;
+			this.ComboDevice = ComboDeviceOf(device);
+			this.monitoringPoint = device.InstallationNumber;
 			// Each accepted type family has its own branch. The parameterless constructor leaves
 			// comboDevice at the base default of 232.
-			if (device.Type == GARVOVAN.FileIO.DeviceTypes.Combo1_Ultrasonic || device.Type == GARVOVAN.FileIO.DeviceTypes.Combo1New_Ultrasonic)
+			if (device is TritonPeak)
 			{
-				GARVOVAN.FileIO.Device8kCombo1 dev = (GARVOVAN.FileIO.Device8kCombo1)device.Description;
+				TritonPeak dev = (TritonPeak)device;
                 this.temperatureSensor = (ComboWhichTemperature)dev.TemperatureSensor;
                 this.storeData = dev.PressureStoreData;
                 this.electronicOffset = dev.PressureElectronicOffset;
-                this.physicalOffset = dev.SensorPhysicalOffset;
+                this.physicalOffset = dev.PhysicalOffset;
                 this.enable = dev.PressureEnable;
-                this.channel = dev.SensorChannel;
+                this.channel = dev.Channel;
 			}
-			else if (device.Type == GARVOVAN.FileIO.DeviceTypes.Combo2_Profiler || device.Type == GARVOVAN.FileIO.DeviceTypes.Combo2_Profiler_NoUL)
+			else if (device is TritonAvGated)
 			{
-				GARVOVAN.FileIO.Device8kProfiler dev = (GARVOVAN.FileIO.Device8kProfiler)device.Description;
+				TritonAvGated dev = (TritonAvGated)device;
                 this.temperatureSensor = (ComboWhichTemperature)dev.TemperatureSensor;
                 this.storeData = dev.PressureStoreData;
                 this.electronicOffset = dev.PressureElectronicOffset;
-                this.physicalOffset = dev.SensorPhysicalOffset;
+                this.physicalOffset = dev.PhysicalOffset;
                 this.enable = dev.PressureEnable;
-                this.channel = dev.SensorChannel;
+                this.channel = dev.Channel;
 			}
-			else if (device.Type == GARVOVAN.FileIO.DeviceTypes.Combo3_Ultrasonic || device.Type == GARVOVAN.FileIO.DeviceTypes.Combo3_Combined)
+			else if (device is TritonSurface)
 			{
-				GARVOVAN.FileIO.Device8kCombo3 dev = (GARVOVAN.FileIO.Device8kCombo3)device.Description;
+				TritonSurface dev = (TritonSurface)device;
                 this.temperatureSensor = (ComboWhichTemperature)dev.TemperatureSensor;
                 this.storeData = dev.PressureStoreData;
                 this.electronicOffset = dev.PressureElectronicOffset;
-                this.physicalOffset = dev.SensorPhysicalOffset;
+                this.physicalOffset = dev.PhysicalOffset;
                 this.enable = dev.PressureEnable;
-				this.channel = dev.SensorChannel;
+				this.channel = dev.Channel;
 			}
 		}
 
 		/// <summary>
 		/// Unlike loading from a device, this sets pipe height from the argument.
 		/// </summary>
-		public ComboPressureParameters(GARVOVAN.FileIO.DeviceTypes type, int monPt, float pressPipeHeight, ComboWhichTemperature pressTempSensor,
+		public ComboPressureParameters(DeviceType type, int monPt, float pressPipeHeight, ComboWhichTemperature pressTempSensor,
 			float pressPhysicalOffset, float pressElectronicOffset, bool pressStoreData, bool pressEnable, short pressChannel)
 		{
 			this.ComboDevice = (short)type;
@@ -89,14 +88,14 @@ namespace GARVOVAN.Profile.Utilities.Logs
 			{
 				// Staff and peak-flow types are rejected here even though they are accepted for
 				// upward ultrasonic.
-				switch ((GARVOVAN.FileIO.DeviceTypes)value)
+				switch ((DeviceType)value)
 				{
-					case GARVOVAN.FileIO.DeviceTypes.Combo1_Ultrasonic:
-					case GARVOVAN.FileIO.DeviceTypes.Combo2_Profiler:
-					case GARVOVAN.FileIO.DeviceTypes.Combo3_Ultrasonic:
-					case GARVOVAN.FileIO.DeviceTypes.Combo1New_Ultrasonic:
-					case GARVOVAN.FileIO.DeviceTypes.Combo2_Profiler_NoUL:
-					case GARVOVAN.FileIO.DeviceTypes.Combo3_Combined:
+					case DeviceType.PeakCombo1:
+					case DeviceType.AVGated1:
+					case DeviceType.SurfaceCombo1:
+					case DeviceType.PeakCombo2:
+					case DeviceType.AVGated2:
+					case DeviceType.SurfaceCombo2:
 						comboDevice = value;
 						break;
 					default:

@@ -1,7 +1,7 @@
 using System;
 using System.Xml.Serialization;
 
-using GARVOVAN.FileIO;
+using GARVOVAN.Profile.Utilities.XmlConfiguration;
 using GARVOVAN.Profile.Utilities.Core;
 
 namespace GARVOVAN.Profile.Utilities.Logs
@@ -58,23 +58,17 @@ namespace GARVOVAN.Profile.Utilities.Logs
         /// Constructor from device
         /// </summary>
         /// <param name="device">Device</param>
-        public ComboProfilerVelocityParameters(Device device)
+        public ComboProfilerVelocityParameters(TritonComboDevice device)
         {
             // The setter allows only PROFILER and PROFILER_2G. It runs before the null check, so a
             // wrong type throws first.
-            ComboDevice = (short)device.Type;
+            ComboDevice = ComboDeviceOf(device);
 
-            // The cast below needs a description, so a device without one is rejected here.
-            if (device.Description == null)
-                throw new ArgumentNullException("Device description is null");
-
-            this.monitoringPoint = device.MonitoringPoint;
-            // The description must be a Device8kProfiler. Any other type throws
-            // InvalidCastException.
-            Device8kProfiler d = (Device8kProfiler)device.Description;
+            this.monitoringPoint = device.InstallationNumber;
+            // The device must be an AV|Gated combo. Any other type throws InvalidCastException.
+            TritonAvGated d = (TritonAvGated)device;
             this.temperatureSensor = (ComboWhichTemperature)d.TemperatureSensor;
-            // The acquisition value comes from the description's VelocityTransducer.
-            this.acquisition = d.VelocityTransducer;
+            this.acquisition = d.VelocityAcquisition;
             this.direction = d.VelocityDirection;
             this.flowType = d.VelocityFlowType;
             this.maximum = d.VelocityMaximum;
@@ -84,7 +78,7 @@ namespace GARVOVAN.Profile.Utilities.Logs
             this.minimum = d.VelocityMinimum;
             this.dacGain = d.VelocityDacGain;
             this.pingAmplitude = d.VelocityPingAmplitude;
-            this.channel = d.SensorChannel;
+            this.channel = d.Channel;
         }
 
         /// <summary>
@@ -104,7 +98,7 @@ namespace GARVOVAN.Profile.Utilities.Logs
         /// <param name="velStoreData">Flag to store data?</param>
         /// <param name="velEnable">Flag to enable?</param>
         /// <param name="velChannel">Velocity channel</param>
-        public ComboProfilerVelocityParameters(DeviceTypes type,
+        public ComboProfilerVelocityParameters(DeviceType type,
             int monPt,
             ComboWhichTemperature velTempSensor,
             int velAcquisition,
@@ -157,11 +151,11 @@ namespace GARVOVAN.Profile.Utilities.Logs
             // XML deserialization.
             set 
             {
-                DeviceTypes td = (DeviceTypes)value;
+                DeviceType td = (DeviceType)value;
                 switch (td)
                 {
-                    case DeviceTypes.PROFILER:
-                    case DeviceTypes.PROFILER_2G:
+                    case DeviceType.AVGated1:
+                    case DeviceType.AVGated2:
                         this.comboDevice = value;
                         break;
                     default:

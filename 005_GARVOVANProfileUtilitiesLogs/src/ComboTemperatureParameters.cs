@@ -1,7 +1,7 @@
 using System;
 using System.Xml.Serialization;
 
-using GARVOVAN.FileIO;
+using GARVOVAN.Profile.Utilities.XmlConfiguration;
 using GARVOVAN.Profile.Utilities.Core;
 
 namespace GARVOVAN.Profile.Utilities.Logs
@@ -15,74 +15,70 @@ namespace GARVOVAN.Profile.Utilities.Logs
         /// Constructor from device
         /// </summary>
         /// <param name="device">Device</param>
-        public ComboTemperatureParameters(Device device)
+        public ComboTemperatureParameters(TritonComboDevice device)
         {
             // ComboDevice is assigned first so an unsupported device type throws before the
             // description is read or cast. Moving this below the null check would change which
             // exception a caller sees.
-            ComboDevice = (short)device.Type;
-
-            // The casts below need a description, so a device without one is rejected here.
-            if (device.Description == null)
-                throw new ArgumentNullException("Device description is null");
+            ComboDevice = ComboDeviceOf(device);
 
             // Each case casts the description to its concrete type. A description of another type
             // throws InvalidCastException.
-            monitoringPoint = device.MonitoringPoint;
+            monitoringPoint = device.InstallationNumber;
             // There is no default case: the ComboDevice setter has already rejected every type not
             // listed here, so one of these branches always runs.
-            switch (device.Type)
+            switch ((DeviceType)ComboDevice)
             {
-                case DeviceTypes.COMBO1:
-                case DeviceTypes.COMBO1_2G:
+                case DeviceType.PeakCombo1:
+                case DeviceType.PeakCombo2:
                     {
-                        Device8kCombo1 d = (Device8kCombo1)device.Description;
+                        TritonPeak d = (TritonPeak)device;
                         // The stored sensor value is converted straight to the enum, with no range
                         // check.
                         this.temperatureSensor = (ComboWhichTemperature)d.TemperatureSensor;
                         this.enable = d.TemperatureEnable;
                         this.storeData = d.TemperatureStoreData;
-                        this.channel = d.SensorChannel;
+                        this.channel = d.Channel;
                         break;
                     }
-                case DeviceTypes.COMBO3:
-                case DeviceTypes.COMBO3_2G:
+                case DeviceType.SurfaceCombo1:
+                case DeviceType.SurfaceCombo2:
                     {
-                        Device8kCombo3 d3 = (Device8kCombo3)device.Description;
+                        TritonSurface d3 = (TritonSurface)device;
                         this.temperatureSensor = (ComboWhichTemperature)d3.TemperatureSensor;
                         this.enable = d3.TemperatureEnable;
                         this.storeData = d3.TemperatureStoreData;
-                        this.channel = d3.SensorChannel;
+                        this.channel = d3.Channel;
                         break;
                     }
-                case DeviceTypes.ULTRA:
-                case DeviceTypes.ULTRA_2G:
+                case DeviceType.TritonSmartBat1:
+                case DeviceType.TritonSmartBat2:
                     {
-                        Device8kUltra d = (Device8kUltra)device.Description;
+                        TritonSmartBat d = (TritonSmartBat)device;
                         this.temperatureSensor = (ComboWhichTemperature)d.TemperatureSensor;
                         this.enable = d.TemperatureEnable;
                         this.storeData = d.TemperatureStoreData;
-                        this.channel = d.SensorChannel;
+                        this.channel = d.Channel;
                         break;
                     }
-                case DeviceTypes.PEAK_SF:
-                case DeviceTypes.PEAK_SF_2G:
+                case DeviceType.PeakSL1:
+                case DeviceType.PeakSL2:
                     {
-                        Device8kPeakSF d = (Device8kPeakSF)device.Description;
+                        TritonPeakSlimLine d = (TritonPeakSlimLine)device;
                         this.temperatureSensor = (ComboWhichTemperature)d.TemperatureSensor;
                         this.enable = d.TemperatureEnable;
                         this.storeData = d.TemperatureStoreData;
-                        this.channel = d.SensorChannel;
+                        this.channel = d.Channel;
                         break;
                     }
-                case DeviceTypes.PROFILER:
-                case DeviceTypes.PROFILER_2G:
+                case DeviceType.AVGated1:
+                case DeviceType.AVGated2:
                     {
-                        Device8kProfiler d = (Device8kProfiler)device.Description;
+                        TritonAvGated d = (TritonAvGated)device;
                         this.temperatureSensor = (ComboWhichTemperature)d.TemperatureSensor;
                         this.enable = d.TemperatureEnable;
                         this.storeData = d.TemperatureStoreData;
-                        this.channel = d.SensorChannel;
+                        this.channel = d.Channel;
                         break;
                     }
             }
@@ -97,7 +93,7 @@ namespace GARVOVAN.Profile.Utilities.Logs
         /// <param name="tempStoreData">Flag to store data?</param>
         /// <param name="tempEnable">Flag to enable?</param>
         /// <param name="tempChannel">Temperature channel</param>
-        public ComboTemperatureParameters(DeviceTypes type,
+        public ComboTemperatureParameters(DeviceType type,
             int monPt,
             ComboWhichTemperature tempSensor,
             bool tempStoreData,
@@ -134,18 +130,18 @@ namespace GARVOVAN.Profile.Utilities.Logs
             // including during XML deserialization.
             set 
             {
-                switch ((DeviceTypes)value)
+                switch ((DeviceType)value)
                 {
-                    case DeviceTypes.COMBO1:
-                    case DeviceTypes.COMBO3:
-                    case DeviceTypes.ULTRA:
-                    case DeviceTypes.PEAK_SF:
-                    case DeviceTypes.PROFILER:
-                    case DeviceTypes.COMBO1_2G:
-                    case DeviceTypes.COMBO3_2G:
-                    case DeviceTypes.ULTRA_2G:
-                    case DeviceTypes.PEAK_SF_2G:
-                    case DeviceTypes.PROFILER_2G:
+                    case DeviceType.PeakCombo1:
+                    case DeviceType.SurfaceCombo1:
+                    case DeviceType.TritonSmartBat1:
+                    case DeviceType.PeakSL1:
+                    case DeviceType.AVGated1:
+                    case DeviceType.PeakCombo2:
+                    case DeviceType.SurfaceCombo2:
+                    case DeviceType.TritonSmartBat2:
+                    case DeviceType.PeakSL2:
+                    case DeviceType.AVGated2:
                         this.comboDevice = value;
                         break;
                     default:

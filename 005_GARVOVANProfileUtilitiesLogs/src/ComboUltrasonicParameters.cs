@@ -3,6 +3,7 @@ namespace GARVOVAN.Profile.Utilities.Logs
     using System;
     using System.Xml.Serialization;
     using GARVOVAN.Profile.Utilities.Core;
+    using GARVOVAN.Profile.Utilities.XmlConfiguration;
 
     /// <summary>
     /// Ultrasonic parameters to be used in MonPtParameters.
@@ -29,18 +30,16 @@ namespace GARVOVAN.Profile.Utilities.Logs
         /// Loads values from an existing device.
         /// </summary>
         /// <param name="device">Device to load values from.</param>
-        public ComboUltrasonicParameters(GARVOVAN.FileIO.Device device, float ultPipeHeight)
+        public ComboUltrasonicParameters(TritonComboDevice device, float ultPipeHeight)
         {
             // Goes through the validating setter first, so a non-ultrasonic type throws before the
             // description is read.
-            this.ComboDevice = (short)device.Type;
-            if (device.Description == null)
-                throw new ArgumentNullException("Device description is null");
+            this.ComboDevice = ComboDeviceOf(device);
             pipeHeight = ultPipeHeight;
-            this.monitoringPoint = device.MonitoringPoint;
+            this.monitoringPoint = device.InstallationNumber;
             // Combo3 types use the Combo3 description; every other accepted type is read as an
             // Ultra description, and a description of another class throws InvalidCastException.
-            if (device.Type == GARVOVAN.FileIO.DeviceTypes.Combo3_Ultrasonic || device.Type == GARVOVAN.FileIO.DeviceTypes.Combo3_Combined)
+            if (device is TritonSurface)
             {
                 this.LoadCombo3(device);
                 return;
@@ -48,7 +47,7 @@ namespace GARVOVAN.Profile.Utilities.Logs
             this.LoadUltra(device);
         }
 
-        public ComboUltrasonicParameters(GARVOVAN.FileIO.DeviceTypes type, int monPt, float ultPipeHeight,
+        public ComboUltrasonicParameters(DeviceType type, int monPt, float ultPipeHeight,
             ComboWhichTemperature ultTempSensor, short[] ultPairs, float ultOffset, bool ultDisableSurchargeDetection,
             short ultDacGain, float ultPhysicalOffset, bool ultStoreData, bool ultEnable,
             short ultChannel, short ultMode, float ultBlanking)
@@ -81,12 +80,12 @@ namespace GARVOVAN.Profile.Utilities.Logs
             {
                 // Only the four ultrasonic types are accepted; any other value throws, including
                 // from constructors.
-                switch ((GARVOVAN.FileIO.DeviceTypes)value)
+                switch ((DeviceType)value)
                 {
-                    case GARVOVAN.FileIO.DeviceTypes.Combo3_Ultrasonic:
-                    case GARVOVAN.FileIO.DeviceTypes.Combo2_UltrasonicPeakFlow:
-                    case GARVOVAN.FileIO.DeviceTypes.Combo3_Combined:
-                    case GARVOVAN.FileIO.DeviceTypes.Combo2New_UltrasonicPeakFlow:
+                    case DeviceType.SurfaceCombo1:
+                    case DeviceType.TritonSmartBat1:
+                    case DeviceType.SurfaceCombo2:
+                    case DeviceType.TritonSmartBat2:
                         comboDevice = value;
                         break;
                     default:
@@ -150,38 +149,36 @@ namespace GARVOVAN.Profile.Utilities.Logs
 
         #region  *** Private Methods ***
 
-        private void LoadCombo3(GARVOVAN.FileIO.Device device)
+        private void LoadCombo3(TritonComboDevice device)
         {
-            GARVOVAN.FileIO.Device8kCombo3 dev = (GARVOVAN.FileIO.Device8kCombo3)device.Description;
-            // The first offset entry is the ultrasonic offset and the second is blanking, so the
-            // description must hold at least two entries or indexing throws.
-            this.offset = dev.UltrasonicOffsets[0];
+            TritonSurface dev = (TritonSurface)device;
+            this.offset = dev.UltrasonicElectronicOffset;
             this.enable = dev.UltrasonicEnable;
             this.disableSurchargeDetection = dev.UltrasonicDisableSurchargeDetection;
-            this.physicalOffset = dev.SensorPhysicalOffset;
+            this.physicalOffset = dev.PhysicalOffset;
             // Narrowed to short; a value outside the short range would wrap.
             this.dacGain = (short)dev.UltrasonicDacGain;
             this.mode = dev.UltrasonicMode;
-            this.blanking = dev.UltrasonicOffsets[1];
+            this.blanking = dev.UltrasonicBlanking;
             this.storeData = dev.UltrasonicStoreData;
-            this.channel = dev.SensorChannel;
+            this.channel = dev.Channel;
             this.temperatureSensor = (ComboWhichTemperature)dev.TemperatureSensor;
         }
 
-        private void LoadUltra(GARVOVAN.FileIO.Device device)
+        private void LoadUltra(TritonComboDevice device)
         {
             // Same field mapping as LoadCombo3, from the Ultra description; pairs stay at their
             // default.
-            GARVOVAN.FileIO.Device8kUltra dev = (GARVOVAN.FileIO.Device8kUltra)device.Description;
-            this.offset = dev.UltrasonicOffsets[0];
+            TritonSmartBat dev = (TritonSmartBat)device;
+            this.offset = dev.UltrasonicElectronicOffset;
             this.enable = dev.UltrasonicEnable;
             this.disableSurchargeDetection = dev.UltrasonicDisableSurchargeDetection;
             this.dacGain = (short)dev.UltrasonicDacGain;
             this.mode = dev.UltrasonicMode;
             this.storeData = dev.UltrasonicStoreData;
-            this.physicalOffset = dev.SensorPhysicalOffset;
-            this.blanking = dev.UltrasonicOffsets[1];
-            this.channel = dev.SensorChannel;
+            this.physicalOffset = dev.PhysicalOffset;
+            this.blanking = dev.UltrasonicBlanking;
+            this.channel = dev.Channel;
             this.temperatureSensor = (ComboWhichTemperature)dev.TemperatureSensor;
         }
 

@@ -3,6 +3,7 @@ namespace GARVOVAN.Profile.Utilities.Logs
     using System;
     using System.Xml.Serialization;
     using GARVOVAN.Profile.Utilities.Core;
+    using GARVOVAN.Profile.Utilities.XmlConfiguration;
 
     /// <summary>
     /// Ultrasonic parameters to be used in MonPtParameters.
@@ -28,20 +29,18 @@ namespace GARVOVAN.Profile.Utilities.Logs
 		/// Loads values from an existing device.
 		/// </summary>
 		/// <param name="device">Device to load values from.</param>
-        public ComboUpwardUltrasonicParameters(GARVOVAN.FileIO.Device device, float ultPipeHeight)
+        public ComboUpwardUltrasonicParameters(TritonComboDevice device, float ultPipeHeight)
         {
             // Validated first, so an unsupported type throws before the description is checked.
-            this.ComboDevice = (short)device.Type;
-            if (device.Description == null)
-                throw new ArgumentNullException("Device description is null");
-            this.monitoringPoint = device.MonitoringPoint;
+            this.ComboDevice = ComboDeviceOf(device);
+            this.monitoringPoint = device.InstallationNumber;
             this.pipeHeight = ultPipeHeight;
             // Combo1 types read a Combo1 description and profiler types a profiler description.
             // Everything else reaches the PeakSF cast, which throws if the description is another
             // class.
-            if (device.Type == GARVOVAN.FileIO.DeviceTypes.Combo1_Ultrasonic || device.Type == GARVOVAN.FileIO.DeviceTypes.Combo1New_Ultrasonic)
+            if (device is TritonPeak)
             {
-                GARVOVAN.FileIO.Device8kCombo1 dev = (GARVOVAN.FileIO.Device8kCombo1)device.Description;
+                TritonPeak dev = (TritonPeak)device;
                 temperatureSensor = (ComboWhichTemperature)dev.TemperatureSensor;
                 this.electronicOffset = dev.UltrasonicElectronicOffset;
                 this.deadband = dev.UltrasonicDeadband;
@@ -50,12 +49,12 @@ namespace GARVOVAN.Profile.Utilities.Logs
                 this.pingAmplitude = dev.UltrasonicPingAmplitude;
                 this.storeData = dev.UltrasonicStoreData;
                 this.enable = dev.UltrasonicEnable;
-                this.physicalOffset = dev.SensorPhysicalOffset;
-                this.channel = dev.SensorChannel;
+                this.physicalOffset = dev.PhysicalOffset;
+                this.channel = dev.Channel;
             }
-            else if (device.Type == GARVOVAN.FileIO.DeviceTypes.Combo2_Profiler || device.Type == GARVOVAN.FileIO.DeviceTypes.Combo2_Profiler_NoUL)
+            else if (device is TritonAvGated)
             {
-                GARVOVAN.FileIO.Device8kProfiler dev = (GARVOVAN.FileIO.Device8kProfiler)device.Description;
+                TritonAvGated dev = (TritonAvGated)device;
                 temperatureSensor = (ComboWhichTemperature)dev.TemperatureSensor;
                 this.electronicOffset = dev.UltrasonicElectronicOffset;
                 this.deadband = dev.UltrasonicDeadband;
@@ -64,12 +63,12 @@ namespace GARVOVAN.Profile.Utilities.Logs
                 this.pingAmplitude = dev.UltrasonicPingAmplitude;
                 this.storeData = dev.UltrasonicStoreData;
                 this.enable = dev.UltrasonicEnable;
-                this.physicalOffset = dev.SensorPhysicalOffset;
-                this.channel = dev.SensorChannel;
+                this.physicalOffset = dev.PhysicalOffset;
+                this.channel = dev.Channel;
             }
             else
             {
-                GARVOVAN.FileIO.Device8kPeakSF dev = (GARVOVAN.FileIO.Device8kPeakSF)device.Description;
+                TritonPeakSlimLine dev = (TritonPeakSlimLine)device;
                 temperatureSensor = (ComboWhichTemperature)dev.TemperatureSensor;
                 this.electronicOffset = dev.UltrasonicElectronicOffset;
                 this.deadband = dev.UltrasonicDeadband;
@@ -78,12 +77,12 @@ namespace GARVOVAN.Profile.Utilities.Logs
                 this.pingAmplitude = dev.UltrasonicPingAmplitude;
                 this.storeData = dev.UltrasonicStoreData;
                 this.enable = dev.UltrasonicEnable;
-                this.physicalOffset = dev.SensorPhysicalOffset;
-                this.channel = dev.SensorChannel;
+                this.physicalOffset = dev.PhysicalOffset;
+                this.channel = dev.Channel;
             }
         }
 
-        public ComboUpwardUltrasonicParameters(GARVOVAN.FileIO.DeviceTypes type, int monPt, float ultPipeHeight,
+        public ComboUpwardUltrasonicParameters(DeviceType type, int monPt, float ultPipeHeight,
             ComboWhichTemperature ultTempSensor, float ultElectronicOffset, short ultDeadband, short ultFlowType,
             float ultDacGain, float ultPingAmplitude, bool ultStoreData, bool ultEnable, short ultChannel)
         {
@@ -112,14 +111,14 @@ namespace GARVOVAN.Profile.Utilities.Logs
             {
                 // Accepts Combo1 and Combo2 profiler and staff types; the staff types take the
                 // PeakSF branch when loaded from a device.
-                switch ((GARVOVAN.FileIO.DeviceTypes)value)
+                switch ((DeviceType)value)
                 {
-                    case GARVOVAN.FileIO.DeviceTypes.Combo1_Ultrasonic:
-                    case GARVOVAN.FileIO.DeviceTypes.Combo2_Profiler:
-                    case GARVOVAN.FileIO.DeviceTypes.Combo1New_Ultrasonic:
-                    case GARVOVAN.FileIO.DeviceTypes.Combo2_Profiler_NoUL:
-                    case GARVOVAN.FileIO.DeviceTypes.Combo2_Staff:
-                    case GARVOVAN.FileIO.DeviceTypes.Combo2_Staff_NoUL:
+                    case DeviceType.PeakCombo1:
+                    case DeviceType.AVGated1:
+                    case DeviceType.PeakCombo2:
+                    case DeviceType.AVGated2:
+                    case DeviceType.PeakSL1:
+                    case DeviceType.PeakSL2:
                         comboDevice = value;
                         break;
                     default:

@@ -1,7 +1,7 @@
 using System;
 using System.Xml.Serialization;
 
-using GARVOVAN.FileIO;
+using GARVOVAN.Profile.Utilities.XmlConfiguration;
 using GARVOVAN.Profile.Utilities.Core;
 
 namespace GARVOVAN.Profile.Utilities.Logs
@@ -58,24 +58,20 @@ namespace GARVOVAN.Profile.Utilities.Logs
         /// Constructor from a device
         /// </summary>
         /// <param name="device">Device</param>
-        public ComboVelocityParameters(Device device)
+        public ComboVelocityParameters(TritonComboDevice device)
         {
             // The setter runs first and only allows the COMBO1, COMBO3 and PEAK_SF families, so
             // the branches below cover every accepted type.
-            ComboDevice = (short)device.Type;
-
-            // The casts below need a description, so a device without one is rejected here.
-            if (device.Description == null)
-                throw new ArgumentNullException("Device description is null");
+            ComboDevice = ComboDeviceOf(device);
 
             // Each branch casts the description to its concrete type. A description of another
             // type throws InvalidCastException.
-            this.monitoringPoint = device.MonitoringPoint;
+            this.monitoringPoint = device.InstallationNumber;
             // Duration is not read from the description, so it keeps its 3-second default on this
             // path.
-            if (device.Type == DeviceTypes.COMBO1 || device.Type == DeviceTypes.COMBO1_2G)
+            if (device is TritonPeak)
             {
-                Device8kCombo1 d = (Device8kCombo1)device.Description;
+                TritonPeak d = (TritonPeak)device;
                 this.temperatureSensor = (ComboWhichTemperature)d.TemperatureSensor;
                 this.sensitivity = d.VelocitySensitivity;
                 this.direction = d.VelocityDirection;
@@ -86,11 +82,11 @@ namespace GARVOVAN.Profile.Utilities.Logs
                 this.frequency = d.VelocityFrequency;
                 this.dacGain = d.VelocityDacGain;
                 this.pingAmplitude = d.VelocityPingAmplitude;
-                this.channel = d.SensorChannel;
+                this.channel = d.Channel;
             }
-            else if (device.Type == DeviceTypes.PEAK_SF || device.Type == DeviceTypes.PEAK_SF_2G)
+            else if (device is TritonPeakSlimLine)
             {
-                Device8kPeakSF d = (Device8kPeakSF)device.Description;
+                TritonPeakSlimLine d = (TritonPeakSlimLine)device;
                 this.temperatureSensor = (ComboWhichTemperature)d.TemperatureSensor;
                 this.sensitivity = d.VelocitySensitivity;
                 this.direction = d.VelocityDirection;
@@ -101,11 +97,11 @@ namespace GARVOVAN.Profile.Utilities.Logs
                 this.frequency = d.VelocityFrequency;
                 this.dacGain = d.VelocityDacGain;
                 this.pingAmplitude = d.VelocityPingAmplitude;
-                this.channel = d.SensorChannel;
+                this.channel = d.Channel;
             }
             else
             {
-                Device8kCombo3 d = (Device8kCombo3)device.Description;
+                TritonSurface d = (TritonSurface)device;
                 this.temperatureSensor = (ComboWhichTemperature)d.TemperatureSensor;
                 this.sensitivity = d.VelocitySensitivity;
                 this.direction = d.VelocityDirection;
@@ -116,7 +112,7 @@ namespace GARVOVAN.Profile.Utilities.Logs
                 this.frequency = d.VelocityFrequency;
                 this.dacGain = d.VelocityDacGain;
                 this.pingAmplitude = d.VelocityPingAmplitude;
-                this.channel = d.SensorChannel;
+                this.channel = d.Channel;
             }
         }
 
@@ -137,7 +133,7 @@ namespace GARVOVAN.Profile.Utilities.Logs
         /// <param name="velStoreData">Flag to store data?</param>
         /// <param name="velEnable">Flag to enable?</param>
         /// <param name="velChannel">Velocity channel</param>
-        public ComboVelocityParameters(DeviceTypes type,
+        public ComboVelocityParameters(DeviceType type,
             int monPt,
             ComboWhichTemperature velTempSensor,
             int velSensitivity,
@@ -190,14 +186,14 @@ namespace GARVOVAN.Profile.Utilities.Logs
             // accept them.
             set 
             {
-                switch ((DeviceTypes)value)
+                switch ((DeviceType)value)
                 {
-                    case DeviceTypes.COMBO1:
-                    case DeviceTypes.COMBO3:
-                    case DeviceTypes.PEAK_SF:
-                    case DeviceTypes.COMBO1_2G:
-                    case DeviceTypes.COMBO3_2G:
-                    case DeviceTypes.PEAK_SF_2G:
+                    case DeviceType.PeakCombo1:
+                    case DeviceType.SurfaceCombo1:
+                    case DeviceType.PeakSL1:
+                    case DeviceType.PeakCombo2:
+                    case DeviceType.SurfaceCombo2:
+                    case DeviceType.PeakSL2:
                         this.comboDevice = value;
                         break;
                     default:

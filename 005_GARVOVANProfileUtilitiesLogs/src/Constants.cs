@@ -104,7 +104,23 @@ namespace GARVOVAN.Profile.Utilities.Logs
         MonitorStatus, 
         TcpIpStatus,        
         TritonConfiguration,            
-        EchoConfiguration        
+        EchoConfiguration,
+        /// <summary>
+        /// No log kind; the names below it are the program's other names for the kinds above.
+        /// </summary>
+        Unknown,
+        DIAGNOSTIC = DiagnosticReading,
+        Diagnostic = DiagnosticReading,
+        DiagnosticModeCollect = DiagnosticReading,
+        ActivateMonitor = Activate,
+        DeactivateMon = Deactivate,
+        CollectData = Collect,
+        EchoConfigurations = EchoConfiguration,
+        TritonConfigurations = TritonConfiguration,
+        SetTimeLog = SetTime,
+        PowerSavingLog = PowerSaving,
+        ModemPowerSaving = PowerSaving,
+        Monitor = MonitorStatus
     }
 
     /// <summary>

@@ -4,9 +4,6 @@ using System.Xml.Serialization;
 using GARVOVAN.FileIO;
 using GARVOVAN.Profile.Utilities.Core;
 
-using GARVOVAN.Profile.Utilities.Chemicals;
-using GARVOVAN.Profile.Utilities.Equipment;
-using GARVOVAN.Profile.Utilities.Wells;
 
 namespace GARVOVAN.Profile.Utilities.Logs
 {

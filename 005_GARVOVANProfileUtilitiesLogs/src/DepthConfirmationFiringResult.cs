@@ -1,7 +1,5 @@
 using System;
 using GARVOVAN.Profile.Utilities.Core;
-using GARVOVAN.Profile.Utilities.Logging;
-using GARVOVAN.Profile.Utilities.Processing;
 using System.IO.Ports;
 
 namespace GARVOVAN.Profile.Utilities.Logs

@@ -3,7 +3,7 @@ using System;
 namespace GARVOVAN.Profile.Utilities.Logs
 {
     using Core;
-    using GARVOVAN.FileIO;
+    using GARVOVAN.Profile.Utilities.XmlConfiguration;
 
     /// <summary>
     /// Editable copy of the Advanced sub-device settings. The parameterless constructor leaves the
@@ -12,70 +12,49 @@ namespace GARVOVAN.Profile.Utilities.Logs
     public class EchoAdvancedParameters : DeviceParameters
     {
         /// <summary>
-        /// Throws on a null device or description. Throws on any type code other than 252, before
-        /// the description is cast to Device9kAdvanced.
+        /// Copies the Advanced settings from the Echo battery, temperature, notification and modem
+        /// devices. Throws on a null battery; a null temperature, notification or modem device
+        /// leaves that group at its defaults.
         /// </summary>
-        public EchoAdvancedParameters (Device device)
+        public EchoAdvancedParameters (EchoBattery battery, EchoTemperature temperature, EchoNotification notification, EchoModem modem)
         {
-			if (device == null) {
+			if (battery == null) {
 				throw new ArgumentNullException ("Advanced device is null");
 			}
 
-			if (device.Description == null) {
-				throw new ArgumentNullException ("Advanced device description is null");
+			monitoringPoint = battery.InstallationNumber;
+			batteryStoreAverage = battery.StoreAverage;
+			batteryStore = battery.StoreData;
+			if (notification != null) {
+				notificationCheckInEnable = notification.CheckInEnable;
+				notificationCheckInHour = notification.CheckInHour;
+				notificationEmailRecipients = notification.EmailRecipients;
+				notificationSmsRecipients = notification.SmsRecipients;
+				notificationSmtpServer = notification.SmtpServer;
+				notificationSmtpUsername = notification.SmtpUsername;
+				notificationSmtpSenderAddress = notification.SmtpSenderAddress;
+				notificationSmtpPassword = notification.SmtpPassword;
+				notificationEmailNormalInterval = notification.EmailNormalInterval;
+				notificationEmailFastInterval = notification.EmailFastInterval;
 			}
 
-			if ((int)device.Type != 252) {
-				throw new ArgumentOutOfRangeException ("Type", device.Type, "Device type must be Advanced");
+			if (modem != null) {
+				modemApnProvider = modem.ApnProvider;
+				modemAuthenticationType = modem.AuthenticationType;
+				modemUsername = modem.Username;
+				modemPassword = modem.Password;
 			}
 
-			// Only a type check guards this explicit cast, so a description of another class
-			// throws InvalidCastException here.
-			Device9kAdvanced advanced = (Device9kAdvanced)device.Description;
-
-			monitoringPoint = device.MonitoringPoint;
-			batteryStoreAverage = advanced.BatteryStoreAverage;
-			batteryStore = advanced.BatteryStore;
-			notificationCheckInEnable = advanced.NotificationCheckInEnable;
-			notificationCheckInHour = advanced.NotificationCheckInHour;
-
-			// Fills all five email and SMS slots with new objects, so after this constructor no
-			// slot is null. The loop bound must match the array size of 5, or the indexing throws.
-			for (short id = 0; id < 5; id++) {
-				notificationEmailRecipients [id] = new EchoEmailRecipient ();
-				notificationEmailRecipients [id].Recipient = advanced.get_NotificationEmailRecipients (id);
-
-				notificationSmsRecipients [id] = new EchoSmsRecipient ();
-				notificationSmsRecipients [id].Recipient = advanced.get_NotificationSmsRecipients (id);
-				notificationSmsRecipients [id].StartHour = advanced.get_NotificationSmsStartHour (id);
-				notificationSmsRecipients [id].EndHour = advanced.get_NotificationSmsEndHour (id);
+			if (temperature != null) {
+				temperatureEnable = temperature.Enable;
+				temperatureStore = temperature.Store;
+				temperatureStoreAverage = temperature.StoreAverage;
+				temperatureStoreUsingSecondary = temperature.StoreUsingSecondary;
+				temperatureTargetedDistance = temperature.TargetedDistance;
+				temperatureCompensatedHigh = temperature.CompensatedHigh;
+				temperatureCompensatedLow = temperature.CompensatedLow;
+				temperatureExternalPhysicalOffset = temperature.ExternalPhysicalOffset;
 			}
-			notificationSmtpServer = advanced.NotificationSmtpServer;
-			notificationSmtpUsername = advanced.NotificationSmtpUsername;
-			notificationSmtpSenderAddress = advanced.NotificationSmtpSenderAddress;
-			notificationSmtpPassword = advanced.NotificationSmtpPassword;
-			notificationEmailNormalInterval = advanced.NotificationEmailNormalInterval;
-			notificationEmailFastInterval = advanced.NotificationEmailFastInterval;
-
-			modemApnProvider = advanced.ModemApnProvider;
-			// Casts the device's raw value straight to the enum without a range check, so an
-			// undefined number passes through as is.
-			modemAuthenticationType = (CellularModemAuthentication)advanced.ModemAuthenticationType;
-			modemUsername = advanced.ModemUsername;
-			modemPassword = advanced.ModemPassword;
-
-			// Three temperature slots. The bound must match the bool[3] arrays.
-			for (short id = 0; id < 3; id++) {
-				temperatureEnable[id] = advanced.get_TemperatureEnable (id);
-				temperatureStore[id] = advanced.get_TemperatureStore (id);
-				temperatureStoreAverage[id] = advanced.get_TemperatureStoreAverage (id);
-				temperatureStoreUsingSecondary[id] = advanced.get_TemperatureStoreUsingSecondary (id);
-			}
-			temperatureTargetedDistance = advanced.TemperatureTargetedDistance;
-
-			temperatureCompensatedHigh = advanced.TemperatureCompensatedHigh;
-			temperatureCompensatedLow = advanced.TemperatureCompensatedLow;
-			temperatureExternalPhysicalOffset = advanced.TemperatureExternalPhysicalOffset;
         }
 
 		/// <summary>

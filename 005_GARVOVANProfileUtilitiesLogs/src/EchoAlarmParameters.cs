@@ -3,7 +3,7 @@ using System;
 namespace GARVOVAN.Profile.Utilities.Logs
 {
     using Core;
-    using GARVOVAN.FileIO;
+    using GARVOVAN.Profile.Utilities.XmlConfiguration;
 
     /// <summary>
     /// Alarm sub-device settings (type code 255). Each alarm pairs an enable flag with a threshold.
@@ -20,17 +20,13 @@ namespace GARVOVAN.Profile.Utilities.Logs
 				throw new ArgumentNullException ("Alarm device is null");
 			}
 
-			if (device.Description == null) {
-				throw new ArgumentNullException ("Alarm device description is null");
-			}
-
-			if ((int)device.Type != 255) {
+			if (!(device is EchoAlarm)) {
 				throw new ArgumentOutOfRangeException ("Type", device.Type, "Device type must be Alarm");
 			}
 
-			Device9kAlarm alarm = (Device9kAlarm)device.Description;
+			EchoAlarm alarm = (EchoAlarm)device;
 
-			monitoringPoint = device.MonitoringPoint;
+			monitoringPoint = device.InstallationNumber;
 			lowLevelEnable = alarm.LowLevelEnable;
 			lowLevelThreshold = alarm.LowLevelThreshold;
 			highLevelEnable = alarm.HighLevelEnable;

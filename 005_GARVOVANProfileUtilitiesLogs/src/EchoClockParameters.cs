@@ -3,7 +3,7 @@ using System;
 namespace GARVOVAN.Profile.Utilities.Logs
 {
     using Core;
-    using GARVOVAN.FileIO;
+    using GARVOVAN.Profile.Utilities.XmlConfiguration;
 
     /// <summary>
     /// Clock sub-device settings (type code 254), which the messages call Time Zone.
@@ -19,17 +19,13 @@ namespace GARVOVAN.Profile.Utilities.Logs
 				throw new ArgumentNullException ("Time Zone device is null");
 			}
 
-			if (device.Description == null) {
-				throw new ArgumentNullException ("Time Zone device description is null");
-			}
-
-			if ((int)device.Type != 254) {
+			if (!(device is EchoClock)) {
 				throw new ArgumentOutOfRangeException ("Type", device.Type, "Device type must be Time Zone");
 			}
 
-			Device9kClock clock = (Device9kClock)device.Description;
+			EchoClock clock = (EchoClock)device;
 
-			monitoringPoint = device.MonitoringPoint;
+			monitoringPoint = device.InstallationNumber;
 			timeZone = clock.TimeZone;
 
 			enableDST = clock.EnableDST;

@@ -3,7 +3,7 @@ using System;
 namespace GARVOVAN.Profile.Utilities.Logs
 {
     using Core;
-    using GARVOVAN.FileIO;
+    using GARVOVAN.Profile.Utilities.XmlConfiguration;
 
     /// <summary>
     /// Editable copy of the Data Delivery sub-device settings (type code 253).
@@ -19,39 +19,19 @@ namespace GARVOVAN.Profile.Utilities.Logs
 				throw new ArgumentNullException ("Data Delivery device is null");
 			}
 
-			if (device.Description == null) {
-				throw new ArgumentNullException ("Data Delivery device description is null");
-			}
-
-			if ((int)device.Type != 253) {
+			if (!(device is EchoDataDelivery)) {
 				throw new ArgumentOutOfRangeException ("Type", device.Type, "Device type must be Data Delivery");
 			}
 
-			Device9kDataDelivery dataDelivery = (Device9kDataDelivery)device.Description;
+			EchoDataDelivery dataDelivery = (EchoDataDelivery)device;
 
-			monitoringPoint = device.MonitoringPoint;
+			monitoringPoint = device.InstallationNumber;
 			flowViewServer = dataDelivery.FlowViewServer;
 
 			flowViewNormalInterval = dataDelivery.FlowViewNormalInterval;
 			flowViewFastInterval = dataDelivery.FlowViewFastInterval;
 
-			// Builds both FTP entries afresh. The bound of 2 must equal the ftpServers array
-			// length.
-			for (short id = 0; id < 2; id++) {
-				ftpServers [id] = new EchoFtpServer ();
-
-				ftpServers [id].CsvFormat = (EchoCsvFormat)dataDelivery.get_FtpCsvFormat (id);
-				ftpServers [id].EnableOperations = dataDelivery.get_FtpEnableOperations (id);
-				ftpServers [id].FastInterval = dataDelivery.get_FtpFastInterval (id);
-				ftpServers [id].Folder = dataDelivery.get_FtpFolder (id);
-				// Casts through int because the device returns a different enum type for the mode.
-				// The numeric values are taken to line up.
-				ftpServers [id].Mode = (FtpMode)(int)dataDelivery.get_FtpMode (id);
-				ftpServers [id].NormalInterval = dataDelivery.get_FtpNormalInterval (id);
-				ftpServers [id].Password = dataDelivery.get_FtpPassword (id);
-				ftpServers [id].Server = dataDelivery.get_FtpServer (id);
-				ftpServers [id].Username = dataDelivery.get_FtpUsername (id);
-			}
+			ftpServers = dataDelivery.FtpServers;
         }
 
 		/// <summary>

@@ -3,7 +3,7 @@ using System;
 namespace GARVOVAN.Profile.Utilities.Logs
 {
     using Core;
-    using GARVOVAN.FileIO;
+    using GARVOVAN.Profile.Utilities.XmlConfiguration;
 
     /// <summary>
     /// Long-range depth sensor settings (type code 249). The description is an 8k surcharge device,
@@ -11,27 +11,23 @@ namespace GARVOVAN.Profile.Utilities.Logs
     /// </summary>
     public class EchoLongRangeDepthParameters : DeviceParameters
 	{
-		public EchoLongRangeDepthParameters (Device device)
+		public EchoLongRangeDepthParameters (Device device, float manholeDepth)
         {
 			if (device == null) {
 				throw new ArgumentNullException ("Long Range device is null");
 			}
 
-			if (device.Description == null) {
-				throw new ArgumentNullException ("Long Range device description is null");
-			}
-
-			if ((int)device.Type != 249) {
+			if (!(device is EchoLongRangeDepth)) {
 				throw new ArgumentOutOfRangeException ("Type", device.Type, "Device type must be a Long Range");
 			}
 
 			// Assigned before the cast, so an InvalidCastException still leaves this set on the
 			// half-built object.
-			monitoringPoint = device.MonitoringPoint;
+			monitoringPoint = device.InstallationNumber;
 
-			Device8kSurcharge lrd = (Device8kSurcharge)device.Description;
+			EchoLongRangeDepth lrd = (EchoLongRangeDepth)device;
 
-			manholeDepth = lrd.ManholeDepth;
+			this.manholeDepth = manholeDepth;
 			physicalOffset = lrd.PhysicalOffset;
 			electronicOffset = lrd.ElectronicOffset;
 			blanking = lrd.Blanking;
@@ -39,16 +35,13 @@ namespace GARVOVAN.Profile.Utilities.Logs
 			frequency = lrd.Frequency;
 			// Gain control is stored as a plain int, so any value the device reports is kept
 			// without an enum check.
-			gainControl = (int)lrd.GainControl;
-			pressureEnable = lrd.PressureEnable;
+			gainControl = lrd.GainControl;
 			pressureStore = lrd.PressureStore;
 			storeData = lrd.StoreData;
-			marchTemperature = lrd.MarchTemperature;
-			septemberTemperature = lrd.SeptemberTemperature;
-			temperatureSensor = lrd.TemperatureSensor;
-			// The value is inverted: hold-last-value is true exactly when the device's
-			// DisableCapacitance is false.
-			unidepthHoldLastValue = !lrd.DisableCapacitance;
+			marchTemperature = lrd.CompensatedTemperatureMarch;
+			septemberTemperature = lrd.CompensatedTemperatureSeptember;
+			temperatureSensor = (int)lrd.TemperatureSensor;
+			unidepthHoldLastValue = lrd.HoldLastValue;
         }
 
 		public EchoLongRangeDepthParameters ()

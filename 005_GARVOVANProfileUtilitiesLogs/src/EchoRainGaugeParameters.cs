@@ -3,7 +3,7 @@ using System;
 namespace GARVOVAN.Profile.Utilities.Logs
 {
     using Core;
-    using GARVOVAN.FileIO;
+    using GARVOVAN.Profile.Utilities.XmlConfiguration;
 
     /// <summary>
     /// Rain gauge settings (type code 251).
@@ -11,37 +11,30 @@ namespace GARVOVAN.Profile.Utilities.Logs
     public class EchoRainGaugeParameters : DeviceParameters
     {
         /// <summary>
-        /// Throws on a null device, a null description or a type other than 251, before the cast to
-        /// Device9kRain.
+        /// Throws on a null rain device; the rain alarm settings come from the alarm device, which
+        /// may be null.
         /// </summary>
-        public EchoRainGaugeParameters (Device device)
+        public EchoRainGaugeParameters (EchoRain device, EchoAlarm alarm)
         {
 			if (device == null) {
 				throw new ArgumentNullException ("Rain device is null");
 			}
 
-			if (device.Description == null) {
-				throw new ArgumentNullException ("Rain device description is null");
-			}
+			EchoRain rain = device;
 
-			if ((int)device.Type != 251) {
-				throw new ArgumentOutOfRangeException ("Type", device.Type, "Device type must be Rain");
-			}
-
-			Device9kRain rain = (Device9kRain)device.Description;
-
-			monitoringPoint = device.MonitoringPoint;
+			monitoringPoint = device.InstallationNumber;
 			rainPerTip = rain.RainPerTip;
-			// Narrowed to short without a check, so a value outside the short range wraps
-			// silently.
-			intensityInterval = (short)rain.IntensityInterval;
+			intensityInterval = rain.IntensityInterval;
 			logUKIntensity = rain.LogUKIntensity;
 
 			logIntensity = rain.LogIntensity;
-			loggingMode = rain.LoggingMode;
-			alarmEnable = rain.AlarmEnable;
-			alarmThreshold = rain.AlarmThreshold;
-			alarmReturnToNormal = rain.AlarmReturnToNormal;
+			loggingMode = (short)(rain.LogAsynchronous ? DataLoggingMode.Asynchronous : DataLoggingMode.Synchronous);
+			// The rain alarm is kept by the Echo alarm device; without one the alarm stays off.
+			if (alarm != null) {
+				alarmEnable = alarm.RainEnable;
+				alarmThreshold = alarm.RainThreshold;
+				alarmReturnToNormal = alarm.RainReturnToNormal;
+			}
         }
 
 		public EchoRainGaugeParameters ()

@@ -1,7 +1,5 @@
 using System;
 using GARVOVAN.Profile.Utilities.Core;
-using GARVOVAN.Profile.Utilities.Logging;
-using GARVOVAN.Profile.Utilities.Processing;
 using System.IO.Ports;
 
 namespace GARVOVAN.Profile.Utilities.Logs
@@ -184,6 +182,18 @@ namespace GARVOVAN.Profile.Utilities.Logs
 			this.mSilt = measure.Silt;
 			this.mSiltAccuracy = measure.SiltAccuracy;
 			this.mAverageToPeak = measure.AverageToPeak;
+			this.VelocityL1 = measure.VelocityL1;
+			this.VelocityL2 = measure.VelocityL2;
+			this.VelocityL3 = measure.VelocityL3;
+			this.VelocityC1 = measure.VelocityC1;
+			this.VelocityC2 = measure.VelocityC2;
+			this.VelocityC3 = measure.VelocityC3;
+			this.VelocityR1 = measure.VelocityR1;
+			this.VelocityR2 = measure.VelocityR2;
+			this.VelocityR3 = measure.VelocityR3;
+			this.VelocityProfile = measure.VelocityProfile;
+			this.DepthFinal = measure.DepthFinal;
+			this.VelocityFinal = measure.VelocityFinal;
 		}
 
 		/// <summary>
@@ -422,6 +432,23 @@ namespace GARVOVAN.Profile.Utilities.Logs
 			set { this.mAverageToPeak = value; }
 		}
 
+		/// <summary>
+		/// Velocity profile readings, left (L), centre (C) and right (R) at three heights, with
+		/// their average, and the final depth and velocity of the visit.
+		/// </summary>
+		public Single VelocityL1 { get; set; }
+		public Single VelocityL2 { get; set; }
+		public Single VelocityL3 { get; set; }
+		public Single VelocityC1 { get; set; }
+		public Single VelocityC2 { get; set; }
+		public Single VelocityC3 { get; set; }
+		public Single VelocityR1 { get; set; }
+		public Single VelocityR2 { get; set; }
+		public Single VelocityR3 { get; set; }
+		public Single VelocityProfile { get; set; }
+		public Single DepthFinal { get; set; }
+		public Single VelocityFinal { get; set; }
+
 		#endregion
 
 		#region "Comparison"
@@ -518,6 +545,18 @@ namespace GARVOVAN.Profile.Utilities.Logs
 			if (this.VelocityMeterFanNumber2 != fm.VelocityMeterFanNumber2) return false;
 			if (this.VelocityMeterType2 != fm.VelocityMeterType2) return false;
 			if (this.DateTime != fm.DateTime) return false;
+			if (this.VelocityL1 != fm.VelocityL1) return false;
+			if (this.VelocityL2 != fm.VelocityL2) return false;
+			if (this.VelocityL3 != fm.VelocityL3) return false;
+			if (this.VelocityC1 != fm.VelocityC1) return false;
+			if (this.VelocityC2 != fm.VelocityC2) return false;
+			if (this.VelocityC3 != fm.VelocityC3) return false;
+			if (this.VelocityR1 != fm.VelocityR1) return false;
+			if (this.VelocityR2 != fm.VelocityR2) return false;
+			if (this.VelocityR3 != fm.VelocityR3) return false;
+			if (this.VelocityProfile != fm.VelocityProfile) return false;
+			if (this.DepthFinal != fm.DepthFinal) return false;
+			if (this.VelocityFinal != fm.VelocityFinal) return false;
 
 			return true;
 		}

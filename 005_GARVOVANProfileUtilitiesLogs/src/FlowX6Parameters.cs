@@ -2,6 +2,8 @@ using System;
 using System.Collections;
 
 using GARVOVAN.FileIO;
+using GARVOVAN.Profile.Utilities.XmlConfiguration;
+using Device = GARVOVAN.Profile.Utilities.XmlConfiguration.Device;
 using GARVOVAN.Profile.Utilities.Core;
 
 namespace GARVOVAN.Profile.Utilities.Logs
@@ -18,36 +20,23 @@ namespace GARVOVAN.Profile.Utilities.Logs
 
 		#region Constructors and Destructors
 
-		public FlowX6Parameters(Device device, ArrayList devices)
+		/// <summary>
+		/// The configured flow device keeps no depth, velocity or flow type, so all three stay
+		/// null.
+		/// </summary>
+		public FlowX6Parameters(Device device)
 		{
-			// The checks run in this order so that the cast of Description below cannot fail on a
-			// null device or a non-flow type.
 			if (device == null)
 			{
 				throw new ArgumentNullException("Flow device is null");
 			}
 
-			if (device.Description == null)
-			{
-				throw new ArgumentNullException("Flow device description is null");
-			}
-
-			if (device.Type != DeviceTypes.Flow && device.Type != DeviceTypes.FlowInverted)
+			if (!(device is TritonFlow))
 			{
 				throw new ArgumentOutOfRangeException("Type", device.Type, @"Device type must be flow");
 			}
 
-			// Throws InvalidCastException if a flow-type device carries a different description
-			// class.
-			DeviceX6Flow flow = (DeviceX6Flow)device.Description;
-			this.monitoringPoint = device.MonitoringPoint;
-			// The stored text is the enum name, so renaming an enum member changes what is saved
-			// and shown.
-			flowType = ((FlowDeviceFlowType)flow.FlowType).ToString();
-			// Both lookups scan the same device list and leave the type null when no sensor
-			// matches.
-			GetFlowDepthType((FlowDeviceDepthType)flow.DepthType, devices);
-			GetFlowVelocityType((FlowDeviceVelocityType)flow.VelocityType, devices);
+			this.monitoringPoint = device.InstallationNumber;
 		}
 
 		/// <summary>
@@ -96,7 +85,7 @@ namespace GARVOVAN.Profile.Utilities.Logs
 				{
 					// Every item is cast to Device, so a list holding any other type throws. A
 					// null list throws only for ultrasonic types.
-					foreach (Device device in devices)
+					foreach (GARVOVAN.FileIO.Device device in devices)
 					{
 						switch (device.Type)
 						{
@@ -186,7 +175,7 @@ namespace GARVOVAN.Profile.Utilities.Logs
 		/// </summary>
 		private void GetFlowVelocityType(FlowDeviceVelocityType type, ArrayList devices)
 		{
-			foreach (Device device in devices)
+			foreach (GARVOVAN.FileIO.Device device in devices)
 			{
 				switch (device.Type)
 				{

@@ -1,5 +1,5 @@
 using System;
-using GARVOVAN.FileIO;
+using GARVOVAN.Profile.Utilities.XmlConfiguration;
 using GARVOVAN.Profile.Utilities.Core;
 
 namespace GARVOVAN.Profile.Utilities.Logs
@@ -22,7 +22,7 @@ namespace GARVOVAN.Profile.Utilities.Logs
 
         private FtpMode ftpMode;
 
-        public FtpDiagnosticParameters(GARVOVAN.FileIO.Device device)
+        public FtpDiagnosticParameters(Device device)
         {
             // Sets 24 first. The device value read below replaces it whenever construction
             // succeeds.
@@ -33,28 +33,21 @@ namespace GARVOVAN.Profile.Utilities.Logs
                 throw new System.ArgumentNullException("FTP diagnostic device is null");
             }
 
-            if (device.Description == null)
-            {
-                throw new System.ArgumentNullException("FTP diagnostic device description is null");
-            }
-
             if (device.Type != DeviceType.FTPDiag)
             {
                 throw new System.ArgumentOutOfRangeException("Type", device.Type, "Device type must be FTP diagnostic");
             }
 
-            Device8kFtpDiag deviceDescription = (Device8kFtpDiag)device.Description;
+            TritonFtpOperations deviceDescription = (TritonFtpOperations)device;
 
             this.folder = deviceDescription.Folder;
             this.password = deviceDescription.Password;
             this.address = deviceDescription.Address;
             this.username = deviceDescription.Username;
             this.interval = deviceDescription.Interval;
-            // Cast directly from the device value. A number with no matching FtpMode member is
-            // still stored as is.
-            this.ftpMode = (FtpMode)deviceDescription.FtpMode;
+            this.ftpMode = deviceDescription.FtpMode;
 
-            this.monitoringPoint = device.MonitoringPoint;
+            this.monitoringPoint = device.InstallationNumber;
         }
 
         public FtpDiagnosticParameters()

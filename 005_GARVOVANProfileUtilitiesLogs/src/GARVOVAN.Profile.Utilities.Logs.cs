@@ -1,6 +1,7 @@
 namespace GARVOVAN.Profile.Utilities.Logs
 {
     using Core;
+    using GARVOVAN.FileIO;
     using System;
     using System.Collections;
     using System.ComponentModel;
@@ -67,6 +68,7 @@ namespace GARVOVAN.Profile.Utilities.Logs
 namespace GARVOVAN.Profile.Utilities.Logs
 {
     using Core;
+    using GARVOVAN.FileIO;
     using System.ComponentModel;
     using System.Xml.Serialization;
 
@@ -88,6 +90,7 @@ namespace GARVOVAN.Profile.Utilities.Logs
 {
     using GARVOVAN.FileIO;
     using Core;
+    using GARVOVAN.FileIO;
     using System;
 
     /// <summary>
@@ -244,6 +247,7 @@ namespace GARVOVAN.Profile.Utilities.Logs
 namespace GARVOVAN.Profile.Utilities.Logs
 {
     using Core;
+    using GARVOVAN.FileIO;
     using System.Collections;
     using System.ComponentModel;
     using System.Xml.Serialization;
@@ -288,6 +292,7 @@ namespace GARVOVAN.Profile.Utilities.Logs
 {
     using GARVOVAN.FileIO;
     using Core;
+    using GARVOVAN.FileIO;
     using System;
 
     /// <summary>
@@ -497,6 +502,7 @@ namespace GARVOVAN.Profile.Utilities.Logs
 namespace GARVOVAN.Profile.Utilities.Logs
 {
     using Core;
+    using GARVOVAN.FileIO;
     using System;
     using System.Collections;
     using System.ComponentModel;

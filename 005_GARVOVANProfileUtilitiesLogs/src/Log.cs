@@ -16,6 +16,14 @@ namespace GARVOVAN.Profile.Utilities.Logs
         /// </summary>
         public static string DefaultDate = "01/01/1970";
 
+        /// <summary>
+        /// The kind of an entry; an activate entry keeps it as its version, 1 like the default.
+        /// </summary>
+        public enum LogType
+        {
+            Activate = 1
+        }
+
         protected string mLocationName = string.Empty;
         /// <summary>
         /// The text form is what gets serialized; the DateTime value is cached from it on first

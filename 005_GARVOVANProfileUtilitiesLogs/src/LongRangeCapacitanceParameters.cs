@@ -1,6 +1,6 @@
 using System;
 using System.Xml.Serialization;
-using GARVOVAN.FileIO;
+using GARVOVAN.Profile.Utilities.XmlConfiguration;
 
 namespace GARVOVAN.Profile.Utilities.Logs
 {
@@ -32,29 +32,16 @@ namespace GARVOVAN.Profile.Utilities.Logs
                 throw new ArgumentNullException("Long Range device is null");
             }
 
-            if (device.Description == null)
-            {
-                throw new ArgumentNullException("Long Range device description is null");
-            }
-
-            // Both the Radar and the native 8k Radar device types are accepted as Long Range; any
-            // other type is rejected before the description is cast.
-            if (device.Type != DeviceType.Radar && device.Type != DeviceType.Device8kNativeRadar)
+            if (!(device is TritonLongRangeDepth))
             {
                 throw new ArgumentOutOfRangeException("Type", device.Type, "Device type must be a Long Range");
             }
 
-            base.monitoringPoint = device.MonitoringPoint;
-            // The cast assumes a Long Range device always carries a Device8kSurcharge description;
-            // any other description type throws InvalidCastException here rather than the argument
-            // exceptions above.
-            Device8kSurcharge sensor = (Device8kSurcharge)device.Description;
-            // Every default field value is overwritten from the sensor description, so the field
-            // initialisers matter only for the parameterless constructor.
-            channel = sensor.SensorChannel;            
+            base.monitoringPoint = device.InstallationNumber;
+            // The capacitance range is not kept by the device, so it keeps its defaults.
+            TritonLongRangeDepth sensor = (TritonLongRangeDepth)device;
+            channel = sensor.Channel;            
             logCapacitance = sensor.LogCapacitance;                                        
-            minimumCapacitance = sensor.MinimumCapacitance;                                    
-            maximumCapacitance = sensor.MaximumCapacitance;                        
         }
      
         /// <summary>

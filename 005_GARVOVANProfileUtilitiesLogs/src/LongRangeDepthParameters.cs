@@ -1,6 +1,6 @@
 using System;
 using GARVOVAN.Profile.Utilities.Core;
-using GARVOVAN.FileIO;
+using GARVOVAN.Profile.Utilities.XmlConfiguration;
 
 
 namespace GARVOVAN.Profile.Utilities.Logs
@@ -50,53 +50,43 @@ namespace GARVOVAN.Profile.Utilities.Logs
     }
 
     /// <summary>
-    /// Accepts either the surcharge or the long-range depth type; both must carry a
-    /// Device8kSurcharge description or the cast throws InvalidCastException.
+    /// Accepts a Triton long-range depth device; the manhole depth is the monitoring point's.
+    /// The masks keep their defaults.
     /// </summary>
-    public LongRangeDepthParameters(GARVOVAN.FileIO.Device device)
+    public LongRangeDepthParameters(Device device, float manholeDepth)
     {
       if (device == null)
       {
         throw new ArgumentNullException("Long Range device is null");
       }
 
-      if (device.Description == null)
-      {
-        throw new ArgumentNullException("Long Range device description is null");
-      }
-
-      if (device.Type != DeviceType.Surcharge8kDepth && device.Type != DeviceType.LongRangeDepth)
+      if (!(device is TritonLongRangeDepth))
       {
         throw new ArgumentOutOfRangeException("Type", device.Type,
           "Device type must be a Long Range");
       }
 
-      monitoringPoint = device.MonitoringPoint;
+      monitoringPoint = device.InstallationNumber;
 
-      FileIO.Device8kSurcharge d = (FileIO.Device8kSurcharge)device.Description;
-      manholeDepth = d.ManholeDepth;
+      TritonLongRangeDepth d = (TritonLongRangeDepth)device;
+      this.manholeDepth = manholeDepth;
       physicalOffset = d.PhysicalOffset;
       electronicOffset = d.ElectronicOffset;
-      channel = d.SensorChannel;
+      channel = d.Channel;
       blanking = d.Blanking;
       power = d.Power;
       frequency = d.Frequency;
-      // The stored gain value is cast to int, dropping any fractional part.
-      gainControl = (int)d.GainControl;
-      temperatureSensor = d.TemperatureSensor;
+      gainControl = d.GainControl;
+      temperatureSensor = (short)d.TemperatureSensor;
       disableCapacitance = d.DisableCapacitance;
       storeData = d.StoreData;
       logCapacitance = d.LogCapacitance;
-      maskDeadband = d.MaskDeadband;
-      marchTemperature = d.MarchTemperature;
-      septemberTemperature = d.SeptemberTemperature;
+      marchTemperature = d.CompensatedTemperatureMarch;
+      septemberTemperature = d.CompensatedTemperatureSeptember;
       surchargeThrehold = d.SurchargeThreshold;
-
-      // Reads mask levels 0 to 4 one at a time through the description's indexed accessor, filling
-      // the array made at field initialisation.
-      for (short i = 0; i < 5; ++i)
+      for (int i = 0; i < 5; i++)
       {
-        masks[i] = d.get_MaskLevel(i);
+        masks[i] = -1;
       }
     }
 

@@ -1,6 +1,6 @@
 using System;
 using System.Text;
-using GARVOVAN.FileIO;
+using GARVOVAN.Profile.Utilities.XmlConfiguration;
 using GARVOVAN.Profile.Utilities.Core;
 using System.Reflection;
 using System.Resources;
@@ -44,11 +44,6 @@ namespace GARVOVAN.Profile.Utilities.Logs
                 throw new ArgumentNullException("XIO device is null");
             }
 
-            if (device.Description == null)
-            {
-                throw new ArgumentNullException("XIO device description is null");
-            }
-
             if (device.Type != DeviceType.Device8kNativeXIO)
             {
                 throw new ArgumentOutOfRangeException("Type", device.Type, "Device type must be XIO");
@@ -56,32 +51,32 @@ namespace GARVOVAN.Profile.Utilities.Logs
 
             // The cast assumes an XIO device always carries a Device8kXIO description; any other
             // description type throws InvalidCastException.
-            Device8kXIO description = (Device8kXIO)device.Description;
+            TritonXIO description = (TritonXIO)device;
             // Channel values are copied one index at a time through the description's indexed
             // getters, filling both slots of every array.
             for (short i = 0; i < 2; i++)
             {
-                analogInputEntity[i] = description.get_AnalogInputEntity(i);
-                analogInputMinimum[i] = description.get_AnalogInputMinimum(i);
-                analogInputMaximum[i] = description.get_AnalogInputMaximum(i);
-                analogInputAverage[i] = description.get_AnalogInputAverage(i);
-                analogInputStoreData[i] = description.get_AnalogInputStoreData(i);
-                analogInputStoreMin[i] = description.get_AnalogInputStoreMin(i);
-                analogInputStoreMax[i] = description.get_AnalogInputStoreMax(i);
-                analogInputStoreAvg[i] = description.get_AnalogInputStoreAvg(i);
-                analogOutputEntity[i] = description.get_AnalogOutputEntity(i);
-                analogOutputMinimum[i] = description.get_AnalogOutputMinimum(i);
-                analogOutputMaximum[i] = description.get_AnalogOutputMaximum(i);
-                analogOutputManual[i] = description.get_AnalogOutputManual(i);
-                analogOutputEnableManual[i] = description.get_AnalogOutputEnableManual(i);
-                digitalInputEntity[i] = description.get_DigitalInputEntity(i);
-                digitalInputStoreData[i] = description.get_DigitalInputStoreData(i);
-                digitalOutputEntity[i] = description.get_DigitalOutputEntity(i);
+                analogInputEntity[i] = description.AnalogInputEntity[i];
+                analogInputMinimum[i] = description.AnalogInputMinimum[i];
+                analogInputMaximum[i] = description.AnalogInputMaximum[i];
+                analogInputAverage[i] = description.AnalogInputAverage[i];
+                analogInputStoreData[i] = description.AnalogInputStoreData[i];
+                analogInputStoreMin[i] = description.AnalogInputStoreMin[i];
+                analogInputStoreMax[i] = description.AnalogInputStoreMax[i];
+                analogInputStoreAvg[i] = description.AnalogInputStoreAvg[i];
+                analogOutputEntity[i] = description.AnalogOutputEntity[i];
+                analogOutputMinimum[i] = description.AnalogOutputMinimum[i];
+                analogOutputMaximum[i] = description.AnalogOutputMaximum[i];
+                analogOutputManual[i] = description.AnalogOutputManual[i];
+                analogOutputEnableManual[i] = description.AnalogOutputEnableManual[i];
+                digitalInputEntity[i] = description.DigitalInputEntity[i];
+                digitalInputStoreData[i] = description.DigitalInputStoreData[i];
+                digitalOutputEntity[i] = description.DigitalOutputEntity[i];
             }
 
             // The resource manager is loaded last, so a failure to load the Controls assembly
             // surfaces only after the device values have been copied.
-            base.monitoringPoint = device.MonitoringPoint;
+            base.monitoringPoint = device.InstallationNumber;
            
             LoadResourceManager();
            
