@@ -4,7 +4,6 @@ namespace GARVOVAN.Profile.Utilities.Logs
 
     using System;
     using GARVOVAN.FileIO;
-    using GARVOVAN.Profile.Utilities.Core.Settings;
 
     #endregion //Using Directives
 

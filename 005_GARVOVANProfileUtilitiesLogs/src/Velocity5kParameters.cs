@@ -5,7 +5,6 @@ namespace GARVOVAN.Profile.Utilities.Logs
     using System;
     using GARVOVAN.FileIO;
     using GARVOVAN.Profile.Utilities.Core;
-    using GARVOVAN.Profile.Utilities.Core.Settings;
 
     #endregion //Using Directives
 
