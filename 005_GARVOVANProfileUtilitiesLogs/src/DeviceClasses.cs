@@ -22,7 +22,16 @@ namespace GARVOVAN.Profile.Utilities.Logs
         /// <summary>
         /// Rain gauge
         /// </summary>
-        Rain
+        Rain,
+        /// <summary>
+        /// Temperature sensor
+        /// </summary>
+        Temperature,
+        /// <summary>
+        /// Other names of the ultrasonic (depth) sensor class.
+        /// </summary>
+        Depth = Ultrasonic,
+        AWLS = Ultrasonic
     }
 
     /// <summary>
