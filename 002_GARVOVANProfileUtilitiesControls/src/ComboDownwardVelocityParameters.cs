@@ -26,6 +26,7 @@ namespace GARVOVAN.Profile.Utilities.Controls
 		private System.Windows.Forms.Label labelGain;
 		private System.Windows.Forms.Label labelSensitivity;
 		private System.Windows.Forms.CheckBox checkBoxStoreData;
+		private System.Windows.Forms.CheckBox checkBoxScrubbing = new System.Windows.Forms.CheckBox();
 		private System.Windows.Forms.ComboBox comboBoxDuration;
 		private System.Windows.Forms.Label labelDuration;
 		private System.Windows.Forms.Label labelDurationUnits;
@@ -56,6 +57,12 @@ namespace GARVOVAN.Profile.Utilities.Controls
 			LoadUnitsInformation();
 
 			LoadComboBoxes();
+
+			this.checkBoxScrubbing.CheckAlign = System.Drawing.ContentAlignment.MiddleRight;
+			this.checkBoxScrubbing.Location = new System.Drawing.Point(160, 16);
+			this.checkBoxScrubbing.Size = new System.Drawing.Size(136, 24);
+			this.checkBoxScrubbing.Text = "Enable Scrubbing";
+			this.groupBoxParameters.Controls.Add(this.checkBoxScrubbing);
 		}
 
 		/// <summary> 
@@ -91,6 +98,12 @@ namespace GARVOVAN.Profile.Utilities.Controls
 				// controls are updated explicitly.
 				EnableParameters();
 			}
+		}
+
+		public bool EnableScrubbing
+		{
+			get{ return checkBoxScrubbing.Checked; }
+			set{ checkBoxScrubbing.Checked = value; }
 		}
 
 		public float Frequency
@@ -812,6 +825,7 @@ namespace GARVOVAN.Profile.Utilities.Controls
 			checkBoxStoreData.Enabled = enable;
 			buttonAdvanced.Enabled = enable;
 			textBoxFloatCCG.Enabled = enable;
+			checkBoxScrubbing.Enabled = enable;
 		}
 
 		private void ComboDownwardVelocityParameters_Load(object sender, System.EventArgs e)

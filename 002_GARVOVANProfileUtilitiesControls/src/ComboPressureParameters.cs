@@ -14,6 +14,7 @@ namespace GARVOVAN.Profile.Utilities.Controls
 		private System.Windows.Forms.Label labelElectronicOffset;
 		private System.Windows.Forms.CheckBox checkBoxStoreData;
 		private System.Windows.Forms.CheckBox checkBoxEnable;
+		private System.Windows.Forms.CheckBox checkBoxCalibration = new System.Windows.Forms.CheckBox();
 		/// <summary>
 		/// Required designer variable.
 		/// </summary>
@@ -23,7 +24,21 @@ namespace GARVOVAN.Profile.Utilities.Controls
         {
             // This call is required by the Windows.Forms Designer.
             InitializeComponent();
+			this.checkBoxCalibration.CheckAlign = System.Drawing.ContentAlignment.MiddleRight;
+			this.checkBoxCalibration.Location = new System.Drawing.Point(150, 88);
+			this.checkBoxCalibration.Size = new System.Drawing.Size(92, 16);
+			this.checkBoxCalibration.Text = "Auto Calibrate";
+			this.groupBoxParameters.Controls.Add(this.checkBoxCalibration);
         }
+
+		/// <summary>
+		/// Whether the monitor calibrates the pressure sensor by itself.
+		/// </summary>
+		public bool AutomaticCalibration
+		{
+			get { return this.checkBoxCalibration.Checked; }
+			set { this.checkBoxCalibration.Checked = value; }
+		}
 
 		/// <summary>
 		/// Value is in whatever units the units item shows.
@@ -293,6 +308,7 @@ namespace GARVOVAN.Profile.Utilities.Controls
 			bool enable = this.checkBoxEnable.Checked;
 			this.unitsItemElectronicOffset.Enabled = enable;
 			this.checkBoxStoreData.Enabled = enable;
+			this.checkBoxCalibration.Enabled = enable;
 		}
     }
 }

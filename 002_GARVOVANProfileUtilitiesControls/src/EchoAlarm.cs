@@ -48,9 +48,62 @@ namespace GARVOVAN.Profile.Utilities.Controls
 
         #endregion
 
+        private GroupBox groupBoxHighFlow = new GroupBox();
+        private CheckBox checkBoxHighFlow = new CheckBox();
+        private UnitsItem unitsItemHighFlow = new UnitsItem();
+
         public EchoAlarm()
         {
             InitializeComponent();
+            // The high flow alarm sits below the battery group, laid out as its siblings.
+            this.checkBoxHighFlow.AutoSize = true;
+            this.checkBoxHighFlow.CheckAlign = System.Drawing.ContentAlignment.MiddleRight;
+            this.checkBoxHighFlow.Location = new System.Drawing.Point(6, 19);
+            this.checkBoxHighFlow.Text = "Enable";
+            this.unitsItemHighFlow.Location = new System.Drawing.Point(152, 9);
+            this.unitsItemHighFlow.Size = new System.Drawing.Size(113, 32);
+            this.unitsItemHighFlow.Maximum = 100000F;
+            this.unitsItemHighFlow.UnitsType = Units.Flow;
+            this.groupBoxHighFlow.Controls.Add(this.checkBoxHighFlow);
+            this.groupBoxHighFlow.Controls.Add(this.unitsItemHighFlow);
+            this.groupBoxHighFlow.Location = new System.Drawing.Point(3, 451);
+            this.groupBoxHighFlow.Size = new System.Drawing.Size(290, 50);
+            this.groupBoxHighFlow.Text = "High Flow";
+            this.Controls.Add(this.groupBoxHighFlow);
+            this.Height += 56;
+        }
+
+        /// <summary>
+        /// The tilt alarm is for Echo monitors; others get the high flow alarm instead.
+        /// </summary>
+        public bool EnableTiltGroup
+        {
+            get { return groupBoxTilt.Enabled; }
+            set { groupBoxTilt.Enabled = value; }
+        }
+
+        public bool EnableHighFlowGroup
+        {
+            get { return groupBoxHighFlow.Enabled; }
+            set { groupBoxHighFlow.Enabled = value; }
+        }
+
+        public bool EnableBatteryLowGroup
+        {
+            get { return groupBoxBatteryLow.Enabled; }
+            set { groupBoxBatteryLow.Enabled = value; }
+        }
+
+        public bool HighFlowEnable
+        {
+            get { return checkBoxHighFlow.Checked; }
+            set { checkBoxHighFlow.Checked = value; }
+        }
+
+        public float HighFlowThreshold
+        {
+            get { return unitsItemHighFlow.Value; }
+            set { unitsItemHighFlow.Value = value; }
         }
 
         #region Public Properties
@@ -181,6 +234,7 @@ namespace GARVOVAN.Profile.Utilities.Controls
             unitsItemHighHigh.UnitsInformation = mUnitsInformation;
             unitsItemHighLevel.UnitsInformation = mUnitsInformation;
             unitsItemLowLevel.UnitsInformation = mUnitsInformation;
+            unitsItemHighFlow.UnitsInformation = mUnitsInformation;
         }
 
 

@@ -18,6 +18,7 @@ namespace GARVOVAN.Profile.Utilities.Controls
         private GroupBox groupBoxDST;
         private ListBox listBoxRule;
         private CheckBox checkBoxEnable;
+        private CheckBox checkBoxSyncTime = new CheckBox();
 
         /// <summary>
         /// Constructor
@@ -26,6 +27,20 @@ namespace GARVOVAN.Profile.Utilities.Controls
         {
             InitializeComponent();
             LoadTimeZones();
+            this.checkBoxSyncTime.AutoSize = true;
+            this.checkBoxSyncTime.CheckAlign = System.Drawing.ContentAlignment.MiddleRight;
+            this.checkBoxSyncTime.Location = new System.Drawing.Point(200, 19);
+            this.checkBoxSyncTime.Text = "Sync Time";
+            this.groupBoxDST.Controls.Add(this.checkBoxSyncTime);
+        }
+
+        /// <summary>
+        /// Get or set whether the monitor synchronises its clock
+        /// </summary>
+        public bool EnableSyncTime
+        {
+            get { return checkBoxSyncTime.Checked; }
+            set { checkBoxSyncTime.Checked = value; }
         }
 
         /// <summary>

@@ -12,6 +12,99 @@ namespace GARVOVAN.Profile.Utilities.Controls
 			// This must run after InitializeComponent, because the combo boxes it fills are
 			// created there.
 			LoadComboBoxes();
+			AddFtpsRow(groupBoxFtp1, 1);
+			AddFtpsRow(groupBoxFtp2, 2);
+			groupBoxFtp2.Top += 28;
+			Height += 56;
+		}
+
+		/// <summary>
+		/// Raised when the user asks to read, send or delete a server's root CA certificate.
+		/// </summary>
+		public event EventHandler<CertificateEventArgs> RaiseCertificateEvent;
+
+		private CheckBox[] checkBoxFtps = new CheckBox[2];
+		private Panel[] panelCerts = new Panel[2];
+		private bool mEnableRootCACerts = true;
+
+		/// <summary>
+		/// Adds the FTPS switch and the root CA certificate buttons under a server's settings.
+		/// </summary>
+		private void AddFtpsRow(GroupBox group, int ftpsId)
+		{
+			group.Height += 28;
+			CheckBox checkBox = new CheckBox();
+			checkBox.AutoSize = true;
+			checkBox.CheckAlign = System.Drawing.ContentAlignment.MiddleRight;
+			checkBox.Location = new System.Drawing.Point(6, 210);
+			checkBox.Text = "FTPS";
+			group.Controls.Add(checkBox);
+			checkBoxFtps[ftpsId - 1] = checkBox;
+			Panel panel = new Panel();
+			panel.Location = new System.Drawing.Point(75, 205);
+			panel.Size = new System.Drawing.Size(234, 26);
+			string[] commands = { "read", "send", "delete" };
+			for (int i = 0; i < commands.Length; i++)
+			{
+				string command = commands[i];
+				Button button = new Button();
+				button.Location = new System.Drawing.Point(i * 78, 0);
+				button.Size = new System.Drawing.Size(74, 23);
+				button.Text = char.ToUpper(command[0]) + command.Substring(1) + " Cert";
+				button.Click += (sender, e) => OnCertificateCommand(command, ftpsId);
+				panel.Controls.Add(button);
+			}
+			group.Controls.Add(panel);
+			panelCerts[ftpsId - 1] = panel;
+		}
+
+		private void OnCertificateCommand(string command, int ftpsId)
+		{
+			string fileName = null;
+			if (command == "send")
+			{
+				OpenFileDialog dialog = new OpenFileDialog();
+				dialog.Filter = "PEM files (*.pem;*.crt)|*.pem;*.crt|All files (*.*)|*.*";
+				if (dialog.ShowDialog() != DialogResult.OK)
+				{
+					return;
+				}
+				fileName = dialog.FileName;
+			}
+			if (RaiseCertificateEvent != null)
+			{
+				RaiseCertificateEvent(this, new CertificateEventArgs(command, ftpsId, fileName));
+			}
+		}
+
+		/// <summary>
+		/// Whether the certificate buttons can be used; the monitor's firmware and modem decide.
+		/// </summary>
+		public bool EnableRootCACerts
+		{
+			get { return mEnableRootCACerts; }
+			set
+			{
+				mEnableRootCACerts = value;
+				panelCerts[0].Enabled = panelCerts[1].Enabled = value;
+			}
+		}
+
+		public bool ShowRootCACerts
+		{
+			set { panelCerts[0].Visible = panelCerts[1].Visible = value; }
+		}
+
+		public bool FtpsEnabled1
+		{
+			get { return checkBoxFtps[0].Checked; }
+			set { checkBoxFtps[0].Checked = value; }
+		}
+
+		public bool FtpsEnabled2
+		{
+			get { return checkBoxFtps[1].Checked; }
+			set { checkBoxFtps[1].Checked = value; }
 		}
 
 		public string FlowViewServer

@@ -23,6 +23,7 @@ namespace GARVOVAN.Profile.Utilities.Controls
         private System.Windows.Forms.GroupBox groupBoxParameters;
         private System.Windows.Forms.ComboBox comboBoxFlowType;
         private System.Windows.Forms.CheckBox checkBoxEnable;
+        private System.Windows.Forms.CheckBox checkBoxScrubbing = new System.Windows.Forms.CheckBox();
 
         private System.Windows.Forms.Label labelMaximum;
         private System.Windows.Forms.ComboBox comboBoxMaximum;
@@ -54,6 +55,21 @@ namespace GARVOVAN.Profile.Utilities.Controls
             LoadResourceManager();
             LoadUnitsInformation();
             LoadComboBoxes();
+
+            this.checkBoxScrubbing.CheckAlign = System.Drawing.ContentAlignment.MiddleRight;
+            this.checkBoxScrubbing.Location = new System.Drawing.Point(226, 150);
+            this.checkBoxScrubbing.Size = new System.Drawing.Size(106, 24);
+            this.checkBoxScrubbing.Text = "Enable Scrubbing";
+            this.groupBoxParameters.Controls.Add(this.checkBoxScrubbing);
+        }
+
+        /// <summary>
+        /// Enable or disable scrubbing of the velocity readings
+        /// </summary>
+        public bool EnableScrubbing
+        {
+            get { return checkBoxScrubbing.Checked; }
+            set { checkBoxScrubbing.Checked = value; }
         }
 
         /// <summary>
@@ -669,6 +685,7 @@ namespace GARVOVAN.Profile.Utilities.Controls
             unitsLabelMaximum.Enabled = enable;
             checkBoxStoreData.Enabled = enable;
             buttonAdvanced.Enabled = enable;
+            checkBoxScrubbing.Enabled = enable;
         }
 
         /// <summary>
