@@ -216,9 +216,10 @@ namespace GARVOVAN.Profile.Utilities.Core
 		PumpStatus2 = 23,
 
 		/// <summary>
-		/// Analog.
+		/// Analog: the Triton analog device, which XmlConfiguration's TritonAnalog sets under this
+		/// name and the program reads as TritonAnalog.
 		/// </summary>
-		Analog = 24,
+		Analog = TritonAnalog,
 
 		/// <summary>
 		/// Pump.
@@ -857,6 +858,9 @@ namespace GARVOVAN.Profile.Utilities.Core
         Limit = FlowLoss2,
         TritonFlowLossSilt = FlowLoss1,
         TritonFlowLossSiltB = FlowLoss2,
+        PROFILER_VELOCITY_PEAK_2 = PeakCombo2,
+        PROFILER_VELOCITY_AV_2 = AVGated2,
+        PROFILER_VELOCITY_SURFACE_2 = SurfaceCombo2,
         ProfilerFlow = FlowLoss1,
         Average = FlowLoss2,
 
