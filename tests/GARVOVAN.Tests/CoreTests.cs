@@ -51,5 +51,16 @@ namespace GARVOVAN.Tests
 			Assert.Equal(2f, units.ApplyFactor(120f, Units.Time));
 			Assert.Throws<ArgumentOutOfRangeException>(() => units.ApplyFactor(1f, (Units)44));
 		}
+
+		[Fact]
+		public void ComboBoxPairsFindDescriptionsAndValues()
+		{
+			Assert.Equal("High", ComboBoxHelper.GetComboBoxPairsString("Low,0;High|1", 1));
+			Assert.Null(ComboBoxHelper.GetComboBoxPairsString("Low,0;High,1", 2));
+			Assert.Equal(1, ComboBoxHelper.GetComboBoxPairsValue("Low,0;High,1", "high"));
+			Assert.Equal(-1, ComboBoxHelper.GetComboBoxPairsValue("Low,0;High,1", "Medium"));
+			Assert.Throws<ApplicationException>(() => ComboBoxHelper.GetComboBoxPairsString("Low,x", 0));
+			Assert.Equal("Flow Loss", ComboBoxHelper.FormatEnumType("FlowLoss"));
+		}
 	}
 }
