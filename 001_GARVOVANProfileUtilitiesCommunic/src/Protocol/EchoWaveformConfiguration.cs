@@ -2,9 +2,7 @@ using System;
 using System.Text;
 using System.Resources;
 using GARVOVAN.Profile.Utilities.Core;
-using GARVOVAN.Profile.Utilities.Core.Serialization;
 using System.Xml.Serialization;
-using GARVOVAN.Profile.Utilities.Core.Serialization.Exceptions;
 
 namespace GARVOVAN.Profile.Utilities.Communications.Protocol
 {
