@@ -59,7 +59,7 @@ namespace GARVOVAN.Profile.Utilities.Controls
 			LoadComboBoxes();
 
 			this.checkBoxScrubbing.CheckAlign = System.Drawing.ContentAlignment.MiddleRight;
-			this.checkBoxScrubbing.Location = new System.Drawing.Point(160, 16);
+			this.checkBoxScrubbing.Location = new System.Drawing.Point(this.checkBoxEnable.Right + 16, this.checkBoxEnable.Top);
 			this.checkBoxScrubbing.Size = new System.Drawing.Size(136, 24);
 			this.checkBoxScrubbing.Text = "Enable Scrubbing";
 			this.groupBoxParameters.Controls.Add(this.checkBoxScrubbing);

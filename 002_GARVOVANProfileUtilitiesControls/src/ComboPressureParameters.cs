@@ -25,7 +25,7 @@ namespace GARVOVAN.Profile.Utilities.Controls
             // This call is required by the Windows.Forms Designer.
             InitializeComponent();
 			this.checkBoxCalibration.CheckAlign = System.Drawing.ContentAlignment.MiddleRight;
-			this.checkBoxCalibration.Location = new System.Drawing.Point(150, 88);
+			this.checkBoxCalibration.Location = new System.Drawing.Point(this.checkBoxStoreData.Right + 6, this.checkBoxStoreData.Top);
 			this.checkBoxCalibration.Size = new System.Drawing.Size(92, 16);
 			this.checkBoxCalibration.Text = "Auto Calibrate";
 			this.groupBoxParameters.Controls.Add(this.checkBoxCalibration);

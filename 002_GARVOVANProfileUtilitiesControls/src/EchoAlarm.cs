@@ -58,19 +58,19 @@ namespace GARVOVAN.Profile.Utilities.Controls
             // The high flow alarm sits below the battery group, laid out as its siblings.
             this.checkBoxHighFlow.AutoSize = true;
             this.checkBoxHighFlow.CheckAlign = System.Drawing.ContentAlignment.MiddleRight;
-            this.checkBoxHighFlow.Location = new System.Drawing.Point(6, 19);
+            this.checkBoxHighFlow.Location = this.checkBoxTilt.Location;
             this.checkBoxHighFlow.Text = "Enable";
-            this.unitsItemHighFlow.Location = new System.Drawing.Point(152, 9);
-            this.unitsItemHighFlow.Size = new System.Drawing.Size(113, 32);
+            this.unitsItemHighFlow.Location = this.unitsItemBatteryLow.Location;
+            this.unitsItemHighFlow.Size = this.unitsItemBatteryLow.Size;
             this.unitsItemHighFlow.Maximum = 100000F;
             this.unitsItemHighFlow.UnitsType = Units.Flow;
             this.groupBoxHighFlow.Controls.Add(this.checkBoxHighFlow);
             this.groupBoxHighFlow.Controls.Add(this.unitsItemHighFlow);
-            this.groupBoxHighFlow.Location = new System.Drawing.Point(3, 451);
-            this.groupBoxHighFlow.Size = new System.Drawing.Size(290, 50);
+            this.groupBoxHighFlow.Location = new System.Drawing.Point(this.groupBoxBatteryLow.Left, this.groupBoxBatteryLow.Bottom + 6);
+            this.groupBoxHighFlow.Size = this.groupBoxBatteryLow.Size;
             this.groupBoxHighFlow.Text = "High Flow";
             this.Controls.Add(this.groupBoxHighFlow);
-            this.Height += 56;
+            this.Height = this.groupBoxHighFlow.Bottom + 6;
         }
 
         /// <summary>

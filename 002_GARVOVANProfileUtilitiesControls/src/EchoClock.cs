@@ -29,7 +29,7 @@ namespace GARVOVAN.Profile.Utilities.Controls
             LoadTimeZones();
             this.checkBoxSyncTime.AutoSize = true;
             this.checkBoxSyncTime.CheckAlign = System.Drawing.ContentAlignment.MiddleRight;
-            this.checkBoxSyncTime.Location = new System.Drawing.Point(200, 19);
+            this.checkBoxSyncTime.Location = new System.Drawing.Point(this.checkBoxEnable.Right + 40, this.checkBoxEnable.Top);
             this.checkBoxSyncTime.Text = "Sync Time";
             this.groupBoxDST.Controls.Add(this.checkBoxSyncTime);
         }

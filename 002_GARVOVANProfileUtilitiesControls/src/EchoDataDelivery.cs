@@ -14,8 +14,8 @@ namespace GARVOVAN.Profile.Utilities.Controls
 			LoadComboBoxes();
 			AddFtpsRow(groupBoxFtp1, 1);
 			AddFtpsRow(groupBoxFtp2, 2);
-			groupBoxFtp2.Top += 28;
-			Height += 56;
+			groupBoxFtp2.Top = groupBoxFtp1.Bottom + 6;
+			Height = groupBoxFtp2.Bottom + 6;
 		}
 
 		/// <summary>
@@ -32,16 +32,17 @@ namespace GARVOVAN.Profile.Utilities.Controls
 		/// </summary>
 		private void AddFtpsRow(GroupBox group, int ftpsId)
 		{
-			group.Height += 28;
+			int top = comboBoxFtpCsv1.Bottom + 6;
+			group.Height = top + 34;
 			CheckBox checkBox = new CheckBox();
 			checkBox.AutoSize = true;
 			checkBox.CheckAlign = System.Drawing.ContentAlignment.MiddleRight;
-			checkBox.Location = new System.Drawing.Point(6, 210);
+			checkBox.Location = new System.Drawing.Point(6, top + 4);
 			checkBox.Text = "FTPS";
 			group.Controls.Add(checkBox);
 			checkBoxFtps[ftpsId - 1] = checkBox;
 			Panel panel = new Panel();
-			panel.Location = new System.Drawing.Point(75, 205);
+			panel.Location = new System.Drawing.Point(comboBoxFtpCsv1.Left, top);
 			panel.Size = new System.Drawing.Size(234, 26);
 			string[] commands = { "read", "send", "delete" };
 			for (int i = 0; i < commands.Length; i++)

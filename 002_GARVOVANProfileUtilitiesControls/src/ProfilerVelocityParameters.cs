@@ -57,7 +57,7 @@ namespace GARVOVAN.Profile.Utilities.Controls
             LoadComboBoxes();
 
             this.checkBoxScrubbing.CheckAlign = System.Drawing.ContentAlignment.MiddleRight;
-            this.checkBoxScrubbing.Location = new System.Drawing.Point(226, 150);
+            this.checkBoxScrubbing.Location = new System.Drawing.Point(this.comboBoxAcquisition.Right + 2, this.comboBoxAcquisition.Top - 1);
             this.checkBoxScrubbing.Size = new System.Drawing.Size(106, 24);
             this.checkBoxScrubbing.Text = "Enable Scrubbing";
             this.groupBoxParameters.Controls.Add(this.checkBoxScrubbing);

@@ -23,7 +23,7 @@ namespace GARVOVAN.Profile.Utilities.Controls
 			AddRow("Sampling Type", this.comboBoxSampling, 16);
 			AddRow("Trigger", this.unitsItemTrigger, 48);
 			AddRow("Pulse Length (sec)", this.numericUpDownDelay, 88);
-			AddRow("Samples Per Wakeup", this.numericUpDownSamples, 120);
+			AddRow("Samples/Wakeup", this.numericUpDownSamples, 120);
 			this.unitsItemTrigger.Size = new Size(144, 32);
 			this.unitsItemTrigger.Maximum = 1000000F;
 			this.numericUpDownDelay.Minimum = 1;

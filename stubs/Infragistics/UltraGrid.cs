@@ -145,10 +145,33 @@ namespace Infragistics.Win.UltraWinGrid
 
         public int CalculateAutoResizeWidth(PerformAutoSizeType type, bool includeHeader)
         {
-            return grid.View.Columns.Contains(Key) ? grid.View.Columns[Key].GetPreferredWidth(DataGridViewAutoSizeColumnMode.AllCells, true) : width;
+            // The widest of the caption and the shown cell texts, with room for a drop-down button.
+            int widest = TextRenderer.MeasureText(Header.Caption, grid.View.Font).Width;
+            foreach (DataGridViewRow row in grid.View.Rows)
+                if (grid.View.Columns.Contains(Key))
+                    widest = Math.Max(widest, TextRenderer.MeasureText(Convert.ToString(row.Cells[Key].FormattedValue), grid.View.Font).Width);
+            return widest + 24;
         }
 
         internal void Changed() { grid.Rebuild(); }
+
+        /// <summary>The text a value shows as in a drop-down column; other columns show the value.</summary>
+        internal object Shown(object value)
+        {
+            if (valueList == null || value == null) return value;
+            foreach (ValueListItem item in valueList.ValueListItems)
+                if (Convert.ToString(item.DataValue) == Convert.ToString(value)) return item.DisplayText;
+            return null;
+        }
+
+        /// <summary>The value that a shown text stands for in a drop-down column.</summary>
+        internal object Stored(object shown)
+        {
+            if (valueList == null) return shown;
+            foreach (ValueListItem item in valueList.ValueListItems)
+                if (item.DisplayText == Convert.ToString(shown)) return item.DataValue;
+            return null;
+        }
     }
 
     public class UltraGridCell
@@ -162,7 +185,7 @@ namespace Infragistics.Win.UltraWinGrid
         public UltraGridRow Row { get; }
         public UltraGridColumn Column { get; }
         DataGridViewCell ViewCell { get { return Row.Grid.View.Rows[Row.Index].Cells[Column.Key]; } }
-        public object Value { get { return ViewCell.Value; } set { ViewCell.Value = value; } }
+        public object Value { get { return Column.Stored(ViewCell.Value); } set { ViewCell.Value = Column.Shown(value); } }
         public string Text { get { return Convert.ToString(ViewCell.FormattedValue); } }
 
         public Activation Activation
@@ -274,10 +297,11 @@ namespace Infragistics.Win.UltraWinGrid
                 DataGridViewColumn viewColumn;
                 if (column.ValueList != null)
                 {
-                    List<ValueListItem> items = new List<ValueListItem>();
+                    // The cells hold the shown texts; Shown and Stored turn them into values.
+                    DataGridViewComboBoxColumn combo = new DataGridViewComboBoxColumn();
                     foreach (ValueListItem item in column.ValueList.ValueListItems)
-                        items.Add(new ValueListItem(column.DataType == null ? item.DataValue : Convert.ChangeType(item.DataValue, column.DataType), item.DisplayText));
-                    viewColumn = new DataGridViewComboBoxColumn { DataSource = items, ValueMember = "DataValue", DisplayMember = "DisplayText" };
+                        combo.Items.Add(item.DisplayText);
+                    viewColumn = combo;
                 }
                 else if (column.DataType == typeof(bool))
                 {
@@ -289,7 +313,7 @@ namespace Infragistics.Win.UltraWinGrid
                 }
                 viewColumn.Name = column.Key;
                 viewColumn.HeaderText = column.Header.Caption;
-                viewColumn.ValueType = column.DataType;
+                viewColumn.ValueType = column.ValueList != null ? typeof(string) : column.DataType;
                 viewColumn.Visible = !column.Hidden;
                 viewColumn.ReadOnly = column.CellActivation != Activation.AllowEdit;
                 if (column.Width > 0) viewColumn.Width = column.Width;
@@ -304,6 +328,7 @@ namespace Infragistics.Win.UltraWinGrid
                     string key = View.Columns[c].Name;
                     DataRow row = records[i] as DataRow;
                     values[c] = row != null ? (row.Table.Columns.Contains(key) ? row[key] : null) : (key == "Value" ? records[i] : null);
+                    values[c] = DisplayLayout.Bands[0].Columns[key].Shown(values[c]);
                 }
                 View.Rows.Add(values);
                 Rows.Add(new UltraGridRow(this, i));
@@ -315,7 +340,7 @@ namespace Infragistics.Win.UltraWinGrid
         {
             if (building || e.RowIndex < 0) return;
             UltraGridColumn column = DisplayLayout.Bands[0].Columns[View.Columns[e.ColumnIndex].Name];
-            object value = View.Rows[e.RowIndex].Cells[e.ColumnIndex].Value;
+            object value = column.Stored(View.Rows[e.RowIndex].Cells[e.ColumnIndex].Value);
             if (column.DataType != null && value != null && !(value is DBNull)) value = Convert.ChangeType(value, column.DataType);
             if (dataSource is DataTable table && table.Columns.Contains(column.Key))
                 table.Rows[e.RowIndex][column.Key] = value ?? DBNull.Value;
