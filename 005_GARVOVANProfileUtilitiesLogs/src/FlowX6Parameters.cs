@@ -1,9 +1,7 @@
 using System;
 using System.Collections;
 
-using GARVOVAN.FileIO;
 using GARVOVAN.Profile.Utilities.XmlConfiguration;
-using Device = GARVOVAN.Profile.Utilities.XmlConfiguration.Device;
 using GARVOVAN.Profile.Utilities.Core;
 
 namespace GARVOVAN.Profile.Utilities.Logs
@@ -85,53 +83,52 @@ namespace GARVOVAN.Profile.Utilities.Logs
 				{
 					// Every item is cast to Device, so a list holding any other type throws. A
 					// null list throws only for ultrasonic types.
-					foreach (GARVOVAN.FileIO.Device device in devices)
+					foreach (Device device in devices)
 					{
 						switch (device.Type)
 						{
-							case DeviceTypes.UltraCombo1:
-							case DeviceTypes.UltraCombo1Inverted:
+							case DeviceType.TritonPeak:
+							case DeviceType.TritonPeakAv:
 							{
-								Device8kCombo1 sensor = (Device8kCombo1)device.Description;
+								TritonPeak sensor = (TritonPeak)device;
 								// Channel 1 matches Ultra1 and channel 2 matches Ultra2; the label
 								// is the same for either channel.
-								if ((sensor.SensorChannel == 1 && type == FlowDeviceDepthType.Ultra1) ||
-									(sensor.SensorChannel == 2 && type == FlowDeviceDepthType.Ultra2))
+								if ((sensor.Channel == 1 && type == FlowDeviceDepthType.Ultra1) ||
+									(sensor.Channel == 2 && type == FlowDeviceDepthType.Ultra2))
 								{
 									depthType = @"Upward Ultrasonic 1";	
 								}
 								break;
 							}
-							case DeviceTypes.PeakVelocity:
-							case DeviceTypes.PeakVelocityInverted:
+							case DeviceType.TritonPeakSlimLine:
+							case DeviceType.TritonPeakSlimLineAv:
 							{	
-								Device8kPeakSF sensor = (Device8kPeakSF)device.Description;
-								if ((sensor.SensorChannel == 1 && type == FlowDeviceDepthType.Ultra1) ||
-									(sensor.SensorChannel == 2 && type == FlowDeviceDepthType.Ultra2))
+								TritonPeakSlimLine sensor = (TritonPeakSlimLine)device;
+								if ((sensor.Channel == 1 && type == FlowDeviceDepthType.Ultra1) ||
+									(sensor.Channel == 2 && type == FlowDeviceDepthType.Ultra2))
 								{
 									depthType = @"Upward Ultrasonic 1";	
 								}
 								break;
 							}
-							case DeviceTypes.Surface3:
-							case DeviceTypes.SurfaceCombo3:
+							case DeviceType.TritonSurface:
+							case DeviceType.TritonSurfaceAv:
 							{
-								Device8kCombo3 sensor = (Device8kCombo3)device.Description;
-								if ((sensor.SensorChannel == 1 && type == FlowDeviceDepthType.Ultra1) ||
-									(sensor.SensorChannel == 2 && type == FlowDeviceDepthType.Ultra2))
+								TritonSurface sensor = (TritonSurface)device;
+								if ((sensor.Channel == 1 && type == FlowDeviceDepthType.Ultra1) ||
+									(sensor.Channel == 2 && type == FlowDeviceDepthType.Ultra2))
 								{
 									depthType = @"Smart Depth 3";	
 								}
 								break;
 							}
-							case DeviceTypes.Surface3Inverted:
-							case DeviceTypes.SurfaceCombo3Inverted:
+							case DeviceType.TritonSmartBat:
+							case DeviceType.TritonSmartBatAv:
 							{
-								// The inverted surface types carry a Device8kUltra description
-								// rather than Device8kCombo3.
-								Device8kUltra sensor = (Device8kUltra)device.Description;
-								if ((sensor.SensorChannel == 1 && type == FlowDeviceDepthType.Ultra1) ||
-									(sensor.SensorChannel == 2 && type == FlowDeviceDepthType.Ultra2))
+								// The inverted surface types are the Smart Bat devices.
+								TritonSmartBat sensor = (TritonSmartBat)device;
+								if ((sensor.Channel == 1 && type == FlowDeviceDepthType.Ultra1) ||
+									(sensor.Channel == 2 && type == FlowDeviceDepthType.Ultra2))
 								{
 									depthType = @"Smart Depth 3";	
 								}
@@ -175,38 +172,38 @@ namespace GARVOVAN.Profile.Utilities.Logs
 		/// </summary>
 		private void GetFlowVelocityType(FlowDeviceVelocityType type, ArrayList devices)
 		{
-			foreach (GARVOVAN.FileIO.Device device in devices)
+			foreach (Device device in devices)
 			{
 				switch (device.Type)
 				{
-					case DeviceTypes.UltraCombo1:
-					case DeviceTypes.UltraCombo1Inverted:
+					case DeviceType.TritonPeak:
+					case DeviceType.TritonPeakAv:
 					{
-						Device8kCombo1 sensor = (Device8kCombo1)device.Description;
-						if ((sensor.SensorChannel == 1 && type == FlowDeviceVelocityType.PeakVelocity1) ||
-							(sensor.SensorChannel == 2 && type == FlowDeviceVelocityType.PeakVelocity2))
+						TritonPeak sensor = (TritonPeak)device;
+						if ((sensor.Channel == 1 && type == FlowDeviceVelocityType.PeakVelocity1) ||
+							(sensor.Channel == 2 && type == FlowDeviceVelocityType.PeakVelocity2))
 						{
 							velocityType = "Peak Velocity 1";	
 						}
 						break;
 					}
-					case DeviceTypes.PeakVelocity:
-					case DeviceTypes.PeakVelocityInverted:
+					case DeviceType.TritonPeakSlimLine:
+					case DeviceType.TritonPeakSlimLineAv:
 					{	
-						Device8kPeakSF sensor = (Device8kPeakSF)device.Description;
-						if ((sensor.SensorChannel == 1 && type == FlowDeviceVelocityType.PeakVelocity1) ||
-							(sensor.SensorChannel == 2 && type == FlowDeviceVelocityType.PeakVelocity2))
+						TritonPeakSlimLine sensor = (TritonPeakSlimLine)device;
+						if ((sensor.Channel == 1 && type == FlowDeviceVelocityType.PeakVelocity1) ||
+							(sensor.Channel == 2 && type == FlowDeviceVelocityType.PeakVelocity2))
 						{
 							velocityType = "Peak Velocity 1";	
 						}
 						break;
 					}
-					case DeviceTypes.Surface3:
-					case DeviceTypes.SurfaceCombo3:
+					case DeviceType.TritonSurface:
+					case DeviceType.TritonSurfaceAv:
 					{
-						Device8kCombo3 sensor = (Device8kCombo3)device.Description;
-						if ((sensor.SensorChannel == 1 && type == FlowDeviceVelocityType.PeakVelocity1) ||
-							(sensor.SensorChannel == 2 && type == FlowDeviceVelocityType.PeakVelocity2))
+						TritonSurface sensor = (TritonSurface)device;
+						if ((sensor.Channel == 1 && type == FlowDeviceVelocityType.PeakVelocity1) ||
+							(sensor.Channel == 2 && type == FlowDeviceVelocityType.PeakVelocity2))
 						{
 							velocityType = "Surface Velocity 3";	
 						}
