@@ -125,7 +125,7 @@ namespace GARVOVAN.Profile.Utilities.Logs
             {
                 throw new ArgumentNullException("Data delivery device description is null");
             }
-            if (device.Type != DeviceType.DataDelivery)
+            if ((int)device.Type != (int)DeviceType.DataDelivery)
             {
                 throw new ArgumentOutOfRangeException("Type", device.Type, "Device type must be data delivery");
             }
@@ -335,7 +335,7 @@ namespace GARVOVAN.Profile.Utilities.Logs
             {
                 throw new ArgumentNullException("Modem setup device description is null");
             }
-            if (device.Type != DeviceType.Modem)
+            if ((int)device.Type != (int)DeviceType.Modem)
             {
                 throw new ArgumentOutOfRangeException("Type", device.Type, "Device type must be a modem setup");
             }

@@ -47,7 +47,7 @@ namespace GARVOVAN.Profile.Utilities.Logs
         throw new ArgumentNullException("MLI device description is null.");
       }
       
-      if (device.Type != DeviceType.DeprecatedMLI && device.Type != DeviceType.DeprecatedMLI2)
+      if ((int)device.Type != (int)DeviceType.DeprecatedMLI && (int)device.Type != (int)DeviceType.DeprecatedMLI2)
       {
         // A plain Exception is thrown here, not ArgumentOutOfRangeException as in the other device
         // constructors, so callers catching that type will miss it.

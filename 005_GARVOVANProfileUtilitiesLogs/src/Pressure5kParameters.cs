@@ -4,6 +4,7 @@ namespace GARVOVAN.Profile.Utilities.Logs
 
     using System;
     using GARVOVAN.FileIO;
+    using GARVOVAN.Profile.Utilities.Core;
 
     #endregion //Using Directives
 
@@ -52,7 +53,7 @@ namespace GARVOVAN.Profile.Utilities.Logs
 
             // Small and mini pressure sensors share the Device5kPressure description layout, while
             // the 6k sensor uses Device6kPressure.
-            if (device.Type == (int)DeviceType.PressureSmall || device.Type == (int)DeviceType.PressureMini)
+            if ((int)device.Type == (int)DeviceType.PressureSmall || (int)device.Type == (int)DeviceType.PressureMini)
             {
                 // A description of another type makes this cast throw InvalidCastException, even
                 // though the device type matched.
@@ -75,7 +76,7 @@ namespace GARVOVAN.Profile.Utilities.Logs
 
                 mTemperatureOffset = mDesc.TemperatureOffset;
             }
-            else if (device.Type == (int)DeviceType.Pressure6k)
+            else if ((int)device.Type == (int)DeviceType.Pressure6k)
             {
                 // Same fields as the 5k branch, but read from the 6k description type.
                 Device6kPressure mDesc = (Device6kPressure)device.Description;

@@ -4,6 +4,7 @@ namespace GARVOVAN.Profile.Utilities.Logs
 
     using System;
     using GARVOVAN.FileIO;
+    using GARVOVAN.Profile.Utilities.Core;
 
     #endregion //Using Directives
 
@@ -40,7 +41,7 @@ namespace GARVOVAN.Profile.Utilities.Logs
                 {
                     // Only the mini rain gauge type is accepted, and the check runs before the
                     // cast so a wrong type gets a typed error.
-                    if (device.Type != (int)DeviceType.RainMini)
+                    if ((int)device.Type != (int)DeviceType.RainMini)
                         throw new ArgumentOutOfRangeException("Type", device.Type, "Device type must be a rain gauge");
 
                     // A description of another type than Device5kRainGauge makes this cast throw

@@ -4,6 +4,7 @@ namespace GARVOVAN.Profile.Utilities.Logs
 
     using System;
     using GARVOVAN.FileIO;
+    using GARVOVAN.Profile.Utilities.Core;
 
     #endregion //Using Directives
 
@@ -46,7 +47,7 @@ namespace GARVOVAN.Profile.Utilities.Logs
 
             // Small and mini ultrasonic sensors both use the Device5kUltra description, and a
             // description of another type fails the cast.
-            if (device.Type == (int)DeviceType.UltrasonicSmall || device.Type == (int)DeviceType.UltrasonicMini)
+            if ((int)device.Type == (int)DeviceType.UltrasonicSmall || (int)device.Type == (int)DeviceType.UltrasonicMini)
             {
                 Device5kUltra mDesc = (Device5kUltra)device.Description;
 

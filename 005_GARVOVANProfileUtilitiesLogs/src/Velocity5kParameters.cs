@@ -5,6 +5,7 @@ namespace GARVOVAN.Profile.Utilities.Logs
     using System;
     using GARVOVAN.FileIO;
     using GARVOVAN.Profile.Utilities.Core;
+    using GARVOVAN.Profile.Utilities.Core;
 
     #endregion //Using Directives
 
@@ -45,7 +46,7 @@ namespace GARVOVAN.Profile.Utilities.Logs
                 {
                     // Mini and standalone velocity sensors are accepted, and both must carry a
                     // Device5kVelocity description or the cast throws.
-                    if (device.Type != (int)DeviceType.VelocityMini && device.Type != (int)DeviceType.VelocityStandalone)
+                    if ((int)device.Type != (int)DeviceType.VelocityMini && (int)device.Type != (int)DeviceType.VelocityStandalone)
                         throw new ArgumentOutOfRangeException("Type", device.Type, "Device type must be velocity");
 
                     Device5kVelocity mDesc = (Device5kVelocity)device.Description;
