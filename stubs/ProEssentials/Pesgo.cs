@@ -390,7 +390,7 @@ namespace Gigasoft.ProEssentials
                         (float)(rect.Left + (x - x0) / (x1 - x0) * rect.Width),
                         (float)(rect.Bottom - (y - ya) / (yb - ya) * rect.Height));
 
-                    DrawAxis(g, font, rect, axis, yMin, yMax, a == Math.Max(axisCount, 1) - 1 && showX, x0, x1);
+                    DrawAxis(g, font, rect, axis, yMin, yMax, a == Math.Max(axisCount, 1) - 1 && showX, x0, x1, plot.Top);
                     g.SetClip(rect);
                     for (int s = first; s < first + count && s < subsets; s++)
                     {
@@ -449,7 +449,7 @@ namespace Gigasoft.ProEssentials
             if (min > max) { min = 0; max = 1; }
         }
 
-        void DrawAxis(Graphics g, Font font, RectangleF rect, PeAxis axis, double yMin, double yMax, bool xLabels, double xMin, double xMax)
+        void DrawAxis(Graphics g, Font font, RectangleF rect, PeAxis axis, double yMin, double yMax, bool xLabels, double xMin, double xMax, float topOfPlot)
         {
             const int ticks = 4;
             using (Pen grid = new Pen(Color.Gainsboro))
@@ -463,7 +463,8 @@ namespace Gigasoft.ProEssentials
                         g.DrawLine(grid, rect.Left, y, rect.Right, y);
                         g.DrawLine(grid, x, rect.Top, x, rect.Bottom);
                     }
-                    if (axis.Show != ShowAxis.Empty)
+                    // An axis below another leaves its top number to the one above.
+                    if (axis.Show != ShowAxis.Empty && (i < ticks || rect.Top <= topOfPlot))
                     {
                         string text = (yMin + (yMax - yMin) * i / ticks).ToString("G4");
                         SizeF s = g.MeasureString(text, font);
@@ -483,8 +484,12 @@ namespace Gigasoft.ProEssentials
                 g.DrawRectangle(Pens.Black, rect.Left, rect.Top, rect.Width, rect.Height);
                 if (!string.IsNullOrEmpty(axis.Label))
                 {
-                    using (StringFormat vertical = new StringFormat(StringFormatFlags.DirectionVertical))
-                        g.DrawString(axis.Label, font, Brushes.Black, 2, rect.Top, vertical);
+                    // Written upwards along the left edge, centred on the axis.
+                    SizeF s = g.MeasureString(axis.Label, font);
+                    g.TranslateTransform(2, rect.Top + (rect.Height + s.Width) / 2);
+                    g.RotateTransform(-90);
+                    g.DrawString(axis.Label, font, Brushes.Black, 0, 0);
+                    g.ResetTransform();
                 }
             }
         }
