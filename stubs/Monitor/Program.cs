@@ -526,6 +526,29 @@ namespace GARVOVAN.Stubs.Monitor
 					return Pack((float)DeviceId);
 				case 14: case 15: case 18: case 19: // battery and voltage status flags
 					return new byte[] { 1 };
+				case 20: // combo temperature
+					return Pack(Temperature());
+				case 4: // analog input and output: six values
+					return Concat(new byte[] { sensor }, Pack(4.0f + depth, 12f, 0f, 0f, 1f, 1f));
+				case 5: // digital input: its state
+					return new byte[] { sensor, 1 };
+				case 21: // combo pressure: depth, quality
+					return Concat(new byte[] { sensor }, Pack(depth, 95f));
+				case 22: case 23: case 24: // downward, profiling, continuous velocity
+					return Concat(new byte[] { sensor }, Pack(velocity, 95f, Temperature(), 80f, 1f));
+				case 25: // upward ultrasonic depth
+					return Concat(new byte[] { sensor }, Pack(depth, 95f, Temperature(), 80f, 1f));
+				case 26: // ultrasonic pairs: four ranges, qualities, the temperature, four signals and gains
+					return Concat(new byte[] { sensor }, Pack(30 - depth, 30 - depth, 30 - depth, 30 - depth, 95f, 95f, 95f, 95f,
+						Temperature(), 80f, 80f, 80f, 80f, 1f, 1f, 1f, 1f));
+				case 27: case 29: // long range depth: range, quality, temperature, signal, gain, five masks, capacitance and its quality, submerged
+					return Concat(new byte[] { sensor }, Pack(30 - depth, 95f, Temperature(), 80f, 1f, 0f, 0f, 0f, 0f, 0f, 1f, 95f, 0f));
+				case 28: // long range capacitance: capacitance, quality
+					return Concat(new byte[] { sensor }, Pack(1f, 95f));
+				case 30: // accelerometer: x, y, z, their references, tilt, tilt and tamper flags
+					return Concat(new byte[] { sensor }, Pack(0f, 0f, 1f, 0f, 0f, 1f, 0f), new byte[] { 0, 0 });
+				case 31: // accelerometer reference taken now
+					return Concat(new byte[] { sensor }, Pack(0f, 0f, 1f));
 				default:
 					throw new Refused(2);
 			}

@@ -95,6 +95,31 @@ namespace GARVOVAN.Tests
 			conn.HangUp();
 		}
 
+		[Fact]
+		public void FirmwareDownloadBurnsTheNewVersion()
+		{
+			Connection conn = monitor.Connect(MonitorFixture.SerialNumber);
+			string firmware = Path.GetTempFileName();
+			File.WriteAllText(firmware, "2.15 " + new string('x', 600));
+			List<TritonEvent> events = new List<TritonEvent>();
+			conn.YappComm.TritonDownloadFile(firmware, TritonDownloadType.Firmware, 32, (ev, data, count, name) => events.Add(ev));
+			Assert.Equal(new[] { TritonEvent.BlocksToDownload, TritonEvent.BlockDownloaded, TritonEvent.BlockDownloaded,
+				TritonEvent.BlockDownloaded, TritonEvent.BlockErased }, events.ToArray());
+			Assert.Equal("2.15 ", conn.YappComm.GetInitializationInfo(false).PromVersion);
+			conn.HangUp();
+		}
+
+		[Fact]
+		public void ConfigurationUploadsAsDownloaded()
+		{
+			Connection conn = monitor.Connect(MonitorFixture.SerialNumber);
+			string config = Path.GetTempFileName();
+			File.WriteAllText(config, "<Monitor>" + new string('c', 700) + "</Monitor>");
+			conn.YappComm.EchoDownloadFile(config, EchoDownloadType.MonitorConfiguration, 32, null);
+			Assert.Equal(File.ReadAllBytes(config), conn.YappComm.EchoUploadConfiguration(null, 32));
+			conn.HangUp();
+		}
+
 		[Theory]
 		[InlineData("crc", YappErr.BadCrc)]
 		[InlineData("nak", YappErr.MaximumNak)]
