@@ -119,6 +119,12 @@ namespace GARVOVAN.Profile.Utilities.Logs
             get { return mDacGain; }
             set { mDacGain = value; }
         }
+
+        /// <summary>
+        /// Sensor slope and rotation from the accelerometer, when the reading gives them
+        /// </summary>
+        public Nullable<float> AccelerometerSlope { get; set; }
+        public Nullable<float> AccelerometerRotation { get; set; }
         #endregion
     }
 }

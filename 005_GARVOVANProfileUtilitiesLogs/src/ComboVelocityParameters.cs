@@ -82,6 +82,8 @@ namespace GARVOVAN.Profile.Utilities.Logs
                 this.frequency = d.VelocityFrequency;
                 this.dacGain = d.VelocityDacGain;
                 this.pingAmplitude = d.VelocityPingAmplitude;
+                this.Gain = d.VelocityGain;
+                this.EnableScrubbing = d.VelocityScrubbing;
                 this.channel = d.Channel;
             }
             else if (device is TritonPeakSlimLine)
@@ -97,6 +99,8 @@ namespace GARVOVAN.Profile.Utilities.Logs
                 this.frequency = d.VelocityFrequency;
                 this.dacGain = d.VelocityDacGain;
                 this.pingAmplitude = d.VelocityPingAmplitude;
+                this.Gain = d.VelocityGain;
+                this.EnableScrubbing = d.VelocityScrubbing;
                 this.channel = d.Channel;
             }
             else
@@ -112,6 +116,8 @@ namespace GARVOVAN.Profile.Utilities.Logs
                 this.frequency = d.VelocityFrequency;
                 this.dacGain = d.VelocityDacGain;
                 this.pingAmplitude = d.VelocityPingAmplitude;
+                this.Gain = d.VelocityGain;
+                this.EnableScrubbing = d.VelocityScrubbing;
                 this.channel = d.Channel;
             }
         }
@@ -273,6 +279,12 @@ namespace GARVOVAN.Profile.Utilities.Logs
             get { return this.frequency; }
             set { this.frequency = value; }
         }
+
+        /// <summary>
+        /// Gets or sets the gain, and whether scrubbing is on
+        /// </summary>
+        public float Gain { get; set; }
+        public bool EnableScrubbing { get; set; }
         #endregion
     }
 }
