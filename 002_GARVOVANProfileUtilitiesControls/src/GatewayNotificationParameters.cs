@@ -40,9 +40,9 @@ namespace GARVOVAN.Profile.Utilities.Controls
         
         private void InitializeComponent()
         {
-            GARVOVAN.Profile.Utilities.Core.AlarmRecipient alarmRecipient1 = new GARVOVAN.Profile.Utilities.Core.AlarmRecipient();
-            GARVOVAN.Profile.Utilities.Core.AlarmRecipient alarmRecipient2 = new GARVOVAN.Profile.Utilities.Core.AlarmRecipient();
-            GARVOVAN.Profile.Utilities.Core.AlarmRecipient alarmRecipient3 = new GARVOVAN.Profile.Utilities.Core.AlarmRecipient();
+            AlarmRecipient alarmRecipient1 = new AlarmRecipient();
+            AlarmRecipient alarmRecipient2 = new AlarmRecipient();
+            AlarmRecipient alarmRecipient3 = new AlarmRecipient();
             GARVOVAN.Profile.Utilities.Core.UnitsInformation unitsInformation = new GARVOVAN.Profile.Utilities.Core.UnitsInformation();
             this.alarmParameters = new GARVOVAN.Profile.Utilities.Controls.AlarmParameters2();
             ((System.ComponentModel.ISupportInitialize)(this.errorProvider)).BeginInit();
@@ -54,7 +54,7 @@ namespace GARVOVAN.Profile.Utilities.Controls
             alarmRecipient2.Type = GARVOVAN.Profile.Utilities.Core.NotificationType.Disabled;
             alarmRecipient3.Recipient = null;
             alarmRecipient3.Type = GARVOVAN.Profile.Utilities.Core.NotificationType.Disabled;
-            this.alarmParameters.AlarmRecipients = new GARVOVAN.Profile.Utilities.Core.AlarmRecipient[] {
+            this.alarmParameters.AlarmRecipients = new AlarmRecipient[] {
                 alarmRecipient1,
                 alarmRecipient2,
                 alarmRecipient3};
