@@ -303,6 +303,24 @@ namespace GARVOVAN.Stubs.Monitor
 			symbols["ANV0"] = 1.25f;
 			symbols["ANV1"] = 3.5f;
 			arrays["XC"] = new float[] { 4.1f, 0, 0, 4.0f, 12.2f, 0, 0, 12.0f, 1, 0 };
+			stringArrays["FOTA$"] = new string[] { "", "", "", "" };
+			stringArrays["MODEM$"] = new string[10];
+			for (int i = 0; i < 10; i++) stringArrays["MODEM$"][i] = "";
+		}
+
+		/// <summary>
+		/// A string array; X800$ reports the firmware, settings and modem of the monitor.
+		/// </summary>
+		private string[] StringArray(string name)
+		{
+			if (name == "X800$")
+			{
+				return new string[] { string.Format("{0} {1}_V{2}", Serial, Series == 9000 ? "Echo" : "Triton", version.Trim()),
+					"Sample " + SampleMinutes + " min", "Clock " + Now.ToString("s"), "Battery " + Battery().ToString("0.00"),
+					"Option " + optionSwitch, "Modem: Model STANDIN Revision 1.0", "IMEI: 000000000000000 ICCID: 0000000000000000000" };
+			}
+			if (!stringArrays.ContainsKey(name)) throw new Refused(1);
+			return stringArrays[name];
 		}
 
 		public int DeviceId
@@ -410,10 +428,10 @@ namespace GARVOVAN.Stubs.Monitor
 					values[index] = Float(p, o + 2);
 					return Ack();
 				case 0x12: // RequestStringArrayElement
-					name = Name(p, ref o);
+					string[] strings = StringArray(Name(p, ref o));
 					index = (p[o] << 8) | p[o + 1];
-					if (!stringArrays.ContainsKey(name) || index >= stringArrays[name].Length) throw new Refused(1);
-					return One(PackName(stringArrays[name][index]));
+					if (index >= strings.Length) throw new Refused(1);
+					return One(PackName(strings[index]));
 				case 0x10: // UpdateStringArrayElement
 					name = Name(p, ref o);
 					index = (p[o] << 8) | p[o + 1];
@@ -608,12 +626,12 @@ namespace GARVOVAN.Stubs.Monitor
 					foreach (float f in Array(name)) Write(ms, Pack(f));
 					break;
 				case 0x03: // string array values
-					if (!stringArrays.ContainsKey(name)) throw new Refused(1);
-					foreach (string s in stringArrays[name]) Write(ms, PackName(s));
+					foreach (string s in StringArray(name)) Write(ms, PackName(s));
 					break;
 				case 0xFC: // pending events: none
 					break;
 				case 0xFD:
+					Write(ms, PackName("X800$"));
 					foreach (string s in stringArrays.Keys) Write(ms, PackName(s));
 					break;
 				case 0xFE:

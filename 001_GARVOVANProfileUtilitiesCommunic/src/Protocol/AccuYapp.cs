@@ -702,7 +702,7 @@ namespace GARVOVAN.Profile.Utilities.Communications.Protocol
 
 		/// <summary>
 		/// Downloads the communication board's and then the signal processor's firmware in blocks;
-		/// a null file is skipped.
+		/// a null or empty file name is skipped.
 		/// </summary>
 		public void DownloadFirmware(string CommSourceFile, BlocksToDownloadDelegate OnCommBlocks, BlockDownloadedDelegate OnCommBlockDownloaded,
 			string DspSourceFile, BlocksToDownloadDelegate OnDspBlocks, BlockDownloadedDelegate OnDspBlockDownloaded)
@@ -713,7 +713,7 @@ namespace GARVOVAN.Profile.Utilities.Communications.Protocol
 
 		private void DownloadFirmware(string File, int Board, BlocksToDownloadDelegate OnBlocks, BlockDownloadedDelegate OnBlock)
 		{
-			if (File == null)
+			if (string.IsNullOrEmpty(File))
 			{
 				return;
 			}
