@@ -12,6 +12,7 @@ using GARVOVAN.FileIO;
 using GARVOVAN.Profile.Utilities.Communications;
 using GARVOVAN.Profile.Utilities.Core;
 using GARVOVAN.Profile.Utilities.Controls;
+using DeviceType = GARVOVAN.Profile.Utilities.Core.DeviceType;
 
 namespace GARVOVAN.Profile.Utilities.Qstart
 {

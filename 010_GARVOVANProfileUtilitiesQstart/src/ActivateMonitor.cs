@@ -26,6 +26,9 @@ using FlowLossParameters = GARVOVAN.Profile.Utilities.Logs.FlowLossParameters;
 using EchoClock = GARVOVAN.Profile.Utilities.XmlConfiguration.EchoClock;
 using EchoAlarm = GARVOVAN.Profile.Utilities.XmlConfiguration.EchoAlarm;
 using Logicals = GARVOVAN.Profile.Utilities.DataProcess.Logicals;
+using SamplerParameters = GARVOVAN.Profile.Utilities.Logs.SamplerParameters;
+using InclinometerParameters = GARVOVAN.Profile.Utilities.Logs.InclinometerParameters;
+using ComboVelocityParameters = GARVOVAN.Profile.Utilities.Logs.ComboVelocityParameters;
 
 namespace GARVOVAN.Profile.Utilities.Qstart
 {

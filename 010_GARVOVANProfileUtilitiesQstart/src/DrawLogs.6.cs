@@ -16,6 +16,8 @@ using ComboUpwardUltrasonicParameters = GARVOVAN.Profile.Utilities.Logs.ComboUpw
 using XIOParameters = GARVOVAN.Profile.Utilities.Logs.XIOParameters;
 using AnalogParameters = GARVOVAN.Profile.Utilities.Logs.AnalogParameters;
 using ClockParameters = GARVOVAN.Profile.Utilities.Logs.ClockParameters;
+using SamplerParameters = GARVOVAN.Profile.Utilities.Logs.SamplerParameters;
+using InclinometerParameters = GARVOVAN.Profile.Utilities.Logs.InclinometerParameters;
 
 namespace GARVOVAN.Profile.Utilities.Qstart
 {

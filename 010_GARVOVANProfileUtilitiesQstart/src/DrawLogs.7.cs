@@ -11,6 +11,7 @@ using GARVOVAN.Profile.Utilities.Core;
 using GARVOVAN.Profile.Utilities.Procedures;
 using GARVOVAN.Profile.Utilities.Logs;
 using ComboDownwardVelocityParameters = GARVOVAN.Profile.Utilities.Logs.ComboDownwardVelocityParameters;
+using ComboVelocityParameters = GARVOVAN.Profile.Utilities.Logs.ComboVelocityParameters;
 
 namespace GARVOVAN.Profile.Utilities.Qstart
 {

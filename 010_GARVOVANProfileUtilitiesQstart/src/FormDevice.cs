@@ -17,6 +17,8 @@ namespace GARVOVAN.Profile.Utilities.Qstart
     using GARVOVAN.Profile.Utilities.XmlConfiguration;
     using ClockParameters = GARVOVAN.Profile.Utilities.Controls.ClockParameters;
     using FlowLossParameters = GARVOVAN.Profile.Utilities.Controls.FlowLossParameters;
+    using SamplerParameters = GARVOVAN.Profile.Utilities.Controls.SamplerParameters;
+    using InclinometerParameters = GARVOVAN.Profile.Utilities.Controls.InclinometerParameters;
 
     /// <summary>
     /// Edit dialog for one device's settings. It optionally takes live readings and manages FTPS

@@ -16,6 +16,7 @@ using ComboTemperatureParameters = GARVOVAN.Profile.Utilities.Logs.ComboTemperat
 using XIOParameters = GARVOVAN.Profile.Utilities.Logs.XIOParameters;
 using AnalogParameters = GARVOVAN.Profile.Utilities.Logs.AnalogParameters;
 using EchoAlarm = GARVOVAN.Profile.Utilities.XmlConfiguration.EchoAlarm;
+using ComboVelocityParameters = GARVOVAN.Profile.Utilities.Logs.ComboVelocityParameters;
 
 namespace GARVOVAN.Profile.Utilities.Qstart
 {

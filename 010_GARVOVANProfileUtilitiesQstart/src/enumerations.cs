@@ -122,6 +122,23 @@ namespace GARVOVAN.Profile.Utilities.Qstart
         Ultrasonic = 18, Photon = 19
     }
 
+    /// <summary>
+    /// A Triton device's channel (TritonDevice.Channel); channels count from 1.
+    /// </summary>
+    public enum TritonChannel : short
+    {
+        ChannelOne = 1
+    }
+
+    /// <summary>
+    /// The depth and velocity sources a flow device offers, numbered as Core's FlowDeviceDepthType
+    /// and FlowDeviceVelocityType (A: upward ultrasonic or peak velocity, C: pressure, U: unidepth).
+    /// </summary>
+    public enum SourceType : int
+    {
+        OneA = 0, TwoA = 1, OneC = 2, TwoC = 3, OneRaw = 14, TwoRaw = 15, OneU = 18, TwoU = 19
+    }
+
     public enum FlowSharkQuantity: int
     {
         /// <summary>
