@@ -315,7 +315,21 @@ namespace GARVOVAN.FileIO {
         AVGated2,
         SurfaceCombo2,
         SmartDepthCombo2,
-        PeakComboSL2
+        PeakComboSL2,
+        IplCombo1,
+        IplCombo2,
+        profile_5k_1hz_ultra_sonic,
+        profile_5k_50hz_ultra_sonic,
+        profile_5k_analog_channel_1,
+        profile_5k_analog_channel_2,
+        profile_5k_depth,
+        profile_5k_piezometer,
+        profile_5k_low_vel,
+        profile_5k_high_vel,
+        profile_5k_rainwater,
+        profile_5k_rainwater_2,
+        profile_6k_depth,
+        profile_6k_rainwater
     }
 
     /// <summary>
