@@ -43,10 +43,10 @@ namespace GARVOVAN.Profile.Utilities.Logs
             // Any type other than AIN1 to AIN4 throws here, before the description is read.
             switch (device.Type)
             {
-                case DeviceTypes.AIN1: number = 1; break;
-                case DeviceTypes.AIN2: number = 2; break;
-                case DeviceTypes.AIN3: number = 3; break;
-				case DeviceTypes.AIN4: number = 4; break;
+                case DeviceTypes.DEVICE_5K_ANALOG_IN1: number = 1; break;
+                case DeviceTypes.DEVICE_5K_ANALOG_IN2: number = 2; break;
+                case DeviceTypes.DEVICE_5K_ANALOG_IN3: number = 3; break;
+				case DeviceTypes.DEVICE_5K_ANALOG_IN4: number = 4; break;
                 default:
                     throw new ArgumentOutOfRangeException("Type", device.Type, "Device type must be an analog input");
             }

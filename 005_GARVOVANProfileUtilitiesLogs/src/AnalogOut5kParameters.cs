@@ -38,10 +38,10 @@ namespace GARVOVAN.Profile.Utilities.Logs
             }
             switch(device.Type)
             {
-                case DeviceTypes.AOUT1: mNumber = 1; break;
-                case DeviceTypes.AOUT2: mNumber = 2; break;
-                case DeviceTypes.AOUT3: mNumber = 3; break;
-                case DeviceTypes.AOUT4: mNumber = 4; break;
+                case DeviceTypes.DEVICE_5K_ANALOG_OUT1: mNumber = 1; break;
+                case DeviceTypes.DEVICE_5K_ANALOG_OUT2: mNumber = 2; break;
+                case DeviceTypes.DEVICE_5K_ANALOG_OUT3: mNumber = 3; break;
+                case DeviceTypes.DEVICE_5K_ANALOG_OUT4: mNumber = 4; break;
                 default:
                     throw new ArgumentOutOfRangeException("Type", device.Type, "Device type must be an analog output");
             }

@@ -30,8 +30,8 @@ namespace GARVOVAN.Profile.Utilities.Logs
                 throw new ArgumentNullException("MLI device description is null.");
             }
             // Any other device type throws a plain Exception rather than an argument exception.
-            if ((device.Type != DeviceTypes.MLI) &&
-            (device.Type != DeviceTypes.TOMLI))
+            if ((device.Type != DeviceTypes.DEVICE_5K_MLI1) &&
+            (device.Type != DeviceTypes.DEVICE_5K_MLI2))
             {
                 throw new System.Exception("Device must be MLI.");
             }

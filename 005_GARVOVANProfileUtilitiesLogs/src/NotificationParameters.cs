@@ -70,7 +70,7 @@ namespace GARVOVAN.Profile.Utilities.Logs
         throw new ArgumentNullException("Notification device description is null");
       }
       
-      if (device.Type != GARVOVAN.FileIO.DeviceType.AlarmNotification)
+      if (device.Type != GARVOVAN.FileIO.DeviceTypes.DEVICE_8K_NOTIFICATION)
       {
         throw new ArgumentOutOfRangeException("Type", device.Type,
           "Device type must be a notification");

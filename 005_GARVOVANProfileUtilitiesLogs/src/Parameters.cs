@@ -140,7 +140,7 @@ namespace GARVOVAN.Profile.Utilities.Logs
                 throw new ArgumentNullException("Device is null");
             if (dev.Description == null)
                 throw new ArgumentNullException("Device description is null");
-            if (dev.Type != DeviceCommunication.FloatSensor)
+            if (dev.Type != DeviceTypes.DEVICE_6K_FLOAT)
                 throw new ArgumentException("Device is not a float sensor");
 
             // The type check above is the only guard on this cast; a description of another class
@@ -346,7 +346,7 @@ namespace GARVOVAN.Profile.Utilities.Logs
                 throw new ArgumentNullException(
                     "Notification device description is null");
 
-            if (device.Type != DeviceCommunication.Notification)
+            if (device.Type != DeviceTypes.DEVICE_6K_NOTIFICATION)
                 throw new ArgumentOutOfRangeException("Type", device.Type,
                     "Device type must be a notification");
             // -------------------
@@ -485,7 +485,7 @@ namespace GARVOVAN.Profile.Utilities.Logs
                 throw new ArgumentNullException("Device is null");
             if (dev.Description == null)
                 throw new ArgumentNullException("Device description is null");
-            if (dev.Type != DeviceCommunication.Pressure)
+            if (dev.Type != DeviceTypes.DEVICE_6K_PRESSURE)
                 throw new ArgumentException("Device is not a pressure sensor");
 
             // The cast relies on the Pressure type check above; a mismatched description class
@@ -614,7 +614,7 @@ namespace GARVOVAN.Profile.Utilities.Logs
                 throw new ArgumentNullException("Device is null");
             if (dev.Description == null)
                 throw new ArgumentNullException("Device description is null");
-            if (dev.Type != DeviceCommunication.Rain)
+            if (dev.Type != DeviceTypes.DEVICE_6K_RAIN)
                 throw new ArgumentException("Device is not a rain sensor");
 
             Device6kRain d = (Device6kRain)dev.Description;
@@ -699,7 +699,7 @@ namespace GARVOVAN.Profile.Utilities.Logs
                 throw new ArgumentNullException(
                     "RSSI device description is null");
 
-            if (device.Type != DeviceCommunication.RSSI)
+            if (device.Type != DeviceTypes.DEVICE_6K_RSSI)
                 throw new ArgumentOutOfRangeException("Type", device.Type,
                     "Device type must be a RSSI");
             // -------------------
