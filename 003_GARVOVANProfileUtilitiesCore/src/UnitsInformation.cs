@@ -235,9 +235,9 @@ namespace GARVOVAN.Profile.Utilities.Core
             this.mTitles[(int)Units.V] = "V";
             this.mFactors[(int)Units.V] = 1.0f;
 
-            // %
-            this.mTitles[(int)Units.Percent] = "";
-            this.mFactors[(int)Units.Percent] = 1;
+            // None
+            this.mTitles[(int)Units.None] = "";
+            this.mFactors[(int)Units.None] = 1;
 
             // Gpd
             this.mTitles[(int)Units.Gpd] = "gpd";

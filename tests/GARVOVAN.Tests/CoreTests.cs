@@ -49,6 +49,7 @@ namespace GARVOVAN.Tests
 			Assert.Equal(212f, units.RemoveFactor(100f, Units.Temperature), 3);
 			units.Factors[(int)Units.Time] = 60f;
 			Assert.Equal(2f, units.ApplyFactor(120f, Units.Time));
+			Assert.Equal(5f, units.ApplyFactor(5f, Units.None));
 			Assert.Throws<ArgumentOutOfRangeException>(() => units.ApplyFactor(1f, (Units)44));
 		}
 
