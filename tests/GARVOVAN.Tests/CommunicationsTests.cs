@@ -27,8 +27,12 @@ namespace GARVOVAN.Tests
 			free.Start();
 			Port = ((IPEndPoint)free.LocalEndpoint).Port;
 			free.Stop();
-			string exe = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory,
-				"../../../../../stubs/Monitor/bin/Debug/net48/Monitor.exe"));
+			string stub = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../../stubs/Monitor"));
+			string exe = Path.Combine(stub, "bin/Debug/net48/Monitor.exe");
+			if (!File.Exists(exe))
+			{
+				Process.Start(new ProcessStartInfo("dotnet", "build \"" + stub + "\" -v q") { UseShellExecute = false }).WaitForExit();
+			}
 			monitor = Process.Start(new ProcessStartInfo("mono", string.Format("\"{0}\" --serial {1} --port {2}", exe, SerialNumber, Port))
 			{
 				UseShellExecute = false,
