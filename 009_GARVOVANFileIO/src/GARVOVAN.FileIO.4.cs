@@ -104,6 +104,8 @@ public interface IDevice5kMLI
     short get_BasicTriggerEntity([In] short Index);
     [DispId(48)]
     void set_BasicTriggerEntity([In] short Index, [In] short pVal);
+    [DispId(49)]
+    int DialOutInterval { get; set; }
 }
 
 /// <summary>

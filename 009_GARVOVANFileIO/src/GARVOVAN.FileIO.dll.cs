@@ -200,6 +200,8 @@ public class Device5kMLIClass : IDevice5kMLI, Device5kMLI, _IDevice5kMLIEvents_E
 	public virtual extern short get_BasicTriggerEntity([In] short Index);
 	[DispId(48)]
 	public virtual extern void set_BasicTriggerEntity([In] short Index, [In] short pVal);
+	[DispId(49)]
+	public virtual extern int DialOutInterval { get; set; }
 }
 
 	/// <summary>

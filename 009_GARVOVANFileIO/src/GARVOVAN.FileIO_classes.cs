@@ -329,7 +329,17 @@ namespace GARVOVAN.FileIO {
         profile_5k_rainwater,
         profile_5k_rainwater_2,
         profile_6k_depth,
-        profile_6k_rainwater
+        profile_6k_rainwater,
+        AIN1,
+        AIN2,
+        AIN3,
+        AIN4,
+        AOUT1,
+        AOUT2,
+        AOUT3,
+        AOUT4,
+        MLI,
+        TOMLI
     }
 
     /// <summary>

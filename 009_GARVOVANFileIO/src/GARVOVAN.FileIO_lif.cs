@@ -23,6 +23,16 @@ namespace GARVOVAN.FileIO {
         FLUME = Flume
     }
 
+    /// <summary>
+    /// The 6000 series kinds under the names the older log parameters read, by the description each
+    /// one casts to.
+    /// </summary>
+    public static class DeviceCommunication
+    {
+        public const DeviceTypes FloatSensor = DeviceTypes.DEVICE_6K_FLOAT, Notification = DeviceTypes.DEVICE_6K_NOTIFICATION,
+            Rain = DeviceTypes.DEVICE_6K_RAIN, Pressure = DeviceTypes.DEVICE_6K_PRESSURE, RSSI = DeviceTypes.DEVICE_6K_RSSI;
+    }
+
     [ComImport, TypeLibType((short) 4160), Guid("0BA97346-E3EE-4887-9EB3-AE8E1CD971B3")]
     public interface IDevice {
         [DispId(1)]
@@ -390,6 +400,8 @@ namespace GARVOVAN.FileIO {
         float PhysicalOffset { get; set; }
         [DispId(9)]
         float TemperatureOffset { get; set; }
+        [DispId(10)]
+        string SerialNumber { get; set; }
     }
     [ComImport, Guid("42B6C8B7-03F3-471C-8E34-6D46E6FAE630")]
     public interface Device5kPressure : IDevice5kPressure, _IDevice5kPressureEvents_Event { }
@@ -438,6 +450,8 @@ namespace GARVOVAN.FileIO {
         short RecipientType2 { get; set; }
         [DispId(12)]
         short RecipientType3 { get; set; }
+        [DispId(13)]
+        int AlarmInterval { get; set; }
     }
     [ComImport, Guid("11F0BD5F-3F87-4EBC-B63E-3703362DA3C6")]
     public interface Device6kNotification : IDevice6kNotification, _IDevice6kNotificationEvents_Event { }
@@ -484,9 +498,16 @@ namespace GARVOVAN.FileIO {
         bool StoreDMLI { get; set; }
         [DispId(20)]
         float TemperatureOffset { get; set; }
+        [DispId(21)]
+        string SerialNumber { get; set; }
     }
     [ComImport, Guid("35AE509F-06C3-4E1B-848C-793E95E33DB2")]
     public interface Device6kPressure : IDevice6kPressure { }
+
+    [ComImport, TypeLibType((short) 4160), Guid("81C1AAEE-E8B3-4152-BC46-171C61B83A42")]
+    public interface IDevice6kRSSI { }
+    [ComImport, Guid("81C1AAEE-E8B3-4152-BC46-171C61B83A42")]
+    public interface Device6kRSSI : IDevice6kRSSI { }
 
     [ComImport, TypeLibType((short) 4160), Guid("36F71BC1-6658-465F-ADD5-AE46D4ADA92F")]
     public interface IDevice6kRain {
@@ -770,6 +791,8 @@ namespace GARVOVAN.FileIO {
         int Interval { get; set; }
         [DispId(6)]
         short Mode { get; set; }
+        [DispId(7)]
+        short FtpMode { get; set; }
     }
     [ComImport, Guid("1BF3BD42-BC65-495A-9829-18DCB317704C")]
     public interface Device8kPush : IDevice8kPush, _IDevice8kPushEvents_Event { }
