@@ -280,6 +280,7 @@ namespace GARVOVAN.Stubs.Monitor
 		private TimeSpan clockOffset = TimeSpan.Zero;
 		private readonly DateTime logStart;
 		private int optionSwitch = 0;
+		private byte[] radioTimer = new byte[96];
 		private string version = "2.00 ";
 		private int wakeups = 0, resets = 0;
 		private readonly Dictionary<string, float> symbols = new Dictionary<string, float>();
@@ -303,6 +304,7 @@ namespace GARVOVAN.Stubs.Monitor
 			symbols["ANV0"] = 1.25f;
 			symbols["ANV1"] = 3.5f;
 			arrays["XC"] = new float[] { 4.1f, 0, 0, 4.0f, 12.2f, 0, 0, 12.0f, 1, 0 };
+			for (int day = 0; day < 7; day++) radioTimer[12 + day * 12 + 11] = 23;
 			stringArrays["FOTA$"] = new string[] { "", "", "", "" };
 			stringArrays["MODEM$"] = new string[10];
 			for (int i = 0; i < 10; i++) stringArrays["MODEM$"][i] = "";
@@ -353,6 +355,12 @@ namespace GARVOVAN.Stubs.Monitor
 					return One(Pack(Serial, optionSwitch));
 				case 0x34: // TritonUpdateSystemInfo
 					optionSwitch = Long(p, 4);
+					return Ack();
+				case 0x37: // TritonRequestRadioTimerParameters: mode, on and off minutes, seven days of mode, start and end hour
+					return One(radioTimer);
+				case 0x36: // TritonUpdateRadioTimerParameters
+					if (p.Length != 96) throw new Refused(2);
+					radioTimer = p;
 					return Ack();
 				case 0xAD: // SetHighSpeedSerial
 					optionSwitch |= 32;
@@ -528,6 +536,8 @@ namespace GARVOVAN.Stubs.Monitor
 			byte sensor = p.Length > 1 ? p[1] : (byte)0;
 			switch (p[0])
 			{
+				case 1: // Ultrasonic: four ranges, four qualities, two temperatures, overranges, version
+					return Pack(30 - depth, 30 - depth, 30 - depth, 30 - depth, 95f, 95f, 95f, 95f, Temperature(), Temperature(), 0f, 1f);
 				case 2: // Velocity: velocity, versions, signal strength, variance, ..., 13 values
 					return Concat(new byte[] { sensor }, Pack(velocity, 1.0f, 1.0f, 80f, 0.02f, 1f, 95f, 1f, 120f, 100f, 10f, 5f, 50f));
 				case 3: // Pressure: depth, temperature, version
@@ -559,8 +569,10 @@ namespace GARVOVAN.Stubs.Monitor
 				case 26: // ultrasonic pairs: four ranges, qualities, the temperature, four signals and gains
 					return Concat(new byte[] { sensor }, Pack(30 - depth, 30 - depth, 30 - depth, 30 - depth, 95f, 95f, 95f, 95f,
 						Temperature(), 80f, 80f, 80f, 80f, 1f, 1f, 1f, 1f));
-				case 27: case 29: // long range depth: range, quality, temperature, signal, gain, five masks, capacitance and its quality, submerged
+				case 27: // long range depth: range, quality, temperature, signal, gain, five masks, capacitance and its quality, submerged
 					return Concat(new byte[] { sensor }, Pack(30 - depth, 95f, Temperature(), 80f, 1f, 0f, 0f, 0f, 0f, 0f, 1f, 95f, 0f));
+				case 29: // Echo long range depth: depth, quality, temperature, signal, gain, range, four masks, pressure volts and depth, overflow
+					return Concat(new byte[] { sensor }, Pack(depth, 95f, Temperature(), 80f, 1f, 30 - depth, 0f, 0f, 0f, 0f, 1f, depth, 0f));
 				case 28: // long range capacitance: capacitance, quality
 					return Concat(new byte[] { sensor }, Pack(1f, 95f));
 				case 30: // accelerometer: x, y, z, their references, tilt, tilt and tamper flags

@@ -1252,9 +1252,17 @@ namespace GARVOVAN.Profile.Utilities.Communications.Protocol
 			return new RadioTimerParameters(reply, 0, reply.Length);
 		}
 
+		/// <summary>
+		/// Sends the 24 values of GetAsByteArray big-endian, as TritonGetRadioTimerParameters reads them.
+		/// </summary>
 		public void TritonSetRadioTimerParameters(RadioTimerParameters radioParams)
 		{
-			Transact(YappMessageId.TritonUpdateRadioTimerParameters, radioParams.GetAsByteArray());
+			byte[] data = radioParams.GetAsByteArray();
+			for (int i = 0; i + 4 <= data.Length; i += 4)
+			{
+				Array.Reverse(data, i, 4);
+			}
+			Transact(YappMessageId.TritonUpdateRadioTimerParameters, data);
 		}
 
 		public TritonSystemInformation TritonGetSystemInformation()
