@@ -3193,7 +3193,7 @@ namespace GARVOVAN.Profile.Utilities.Controls
 
 			ComboBoxHelper.LoadComboBoxPairs(comboBoxLowFlowThresholdType, mResourceManager.GetString("strMLIFlowLossTypes"));
 			ComboBoxHelper.LoadComboBoxPairs(comboBoxWetRecovery, mResourceManager.GetString("strMLIWetRecovery"));
-			ComboBoxHelper.LoadComboBoxPairs(comboBoxDualDataRate, mResourceManager.GetString("strMLI5KDDRLimited"));
+			ComboBoxHelper.LoadComboBoxPairs(comboBoxDualDataRate, mResourceManager.GetString("strMLI5kDDRLimited"));
 			comboBoxDualDataRate.SelectedValueChanged += new EventHandler(comboBoxDualDataRate_SelectedValueChanged);
 		}
 

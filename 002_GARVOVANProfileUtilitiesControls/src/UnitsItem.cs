@@ -120,9 +120,14 @@ namespace GARVOVAN.Profile.Utilities.Controls
 		#endregion
 
 		#region Methods
+		/// <summary>
+		/// A units table without an entry for UnitsType (the designers' tables hold 42) leaves
+		/// the value as stored.
+		/// </summary>
 		private bool Converts(float value)
 		{
-			return mConvertUnits && mUnitsInformation != null && (mConvertZero || value != 0f);
+			return mConvertUnits && mUnitsInformation != null && mUnitsInformation.Factors != null
+				&& (int)mUnitsType < mUnitsInformation.Factors.Length && (mConvertZero || value != 0f);
 		}
 
 		private void ShowValue()
