@@ -39,6 +39,15 @@ namespace GARVOVAN.Tests
 				RedirectStandardOutput = true
 			});
 			monitor.StandardOutput.ReadLine();
+			// A first exchange with a long timeout, so that a loaded machine's start-up delay does not
+			// count against the 2 s the program waits for each reply.
+			using (TcpClient client = new TcpClient("127.0.0.1", Port))
+			{
+				client.ReceiveTimeout = 30000;
+				byte[] frame = YappMessenger.BuildFrame(0, YappMessageId.WhoAreYou, null, 0, 0);
+				client.GetStream().Write(frame, 0, frame.Length);
+				client.GetStream().Read(new byte[16], 0, 16);
+			}
 		}
 
 		public Connection Connect(int serialNumber)
