@@ -278,7 +278,7 @@ namespace GARVOVAN.Stubs.Monitor
 
 		public readonly int Serial, Series;
 		private TimeSpan clockOffset = TimeSpan.Zero;
-		private readonly DateTime logStart;
+		private DateTime logStart;
 		private int optionSwitch = 0;
 		private byte[] radioTimer = new byte[96];
 		private string version = "2.00 ";
@@ -420,9 +420,10 @@ namespace GARVOVAN.Stubs.Monitor
 					string name = Name(p, ref o);
 					if (!symbols.ContainsKey(name)) throw new Refused(1);
 					return One(Pack(symbols[name]));
-				case 0x0A: // UpdateVariable
+				case 0x0A: // UpdateVariable; CLRDATA clears the data log
 					name = Name(p, ref o);
 					symbols[name] = Float(p, o);
+					if (name == "CLRDATA") logStart = Now;
 					return Ack();
 				case 0x11: // RequestArrayElement
 					float[] values = Array(Name(p, ref o));
