@@ -1506,7 +1506,7 @@ namespace GARVOVAN.Profile.Utilities.Qstart
                 // The calibration file sits in the same folder as the site's LIF file.
                 // FileMode.Append creates it if it is missing and adds each new record after the
                 // existing ones.
-                fs = new FileStream(string.Format(@"{0}\profile_calib.pal", Path.GetDirectoryName(location.LifFile)), FileMode.Append, FileAccess.Write);
+                fs = new FileStream(string.Format(@"{0}\profile_calib.pal", Path.GetDirectoryName(location.ConfigFile)), FileMode.Append, FileAccess.Write);
                 BinaryWriter writer = new BinaryWriter(fs);
                 // The write order below is the binary record layout. Reordering, adding or
                 // removing a Write changes the layout that readers of profile_calib.pal expect.
@@ -1552,7 +1552,7 @@ namespace GARVOVAN.Profile.Utilities.Qstart
 
         private void WriteCSV(DateTime timestamp, string sensor, float ultra, float pressure, float velocity)
         {
-            string file = string.Format(@"{0}\confirm.csv", Path.GetDirectoryName(location.LifFile));
+            string file = string.Format(@"{0}\confirm.csv", Path.GetDirectoryName(location.ConfigFile));
             bool writeHeader = false;
             // The header is decided before the writer opens the file, because opening with
             // append=true creates the file and would make File.Exists true.

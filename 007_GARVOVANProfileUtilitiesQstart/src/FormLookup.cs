@@ -23,7 +23,7 @@ namespace GARVOVAN.Profile.Utilities.Qstart
 		private string quantityTitle = "MGD";
 
         /// <summary>
-        /// The location is required because its LifFile folder holds the lookup CSV. A null units
+        /// The location is required because its ConfigFile folder holds the lookup CSV. A null units
         /// object falls back to a default UnitsInformation.
         /// </summary>
         public FormLookup(Location loc, short monPt, char csvDelimiter, string csvDecimal, UnitsInformation units)
@@ -71,6 +71,27 @@ namespace GARVOVAN.Profile.Utilities.Qstart
 				return this.GetEntries();
 			}
 		}
+
+        /// <summary>
+        /// Gets the lookup table entries as the location's configuration keeps them.
+        /// </summary>
+		public System.Collections.Generic.List<GARVOVAN.Profile.Utilities.XmlConfiguration.DepthQuantity> Table
+		{
+			get
+			{
+				ArrayList entries = this.GetEntries();
+				if (entries == null)
+				{
+					return null;
+				}
+				var table = new System.Collections.Generic.List<GARVOVAN.Profile.Utilities.XmlConfiguration.DepthQuantity>();
+				foreach (LookupTableEntry entry in entries)
+				{
+					table.Add(new GARVOVAN.Profile.Utilities.XmlConfiguration.DepthQuantity { D = entry.Depth, Q = entry.Quantity });
+				}
+				return table;
+			}
+		}
 		/// <summary>
 		/// The table is filled when the LookupTable control loads, so the constructor's separators
 		/// and units are already in place.
@@ -95,7 +116,7 @@ namespace GARVOVAN.Profile.Utilities.Qstart
                 ArrayList entries = new ArrayList();
                 // The lookup file sits beside the site file and is named per monitoring point, for
                 // example mp2-lookup.csv.
-                string lookupFile = Path.GetDirectoryName(location.LifFile);
+                string lookupFile = Path.GetDirectoryName(location.ConfigFile);
                 lookupFile += string.Format("\\mp{0}-lookup.csv", monitoringPoint);
                 if (!File.Exists(lookupFile))
                 {
@@ -181,7 +202,7 @@ namespace GARVOVAN.Profile.Utilities.Qstart
 			try
 			{
                 string currentDelimiter = System.Globalization.CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator;
-                string lookupFile = Path.GetDirectoryName(location.LifFile);
+                string lookupFile = Path.GetDirectoryName(location.ConfigFile);
                 lookupFile += string.Format("\\mp{0}-lookup.csv", monitoringPoint);
 				writer = new StreamWriter(lookupFile, false);
 				string line = string.Format("{0},{1}", this.depthTitle, this.quantityTitle);

@@ -271,9 +271,9 @@ namespace GARVOVAN.Profile.Utilities.Qstart
               {
                 EchoClockParameters echo = (EchoClockParameters)device;
 
-                TimeSpan timeUtcOffsetHost;
-                TimeSpan timeUtcOffsetMonitor;
-                XmlConfigurationHelper.GetUtcOffsetDelta(echo, out timeUtcOffsetHost, out timeUtcOffsetMonitor);
+                TimeSpan timeUtcOffsetHost = TimeSpan.Zero;
+                TimeSpan timeUtcOffsetMonitor = TimeSpan.Zero;
+                XmlConfigurationHelper.GetUtcOffsetDelta(echo, ref timeUtcOffsetHost, ref timeUtcOffsetMonitor);
 
                 TimeZoneInfo logTimeZone = TimeZoneInfo.Local; // sensor time zone
                 // The host time is converted to UTC, then shifted by the combined host and monitor

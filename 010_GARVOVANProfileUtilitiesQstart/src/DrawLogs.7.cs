@@ -46,7 +46,7 @@ namespace GARVOVAN.Profile.Utilities.Qstart
 			// Any ComboDevice value other than PROFILER_VELOCITY_AV_2 is printed as device 1,
 			// including values that belong to no AV device.
 			string str = "Device: AV|Gated Velocity 1";
-            if (par.ComboDevice == (int)UtilitiesCore.MonitorDevice.PROFILER_VELOCITY_AV_2) { str = "Device: AV|Gated Velocity 2"; }
+            if (par.ComboDevice == (int)DeviceType.PROFILER_VELOCITY_AV_2) { str = "Device: AV|Gated Velocity 2"; }
 			ev.Graphics.DrawString(str, fontRegular, black, centerTextOffsetX_1, yOffset, formatNear);
 			str = string.Format("Temperature Sensor: {0}", par.TemperatureSensor);
 			ev.Graphics.DrawString(str, fontRegular, black, centerTextOffsetX_2, yOffset, formatNear);
@@ -113,7 +113,7 @@ namespace GARVOVAN.Profile.Utilities.Qstart
 			string str = "Device: Peak Velocity 1";
 			// Both PEAK_2 and SURFACE_2 map to the "Peak Velocity 3" label. Every other
 			// ComboDevice value prints "Peak Velocity 1".
-			if (par.ComboDevice == (int)UtilitiesCore.MonitorDevice.PROFILER_VELOCITY_PEAK_2 || par.ComboDevice == (int)UtilitiesCore.MonitorDevice.PROFILER_VELOCITY_SURFACE_2) str = "Device: Peak Velocity 3";
+			if (par.ComboDevice == (int)DeviceType.PROFILER_VELOCITY_PEAK_2 || par.ComboDevice == (int)DeviceType.PROFILER_VELOCITY_SURFACE_2) str = "Device: Peak Velocity 3";
 			ev.Graphics.DrawString(str, fontRegular, black, centerTextOffsetX_1, yOffset, formatNear);
 			str = string.Format("Temperature Sensor: {0}", par.TemperatureSensor);
 			ev.Graphics.DrawString(str, fontRegular, black, centerTextOffsetX_2, yOffset, formatNear);
@@ -124,7 +124,7 @@ namespace GARVOVAN.Profile.Utilities.Qstart
 
 			// Frequency is looked up in strVelocityFrequency. The downward overload looks it up in
 			// strDownwardVelocityFrequency instead, so the two use different pair lists.
-			str = ComboBoxHelper.GetComboBoxPairsString(mUserControlsResourceManager.GetString("strVelocityFrequency"), par.Frequency);
+			str = ComboBoxHelper.GetComboBoxPairsString(mUserControlsResourceManager.GetString("strVelocityFrequency"), (int)par.Frequency);
 			ev.Graphics.DrawString(string.Format("Frequency: {0}", str), fontRegular, black, centerTextOffsetX_2, yOffset, formatNear);
 			yOffset += textOffset;
 
@@ -193,7 +193,7 @@ namespace GARVOVAN.Profile.Utilities.Qstart
 			ev.Graphics.DrawString(string.Format("Channel: {0}", par.Channel), fontRegular, black, centerTextOffsetX_3, yOffset, formatNear);
 			yOffset += textOffset;
 
-			str = ComboBoxHelper.GetComboBoxPairsString(mUserControlsResourceManager.GetString("strDownwardVelocityFrequency"), par.Frequency);
+			str = ComboBoxHelper.GetComboBoxPairsString(mUserControlsResourceManager.GetString("strDownwardVelocityFrequency"), (int)par.Frequency);
 			ev.Graphics.DrawString(string.Format("Frequency: {0}", str), fontRegular, black, centerTextOffsetX_1, yOffset, formatNear);
 
 			if (par.Maximum == 0)

@@ -189,7 +189,7 @@ namespace GARVOVAN.Profile.Utilities.Qstart
                         weirInstallation.Capacity = monCfgPt.Capacity;
                         weirInstallation.Height = monCfgPt.WeirHeight;
 
-                        weirInstallation.WeirType = monCfgPt.InstallationSpecificType;
+                        weirInstallation.WeirType = (WeirType)monCfgPt.InstallationSpecificType;
 
                         // The table is computed from the weir object, so every weir field has to
                         // be set before this call.
@@ -207,7 +207,7 @@ namespace GARVOVAN.Profile.Utilities.Qstart
 
                         flume.Capacity = monCfgPt.Capacity;
 
-                        flume.FlumeType = monCfgPt.InstallationSpecificType;
+                        flume.FlumeType = (FlumeType)monCfgPt.InstallationSpecificType;
 
                         // The flume table also reads the fields set above, so it has to come last.
                         flume.Table = Calculations.GetFlumeTable(flume);

@@ -8,10 +8,8 @@ using System.Resources;
 using GARVOVAN.Profile.Utilities.Core;
 using GARVOVAN.Profile.Utilities.Communications;
 using GARVOVAN.Profile.Utilities.Communications.Protocol;
-using GARVOVAN.Profile.Utilities.Communications.SensorCommand;
 using GARVOVAN.Profile.Utilities.Logs;
 using GARVOVAN.Profile.Utilities.XmlConfiguration;
-using GARVOVAN.Profile.Utilities.Communications.WhatsUpWireless;
 
 namespace GARVOVAN.Profile.Utilities.Qstart
 {

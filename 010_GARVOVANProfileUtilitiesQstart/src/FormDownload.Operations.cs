@@ -7,6 +7,7 @@ using System.Collections;
 using System.IO;
 using System.Threading;
 using System.Windows.Forms;
+using Monitor = GARVOVAN.Profile.Utilities.XmlConfiguration.Monitor;
 
 namespace GARVOVAN.Profile.Utilities.Qstart
 {

@@ -2405,7 +2405,7 @@ namespace GARVOVAN.Profile.Utilities.Qstart
             {
                 CreatePipeTable pipe = new CreatePipeTable();
                 int depthUnits = 256;
-                double[] depthData = pipe.CalculatePipe(InstallationSpecificType, PipeHeight, PipeWidth, (short)depthUnits);
+                double[] depthData = pipe.CalculatePipe((PipeType)InstallationSpecificType, PipeHeight, PipeWidth, (short)depthUnits);
 
                 int depth = 0;
                 // Depth step per table row. For example, height 36 over 256 units gives 0.140625.
@@ -2436,7 +2436,7 @@ namespace GARVOVAN.Profile.Utilities.Qstart
                 // The array length sets the number of depth units, and it is cast to short. Both
                 // arrays must hold at least that many entries.
                 int depthUnits = depths.Length;
-                double[] depthData = pipe.CalculatePipe(InstallationSpecificType, PipeHeight, PipeWidth, (short)depthUnits);
+                double[] depthData = pipe.CalculatePipe((PipeType)InstallationSpecificType, PipeHeight, PipeWidth, (short)depthUnits);
 
                 int depth = 0;
                 // The same step as in GetPipeTable. Row n has depth n times this step.

@@ -286,11 +286,11 @@ namespace GARVOVAN.Profile.Utilities.Qstart
             if (cal.FieldMeasurementInitial.AirDOF != 0)
             {
                 string type = "Face of Bat";
-                // AirDOFType is compared against the BatType values cast to int. Any value other
-                // than Pipe or Manhole prints as Face of Bat.
-                if (cal.FieldMeasurementInitial.AirDOFType == (int)BatType.Pipe)
+                // AirDOFType is compared against the DepthMeasurementType values cast to int. Any value other
+                // than crown (pipe) or manhole prints as Face of Bat.
+                if (cal.FieldMeasurementInitial.AirDOFType == (int)DepthMeasurementType.AirDOFCrown)
                     type = "Crown of Pipe";
-                else if (cal.FieldMeasurementInitial.AirDOFType == (int)BatType.Manhole)
+                else if (cal.FieldMeasurementInitial.AirDOFType == (int)DepthMeasurementType.AirDOFManhole)
                     type = "Manhole";
                 ev.Graphics.DrawString(string.Format("Type: {0}", type), fontRegular, black, centerTextOffsetX_2, texty, formatNear);
                 monitorName = GetValueString(Units.Depth, "Range", cal.FieldMeasurementInitial.AirDOF);

@@ -99,7 +99,8 @@ namespace GARVOVAN.Profile.Utilities.Qstart
 
         Ultrasonic2 = 4,
         Velocity2 = 5,
-        Pressure2 = 6
+        Pressure2 = 6,
+        Profiler = 7
     }
 
     public enum CorrectID:int
