@@ -280,6 +280,7 @@ namespace GARVOVAN.Stubs.Monitor
 		private TimeSpan clockOffset = TimeSpan.Zero;
 		private readonly DateTime logStart;
 		private int optionSwitch = 0;
+		private byte[] radioTimer = new byte[96];
 		private string version = "2.00 ";
 		private int wakeups = 0, resets = 0;
 		private readonly Dictionary<string, float> symbols = new Dictionary<string, float>();
@@ -303,6 +304,25 @@ namespace GARVOVAN.Stubs.Monitor
 			symbols["ANV0"] = 1.25f;
 			symbols["ANV1"] = 3.5f;
 			arrays["XC"] = new float[] { 4.1f, 0, 0, 4.0f, 12.2f, 0, 0, 12.0f, 1, 0 };
+			for (int day = 0; day < 7; day++) radioTimer[12 + day * 12 + 11] = 23;
+			stringArrays["FOTA$"] = new string[] { "", "", "", "" };
+			stringArrays["MODEM$"] = new string[10];
+			for (int i = 0; i < 10; i++) stringArrays["MODEM$"][i] = "";
+		}
+
+		/// <summary>
+		/// A string array; X800$ reports the firmware, settings and modem of the monitor.
+		/// </summary>
+		private string[] StringArray(string name)
+		{
+			if (name == "X800$")
+			{
+				return new string[] { string.Format("{0} {1}_V{2}", Serial, Series == 9000 ? "Echo" : "Triton", version.Trim()),
+					"Sample " + SampleMinutes + " min", "Clock " + Now.ToString("s"), "Battery " + Battery().ToString("0.00"),
+					"Option " + optionSwitch, "Modem: Model STANDIN Revision 1.0", "IMEI: 000000000000000 ICCID: 0000000000000000000" };
+			}
+			if (!stringArrays.ContainsKey(name)) throw new Refused(1);
+			return stringArrays[name];
 		}
 
 		public int DeviceId
@@ -335,6 +355,12 @@ namespace GARVOVAN.Stubs.Monitor
 					return One(Pack(Serial, optionSwitch));
 				case 0x34: // TritonUpdateSystemInfo
 					optionSwitch = Long(p, 4);
+					return Ack();
+				case 0x37: // TritonRequestRadioTimerParameters: mode, on and off minutes, seven days of mode, start and end hour
+					return One(radioTimer);
+				case 0x36: // TritonUpdateRadioTimerParameters
+					if (p.Length != 96) throw new Refused(2);
+					radioTimer = p;
 					return Ack();
 				case 0xAD: // SetHighSpeedSerial
 					optionSwitch |= 32;
@@ -410,10 +436,10 @@ namespace GARVOVAN.Stubs.Monitor
 					values[index] = Float(p, o + 2);
 					return Ack();
 				case 0x12: // RequestStringArrayElement
-					name = Name(p, ref o);
+					string[] strings = StringArray(Name(p, ref o));
 					index = (p[o] << 8) | p[o + 1];
-					if (!stringArrays.ContainsKey(name) || index >= stringArrays[name].Length) throw new Refused(1);
-					return One(PackName(stringArrays[name][index]));
+					if (index >= strings.Length) throw new Refused(1);
+					return One(PackName(strings[index]));
 				case 0x10: // UpdateStringArrayElement
 					name = Name(p, ref o);
 					index = (p[o] << 8) | p[o + 1];
@@ -510,6 +536,8 @@ namespace GARVOVAN.Stubs.Monitor
 			byte sensor = p.Length > 1 ? p[1] : (byte)0;
 			switch (p[0])
 			{
+				case 1: // Ultrasonic: four ranges, four qualities, two temperatures, overranges, version
+					return Pack(30 - depth, 30 - depth, 30 - depth, 30 - depth, 95f, 95f, 95f, 95f, Temperature(), Temperature(), 0f, 1f);
 				case 2: // Velocity: velocity, versions, signal strength, variance, ..., 13 values
 					return Concat(new byte[] { sensor }, Pack(velocity, 1.0f, 1.0f, 80f, 0.02f, 1f, 95f, 1f, 120f, 100f, 10f, 5f, 50f));
 				case 3: // Pressure: depth, temperature, version
@@ -541,8 +569,10 @@ namespace GARVOVAN.Stubs.Monitor
 				case 26: // ultrasonic pairs: four ranges, qualities, the temperature, four signals and gains
 					return Concat(new byte[] { sensor }, Pack(30 - depth, 30 - depth, 30 - depth, 30 - depth, 95f, 95f, 95f, 95f,
 						Temperature(), 80f, 80f, 80f, 80f, 1f, 1f, 1f, 1f));
-				case 27: case 29: // long range depth: range, quality, temperature, signal, gain, five masks, capacitance and its quality, submerged
+				case 27: // long range depth: range, quality, temperature, signal, gain, five masks, capacitance and its quality, submerged
 					return Concat(new byte[] { sensor }, Pack(30 - depth, 95f, Temperature(), 80f, 1f, 0f, 0f, 0f, 0f, 0f, 1f, 95f, 0f));
+				case 29: // Echo long range depth: depth, quality, temperature, signal, gain, range, four masks, pressure volts and depth, overflow
+					return Concat(new byte[] { sensor }, Pack(depth, 95f, Temperature(), 80f, 1f, 30 - depth, 0f, 0f, 0f, 0f, 1f, depth, 0f));
 				case 28: // long range capacitance: capacitance, quality
 					return Concat(new byte[] { sensor }, Pack(1f, 95f));
 				case 30: // accelerometer: x, y, z, their references, tilt, tilt and tamper flags
@@ -608,12 +638,12 @@ namespace GARVOVAN.Stubs.Monitor
 					foreach (float f in Array(name)) Write(ms, Pack(f));
 					break;
 				case 0x03: // string array values
-					if (!stringArrays.ContainsKey(name)) throw new Refused(1);
-					foreach (string s in stringArrays[name]) Write(ms, PackName(s));
+					foreach (string s in StringArray(name)) Write(ms, PackName(s));
 					break;
 				case 0xFC: // pending events: none
 					break;
 				case 0xFD:
+					Write(ms, PackName("X800$"));
 					foreach (string s in stringArrays.Keys) Write(ms, PackName(s));
 					break;
 				case 0xFE:

@@ -27,14 +27,27 @@ namespace GARVOVAN.Tests
 			free.Start();
 			Port = ((IPEndPoint)free.LocalEndpoint).Port;
 			free.Stop();
-			string exe = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory,
-				"../../../../../stubs/Monitor/bin/Debug/net48/Monitor.exe"));
+			string stub = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../../stubs/Monitor"));
+			string exe = Path.Combine(stub, "bin/Debug/net48/Monitor.exe");
+			if (!File.Exists(exe))
+			{
+				Process.Start(new ProcessStartInfo("dotnet", "build \"" + stub + "\" -v q") { UseShellExecute = false }).WaitForExit();
+			}
 			monitor = Process.Start(new ProcessStartInfo("mono", string.Format("\"{0}\" --serial {1} --port {2}", exe, SerialNumber, Port))
 			{
 				UseShellExecute = false,
 				RedirectStandardOutput = true
 			});
 			monitor.StandardOutput.ReadLine();
+			// A first exchange with a long timeout, so that a loaded machine's start-up delay does not
+			// count against the 2 s the program waits for each reply.
+			using (TcpClient client = new TcpClient("127.0.0.1", Port))
+			{
+				client.ReceiveTimeout = 30000;
+				byte[] frame = YappMessenger.BuildFrame(0, YappMessageId.WhoAreYou, null, 0, 0);
+				client.GetStream().Write(frame, 0, frame.Length);
+				client.GetStream().Read(new byte[16], 0, 16);
+			}
 		}
 
 		public Connection Connect(int serialNumber)
