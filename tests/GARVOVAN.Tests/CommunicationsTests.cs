@@ -21,7 +21,12 @@ namespace GARVOVAN.Tests
 		public readonly int Port;
 		private readonly Process monitor;
 
-		public MonitorFixture()
+		public MonitorFixture() : this(null)
+		{
+		}
+
+		/// <param name="device">Serial device the stand-in also serves, or null.</param>
+		internal MonitorFixture(string device)
 		{
 			TcpListener free = new TcpListener(IPAddress.Loopback, 0);
 			free.Start();
@@ -33,11 +38,7 @@ namespace GARVOVAN.Tests
 			{
 				Process.Start(new ProcessStartInfo("dotnet", "build \"" + stub + "\" -v q") { UseShellExecute = false }).WaitForExit();
 			}
-			monitor = Process.Start(new ProcessStartInfo("mono", string.Format("\"{0}\" --serial {1} --port {2}", exe, SerialNumber, Port))
-			{
-				UseShellExecute = false,
-				RedirectStandardOutput = true
-			});
+			monitor = Start("mono", string.Format("\"{0}\" --serial {1} --port {2}{3}", exe, SerialNumber, Port, device == null ? "" : " --device " + device));
 			monitor.StandardOutput.ReadLine();
 			// A first exchange with a long timeout, so that a loaded machine's start-up delay does not
 			// count against the 2 s the program waits for each reply.
@@ -48,6 +49,11 @@ namespace GARVOVAN.Tests
 				client.GetStream().Write(frame, 0, frame.Length);
 				client.GetStream().Read(new byte[16], 0, 16);
 			}
+		}
+
+		public static Process Start(string program, string arguments)
+		{
+			return Process.Start(new ProcessStartInfo(program, arguments) { UseShellExecute = false, RedirectStandardOutput = true });
 		}
 
 		public Connection Connect(int serialNumber)
@@ -106,6 +112,26 @@ namespace GARVOVAN.Tests
 			uint seconds = (uint)((last[stamp + 2] << 24) | (last[stamp + 3] << 16) | (last[stamp + 4] << 8) | last[stamp + 5]);
 			Assert.Equal(info.NewestEntryTime, new DateTime(1970, 1, 1).AddSeconds(seconds));
 			conn.HangUp();
+		}
+
+		[Fact]
+		public void ConnectsOverASerialLinkThroughAPseudoTerminalPair()
+		{
+			string dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+			Directory.CreateDirectory(dir);
+			using (Process socat = MonitorFixture.Start("socat", string.Format("pty,raw,echo=0,link={0}/mon pty,raw,echo=0,link={0}/pc", dir)))
+			{
+				for (int i = 0; i < 50 && !File.Exists(dir + "/pc"); i++) System.Threading.Thread.Sleep(100);
+				using (MonitorFixture serial = new MonitorFixture(dir + "/mon"))
+				{
+					Connection conn = new Connection();
+					Assert.Equal(ConnectResult.Success, conn.Connect(ConnectionType.Serial, 8000, 0, MonitorFixture.SerialNumber, null, dir + "/pc", true));
+					Assert.Equal("8000", conn.YappComm.GetInitializationInfo(false).ModelNumber);
+					conn.HangUp();
+				}
+				socat.Kill();
+			}
+			Directory.Delete(dir, true);
 		}
 
 		[Fact]
