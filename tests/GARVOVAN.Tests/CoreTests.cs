@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using GARVOVAN.Profile.Utilities.Core;
+using GARVOVAN.Profile.Utilities.XmlConfiguration;
 using Xunit;
 
 namespace GARVOVAN.Tests
@@ -62,6 +63,37 @@ namespace GARVOVAN.Tests
 			Assert.Equal(-1, ComboBoxHelper.GetComboBoxPairsValue("Low,0;High,1", "Medium"));
 			Assert.Throws<ApplicationException>(() => ComboBoxHelper.GetComboBoxPairsString("Low,x", 0));
 			Assert.Equal("Flow Loss", ComboBoxHelper.FormatEnumType("FlowLoss"));
+		}
+
+		static void Takes(Device device, params DeviceType[] types)
+		{
+			foreach (DeviceType type in types)
+			{
+				device.Type = type;
+			}
+		}
+
+		[Fact]
+		public void SeriesDeviceNamesAreTypesTheConfigurationDevicesTake()
+		{
+			// FormConfiguration.AddSeriesDevice sets these names on the devices it creates.
+			Takes(new TritonPeak(), DeviceType.TritonPeak, DeviceType.EchoPeak);
+			Takes(new TritonAvGated(), DeviceType.TritonAvGated, DeviceType.EchoAvGated);
+			Takes(new TritonSurface(), DeviceType.TritonSurface, DeviceType.EchoSurface);
+			Takes(new TritonSmartBat(), DeviceType.TritonSmartBat, DeviceType.EchoSmartBat);
+			Takes(new TritonPeakSlimLine(), DeviceType.TritonPeakSlimLine, DeviceType.EchoPeakSlimLine);
+			Takes(new TritonLongRangeDepth(), DeviceType.TritonLongRangeDepth, DeviceType.EchoLongRangeDepth);
+			Takes(new TritonFlow(), DeviceType.TritonFlow, DeviceType.EchoFlow);
+			Takes(new TritonFlowLoss(), DeviceType.TritonFlowLoss, DeviceType.EchoFlowLoss);
+			Takes(new EchoAlarm(), DeviceType.TritonAlarms, DeviceType.EchoAlarms);
+			Takes(new EchoDataDelivery(), DeviceType.TritonDataDelivery);
+			Takes(new TritonAnalog(), DeviceType.TritonAnalog);
+			Takes(new TritonClock(), DeviceType.TritonClock);
+			Takes(new TritonXIO(), DeviceType.TritonXIO);
+			Takes(new TritonInclinometer(), DeviceType.TritonInclinometer);
+			Takes(new TritonSampler(), DeviceType.SamplerManager);
+			Assert.NotEqual(DeviceType.TritonPeak, DeviceType.EchoPeak);
+			Assert.ThrowsAny<Exception>(() => Takes(new TritonPeak(), DeviceType.TritonSurface));
 		}
 	}
 }
