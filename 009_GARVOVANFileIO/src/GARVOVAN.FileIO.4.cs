@@ -53,59 +53,59 @@ public interface IDevice5kMLI
     [DispId(23)]
     bool DialOutEnable { get; set; }
     [DispId(24)]
-    string DialOutPhoneNumber { get; set; }
-    [DispId(25)]
-    short DialOutRetries { get; set; }
-    [DispId(26)]
-    int DualDataRate { get; set; }
-    [DispId(27)]
-    bool FlowLossEnable { get; set; }
-    [DispId(28)]
-    short FlowLossEntity { get; set; }
-    [DispId(29)]
-    bool FlowLossMore { get; set; }
-    [DispId(30)]
-    float FlowLossPercentageLoss { get; set; }
-    [DispId(31)]
-    short FlowLossWetRecovery { get; set; }
-    [DispId(32)]
-    short FlowsToAverage { get; set; }
-    [DispId(33)]
-    bool Holidays { get; set; }
-    [DispId(34)]
-    bool PreLoadPipeCurve { get; set; }
-    [DispId(35)]
-    bool PressureCalibration { get; set; }
-    [DispId(36)]
-    bool SamplerEnable { get; set; }
-    [DispId(37)]
-    short SamplerEntity { get; set; }
-    [DispId(38)]
-    float SamplerFPQuantityThreshold { get; set; }
-    [DispId(39)]
-    short SamplerFPQuantityType { get; set; }
-    [DispId(40)]
-    short SamplerMode { get; set; }
-    [DispId(41)]
-    bool SamplerMore { get; set; }
-    [DispId(42)]
-    short SamplerNumBottles { get; set; }
-    [DispId(43)]
-    short SamplerPulseWidth { get; set; }
-    [DispId(44)]
-    float SamplerThresholdOff { get; set; }
-    [DispId(45)]
-    float SamplerThresholdOn { get; set; }
-    [DispId(46)]
-    bool StoreAverageUnidepth { get; set; }
-    [DispId(47)]
-    short UnidepthsToAverage { get; set; }
-    [DispId(48)]
-    short get_BasicTriggerEntity([In] short Index);
-    [DispId(48)]
-    void set_BasicTriggerEntity([In] short Index, [In] short pVal);
-    [DispId(49)]
     int DialOutInterval { get; set; }
+    [DispId(25)]
+    string DialOutPhoneNumber { get; set; }
+    [DispId(26)]
+    short DialOutRetries { get; set; }
+    [DispId(27)]
+    int DualDataRate { get; set; }
+    [DispId(28)]
+    bool FlowLossEnable { get; set; }
+    [DispId(29)]
+    short FlowLossEntity { get; set; }
+    [DispId(30)]
+    bool FlowLossMore { get; set; }
+    [DispId(31)]
+    float FlowLossPercentageLoss { get; set; }
+    [DispId(32)]
+    short FlowLossWetRecovery { get; set; }
+    [DispId(33)]
+    short FlowsToAverage { get; set; }
+    [DispId(34)]
+    bool Holidays { get; set; }
+    [DispId(35)]
+    bool PreLoadPipeCurve { get; set; }
+    [DispId(36)]
+    bool PressureCalibration { get; set; }
+    [DispId(37)]
+    bool SamplerEnable { get; set; }
+    [DispId(38)]
+    short SamplerEntity { get; set; }
+    [DispId(39)]
+    float SamplerFPQuantityThreshold { get; set; }
+    [DispId(40)]
+    short SamplerFPQuantityType { get; set; }
+    [DispId(41)]
+    short SamplerMode { get; set; }
+    [DispId(42)]
+    bool SamplerMore { get; set; }
+    [DispId(43)]
+    short SamplerNumBottles { get; set; }
+    [DispId(44)]
+    short SamplerPulseWidth { get; set; }
+    [DispId(45)]
+    float SamplerThresholdOff { get; set; }
+    [DispId(46)]
+    float SamplerThresholdOn { get; set; }
+    [DispId(47)]
+    bool StoreAverageUnidepth { get; set; }
+    [DispId(48)]
+    short UnidepthsToAverage { get; set; }
+    [DispId(49)]
+    short get_BasicTriggerEntity([In] short Index);
+    [DispId(49)]
+    void set_BasicTriggerEntity([In] short Index, [In] short pVal);
 }
 
 /// <summary>

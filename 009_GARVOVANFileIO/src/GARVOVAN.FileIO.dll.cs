@@ -149,59 +149,59 @@ public class Device5kMLIClass : IDevice5kMLI, Device5kMLI, _IDevice5kMLIEvents_E
 	[DispId(23)]
 	public virtual extern bool DialOutEnable { get; set; }
 	[DispId(24)]
-	public virtual extern string DialOutPhoneNumber { get; set; }
-	[DispId(25)]
-	public virtual extern short DialOutRetries { get; set; }
-	[DispId(26)]
-	public virtual extern int DualDataRate { get; set; }
-	[DispId(27)]
-	public virtual extern bool FlowLossEnable { get; set; }
-	[DispId(28)]
-	public virtual extern short FlowLossEntity { get; set; }
-	[DispId(29)]
-	public virtual extern bool FlowLossMore { get; set; }
-	[DispId(30)]
-	public virtual extern float FlowLossPercentageLoss { get; set; }
-	[DispId(31)]
-	public virtual extern short FlowLossWetRecovery { get; set; }
-	[DispId(32)]
-	public virtual extern short FlowsToAverage { get; set; }
-	[DispId(33)]
-	public virtual extern bool Holidays { get; set; }
-	[DispId(34)]
-	public virtual extern bool PreLoadPipeCurve { get; set; }
-	[DispId(35)]
-	public virtual extern bool PressureCalibration { get; set; }
-	[DispId(36)]
-	public virtual extern bool SamplerEnable { get; set; }
-	[DispId(37)]
-	public virtual extern short SamplerEntity { get; set; }
-	[DispId(38)]
-	public virtual extern float SamplerFPQuantityThreshold { get; set; }
-	[DispId(39)]
-	public virtual extern short SamplerFPQuantityType { get; set; }
-	[DispId(40)]
-	public virtual extern short SamplerMode { get; set; }
-	[DispId(41)]
-	public virtual extern bool SamplerMore { get; set; }
-	[DispId(42)]
-	public virtual extern short SamplerNumBottles { get; set; }
-	[DispId(43)]
-	public virtual extern short SamplerPulseWidth { get; set; }
-	[DispId(44)]
-	public virtual extern float SamplerThresholdOff { get; set; }
-	[DispId(45)]
-	public virtual extern float SamplerThresholdOn { get; set; }
-	[DispId(46)]
-	public virtual extern bool StoreAverageUnidepth { get; set; }
-	[DispId(47)]
-	public virtual extern short UnidepthsToAverage { get; set; }
-	[DispId(48)]
-	public virtual extern short get_BasicTriggerEntity([In] short Index);
-	[DispId(48)]
-	public virtual extern void set_BasicTriggerEntity([In] short Index, [In] short pVal);
-	[DispId(49)]
 	public virtual extern int DialOutInterval { get; set; }
+	[DispId(25)]
+	public virtual extern string DialOutPhoneNumber { get; set; }
+	[DispId(26)]
+	public virtual extern short DialOutRetries { get; set; }
+	[DispId(27)]
+	public virtual extern int DualDataRate { get; set; }
+	[DispId(28)]
+	public virtual extern bool FlowLossEnable { get; set; }
+	[DispId(29)]
+	public virtual extern short FlowLossEntity { get; set; }
+	[DispId(30)]
+	public virtual extern bool FlowLossMore { get; set; }
+	[DispId(31)]
+	public virtual extern float FlowLossPercentageLoss { get; set; }
+	[DispId(32)]
+	public virtual extern short FlowLossWetRecovery { get; set; }
+	[DispId(33)]
+	public virtual extern short FlowsToAverage { get; set; }
+	[DispId(34)]
+	public virtual extern bool Holidays { get; set; }
+	[DispId(35)]
+	public virtual extern bool PreLoadPipeCurve { get; set; }
+	[DispId(36)]
+	public virtual extern bool PressureCalibration { get; set; }
+	[DispId(37)]
+	public virtual extern bool SamplerEnable { get; set; }
+	[DispId(38)]
+	public virtual extern short SamplerEntity { get; set; }
+	[DispId(39)]
+	public virtual extern float SamplerFPQuantityThreshold { get; set; }
+	[DispId(40)]
+	public virtual extern short SamplerFPQuantityType { get; set; }
+	[DispId(41)]
+	public virtual extern short SamplerMode { get; set; }
+	[DispId(42)]
+	public virtual extern bool SamplerMore { get; set; }
+	[DispId(43)]
+	public virtual extern short SamplerNumBottles { get; set; }
+	[DispId(44)]
+	public virtual extern short SamplerPulseWidth { get; set; }
+	[DispId(45)]
+	public virtual extern float SamplerThresholdOff { get; set; }
+	[DispId(46)]
+	public virtual extern float SamplerThresholdOn { get; set; }
+	[DispId(47)]
+	public virtual extern bool StoreAverageUnidepth { get; set; }
+	[DispId(48)]
+	public virtual extern short UnidepthsToAverage { get; set; }
+	[DispId(49)]
+	public virtual extern short get_BasicTriggerEntity([In] short Index);
+	[DispId(49)]
+	public virtual extern void set_BasicTriggerEntity([In] short Index, [In] short pVal);
 }
 
 	/// <summary>

@@ -365,17 +365,17 @@ namespace GARVOVAN.FileIO {
     [ComImport, TypeLibType((short) 4160), Guid("BB83ED77-DB59-46CE-B828-21227759E30A")]
     public interface IDevice5kAnalogOutput {
         [DispId(1)]
-        float MinimumValue { get; set; }
-        [DispId(2)]
-        float MaximumValue { get; set; }
-        [DispId(3)]
-        float ManualValue { get; set; }
-        [DispId(4)]
-        bool ManualEnable { get; set; }
-        [DispId(5)]
-        bool HoldOnError { get; set; }
-        [DispId(6)]
         short Entity { get; set; }
+        [DispId(2)]
+        bool HoldOnError { get; set; }
+        [DispId(3)]
+        bool ManualEnable { get; set; }
+        [DispId(4)]
+        float ManualValue { get; set; }
+        [DispId(5)]
+        float MaximumValue { get; set; }
+        [DispId(6)]
+        float MinimumValue { get; set; }
     }
     [ComImport, Guid("BB83ED77-DB59-46CE-B828-21227759E30A")]
     public interface Device5kAnalogOutput : IDevice5kAnalogOutput, _IDevice5kAnalogOutputEvents_Event { }
@@ -399,9 +399,9 @@ namespace GARVOVAN.FileIO {
         [DispId(8)]
         float PhysicalOffset { get; set; }
         [DispId(9)]
-        float TemperatureOffset { get; set; }
-        [DispId(10)]
         string SerialNumber { get; set; }
+        [DispId(10)]
+        float TemperatureOffset { get; set; }
     }
     [ComImport, Guid("42B6C8B7-03F3-471C-8E34-6D46E6FAE630")]
     public interface Device5kPressure : IDevice5kPressure, _IDevice5kPressureEvents_Event { }
@@ -427,31 +427,31 @@ namespace GARVOVAN.FileIO {
     [ComImport, TypeLibType((short) 4160), Guid("11F0BD5F-3F87-4EBC-B63E-3703362DA3C6")]
     public interface IDevice6kNotification {
         [DispId(1)]
-        short AlarmRetries { get; set; }
-        [DispId(2)]
-        bool CheckInEnable { get; set; }
-        [DispId(3)]
-        short CheckInHour { get; set; }
-        [DispId(4)]
-        bool DiagnosticsEnable { get; set; }
-        [DispId(5)]
-        string IntelliServeRecipient { get; set; }
-        [DispId(6)]
-        bool NotificationEnable { get; set; }
-        [DispId(7)]
-        string Recipient1 { get; set; }
-        [DispId(8)]
-        string Recipient2 { get; set; }
-        [DispId(9)]
-        string Recipient3 { get; set; }
-        [DispId(10)]
-        short RecipientType1 { get; set; }
-        [DispId(11)]
-        short RecipientType2 { get; set; }
-        [DispId(12)]
-        short RecipientType3 { get; set; }
-        [DispId(13)]
         int AlarmInterval { get; set; }
+        [DispId(2)]
+        short AlarmRetries { get; set; }
+        [DispId(3)]
+        bool CheckInEnable { get; set; }
+        [DispId(4)]
+        short CheckInHour { get; set; }
+        [DispId(5)]
+        bool DiagnosticsEnable { get; set; }
+        [DispId(6)]
+        string IntelliServeRecipient { get; set; }
+        [DispId(7)]
+        bool NotificationEnable { get; set; }
+        [DispId(8)]
+        string Recipient1 { get; set; }
+        [DispId(9)]
+        string Recipient2 { get; set; }
+        [DispId(10)]
+        string Recipient3 { get; set; }
+        [DispId(11)]
+        short RecipientType1 { get; set; }
+        [DispId(12)]
+        short RecipientType2 { get; set; }
+        [DispId(13)]
+        short RecipientType3 { get; set; }
     }
     [ComImport, Guid("11F0BD5F-3F87-4EBC-B63E-3703362DA3C6")]
     public interface Device6kNotification : IDevice6kNotification, _IDevice6kNotificationEvents_Event { }
@@ -495,11 +495,11 @@ namespace GARVOVAN.FileIO {
         [DispId(18)]
         short ReadingsToAverage { get; set; }
         [DispId(19)]
-        bool StoreDMLI { get; set; }
-        [DispId(20)]
-        float TemperatureOffset { get; set; }
-        [DispId(21)]
         string SerialNumber { get; set; }
+        [DispId(20)]
+        bool StoreDMLI { get; set; }
+        [DispId(21)]
+        float TemperatureOffset { get; set; }
     }
     [ComImport, Guid("35AE509F-06C3-4E1B-848C-793E95E33DB2")]
     public interface Device6kPressure : IDevice6kPressure { }
@@ -782,17 +782,17 @@ namespace GARVOVAN.FileIO {
         [DispId(1)]
         string FtpFolder { get; set; }
         [DispId(2)]
-        string FtpPassword { get; set; }
-        [DispId(3)]
-        string FtpSite { get; set; }
-        [DispId(4)]
-        string FtpUsername { get; set; }
-        [DispId(5)]
-        int Interval { get; set; }
-        [DispId(6)]
-        short Mode { get; set; }
-        [DispId(7)]
         short FtpMode { get; set; }
+        [DispId(3)]
+        string FtpPassword { get; set; }
+        [DispId(4)]
+        string FtpSite { get; set; }
+        [DispId(5)]
+        string FtpUsername { get; set; }
+        [DispId(6)]
+        int Interval { get; set; }
+        [DispId(7)]
+        short Mode { get; set; }
     }
     [ComImport, Guid("1BF3BD42-BC65-495A-9829-18DCB317704C")]
     public interface Device8kPush : IDevice8kPush, _IDevice8kPushEvents_Event { }
