@@ -1,0 +1,84 @@
+using System;
+using System.IO;
+using GARVOVAN.Profile.Utilities.Core;
+using GARVOVAN.Profile.Utilities.Logs;
+using GARVOVAN.Profile.Utilities.XmlConfiguration;
+using Xunit;
+
+namespace GARVOVAN.Tests
+{
+	public class LogsTests
+	{
+		// The activate entry as ActivateMonitor builds it from the monitor's configuration.
+		static ActivateLog ActivateEntry(Monitor mon, DateTime time, int timeOnline)
+		{
+			Installation mp = mon.Installations[0];
+			ActivateLog log = new ActivateLog(Log.LogType.Activate, ActivateResult.Success, "Loc", time, timeOnline, "done", "Peak");
+			log.ManholeDepth = mon.ManholeDepth;
+			log.Latitude = new double[] { mp.Latitude };
+			log.Longitude = new double[] { mp.Longitude };
+			log.MpDesc = new string[] { mp.Description };
+			log.HCs = new float[] { ((PipeInstallation)mp).HC };
+			foreach (Device device in mp.Devices)
+			{
+				if (device is TritonPeak)
+				{
+					log.UltrasonicParameters = new ComboUpwardUltrasonicParameters((TritonPeak)device, 24f);
+					log.PressureParameters = new ComboPressureParameters((TritonPeak)device);
+				}
+				else
+				{
+					log.DeviceParams.Add(new ClockParameters(device));
+				}
+			}
+			return log;
+		}
+
+		[Fact]
+		public void ActivateEntryIsWrittenAndReadBackForItsMonth()
+		{
+			PipeInstallation mp = new PipeInstallation { Description = "MH 12", Latitude = 51.5, Longitude = -0.12 };
+			mp.HC = 1.25f;
+			TritonPeak peak = new TritonPeak { Channel = 2, UltrasonicDeadband = 7, UltrasonicElectronicOffset = 0.5f, PressureElectronicOffset = 0.25f };
+			mp.Devices.Add(peak);
+			mp.Devices.Add(new TritonClock { DstMonth = 3, DstDay = 10, StandardMonth = 11 });
+			Monitor mon = new Monitor { ManholeDepth = 96f };
+			mon.Installations.Add(mp);
+
+			string dir = Path.Combine(Path.GetTempPath(), "garvovan-logs-" + Guid.NewGuid().ToString("N"));
+			Directory.CreateDirectory(dir);
+			// Entries go to the file of the current month, as the program writes them.
+			DateTime now = DateTime.Now;
+			DateTime time = new DateTime(now.Year, now.Month, now.Day, now.Hour, now.Minute, now.Second);
+			WriteLogs.WriteLogsFile(CommunicationLogs.ActivateMonitor, dir, ActivateEntry(mon, time, 42));
+			WriteLogs.WriteLogsFile(CommunicationLogs.Activate, dir, ActivateEntry(mon, time, 43));
+
+			Logs logs = ReadLogs.ReadXmlLogsFile(time.ToString("MM-yyyy"), CommunicationLogs.Activate, dir);
+			Assert.Equal(2, logs.Count);
+			Assert.Equal(43, ((ActivateLog)logs[1]).TimeOnline);
+			ActivateLog log = (ActivateLog)logs[0];
+			Assert.Equal(time, log.DateTimeValue);
+			Assert.Equal(1, log.Version);
+			Assert.Equal(ActivateResult.Success, log.Result);
+			Assert.Equal(42, log.TimeOnline);
+			Assert.Equal(96f, log.ManholeDepth);
+			Assert.Equal(new double[] { 51.5 }, log.Latitude);
+			Assert.Equal(new double[] { -0.12 }, log.Longitude);
+			Assert.Equal(new string[] { "MH 12" }, log.MpDesc);
+			Assert.Equal(new float[] { 1.25f }, log.HCs);
+
+			ComboUpwardUltrasonicParameters ultra = (ComboUpwardUltrasonicParameters)log.UltrasonicParameters;
+			Assert.Equal((short)DeviceType.PeakCombo1, ultra.ComboDevice);
+			Assert.Equal(2, ultra.Channel);
+			Assert.Equal(7, ultra.Deadband);
+			Assert.Equal(0.5f, ultra.ElectronicOffset);
+			Assert.Equal(24f, ultra.PipeHeight);
+			Assert.Equal(0.25f, ((ComboPressureParameters)log.PressureParameters).ElectronicOffset);
+			ClockParameters clock = (ClockParameters)Assert.Single(log.DeviceParams);
+			Assert.Equal(3, clock.DSTMonth);
+			Assert.Equal(10, clock.DSTDay);
+			Assert.Equal(11, clock.StandardMonth);
+			Directory.Delete(dir, true);
+		}
+	}
+}
