@@ -37,6 +37,7 @@ namespace GARVOVAN.Profile.Utilities.Logs
                 this.electronicOffset = dev.PressureElectronicOffset;
                 this.physicalOffset = dev.PhysicalOffset;
                 this.enable = dev.PressureEnable;
+                this.AutomaticCalibration = dev.PressureCalibration;
                 this.channel = dev.Channel;
 			}
 			else if (device is TritonAvGated)
@@ -47,6 +48,7 @@ namespace GARVOVAN.Profile.Utilities.Logs
                 this.electronicOffset = dev.PressureElectronicOffset;
                 this.physicalOffset = dev.PhysicalOffset;
                 this.enable = dev.PressureEnable;
+                this.AutomaticCalibration = dev.PressureCalibration;
                 this.channel = dev.Channel;
 			}
 			else if (device is TritonSurface)
@@ -57,6 +59,7 @@ namespace GARVOVAN.Profile.Utilities.Logs
                 this.electronicOffset = dev.PressureElectronicOffset;
                 this.physicalOffset = dev.PhysicalOffset;
                 this.enable = dev.PressureEnable;
+                this.AutomaticCalibration = dev.PressureCalibration;
 				this.channel = dev.Channel;
 			}
 		}
@@ -103,6 +106,11 @@ namespace GARVOVAN.Profile.Utilities.Logs
 				}
 			}
 		}
+
+		/// <summary>
+		/// Whether the pressure sensor calibrates itself
+		/// </summary>
+		public bool AutomaticCalibration { get; set; }
 
 		public float ElectronicOffset
 		{

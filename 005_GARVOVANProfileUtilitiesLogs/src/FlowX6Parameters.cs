@@ -35,6 +35,7 @@ namespace GARVOVAN.Profile.Utilities.Logs
 			}
 
 			this.monitoringPoint = device.InstallationNumber;
+			this.StoreData = ((TritonFlow)device).StoreData;
 		}
 
 		/// <summary>
@@ -64,6 +65,8 @@ namespace GARVOVAN.Profile.Utilities.Logs
 			get { return flowType; }
 			set { flowType = value; }
 		}
+
+		public bool StoreData { get; set; }
 		
 		#endregion
 
