@@ -1064,6 +1064,63 @@ namespace GARVOVAN.Profile.Utilities.Qstart
             }
         }
 
+        public ArrayList ReadFlowSharkUltrasonic(GARVOVAN.FileIO.Device dev)
+        {
+            ArrayList results = new ArrayList();
+            string deviceName = dev.Name;
+
+            AccuYappReadUltrasonic ultrasonic = new AccuYappReadUltrasonic(conn.AccuYappComm, timeZoneOffset, false);
+            ultrasonic.communicationStatus += new CommunicationStatusDelegate(SetStatus);
+            Ultrasonic5kResults reading = (Ultrasonic5kResults)ultrasonic.Read(dev);
+
+            results.Add(new DeviceReading(deviceName, "Depth", reading.AverageDepth, 100.0f, Units.Meters));
+
+            // Write data to log file
+            DeviceParameters logParams = new Ultrasonic5kParameters(dev, pipeHeight);
+            WriteLogs.WriteLogsFile(CommunicationLogs.Diagnostic, System.IO.Path.GetDirectoryName(location.ConfigFile),
+                new DiagnosticReading(location.LocationName, DateTime.Now, logParams, reading));
+
+            return results;
+        }
+
+        public ArrayList ReadFlowSharkVelocity(GARVOVAN.FileIO.Device dev)
+        {
+            ArrayList results = new ArrayList();
+            string deviceName = dev.Name;
+
+            AccuYappReadVelocity velocity = new AccuYappReadVelocity(conn.AccuYappComm, timeZoneOffset, false);
+            velocity.communicationStatus += new CommunicationStatusDelegate(SetStatus);
+            Velocity5kResults reading = (Velocity5kResults)velocity.Read(dev);
+
+            results.Add(new DeviceReading(deviceName, "Velocity", reading.Velocity, 100.0f, Units.feet_per_second));
+
+            // Write data to log file
+            DeviceParameters logParams = new Velocity5kParameters(dev);
+            WriteLogs.WriteLogsFile(CommunicationLogs.Diagnostic, System.IO.Path.GetDirectoryName(location.ConfigFile),
+                new DiagnosticReading(location.LocationName, DateTime.Now, logParams, reading));
+
+            return results;
+        }
+
+        public ArrayList ReadFlowSharkPressure(GARVOVAN.FileIO.Device dev)
+        {
+            ArrayList results = new ArrayList();
+            string deviceName = dev.Name;
+
+            AccuYappReadPressure pressure = new AccuYappReadPressure(conn.AccuYappComm, timeZoneOffset, false);
+            pressure.communicationStatus += new CommunicationStatusDelegate(SetStatus);
+            Pressure5kResults reading = (Pressure5kResults)pressure.Read(dev);
+
+            results.Add(new DeviceReading(deviceName, "Depth", reading.AdjustedDepth, 100.0f, Units.Meters));
+
+            // Write data to log file
+            DeviceParameters logParams = new Pressure5kParameters(dev, pipeHeight);
+            WriteLogs.WriteLogsFile(CommunicationLogs.Diagnostic, System.IO.Path.GetDirectoryName(location.ConfigFile),
+                new DiagnosticReading(location.LocationName, DateTime.Now, logParams, reading));
+
+            return results;
+        }
+
         /// <summary>
         /// Forwards reader status to the subscribers, if there are any. With no subscriber the
         /// message is dropped.
