@@ -95,5 +95,14 @@ namespace GARVOVAN.Tests
 			Assert.NotEqual(DeviceType.TritonPeak, DeviceType.EchoPeak);
 			Assert.ThrowsAny<Exception>(() => Takes(new TritonPeak(), DeviceType.TritonSurface));
 		}
+
+		[Fact]
+		public void EveryWeirAndFlumeLiesInTheRangeTheInstallationEditorKeeps()
+		{
+			foreach (WeirType weir in Enum.GetValues(typeof(WeirType)))
+				Assert.InRange((InstallationSpecificType)weir, InstallationSpecificType.Weir_FourInchBottomSuppressed, InstallationSpecificType.Weir_TriangularSBV);
+			foreach (FlumeType flume in Enum.GetValues(typeof(FlumeType)))
+				Assert.InRange((InstallationSpecificType)flume, InstallationSpecificType.Flume_PPRectanglar, InstallationSpecificType.Flume_Adjustable);
+		}
 	}
 }
