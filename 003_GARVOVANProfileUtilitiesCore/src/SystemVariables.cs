@@ -23,10 +23,11 @@ namespace GARVOVAN.Profile.Utilities.Core
 				{
 					sysVariables = new SortedList();
 					// Each member value becomes its own index into the buffer, so a member with
-					// value 10 reads bytes Offset + 40 to 43; Data must reach past the largest
-					// value.
+					// value 10 reads bytes Offset + 40 to 43. A value is read once, however many
+					// names it has, and only when Data reaches it.
 					foreach ( int itm in Enum.GetValues(typeof(SystemVariable)) )
-						sysVariables.Add( itm, BitConverter.ToSingle( Data, Offset + (itm * 4) ) );
+						if ( !sysVariables.ContainsKey( itm ) && Offset + (itm * 4) + 4 <= Data.Length )
+							sysVariables.Add( itm, BitConverter.ToSingle( Data, Offset + (itm * 4) ) );
 				}
 				
 				else

@@ -104,5 +104,16 @@ namespace GARVOVAN.Tests
 			foreach (FlumeType flume in Enum.GetValues(typeof(FlumeType)))
 				Assert.InRange((InstallationSpecificType)flume, InstallationSpecificType.Flume_PPRectanglar, InstallationSpecificType.Flume_Adjustable);
 		}
+
+		[Fact]
+		public void SystemVariablesReadEachValueByItsNumber()
+		{
+			byte[] data = new byte[4 + 62 * 4];
+			BitConverter.GetBytes(2.5f).CopyTo(data, 4 + (int)SystemVariable.BatteryVoltage * 4);
+			var variables = new SystemVariables(data, 4);
+			Assert.Equal(2.5f, variables.GetSystemVariable(SystemVariable.BattVoltage));
+			Assert.Equal(2.5f, variables.GetSystemVariable("batteryvoltage"));
+			Assert.Throws<ArgumentOutOfRangeException>(() => variables.GetSystemVariable(53));
+		}
 	}
 }
