@@ -83,12 +83,12 @@ namespace GARVOVAN.Profile.Utilities.Core
 		Trapezoidal = 11,
 		LookupTable = 12,
 
-		// Installation of a monitor kind.
-		TritonPlus = 20,
-		Echo = 21,
-		Illuminator = 22,
-		FlowShark = 23,
-		RainAlert = 24,
+		// The names under which the location list accepts the five installation kinds.
+		TritonPlus = Pipe,
+		Echo = Flume,
+		Illuminator = Weir,
+		FlowShark = Stream,
+		RainAlert = Rain,
 	}
 
 	#endregion
