@@ -65,7 +65,7 @@ namespace GARVOVAN.Tests
 		}
 
 		[Fact]
-		public void UltrasonicReaderTakesSurfaceAndSmartBatOnlyAndAsksNothingElse()
+		public void UltrasonicReaderTakesSurfaceAndSmartBatAndRefusesOtherCombos()
 		{
 			Connection conn = monitor.Connect(MonitorFixture.SerialNumber);
 			ComboReadUltrasonic reader = new ComboReadUltrasonic(conn.YappComm, 0, 30f);
