@@ -23,16 +23,6 @@ namespace GARVOVAN.FileIO {
         FLUME = Flume
     }
 
-    /// <summary>
-    /// The 6000 series kinds under the names the older log parameters read, by the description each
-    /// one casts to.
-    /// </summary>
-    public static class DeviceCommunication
-    {
-        public const DeviceTypes FloatSensor = DeviceTypes.DEVICE_6K_FLOAT, Notification = DeviceTypes.DEVICE_6K_NOTIFICATION,
-            Rain = DeviceTypes.DEVICE_6K_RAIN, Pressure = DeviceTypes.DEVICE_6K_PRESSURE, RSSI = DeviceTypes.DEVICE_6K_RSSI;
-    }
-
     [ComImport, TypeLibType((short) 4160), Guid("0BA97346-E3EE-4887-9EB3-AE8E1CD971B3")]
     public interface IDevice {
         [DispId(1)]
