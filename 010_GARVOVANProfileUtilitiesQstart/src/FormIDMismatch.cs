@@ -38,7 +38,7 @@ namespace GARVOVAN.Profile.Utilities.Qstart
         private void FormIDMismatch_Load(object sender, EventArgs e)
         {
             labelMessage.Text = string.Format(
-                "The monitor answered with ID {0}, but the location's serial number is {1}.", MonitorID, LIFID);
+                "The monitor answered with ID {0},\nbut the location's serial number is {1}.", MonitorID, LIFID);
         }
 
         private void buttonMonitor_Click(object sender, EventArgs e)
