@@ -95,5 +95,25 @@ namespace GARVOVAN.Tests
 			Assert.NotEqual(DeviceType.TritonPeak, DeviceType.EchoPeak);
 			Assert.ThrowsAny<Exception>(() => Takes(new TritonPeak(), DeviceType.TritonSurface));
 		}
+
+		[Fact]
+		public void EveryWeirAndFlumeLiesInTheRangeTheInstallationEditorKeeps()
+		{
+			foreach (WeirType weir in Enum.GetValues(typeof(WeirType)))
+				Assert.InRange((InstallationSpecificType)weir, InstallationSpecificType.Weir_FourInchBottomSuppressed, InstallationSpecificType.Weir_TriangularSBV);
+			foreach (FlumeType flume in Enum.GetValues(typeof(FlumeType)))
+				Assert.InRange((InstallationSpecificType)flume, InstallationSpecificType.Flume_PPRectanglar, InstallationSpecificType.Flume_Adjustable);
+		}
+
+		[Fact]
+		public void SystemVariablesReadEachValueByItsNumber()
+		{
+			byte[] data = new byte[4 + 62 * 4];
+			BitConverter.GetBytes(2.5f).CopyTo(data, 4 + (int)SystemVariable.BatteryVoltage * 4);
+			var variables = new SystemVariables(data, 4);
+			Assert.Equal(2.5f, variables.GetSystemVariable(SystemVariable.BattVoltage));
+			Assert.Equal(2.5f, variables.GetSystemVariable("batteryvoltage"));
+			Assert.Throws<ArgumentOutOfRangeException>(() => variables.GetSystemVariable(53));
+		}
 	}
 }
