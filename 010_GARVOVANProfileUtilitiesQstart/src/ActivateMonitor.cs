@@ -253,7 +253,7 @@ namespace GARVOVAN.Profile.Utilities.Qstart
                     actLog.MpDesc = descriptions;
 
                     // Only the first installation's type decides whether flow values are logged.
-                    // With two installations the second is also cast to FlowInstallation. HC stays
+                    // A second installation gets them when it is a flow installation too. HC stays
                     // 0 for installations that are not pipes.
                     if (mon.Installations[0] is FlowInstallation)
                     {
@@ -271,7 +271,7 @@ namespace GARVOVAN.Profile.Utilities.Qstart
 
                         // At most two installations get silt, sensor and HC values. Any further
                         // entries in these arrays stay 0.
-                        if (installationCount > 1)
+                        if (installationCount > 1 && mon.Installations[1] is FlowInstallation)
                         {
                             silt[1] = ((FlowInstallation)mon.Installations[1]).Silt;
                             depthSensor[1] = ((FlowInstallation)mon.Installations[1]).DepthSensor;

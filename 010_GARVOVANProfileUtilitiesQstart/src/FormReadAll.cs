@@ -305,8 +305,9 @@ namespace GARVOVAN.Profile.Utilities.Qstart
 		}
 
 		/// <summary>
-		/// Sets both abort flags, then blocks until the worker returns, so the form stays open
-		/// until the current sensor read completes.
+		/// Sets both abort flags, then waits until the worker returns, so the form stays open
+		/// until the current sensor read completes; the results the worker hands over meanwhile
+		/// are still shown, or the worker would wait on this thread for ever.
 		/// </summary>
 		private void FormReadAll_FormClosing(object sender, System.Windows.Forms.FormClosingEventArgs e)
 		{
@@ -320,7 +321,10 @@ namespace GARVOVAN.Profile.Utilities.Qstart
 				SetStatus("Waiting for sensor firing to complete before closing");
 				if (thread != null)
 				{
-					thread.Join();
+					while (!thread.Join(50))
+					{
+						Application.DoEvents();
+					}
 				}
 			}
 			catch (Exception exception)
