@@ -467,7 +467,7 @@ namespace GARVOVAN.Profile.Utilities.Qstart
             // Conversion to Feet
             Width = (float)flumeInstall.Width / 12;
             // Calculates the Flow rates for specified width, height and range
-            short FlumeType = (short)flumeInstall.Type;
+            short FlumeType = (short)((int)flumeInstall.FlumeType - 400 + 1);
             for (short i = 0; i < ArraySize; i++)
             {
                 FlowRate = 0.0;
@@ -716,7 +716,7 @@ namespace GARVOVAN.Profile.Utilities.Qstart
             double CoeffQ;
             double Increment = weirInstall.Range / (ArraySize - 1);
             Breadth = (float)(weirInstall.Length) / 12;
-            short weirType = (short)(weirInstall.Type);
+            short weirType = (short)((int)weirInstall.WeirType - 300 + 1);
 
             for (short i = 0; i < ArraySize; i++)
             {

@@ -2380,10 +2380,7 @@ namespace GARVOVAN.Profile.Utilities.Qstart
             weir.Length = Length;
             weir.Capacity = Capacity;
             weir.Height = WeirHeight;
-            // The weir enum is numbered from 1, so this maps the first weir entry to WeirType 1.
-            // The combo values must stay contiguous from Weir_FourInchBottomSuppressed for this
-            // offset to hold.
-            weir.WeirType = (WeirType)((int)InstallationSpecificType - (int)InstallationSpecificType.Weir_FourInchBottomSuppressed + 1);
+            weir.WeirType = (WeirType)InstallationSpecificType;
             return weir;
         }
         private FlumeInstallation GetFlumeInstallation()
@@ -2392,9 +2389,7 @@ namespace GARVOVAN.Profile.Utilities.Qstart
             flume.Range = PipeHeight;
             flume.Width = PipeWidth;
             flume.Capacity = Capacity;
-            // Flume_PPRectanglar maps to FlumeType 1 and the rest follow in order, so the flume
-            // entries must stay contiguous.
-            flume.FlumeType = (FlumeType)((int)InstallationSpecificType - (int)InstallationSpecificType.Flume_PPRectanglar + 1);
+            flume.FlumeType = (FlumeType)InstallationSpecificType;
             return flume;
         }
 

@@ -26,7 +26,7 @@ namespace GARVOVAN.Tests
 			Record((byte)(type >> 4), (byte)(((type & 0xF) << 4) | quality), BitConverter.GetBytes(value));
 
 		/// <summary>bin.001: T1 with DEPTH, RAIN (tips) and a code logicals.dat lacks, then T2 with DEPTH.</summary>
-		static BinDat MakeBinFile()
+		internal static BinDat MakeBinFile()
 		{
 			string dir = Path.Combine(Path.GetTempPath(), "garvovan-bindat");
 			Directory.CreateDirectory(dir);
