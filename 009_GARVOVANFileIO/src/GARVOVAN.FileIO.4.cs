@@ -59,7 +59,7 @@ public interface IDevice5kMLI
     [DispId(26)]
     short DialOutRetries { get; set; }
     [DispId(27)]
-    int DualDataRate { get; set; }
+    short DualDataRate { get; set; }
     [DispId(28)]
     bool FlowLossEnable { get; set; }
     [DispId(29)]
@@ -93,7 +93,7 @@ public interface IDevice5kMLI
     [DispId(43)]
     short SamplerNumBottles { get; set; }
     [DispId(44)]
-    short SamplerPulseWidth { get; set; }
+    float SamplerPulseWidth { get; set; }
     [DispId(45)]
     float SamplerThresholdOff { get; set; }
     [DispId(46)]

@@ -155,7 +155,7 @@ public class Device5kMLIClass : IDevice5kMLI, Device5kMLI, _IDevice5kMLIEvents_E
 	[DispId(26)]
 	public virtual extern short DialOutRetries { get; set; }
 	[DispId(27)]
-	public virtual extern int DualDataRate { get; set; }
+	public virtual extern short DualDataRate { get; set; }
 	[DispId(28)]
 	public virtual extern bool FlowLossEnable { get; set; }
 	[DispId(29)]
@@ -189,7 +189,7 @@ public class Device5kMLIClass : IDevice5kMLI, Device5kMLI, _IDevice5kMLIEvents_E
 	[DispId(43)]
 	public virtual extern short SamplerNumBottles { get; set; }
 	[DispId(44)]
-	public virtual extern short SamplerPulseWidth { get; set; }
+	public virtual extern float SamplerPulseWidth { get; set; }
 	[DispId(45)]
 	public virtual extern float SamplerThresholdOff { get; set; }
 	[DispId(46)]
