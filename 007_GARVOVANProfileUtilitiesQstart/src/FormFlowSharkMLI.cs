@@ -91,7 +91,7 @@ namespace GARVOVAN.Profile.Utilities.Qstart
 			mliParameters.FlowLossWetRecovery = d.FlowLossWetRecovery;
 
 			mliParameters.Holidays = d.Holidays;
-			mliParameters.DualDataRate = (short)d.DualDataRate;
+			mliParameters.DualDataRate = d.DualDataRate;
 			mliParameters.DdrThreshold = d.DdrThreshold;
 
 			mliParameters.Retries = d.DialOutRetries;
@@ -180,7 +180,7 @@ namespace GARVOVAN.Profile.Utilities.Qstart
 			d.SamplerFPQuantityThreshold = mliParameters.FPThreshold * 1000000;
 			d.SamplerFPQuantityType = (short)mliParameters.FPType;
 			d.SamplerMode = (short)mliParameters.SamplerMode;
-			d.SamplerPulseWidth = (short)mliParameters.SamplerPulseWidth;
+			d.SamplerPulseWidth = mliParameters.SamplerPulseWidth;
 			d.SamplerNumBottles = (short)mliParameters.SamplerNumBottles;
 			switch (mliParameters.FlowLossAlarm)
 			{
