@@ -1,8 +1,11 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using System.Reflection;
 using System.Windows.Forms;
 using GARVOVAN.Profile.Utilities.Communications;
@@ -77,6 +80,53 @@ namespace GARVOVAN.Tests
 			Assert.Equal(File.ReadAllBytes(loc.ConfigFile), conn.YappComm.EchoUploadConfiguration(null, 32));
 			conn.HangUp();
 			Directory.Delete(folder, true);
+		}
+
+		[Fact]
+		public void ActivateOverFtpUploadsTheConfigurationAndQueuesItOnceInTheTaskList()
+		{
+			Location loc = MakeLocation();
+			string folder = Path.GetDirectoryName(loc.ConfigFile);
+			string root = Path.Combine(folder, "ftp");
+			Directory.CreateDirectory(Path.Combine(root, "up", "SITE1"));
+			TcpListener free = new TcpListener(IPAddress.Loopback, 0);
+			free.Start();
+			int port = ((IPEndPoint)free.LocalEndpoint).Port;
+			free.Stop();
+			// Debian's FTP server, with a writable anonymous login (pyenv's python may shadow /usr/bin's on PATH).
+			using (Process ftp = MonitorFixture.Start("/usr/bin/python3", string.Format("-m pyftpdlib -i 127.0.0.1 -p {0} -w -d \"{1}\"", port, root)))
+			{
+				for (int i = 0; i < 100 && !Connects(port); i++) System.Threading.Thread.Sleep(100);
+				EchoDataDelivery delivery = new EchoDataDelivery();
+				delivery.FtpServers[0] = new EchoFtpServer { Server = "127.0.0.1:" + port, Folder = "up", Username = "anonymous",
+					Password = "qstart@", EnableOperations = true };
+				FtpHelper helper = new FtpHelper(loc, delivery, MonitorFixture.SerialNumber);
+				ActivateMonitor activate = new ActivateMonitor(null, loc, MonitorType.Echo, new UnitsInformation(), folder, folder,
+					MonitorFixture.SerialNumber, "FTP");
+				activate.ActivateFtp(helper);
+				activate.ActivateFtp(helper);
+				Assert.Equal(ActivateResult.Success, activate.Result);
+				ftp.Kill();
+			}
+			Assert.Equal(File.ReadAllBytes(loc.ConfigFile), File.ReadAllBytes(Path.Combine(root, "up", "SITE1", "SITE1.xml")));
+			Assert.Equal(new[] { "D SITE1.xml" }, File.ReadAllLines(Path.Combine(root, "up", "SITE1", "SITE1_tasklist.txt")));
+			Logs logs = ReadLogs.ReadXmlLogsFile(DateTime.Now.ToString("MM-yyyy"), CommunicationLogs.Activate, folder);
+			Assert.Equal(2, logs.Count);
+			Assert.Equal("FTP", ((ActivateLog)logs[1]).ConnectString);
+			Directory.Delete(folder, true);
+		}
+
+		static bool Connects(int port)
+		{
+			try
+			{
+				new TcpClient("127.0.0.1", port).Close();
+				return true;
+			}
+			catch (SocketException)
+			{
+				return false;
+			}
 		}
 
 		[Fact]
