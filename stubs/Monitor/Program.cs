@@ -538,7 +538,7 @@ namespace GARVOVAN.Stubs.Monitor
 			switch (p[0])
 			{
 				case 1: // Ultrasonic: four ranges, four qualities, two temperatures, overranges, version
-					return Pack(30 - depth, 30 - depth, 30 - depth, 30 - depth, 95f, 95f, 95f, 95f, Temperature(), Temperature(), 0f, 1f);
+					return Pack(30 - depth, 30 - depth, 30 - depth, 30 - depth, 0.95f, 0.95f, 0.95f, 0.95f, Temperature(), Temperature(), 0f, 1f);
 				case 2: // Velocity: velocity, versions, signal strength, variance, ..., 13 values
 					return Concat(new byte[] { sensor }, Pack(velocity, 1.0f, 1.0f, 80f, 0.02f, 1f, 95f, 1f, 120f, 100f, 10f, 5f, 50f));
 				case 3: // Pressure: depth, temperature, version
@@ -562,20 +562,20 @@ namespace GARVOVAN.Stubs.Monitor
 				case 5: // digital input: its state
 					return new byte[] { sensor, 1 };
 				case 21: // combo pressure: depth, quality
-					return Concat(new byte[] { sensor }, Pack(depth, 95f));
+					return Concat(new byte[] { sensor }, Pack(depth, 0.95f));
 				case 22: case 23: case 24: // downward, profiling, continuous velocity
-					return Concat(new byte[] { sensor }, Pack(velocity, 95f, Temperature(), 80f, 1f));
+					return Concat(new byte[] { sensor }, Pack(velocity, 0.95f, Temperature(), 80f, 1f));
 				case 25: // upward ultrasonic depth
-					return Concat(new byte[] { sensor }, Pack(depth, 95f, Temperature(), 80f, 1f));
+					return Concat(new byte[] { sensor }, Pack(depth, 0.95f, Temperature(), 80f, 1f));
 				case 26: // ultrasonic pairs: four ranges, qualities, the temperature, four signals and gains
-					return Concat(new byte[] { sensor }, Pack(30 - depth, 30 - depth, 30 - depth, 30 - depth, 95f, 95f, 95f, 95f,
+					return Concat(new byte[] { sensor }, Pack(30 - depth, 30 - depth, 30 - depth, 30 - depth, 0.95f, 0.95f, 0.95f, 0.95f,
 						Temperature(), 80f, 80f, 80f, 80f, 1f, 1f, 1f, 1f));
 				case 27: // long range depth: range, quality, temperature, signal, gain, five masks, capacitance and its quality, submerged
-					return Concat(new byte[] { sensor }, Pack(30 - depth, 95f, Temperature(), 80f, 1f, 0f, 0f, 0f, 0f, 0f, 1f, 95f, 0f));
+					return Concat(new byte[] { sensor }, Pack(30 - depth, 0.95f, Temperature(), 80f, 1f, 0f, 0f, 0f, 0f, 0f, 1f, 0.95f, 0f));
 				case 29: // Echo long range depth: depth, quality, temperature, signal, gain, range, four masks, pressure volts and depth, overflow
-					return Concat(new byte[] { sensor }, Pack(depth, 95f, Temperature(), 80f, 1f, 30 - depth, 0f, 0f, 0f, 0f, 1f, depth, 0f));
+					return Concat(new byte[] { sensor }, Pack(depth, 0.95f, Temperature(), 80f, 1f, 30 - depth, 0f, 0f, 0f, 0f, 1f, depth, 0f));
 				case 28: // long range capacitance: capacitance, quality
-					return Concat(new byte[] { sensor }, Pack(1f, 95f));
+					return Concat(new byte[] { sensor }, Pack(1f, 0.95f));
 				case 30: // accelerometer: x, y, z, their references, tilt, tilt and tamper flags
 					return Concat(new byte[] { sensor }, Pack(0f, 0f, 1f, 0f, 0f, 1f, 0f), new byte[] { 0, 0 });
 				case 31: // accelerometer reference taken now
