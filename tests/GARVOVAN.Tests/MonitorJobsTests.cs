@@ -16,6 +16,7 @@ using GARVOVAN.Profile.Utilities.Qstart;
 using GARVOVAN.Profile.Utilities.XmlConfiguration;
 using Xunit;
 using Monitor = GARVOVAN.Profile.Utilities.XmlConfiguration.Monitor;
+using PeakCombo = GARVOVAN.Profile.Utilities.Controls.PeakCombo;
 
 namespace GARVOVAN.Tests
 {
@@ -177,6 +178,26 @@ namespace GARVOVAN.Tests
 			}
 			conn.HangUp();
 			Directory.Delete(Path.GetDirectoryName(loc.ConfigFile), true);
+		}
+
+		[Fact]
+		public void ADevicesReadingTakesTheEditorsSettingsAndIsLogged()
+		{
+			Location loc = MakeLocation();
+			string folder = Path.GetDirectoryName(loc.ConfigFile);
+			Connection conn = monitor.Connect(MonitorFixture.SerialNumber);
+			ReadDevice read = new ReadDevice(conn, loc, 0) { PipeHeight = 24f };
+			TritonPeak stored = new TritonPeak { Type = DeviceType.PeakPlusV4, InstallationNumber = 1, PhysicalOffset = 9f };
+			using (PeakCombo editor = new PeakCombo { PhysicalOffset = 1.5f })
+			{
+				editor.Ultrasonic.ElectronicOffset = 0.25f;
+				ComboUpwardUltrasonicResults results = (ComboUpwardUltrasonicResults)read.ReadPeakCombo(stored, editor, "Upward Ultrasonic");
+				Assert.Equal(results.AverageDepth + 1.75f, results.AdjustedDepth, 3);
+				Assert.Null(read.ReadPeakCombo(stored, editor, "Level"));
+			}
+			conn.HangUp();
+			Assert.Single(ReadLogs.ReadXmlLogsFile(DateTime.Now.ToString("MM-yyyy"), CommunicationLogs.Diagnostic, folder));
+			Directory.Delete(folder, true);
 		}
 
 		/// <summary>
