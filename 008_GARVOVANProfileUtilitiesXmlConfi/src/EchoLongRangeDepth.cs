@@ -21,11 +21,12 @@ namespace GARVOVAN.Profile.Utilities.XmlConfiguration
                 switch(value)
                 {
                     case DeviceType.EchoLongRangeDepth:
+                    case DeviceType.TritonLongRangeDepth:
                         type = value;
                         break;
                     default:
-                        // Only EchoLongRangeDepth is accepted. Any other value throws and keeps
-                        // the current type.
+                        // Only a long range depth type is accepted (an Echo unit's series list keeps
+                        // the Triton type). Any other value throws and keeps the current type.
                         throw new Exception("Type must be a long range depth sensor");
                 }
                 
