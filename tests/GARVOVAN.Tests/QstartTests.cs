@@ -1,4 +1,8 @@
+using System;
+using System.IO;
+using System.Linq;
 using System.Windows.Forms;
+using System.Xml.Serialization;
 using GARVOVAN.Profile.Utilities.Core;
 using GARVOVAN.Profile.Utilities.Qstart;
 using Xunit;
@@ -7,6 +11,38 @@ namespace GARVOVAN.Tests
 {
 	public class QstartTests
 	{
+		[Fact]
+		public void MainWindowStartsWithCaptionsFromTheResources()
+		{
+			string config = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+			string user = Path.Combine(config, "garvovan llc", "qstartxml");
+			Directory.CreateDirectory(user);
+			Settings settings = new Settings();
+			settings.DataPath = Directory.CreateDirectory(Path.Combine(config, "data")).FullName;
+			using (StreamWriter writer = new StreamWriter(Path.Combine(user, "settings.xml")))
+			{
+				new XmlSerializer(typeof(Settings)).Serialize(writer, settings);
+			}
+			// Mono takes %APPDATA% (SpecialFolder.ApplicationData) from XDG_CONFIG_HOME.
+			string appData = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
+			Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", config);
+			try
+			{
+				using (FormConfiguration form = new FormConfiguration())
+				{
+					form.Show();
+					StatusStrip status = form.Controls.OfType<StatusStrip>().Single();
+					Assert.Equal("Disconnected", status.Items[0].Text);
+					Assert.True(form.Visible);
+					form.Close();
+				}
+			}
+			finally
+			{
+				Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", appData);
+			}
+		}
+
 		[Fact]
 		public void MonitorPanelOffersTheConnectionsOfTheChosenSeries()
 		{
