@@ -397,9 +397,11 @@ namespace GARVOVAN.Profile.Utilities.Qstart
                     s = string.Format("{0}: {1}", item.Description, item.Value);
                 }
 
-                // y is increased before drawing, so the first line sits one textOffset below the
-                // margin.
-                ev.Graphics.DrawString(s, font, black, x, y+=textOffset, format);
+                // Each line moves the origin down by textOffset before drawing, so the first line sits
+                // one textOffset below the margin (libgdiplus takes a string's own point in pixels
+                // whatever the page unit, which drew every line at the same place).
+                ev.Graphics.TranslateTransform(0, textOffset);
+                ev.Graphics.DrawString(s, font, black, x, y, format);
             }
 
             // setup next page if records remain

@@ -503,15 +503,16 @@ namespace GARVOVAN.Profile.Utilities.Qstart
         string remoteAddressOrPort = null;
         string localPort = null;
         // The debug log file name depends on the link type. Serial, modem and Bluetooth use the
-        // port name followed by BUG.TXT, and Ethernet uses TCPIP.TXT.
-        string connectLog = string.Format("{0}\\log\\", userFolder);
+        // port name (its last part, where the port is a device path) followed by BUG.TXT, and
+        // Ethernet uses TCPIP.TXT.
+        string connectLog = string.Format("{0}\\LOG\\", userFolder);
         switch (monConfig.Connect)
         {
           case ConnectionType.RasDialAut:
           localPort = settings.ModemPort;
           remoteAddressOrPort = monConfig.LinkPath;
           connectLog += string.Format("{0}BUG.TXT",
-            settings.ModemPort);
+            Path.GetFileName(settings.ModemPort));
           break;
 
           case ConnectionType.Ethernet:
@@ -523,7 +524,7 @@ namespace GARVOVAN.Profile.Utilities.Qstart
           localPort = settings.BluetoothPort;
           remoteAddressOrPort = monConfig.LinkPath;
           connectLog += string.Format("{0}BUG.TXT",
-            settings.BluetoothPort);
+            Path.GetFileName(settings.BluetoothPort));
           break;
 
           case ConnectionType.Serial:
@@ -531,7 +532,7 @@ namespace GARVOVAN.Profile.Utilities.Qstart
           default:
           localPort = settings.SerialPort;
           connectLog += string.Format("{0}BUG.TXT",
-            settings.SerialPort);
+            Path.GetFileName(settings.SerialPort));
           break;
         }
 

@@ -465,7 +465,7 @@ namespace GARVOVAN.Stubs.Monitor
 		private byte[] Initialization()
 		{
 			byte[] b = new byte[42];
-			Put(b, 0, Pack(Now, logStart, Newest, (short)SampleMinutes, Battery(), Temperature()));
+			Put(b, 0, Pack(Now, logStart, Newest, (short)(SampleMinutes * 60), Battery(), Temperature()));
 			b[22] = 1;
 			Encoding.ASCII.GetBytes(version.PadRight(5).Substring(0, 5), 0, 5, b, 23);
 			Encoding.ASCII.GetBytes(Series == 8000 ? "8000" : "9000", 0, 4, b, 28);
