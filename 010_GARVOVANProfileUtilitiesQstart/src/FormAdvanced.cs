@@ -686,7 +686,7 @@ namespace GARVOVAN.Profile.Utilities.Qstart
                 // For example, Monitor "ECHO" and model "AB-12" give folder "AB_12" and file
                 // "ECHO_AB_12_UPDATE.csv".
                 string folder = modem.Model.Replace('-', '_');
-                string server = "203.0.113.10";
+                string server = System.Configuration.ConfigurationManager.AppSettings["FotaServer"] ?? "203.0.113.10";
                 string username = "FTP_USERNAME";
                 string password = "FTP_PASSWORD";
                 string filename = string.Format("{0}_{1}_UPDATE.csv",

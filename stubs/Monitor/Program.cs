@@ -311,15 +311,17 @@ namespace GARVOVAN.Stubs.Monitor
 		}
 
 		/// <summary>
-		/// A string array; X800$ reports the firmware, settings and modem of the monitor.
+		/// A string array; X800$ reports the firmware (an Echo as "Echo_V" version "." revision, a Triton as
+		/// "version" ... "revision" ...), the two channels, IP address, mobile number, modem and IMEI of the monitor.
 		/// </summary>
 		private string[] StringArray(string name)
 		{
 			if (name == "X800$")
 			{
-				return new string[] { string.Format("{0} {1}_V{2}", Serial, Series == 9000 ? "Echo" : "Triton", version.Trim()),
-					"Sample " + SampleMinutes + " min", "Clock " + Now.ToString("s"), "Battery " + Battery().ToString("0.00"),
-					"Option " + optionSwitch, "Modem: Model STANDIN Revision 1.0", "IMEI: 000000000000000 ICCID: 0000000000000000000" };
+				return new string[] { Series == 9000 ? string.Format("{0} Echo_V{1}.000", Serial, version.Trim())
+					: string.Format("{0} Triton version {1} revision 0", Serial, version.Trim()),
+					"Channel A: sample " + SampleMinutes + " min", "Channel B: battery " + Battery().ToString("0.00") + " V",
+					"IP 127.0.0.1", "Mobile none", "Modem: Model STANDIN Revision 1.0", "IMEI: 000000000000000 ICCID: 0000000000000000000" };
 			}
 			if (!stringArrays.ContainsKey(name)) throw new Refused(1);
 			return stringArrays[name];
