@@ -281,7 +281,7 @@ namespace GARVOVAN.Stubs.Monitor
 		private DateTime logStart;
 		private int optionSwitch = 0;
 		private byte[] radioTimer = new byte[96];
-		private string version = "2.00 ";
+		private string version = "V6.50";
 		private int wakeups = 0, resets = 0;
 		private readonly Dictionary<string, float> symbols = new Dictionary<string, float>();
 		private readonly Dictionary<string, float[]> arrays = new Dictionary<string, float[]>();
@@ -318,8 +318,8 @@ namespace GARVOVAN.Stubs.Monitor
 		{
 			if (name == "X800$")
 			{
-				return new string[] { Series == 9000 ? string.Format("{0} Echo_V{1}.000", Serial, version.Trim())
-					: string.Format("{0} Triton version {1} revision 0", Serial, version.Trim()),
+				return new string[] { Series == 9000 ? string.Format("{0} Echo_V{1}.000", Serial, version.Trim().TrimStart('V'))
+					: string.Format("{0} Triton version {1} revision 0", Serial, version.Trim().TrimStart('V')),
 					"Channel A: sample " + SampleMinutes + " min", "Channel B: battery " + Battery().ToString("0.00") + " V",
 					"IP 127.0.0.1", "Mobile none", "Modem: Model STANDIN Revision 1.0", "IMEI: 000000000000000 ICCID: 0000000000000000000" };
 			}
@@ -409,12 +409,12 @@ namespace GARVOVAN.Stubs.Monitor
 				case 0x09: // UploadDataBlock
 					if (uploadBlock >= upload.Count) throw new Refused(2);
 					return One(Concat(Pack((short)(uploadBlock + 1)), upload[uploadBlock++]));
-				case 0x99: // BurnFlash: the downloaded firmware becomes the running version
+				case 0x99: // BurnFlash: the downloaded firmware (its head "V6.60" or "6.60 ", else one step up) becomes the running version
 					if (firmware == null) throw new Refused(2);
 					string head = Encoding.ASCII.GetString(firmware, 0, Math.Min(5, firmware.Length));
 					double v;
-					version = double.TryParse(head, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out v)
-						? head.PadRight(5) : (double.Parse(version, System.Globalization.CultureInfo.InvariantCulture) + 0.01).ToString("0.00", System.Globalization.CultureInfo.InvariantCulture).PadRight(5);
+					version = double.TryParse(head.TrimStart('V'), System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out v)
+						? head.PadRight(5) : "V" + (double.Parse(version.TrimStart('V'), System.Globalization.CultureInfo.InvariantCulture) + 0.01).ToString("0.00", System.Globalization.CultureInfo.InvariantCulture);
 					firmware = null;
 					resets++;
 					return Ack();

@@ -1,0 +1,104 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using System.Xml.Serialization;
+using GARVOVAN.Profile.Utilities.Communications;
+using GARVOVAN.Profile.Utilities.Core;
+using GARVOVAN.Profile.Utilities.Logs;
+using GARVOVAN.Profile.Utilities.Qstart;
+using GARVOVAN.Profile.Utilities.XmlConfiguration;
+using Xunit;
+using Monitor = GARVOVAN.Profile.Utilities.XmlConfiguration.Monitor;
+
+namespace GARVOVAN.Tests
+{
+	/// <summary>
+	/// Firmware upgrade from the main window's own methods, against the monitor stand-in over TCP loopback.
+	/// </summary>
+	public class FirmwareJobsTests : IClassFixture<MonitorFixture>
+	{
+		private readonly MonitorFixture monitor;
+
+		public FirmwareJobsTests(MonitorFixture monitor)
+		{
+			this.monitor = monitor;
+		}
+
+		/// <summary>
+		/// Runs the main window over a data folder whose default location, SITE1, is a Triton+ on the stand-in.
+		/// </summary>
+		void WithMainWindow(Action<FormConfiguration, Location> run)
+		{
+			string config = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+			string data = Directory.CreateDirectory(Path.Combine(config, "data", "SITE1")).Parent.FullName;
+			Location loc = new Location("SITE1", Path.Combine(data, "SITE1", "SITE1.xml"));
+			Monitor mon = new Monitor { Name = "SITE1", SerialNumber = MonitorFixture.SerialNumber, Series = 8000, Model = 3,
+				SampleRateFast = 300, ScanRateNormal = 300, ScanRateFast = 300 };
+			mon.Communication.ConnectionType = ConnectionType.Ethernet;
+			mon.Communication.Address = "127.0.0.1:" + monitor.Port;
+			mon.Communication.ModbusResponseDelay = 10;
+			PipeInstallation pipe = new PipeInstallation { Number = 0, Height = 36f, Description = "Circular (36 in H)" };
+			pipe.GeneralDescriptions.AddRange(new[] { "", "", "", "", "" });
+			pipe.Devices.Add(new TritonPeak { Name = "Peak", Active = true });
+			pipe.Devices.Add(new TritonFlow { Name = "Flow", Active = true });
+			pipe.Devices.Add(new EchoClock { Name = "Clock", Active = true, TimeZone = "UTC" });
+			mon.Installations.Add(pipe);
+			mon.WriteXml(loc.ConfigFile);
+			string user = Directory.CreateDirectory(Path.Combine(config, "garvovan llc", "qstartxml")).FullName;
+			using (StreamWriter writer = new StreamWriter(Path.Combine(user, "settings.xml")))
+			{
+				new XmlSerializer(typeof(Settings)).Serialize(writer, new Settings { DataPath = data, Location = loc });
+			}
+			string appData = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
+			Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", config);
+			try
+			{
+				using (FormConfiguration form = new FormConfiguration())
+				{
+					form.Show();
+					run(form, loc);
+					Call(form, "Hangup");
+					form.Close();
+				}
+			}
+			finally
+			{
+				Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", appData);
+				Directory.Delete(config, true);
+			}
+		}
+
+		static object Call(FormConfiguration form, string method, params object[] args)
+		{
+			return typeof(FormConfiguration).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, args);
+		}
+
+		[Fact]
+		public void UpgradeBurnsTheChosenFirmwareLogsEachTryAndRefusesAFileOfAnotherKind()
+		{
+			string dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName())).FullName;
+			string image = Path.Combine(dir, "triton_v660r01.im"), notes = Path.Combine(dir, "notes.txt");
+			File.WriteAllText(image, "V6.60 " + new string('x', 600));
+			File.WriteAllText(notes, "V7.00 not firmware");
+			WithMainWindow((form, loc) =>
+			{
+				// What the Upgrade button does once the file is chosen: connect, then upgrade.
+				Assert.True((bool)Call(form, "Connect"));
+				Connection conn = (Connection)typeof(FormConfiguration).GetField("conn", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+				string before = conn.YappComm.GetInitializationInfo(false).PromVersion;
+				Call(form, "UpgradeEchoFirmware", image);
+				Call(form, "UpgradeEchoFirmware", notes);
+				Assert.Equal("V6.60", conn.YappComm.GetInitializationInfo(false).PromVersion);
+
+				FirmwareDownloadLog[] logs = ReadLogs.ReadXmlLogsFile(DateTime.Now.ToString("MM-yyyy"), CommunicationLogs.FirmwareDownload,
+					Path.GetDirectoryName(loc.ConfigFile)).Cast<FirmwareDownloadLog>().ToArray();
+				Assert.Equal(new[] { "Success", "Must be a .bin or .im file" }, logs.Select(l => l.Result));
+				Assert.Equal(new[] { "triton_v660r01.im", "notes.txt" }, logs.Select(l => l.TritonFile));
+				Assert.Equal(before, logs[0].TritonVersion);
+			});
+			Directory.Delete(dir, true);
+		}
+	}
+}
