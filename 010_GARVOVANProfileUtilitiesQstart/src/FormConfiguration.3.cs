@@ -471,7 +471,7 @@ namespace GARVOVAN.Profile.Utilities.Qstart
             }
             catch (Exception ex)
             {
-                MessageBox.Show(string.Format(resourceManager.GetString("strErrorSaving"), ex.Message));
+                MessageBox.Show(resourceManager.GetString("strErrorSaving") + ": " + ex.Message);
             }
             return true;
         }
@@ -924,8 +924,8 @@ namespace GARVOVAN.Profile.Utilities.Qstart
 
             // Get the settings executable
             var settingsXmlFile = string.Format(@"{0}\settings.xml", userFolder);
-            // settings stays null if the user cancels the new-settings dialog. Close() does not
-            // stop this method, so the settings.DataPath access below then throws.
+            // settings stays null if the user cancels the new-settings dialog; the program then
+            // closes without loading anything.
             this.settings = null;
             if (File.Exists(settingsXmlFile))
             {
@@ -971,7 +971,9 @@ namespace GARVOVAN.Profile.Utilities.Qstart
                 }
                 else
                 {
-                    this.Close();
+                    // Close() would be cancelled by the empty location name's validation.
+                    Application.Exit();
+                    return;
                 }
             }
 

@@ -50,7 +50,7 @@ namespace GARVOVAN.Profile.Utilities.Qstart
             }
             catch (Exception ex)
             {
-                MessageBox.Show(string.Format(resourceManager.GetString("strErrorSaveSettings"), ex.Message));
+                MessageBox.Show(resourceManager.GetString("strErrorSaveSettings") + ": " + ex.Message);
             }
             finally
             {
