@@ -169,11 +169,15 @@ namespace GARVOVAN.Stubs.Monitor
 			}
 		}
 
+		private byte device;
+
 		private void ReadFrame()
 		{
 			byte[] head = new byte[6];
 			head[0] = Header;
 			ReadExact(head, 1, 5);
+			// Replies carry the id the request was taken under, even when it sets a new serial number.
+			device = (byte)state.DeviceId;
 			int length = (head[4] << 8) | head[5];
 			byte[] frame = new byte[6 + length + 2];
 			Array.Copy(head, frame, 6);
@@ -219,7 +223,7 @@ namespace GARVOVAN.Stubs.Monitor
 		{
 			byte[] frame = new byte[6 + payload.Length + 2];
 			frame[0] = Header;
-			frame[1] = (byte)state.DeviceId;
+			frame[1] = device;
 			frame[2] = messenger;
 			frame[3] = id;
 			frame[4] = (byte)(payload.Length >> 8);
@@ -276,7 +280,8 @@ namespace GARVOVAN.Stubs.Monitor
 		private const int SampleMinutes = 15;
 		private static readonly DateTime Epoch = new DateTime(1970, 1, 1);
 
-		public readonly int Serial, Series;
+		public int Serial;
+		public readonly int Series;
 		private TimeSpan clockOffset = TimeSpan.Zero;
 		private DateTime logStart;
 		private int optionSwitch = 0;
@@ -355,7 +360,8 @@ namespace GARVOVAN.Stubs.Monitor
 					return One(new byte[] { (byte)DeviceId });
 				case 0x35: // TritonRequestSystemInfo
 					return One(Pack(Serial, optionSwitch));
-				case 0x34: // TritonUpdateSystemInfo
+				case 0x34: // TritonUpdateSystemInfo: the serial number (and so the device id) and the option switch
+					Serial = Long(p, 0);
 					optionSwitch = Long(p, 4);
 					return Ack();
 				case 0x37: // TritonRequestRadioTimerParameters: mode, on and off minutes, seven days of mode, start and end hour
