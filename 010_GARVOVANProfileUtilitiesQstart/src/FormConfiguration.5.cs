@@ -586,6 +586,7 @@ namespace GARVOVAN.Profile.Utilities.Qstart
 						{
 							// log that the device could not be reached
 							log.Result = CollectResult.NoConnection;
+							log.DateTimeValue = DateTime.Now;
 							string folder = Path.GetDirectoryName(loc.ConfigFile);
 							if (folder != null)
 							{

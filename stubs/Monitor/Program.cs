@@ -487,7 +487,7 @@ namespace GARVOVAN.Stubs.Monitor
 		/// <summary>
 		/// The data log between start and end, in blocks of whole samples: each sample is a
 		/// timestamp record (0xFF, 0, time) and records of DEPTH, VEL, FLOW and VBAT (type in 12
-		/// bits, quality in 4, value as a float).
+		/// bits, quality in 4 with 15 the best, as BinDat reads it, value as a float).
 		/// </summary>
 		private List<byte[]> Collect(DateTime start, DateTime end)
 		{
@@ -514,7 +514,7 @@ namespace GARVOVAN.Stubs.Monitor
 
 		private static byte[] Record(int type, float value)
 		{
-			return Concat(new byte[] { (byte)(type >> 4), (byte)((type & 0x0F) << 4) }, Pack(value));
+			return Concat(new byte[] { (byte)(type >> 4), (byte)(((type & 0x0F) << 4) | 15) }, Pack(value));
 		}
 
 		private float Battery()
