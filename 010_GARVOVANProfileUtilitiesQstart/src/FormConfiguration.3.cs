@@ -61,6 +61,9 @@ namespace GARVOVAN.Profile.Utilities.Qstart
                     break;
                 case MonitorType.Echo:
                     var longRangeDepth = new EchoLongRangeDepth();
+                    // The types that the Echo series list holds (GetSeriesDevices), so that
+                    // UpdateSeriesDevice finds them.
+                    longRangeDepth.Type = DeviceType.TritonLongRangeDepth;
                     // A fixed mounting offset for the long-range depth sensor; the code does not
                     // show its units.
                     longRangeDepth.PhysicalOffset = 14.0f;
@@ -79,6 +82,7 @@ namespace GARVOVAN.Profile.Utilities.Qstart
                     defaultDevices.Add(this.UpdateSeriesDevice(echoAdvanced));
 
                     var echoAlarm = new EchoAlarm();
+                    echoAlarm.Type = DeviceType.EchoLongRangeDepthAlarm;
                     // Works out to 6.5. Written as a ratio, perhaps to mirror a value kept in
                     // tenths.
                     echoAlarm.BatteryLowThreshold = 65.0f / 10.0f;

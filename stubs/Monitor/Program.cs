@@ -5,7 +5,10 @@
 // modem and Bluetooth links there, and keeps a clock, symbols, arrays, string arrays, basic code,
 // configuration files, firmware and a data log of BinDat records made from its clock.
 //
-//   mono Monitor.exe [--serial 8012] [--series 8000] [--port 2100] [--device /tmp/ttyMON]
+//   mono Monitor.exe [--serial 8012] [--series 8000] [--model 0] [--port 2100] [--device /tmp/ttyMON]
+//
+// --model is the option switch that the system information reports: a series 9000 monitor answers 0 as a
+// RainAlert III and 1 as an Echo (a series 8000 monitor's is not checked).
 //
 // Framing (as YappMessenger defines it): 0x7E, device id, messenger id, message id, length (2),
 // payload, CRC-16/CCITT (2) of the bytes after 0x7E; values big-endian, times seconds since 1970.
@@ -23,7 +26,7 @@ namespace GARVOVAN.Stubs.Monitor
 	{
 		public static void Main(string[] args)
 		{
-			int serial = 8012, series = 8000, port = 2100;
+			int serial = 8012, series = 8000, port = 2100, model = 0;
 			string device = null;
 			for (int i = 0; i + 1 < args.Length; i += 2)
 			{
@@ -31,11 +34,13 @@ namespace GARVOVAN.Stubs.Monitor
 				{
 					case "--serial": serial = int.Parse(args[i + 1]); break;
 					case "--series": series = int.Parse(args[i + 1]); break;
+					case "--model": model = int.Parse(args[i + 1]); break;
 					case "--port": port = int.Parse(args[i + 1]); break;
 					case "--device": device = args[i + 1]; break;
 				}
 			}
 			MonitorState state = new MonitorState(serial, series);
+			state.optionSwitch = model;
 			TcpListener listener = new TcpListener(IPAddress.Loopback, port);
 			listener.Start();
 			Console.WriteLine("Monitor {0} (series {1}) listening on 127.0.0.1:{2}{3}", serial, series, port,
@@ -284,7 +289,7 @@ namespace GARVOVAN.Stubs.Monitor
 		public readonly int Series;
 		private TimeSpan clockOffset = TimeSpan.Zero;
 		private DateTime logStart;
-		private int optionSwitch = 0;
+		internal int optionSwitch = 0;
 		private byte[] radioTimer = new byte[96];
 		private string version = "2.00 ";
 		private int wakeups = 0, resets = 0;
