@@ -66,7 +66,7 @@ namespace GARVOVAN.Profile.Utilities.Qstart
             case Units.CentimetersPerSecond:
               velocities.Add(entity);
               break;
-            case Units.Gpm:
+            case Units.Quantity:
               flows.Add(entity);
               break;
             case Units.InchesPrev:
@@ -115,9 +115,9 @@ namespace GARVOVAN.Profile.Utilities.Qstart
 
         for (int c = 1; c < dataGridView.Columns.Count; c++)
         {
-          // Quantity columns, found by the Gpm unit title in their property name, show three
+          // Quantity columns, found by the quantity unit title in their property name, show three
           // decimals. All other value columns show two.
-          if (dataGridView.Columns[c].DataPropertyName.Contains(unitsInformation.Titles[(int)Units.Gpm]))
+          if (dataGridView.Columns[c].DataPropertyName.Contains(unitsInformation.Titles[(int)Units.Quantity]))
           {
             dataGridView.Columns[c].DefaultCellStyle.Format = "F3";
           }
@@ -177,7 +177,7 @@ namespace GARVOVAN.Profile.Utilities.Qstart
             }
             break;
           // Quantity
-          case Units.Gpm:
+          case Units.Quantity:
             if (GraphEntity(entity.Entity))
             {
               flows.Add(entity);
@@ -251,7 +251,7 @@ namespace GARVOVAN.Profile.Utilities.Qstart
         // If the two orders differ, series end up on the wrong axis.
         AddGraphData(numPoints, depths, Units.Feet, xData, yData, ref subset, ref index);
         AddGraphData(numPoints, velocities, Units.CentimetersPerSecond, xData, yData, ref subset, ref index);
-        AddGraphData(numPoints, flows, Units.Gpm, xData, yData, ref subset, ref index);
+        AddGraphData(numPoints, flows, Units.Quantity, xData, yData, ref subset, ref index);
         AddGraphData(numPoints, onoff, Units.StateFlag, xData, yData, ref subset, ref index);
         AddGraphData(numPoints, others, Units.Rate, xData, yData, ref subset, ref index);
         AddGraphData(numPoints, rainInt, Units.InchesPerHour, xData, yData, ref subset, ref index);
@@ -363,7 +363,7 @@ namespace GARVOVAN.Profile.Utilities.Qstart
       if (flowCount > 0)
       {
         pesgo.PeGrid.WorkingAxis = numAxes;
-        pesgo.PeString.YAxisLabel = string.Format("Quantity ({0})", unitsInformation.GetTitle(Units.Gpm));
+        pesgo.PeString.YAxisLabel = string.Format("Quantity ({0})", unitsInformation.GetTitle(Units.Quantity));
         pesgo.PeGrid.Option.ShowYAxis = ShowAxis.All;
         pesgo.PeGrid.MultiAxesSubsets[numAxes++] = flowCount;
       }
