@@ -34,6 +34,13 @@ namespace GARVOVAN.Tests
 					StatusStrip status = form.Controls.OfType<StatusStrip>().Single();
 					Assert.Equal("Disconnected", status.Items[0].Text);
 					Assert.True(form.Visible);
+
+					// A new Echo location gets its default devices from the Echo series list.
+					MonitorConfiguration monitor = Find<MonitorConfiguration>(form);
+					monitor.Series = (int)MonitorType.Echo;
+					DeviceType[] echo = { DeviceType.EchoAdvanced, DeviceType.TritonAlarms, DeviceType.EchoClock,
+						DeviceType.TritonDataDelivery, DeviceType.TritonLongRangeDepth };
+					Assert.Equal(echo.OrderBy(t => t), Find<MonitoringPointConfiguration>(form).Devices.Select(d => d.Type).OrderBy(t => t));
 					form.Close();
 				}
 			}
@@ -41,6 +48,12 @@ namespace GARVOVAN.Tests
 			{
 				Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", appData);
 			}
+		}
+
+		static T Find<T>(Control parent) where T : Control
+		{
+			return parent.Controls.OfType<T>().FirstOrDefault()
+				?? parent.Controls.Cast<Control>().Select(c => Find<T>(c)).FirstOrDefault(c => c != null);
 		}
 
 		[Fact]
