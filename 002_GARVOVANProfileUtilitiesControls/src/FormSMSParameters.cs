@@ -301,11 +301,12 @@ namespace GARVOVAN.Profile.Utilities.Controls
 		private void FormSMSParameters_Load(object sender, System.EventArgs e)
 		{
 			string items = null;
-			string[] names = Enum.GetNames(typeof(NotificationType));
-			Array values = Enum.GetValues(typeof(NotificationType));
+			// Declared names, each value once (a later name of a value is an alias).
+			string[] names = Array.ConvertAll(typeof(NotificationType).GetFields(System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Static), f => f.Name);
+			Array values = Array.ConvertAll(names, n => (NotificationType)Enum.Parse(typeof(NotificationType), n));
 			for(int i=0; i<names.Length; i++)
 			{
-				if((NotificationType)values.GetValue(i) != NotificationType.None)
+				if((NotificationType)values.GetValue(i) != NotificationType.None && Array.IndexOf(values, values.GetValue(i)) == i)
 				{
 					items += string.Format("{0},{1}", names[i], (short) ((NotificationType) values.GetValue(i)));
 					if(i < names.Length-1) 

@@ -278,14 +278,15 @@ namespace GARVOVAN.Profile.Utilities.Controls
 
             // Recipient Type
             itemString = null;
-            string[] names = Enum.GetNames(typeof(NotificationType));
-            Array values = Enum.GetValues(typeof(NotificationType));
+            // Declared names, each value once (a later name of a value is an alias).
+            string[] names = Array.ConvertAll(typeof(NotificationType).GetFields(System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Static), f => f.Name);
+            Array values = Array.ConvertAll(names, n => (NotificationType)Enum.Parse(typeof(NotificationType), n));
             // NONE is left out of the recipient type list. The separator is added by position in
             // the full enum list, not the filtered one, so it depends on where NONE sits in the
             // enum.
             for(int i = 0; i < names.Length; i++)
             {
-                if((NotificationType)values.GetValue(i) != NotificationType.NONE)
+                if((NotificationType)values.GetValue(i) != NotificationType.NONE && Array.IndexOf(values, values.GetValue(i)) == i)
                 {
                     // Each pair shows the enum name, with the enum value as its numeric value,
                     // e.g. "Name,3".

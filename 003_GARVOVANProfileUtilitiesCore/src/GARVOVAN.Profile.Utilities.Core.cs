@@ -1708,7 +1708,7 @@ namespace GARVOVAN.Profile.Utilities.Core
 		Flume_PPRRectangular9ft = ParshallFlume9Inch,
 		Flume_Adjustable = ParshallFlume10To50Ft,
 
-		Stream = 500,
+		Stream = PipeLookup,
 		CreekRiverStreamSite = Stream,
 		ECHO_CLOCK = 900,
 		Pipeline = 901,

@@ -2188,13 +2188,16 @@ namespace GARVOVAN.Profile.Utilities.Qstart
                     items = "None,0";
                 }
 
-                // Pipe Types
-                string[] names = Enum.GetNames(typeof(PipeType));
-                Array values = Enum.GetValues(typeof(PipeType));
+                // Pipe Types, in declared order and each value once: a later name of a value is an
+                // alias (Core), not another shape.
+                string[] names = Array.ConvertAll(typeof(PipeType).GetFields(System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Static), f => f.Name);
+                Array values = Array.ConvertAll(names, n => (int)Enum.Parse(typeof(PipeType), n));
 
                 for (int i = 0; i < names.Length; i++)
                 {
                     int val = (int)values.GetValue(i);
+                    if (Array.IndexOf(values, val) < i)
+                        continue;
 
                     PipeType pt = (PipeType)val;
                     // The two triangular pipe shapes are never offered in the list.

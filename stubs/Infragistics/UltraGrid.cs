@@ -226,6 +226,7 @@ namespace Infragistics.Win.UltraWinGrid
         internal readonly DataGridView View = new DataGridView();
         object dataSource;
         bool building;
+        DataGridViewCell editing;
 
         public UltraGrid()
         {
@@ -242,6 +243,22 @@ namespace Infragistics.Win.UltraWinGrid
                     View.CommitEdit(DataGridViewDataErrorContexts.Commit);
             };
             View.CellValueChanged += OnCellValueChanged;
+            // Mono makes the binding context on a drop-down's first edit and then ends that edit
+            // with no choice, blanking the cell: make it before the edit.
+            View.CellBeginEdit += (sender, e) =>
+            {
+                View.BindingContext.GetType();
+                editing = View.Rows[e.RowIndex].Cells[e.ColumnIndex];
+            };
+            // Mono's drop-down editor doesn't tell the grid of a choice: give it to the edited cell.
+            View.EditingControlShowing += (sender, e) =>
+            {
+                if (e.Control is ComboBox box)
+                {
+                    box.SelectedIndexChanged -= OnChoice;
+                    box.SelectedIndexChanged += OnChoice;
+                }
+            };
             Controls.Add(View);
         }
 
@@ -334,6 +351,12 @@ namespace Infragistics.Win.UltraWinGrid
                 Rows.Add(new UltraGridRow(this, i));
             }
             building = false;
+        }
+
+        void OnChoice(object sender, EventArgs e)
+        {
+            if (View.EditingControl == sender && ((ComboBox)sender).SelectedIndex >= 0)
+                editing.Value = ((ComboBox)sender).SelectedItem;
         }
 
         void OnCellValueChanged(object sender, DataGridViewCellEventArgs e)
