@@ -311,15 +311,17 @@ namespace GARVOVAN.Stubs.Monitor
 		}
 
 		/// <summary>
-		/// A string array; X800$ reports the firmware, settings and modem of the monitor.
+		/// A string array; X800$ reports the firmware (an Echo as "Echo_V" version "." revision, a Triton as
+		/// "version" ... "revision" ...), the two channels, IP address, mobile number, modem and IMEI of the monitor.
 		/// </summary>
 		private string[] StringArray(string name)
 		{
 			if (name == "X800$")
 			{
-				return new string[] { string.Format("{0} {1}_V{2}", Serial, Series == 9000 ? "Echo" : "Triton", version.Trim()),
-					"Sample " + SampleMinutes + " min", "Clock " + Now.ToString("s"), "Battery " + Battery().ToString("0.00"),
-					"Option " + optionSwitch, "Modem: Model STANDIN Revision 1.0", "IMEI: 000000000000000 ICCID: 0000000000000000000" };
+				return new string[] { Series == 9000 ? string.Format("{0} Echo_V{1}.000", Serial, version.Trim())
+					: string.Format("{0} Triton version {1} revision 0", Serial, version.Trim()),
+					"Channel A: sample " + SampleMinutes + " min", "Channel B: battery " + Battery().ToString("0.00") + " V",
+					"IP 127.0.0.1", "Mobile none", "Modem: Model STANDIN Revision 1.0", "IMEI: 000000000000000 ICCID: 0000000000000000000" };
 			}
 			if (!stringArrays.ContainsKey(name)) throw new Refused(1);
 			return stringArrays[name];
@@ -465,7 +467,7 @@ namespace GARVOVAN.Stubs.Monitor
 		private byte[] Initialization()
 		{
 			byte[] b = new byte[42];
-			Put(b, 0, Pack(Now, logStart, Newest, (short)SampleMinutes, Battery(), Temperature()));
+			Put(b, 0, Pack(Now, logStart, Newest, (short)(SampleMinutes * 60), Battery(), Temperature()));
 			b[22] = 1;
 			Encoding.ASCII.GetBytes(version.PadRight(5).Substring(0, 5), 0, 5, b, 23);
 			Encoding.ASCII.GetBytes(Series == 8000 ? "8000" : "9000", 0, 4, b, 28);
@@ -487,7 +489,7 @@ namespace GARVOVAN.Stubs.Monitor
 		/// <summary>
 		/// The data log between start and end, in blocks of whole samples: each sample is a
 		/// timestamp record (0xFF, 0, time) and records of DEPTH, VEL, FLOW and VBAT (type in 12
-		/// bits, quality in 4, value as a float).
+		/// bits, quality in 4 with 15 the best, as BinDat reads it, value as a float).
 		/// </summary>
 		private List<byte[]> Collect(DateTime start, DateTime end)
 		{
@@ -514,7 +516,7 @@ namespace GARVOVAN.Stubs.Monitor
 
 		private static byte[] Record(int type, float value)
 		{
-			return Concat(new byte[] { (byte)(type >> 4), (byte)((type & 0x0F) << 4) }, Pack(value));
+			return Concat(new byte[] { (byte)(type >> 4), (byte)(((type & 0x0F) << 4) | 15) }, Pack(value));
 		}
 
 		private float Battery()
