@@ -2232,8 +2232,8 @@ namespace GARVOVAN.Profile.Utilities.Qstart
                     items += string.Format("Flume: {0},{1}", FormatInstallationText(names[i]), val);
                 }
 
-                // Rain is offered with value 800. Stream is never offered here, so a stream type
-                // only appears when it is loaded from a site.
+                // Rain is offered with value 800. A stream is offered as the Lookup pipe type
+                // (Stream has its value).
                 items += ";Rain,800";
                 ComboBoxHelper.LoadComboBoxPairs(comboBoxType, items);
 
