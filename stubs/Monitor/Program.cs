@@ -502,7 +502,7 @@ namespace GARVOVAN.Stubs.Monitor
 				double day = 2 * Math.PI * t.TimeOfDay.TotalHours / 24;
 				float depth = (float)(5 + 2 * Math.Sin(day)), velocity = (float)(1.2 + 0.3 * Math.Sin(day));
 				byte[] sample = Concat(new byte[] { 0xFF, 0 }, Pack(t), Record(0x500, depth), Record(0x502, velocity),
-					Record(0x50C, depth * velocity * 0.05f), Record(0xDE0, Battery()));
+					Record(0x50C, depth * velocity * 0.05f), Record(0xDE0, Battery(t)));
 				if (block.Length + sample.Length > BlockSize)
 				{
 					blocks.Add(block.ToArray());
@@ -521,7 +521,15 @@ namespace GARVOVAN.Stubs.Monitor
 
 		private float Battery()
 		{
-			return 12.6f - (float)(Now - logStart).TotalDays * 0.01f;
+			return Battery(Now);
+		}
+
+		/// <summary>
+		/// The battery at a time: 12.6 V at the start of the log, down 0.01 V a day.
+		/// </summary>
+		private float Battery(DateTime at)
+		{
+			return 12.6f - (float)(at - logStart).TotalDays * 0.01f;
 		}
 
 		private float Temperature()

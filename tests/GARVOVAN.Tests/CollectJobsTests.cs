@@ -108,11 +108,13 @@ namespace GARVOVAN.Tests
 				{
 					string[] fields = line.Split(',');
 					DateTime t = DateTime.ParseExact(fields[0], "MM/dd/yyyy HH:mm:ss", CultureInfo.InvariantCulture);
-					// The stand-in's model: depth 5 + 2 sin(day angle), velocity 1.2 + 0.3 sin, flow depth * velocity * 0.05.
+					// The stand-in's model: depth 5 + 2 sin(day angle), velocity 1.2 + 0.3 sin, flow depth * velocity * 0.05,
+					// battery 12.6 V two days before today, down 0.01 V a day.
 					double sin = Math.Sin(2 * Math.PI * t.TimeOfDay.TotalHours / 24);
 					Assert.Equal((5 + 2 * sin).ToString("F3", CultureInfo.InvariantCulture), fields[1]);
 					Assert.Equal((1.2 + 0.3 * sin).ToString("F2", CultureInfo.InvariantCulture), fields[3]);
 					Assert.Equal(((5 + 2 * sin) * (1.2 + 0.3 * sin) * 0.05).ToString("F2", CultureInfo.InvariantCulture), fields[5]);
+					Assert.InRange(double.Parse(fields[7], CultureInfo.InvariantCulture) - (12.6 - (t - day.AddDays(-1)).TotalDays * 0.01), -0.006, 0.006);
 					Assert.Equal("100.00", fields[2]);
 				}
 				Directory.Delete(folder, true);
