@@ -61,9 +61,13 @@ namespace GARVOVAN.Profile.Utilities.Qstart
                     break;
                 case MonitorType.Echo:
                     var longRangeDepth = new EchoLongRangeDepth();
+                    // The types that the Echo series list holds (GetSeriesDevices), so that
+                    // UpdateSeriesDevice finds them.
+                    longRangeDepth.Type = DeviceType.TritonLongRangeDepth;
                     // A fixed mounting offset for the long-range depth sensor; the code does not
                     // show its units.
                     longRangeDepth.PhysicalOffset = 14.0f;
+                    longRangeDepth.Type = DeviceType.TritonLongRangeDepth;
                     longRangeDepth.Active = true;
                     longRangeDepth.Name = this.resourceManager.GetString("strDeviceSurcharge1");
                     defaultDevices.Add(this.UpdateSeriesDevice(longRangeDepth));
@@ -79,9 +83,11 @@ namespace GARVOVAN.Profile.Utilities.Qstart
                     defaultDevices.Add(this.UpdateSeriesDevice(echoAdvanced));
 
                     var echoAlarm = new EchoAlarm();
+                    echoAlarm.Type = DeviceType.EchoLongRangeDepthAlarm;
                     // Works out to 6.5. Written as a ratio, perhaps to mirror a value kept in
                     // tenths.
                     echoAlarm.BatteryLowThreshold = 65.0f / 10.0f;
+                    echoAlarm.Type = DeviceType.EchoLongRangeDepthAlarm;
                     echoAlarm.Active = true;
                     echoAlarm.Name = this.resourceManager.GetString("strDeviceAlarm1");
                     defaultDevices.Add(this.UpdateSeriesDevice(echoAlarm));

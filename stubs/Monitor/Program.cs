@@ -5,7 +5,10 @@
 // modem and Bluetooth links there, and keeps a clock, symbols, arrays, string arrays, basic code,
 // configuration files, firmware and a data log of BinDat records made from its clock.
 //
-//   mono Monitor.exe [--serial 8012] [--series 8000] [--port 2100] [--device /tmp/ttyMON]
+//   mono Monitor.exe [--serial 8012] [--series 8000] [--model 0] [--port 2100] [--device /tmp/ttyMON]
+//
+// --model is the option switch that the system information reports: a series 9000 monitor answers 0 as a
+// RainAlert III and 1 as an Echo (a series 8000 monitor's is not checked).
 //
 // Framing (as YappMessenger defines it): 0x7E, device id, messenger id, message id, length (2),
 // payload, CRC-16/CCITT (2) of the bytes after 0x7E; values big-endian, times seconds since 1970.
@@ -23,7 +26,7 @@ namespace GARVOVAN.Stubs.Monitor
 	{
 		public static void Main(string[] args)
 		{
-			int serial = 8012, series = 8000, port = 2100;
+			int serial = 8012, series = 8000, port = 2100, model = 0;
 			string device = null;
 			for (int i = 0; i + 1 < args.Length; i += 2)
 			{
@@ -31,11 +34,13 @@ namespace GARVOVAN.Stubs.Monitor
 				{
 					case "--serial": serial = int.Parse(args[i + 1]); break;
 					case "--series": series = int.Parse(args[i + 1]); break;
+					case "--model": model = int.Parse(args[i + 1]); break;
 					case "--port": port = int.Parse(args[i + 1]); break;
 					case "--device": device = args[i + 1]; break;
 				}
 			}
 			MonitorState state = new MonitorState(serial, series);
+			state.optionSwitch = model;
 			TcpListener listener = new TcpListener(IPAddress.Loopback, port);
 			listener.Start();
 			Console.WriteLine("Monitor {0} (series {1}) listening on 127.0.0.1:{2}{3}", serial, series, port,
@@ -169,11 +174,15 @@ namespace GARVOVAN.Stubs.Monitor
 			}
 		}
 
+		private byte device;
+
 		private void ReadFrame()
 		{
 			byte[] head = new byte[6];
 			head[0] = Header;
 			ReadExact(head, 1, 5);
+			// Replies carry the id the request was taken under, even when it sets a new serial number.
+			device = (byte)state.DeviceId;
 			int length = (head[4] << 8) | head[5];
 			byte[] frame = new byte[6 + length + 2];
 			Array.Copy(head, frame, 6);
@@ -219,7 +228,7 @@ namespace GARVOVAN.Stubs.Monitor
 		{
 			byte[] frame = new byte[6 + payload.Length + 2];
 			frame[0] = Header;
-			frame[1] = (byte)state.DeviceId;
+			frame[1] = device;
 			frame[2] = messenger;
 			frame[3] = id;
 			frame[4] = (byte)(payload.Length >> 8);
@@ -276,10 +285,11 @@ namespace GARVOVAN.Stubs.Monitor
 		private const int SampleMinutes = 15;
 		private static readonly DateTime Epoch = new DateTime(1970, 1, 1);
 
-		public readonly int Serial, Series;
+		public int Serial;
+		public readonly int Series;
 		private TimeSpan clockOffset = TimeSpan.Zero;
 		private DateTime logStart;
-		private int optionSwitch = 0;
+		internal int optionSwitch = 0;
 		private byte[] radioTimer = new byte[96];
 		private string version = "2.00 ";
 		private int wakeups = 0, resets = 0;
@@ -311,15 +321,17 @@ namespace GARVOVAN.Stubs.Monitor
 		}
 
 		/// <summary>
-		/// A string array; X800$ reports the firmware, settings and modem of the monitor.
+		/// A string array; X800$ reports the firmware (an Echo as "Echo_V" version "." revision, a Triton as
+		/// "version" ... "revision" ...), the two channels, IP address, mobile number, modem and IMEI of the monitor.
 		/// </summary>
 		private string[] StringArray(string name)
 		{
 			if (name == "X800$")
 			{
-				return new string[] { string.Format("{0} {1}_V{2}", Serial, Series == 9000 ? "Echo" : "Triton", version.Trim()),
-					"Sample " + SampleMinutes + " min", "Clock " + Now.ToString("s"), "Battery " + Battery().ToString("0.00"),
-					"Option " + optionSwitch, "Modem: Model STANDIN Revision 1.0", "IMEI: 000000000000000 ICCID: 0000000000000000000" };
+				return new string[] { Series == 9000 ? string.Format("{0} Echo_V{1}.000", Serial, version.Trim())
+					: string.Format("{0} Triton version {1} revision 0", Serial, version.Trim()),
+					"Channel A: sample " + SampleMinutes + " min", "Channel B: battery " + Battery().ToString("0.00") + " V",
+					"IP 127.0.0.1", "Mobile none", "Modem: Model STANDIN Revision 1.0", "IMEI: 000000000000000 ICCID: 0000000000000000000" };
 			}
 			if (!stringArrays.ContainsKey(name)) throw new Refused(1);
 			return stringArrays[name];
@@ -353,7 +365,8 @@ namespace GARVOVAN.Stubs.Monitor
 					return One(new byte[] { (byte)DeviceId });
 				case 0x35: // TritonRequestSystemInfo
 					return One(Pack(Serial, optionSwitch));
-				case 0x34: // TritonUpdateSystemInfo
+				case 0x34: // TritonUpdateSystemInfo: the serial number (and so the device id) and the option switch
+					Serial = Long(p, 0);
 					optionSwitch = Long(p, 4);
 					return Ack();
 				case 0x37: // TritonRequestRadioTimerParameters: mode, on and off minutes, seven days of mode, start and end hour
@@ -465,7 +478,7 @@ namespace GARVOVAN.Stubs.Monitor
 		private byte[] Initialization()
 		{
 			byte[] b = new byte[42];
-			Put(b, 0, Pack(Now, logStart, Newest, (short)SampleMinutes, Battery(), Temperature()));
+			Put(b, 0, Pack(Now, logStart, Newest, (short)(SampleMinutes * 60), Battery(), Temperature()));
 			b[22] = 1;
 			Encoding.ASCII.GetBytes(version.PadRight(5).Substring(0, 5), 0, 5, b, 23);
 			Encoding.ASCII.GetBytes(Series == 8000 ? "8000" : "9000", 0, 4, b, 28);
@@ -487,7 +500,7 @@ namespace GARVOVAN.Stubs.Monitor
 		/// <summary>
 		/// The data log between start and end, in blocks of whole samples: each sample is a
 		/// timestamp record (0xFF, 0, time) and records of DEPTH, VEL, FLOW and VBAT (type in 12
-		/// bits, quality in 4, value as a float).
+		/// bits, quality in 4 with 15 the best, as BinDat reads it, value as a float).
 		/// </summary>
 		private List<byte[]> Collect(DateTime start, DateTime end)
 		{
@@ -500,7 +513,7 @@ namespace GARVOVAN.Stubs.Monitor
 				double day = 2 * Math.PI * t.TimeOfDay.TotalHours / 24;
 				float depth = (float)(5 + 2 * Math.Sin(day)), velocity = (float)(1.2 + 0.3 * Math.Sin(day));
 				byte[] sample = Concat(new byte[] { 0xFF, 0 }, Pack(t), Record(0x500, depth), Record(0x502, velocity),
-					Record(0x50C, depth * velocity * 0.05f), Record(0xDE0, Battery()));
+					Record(0x50C, depth * velocity * 0.05f), Record(0xDE0, Battery(t)));
 				if (block.Length + sample.Length > BlockSize)
 				{
 					blocks.Add(block.ToArray());
@@ -514,12 +527,20 @@ namespace GARVOVAN.Stubs.Monitor
 
 		private static byte[] Record(int type, float value)
 		{
-			return Concat(new byte[] { (byte)(type >> 4), (byte)((type & 0x0F) << 4) }, Pack(value));
+			return Concat(new byte[] { (byte)(type >> 4), (byte)(((type & 0x0F) << 4) | 15) }, Pack(value));
 		}
 
 		private float Battery()
 		{
-			return 12.6f - (float)(Now - logStart).TotalDays * 0.01f;
+			return Battery(Now);
+		}
+
+		/// <summary>
+		/// The battery at a time: 12.6 V at the start of the log, down 0.01 V a day.
+		/// </summary>
+		private float Battery(DateTime at)
+		{
+			return 12.6f - (float)(at - logStart).TotalDays * 0.01f;
 		}
 
 		private float Temperature()
