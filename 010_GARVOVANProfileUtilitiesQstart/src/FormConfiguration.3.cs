@@ -67,7 +67,6 @@ namespace GARVOVAN.Profile.Utilities.Qstart
                     // A fixed mounting offset for the long-range depth sensor; the code does not
                     // show its units.
                     longRangeDepth.PhysicalOffset = 14.0f;
-                    longRangeDepth.Type = DeviceType.TritonLongRangeDepth;
                     longRangeDepth.Active = true;
                     longRangeDepth.Name = this.resourceManager.GetString("strDeviceSurcharge1");
                     defaultDevices.Add(this.UpdateSeriesDevice(longRangeDepth));
@@ -87,7 +86,6 @@ namespace GARVOVAN.Profile.Utilities.Qstart
                     // Works out to 6.5. Written as a ratio, perhaps to mirror a value kept in
                     // tenths.
                     echoAlarm.BatteryLowThreshold = 65.0f / 10.0f;
-                    echoAlarm.Type = DeviceType.EchoLongRangeDepthAlarm;
                     echoAlarm.Active = true;
                     echoAlarm.Name = this.resourceManager.GetString("strDeviceAlarm1");
                     defaultDevices.Add(this.UpdateSeriesDevice(echoAlarm));
