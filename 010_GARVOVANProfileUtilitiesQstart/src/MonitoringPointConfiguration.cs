@@ -2188,13 +2188,16 @@ namespace GARVOVAN.Profile.Utilities.Qstart
                     items = "None,0";
                 }
 
-                // Pipe Types
-                string[] names = Enum.GetNames(typeof(PipeType));
-                Array values = Enum.GetValues(typeof(PipeType));
+                // Pipe Types, in declared order and each value once: a later name of a value is an
+                // alias (Core), not another shape.
+                string[] names = Array.ConvertAll(typeof(PipeType).GetFields(System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Static), f => f.Name);
+                Array values = Array.ConvertAll(names, n => (int)Enum.Parse(typeof(PipeType), n));
 
                 for (int i = 0; i < names.Length; i++)
                 {
                     int val = (int)values.GetValue(i);
+                    if (Array.IndexOf(values, val) < i)
+                        continue;
 
                     PipeType pt = (PipeType)val;
                     // The two triangular pipe shapes are never offered in the list.
@@ -2229,8 +2232,8 @@ namespace GARVOVAN.Profile.Utilities.Qstart
                     items += string.Format("Flume: {0},{1}", FormatInstallationText(names[i]), val);
                 }
 
-                // Rain is offered with value 800. Stream is never offered here, so a stream type
-                // only appears when it is loaded from a site.
+                // Rain is offered with value 800. A stream is offered as the Lookup pipe type
+                // (Stream has its value).
                 items += ";Rain,800";
                 ComboBoxHelper.LoadComboBoxPairs(comboBoxType, items);
 
