@@ -674,10 +674,10 @@ namespace GARVOVAN.Stubs.Monitor
 				case 0xFF:
 					foreach (KeyValuePair<string, float> kv in symbols) Write(ms, Concat(PackName(kv.Key), Pack(kv.Value)));
 					break;
-				default:
+				default: // the configuration file (0x0F) comes back as the monitor keeps it, closed by CR LF NUL
 					byte[] file;
 					if (!files.TryGetValue(type, out file)) file = new byte[0];
-					return file;
+					return type == 0x0F && file.Length > 0 ? Concat(file, new byte[] { 13, 10, 0 }) : file;
 			}
 			return ms.ToArray();
 		}

@@ -155,7 +155,7 @@ namespace GARVOVAN.Tests
 			string config = Path.GetTempFileName();
 			File.WriteAllText(config, "<Monitor>" + new string('c', 700) + "</Monitor>");
 			conn.YappComm.EchoDownloadFile(config, EchoDownloadType.MonitorConfiguration, 32, null);
-			Assert.Equal(File.ReadAllBytes(config), conn.YappComm.EchoUploadConfiguration(null, 32));
+			Assert.Equal(System.Linq.Enumerable.Concat(File.ReadAllBytes(config), new byte[] { 13, 10, 0 }), conn.YappComm.EchoUploadConfiguration(null, 32));
 			conn.HangUp();
 		}
 

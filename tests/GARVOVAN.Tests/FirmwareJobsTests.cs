@@ -1,10 +1,12 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 using GARVOVAN.Profile.Utilities.Communications;
+using GARVOVAN.Profile.Utilities.Communications.Protocol;
 using GARVOVAN.Profile.Utilities.Core;
 using GARVOVAN.Profile.Utilities.Logs;
 using GARVOVAN.Profile.Utilities.Qstart;
@@ -15,7 +17,7 @@ using Monitor = GARVOVAN.Profile.Utilities.XmlConfiguration.Monitor;
 namespace GARVOVAN.Tests
 {
 	/// <summary>
-	/// Firmware upgrade from the main window's own methods, against the monitor stand-in over TCP loopback.
+	/// Firmware upgrade and configuration upload from the main window's own methods, against the monitor stand-in over TCP loopback.
 	/// </summary>
 	public class FirmwareJobsTests : IClassFixture<MonitorFixture>
 	{
@@ -99,6 +101,47 @@ namespace GARVOVAN.Tests
 				Assert.Equal(before, logs[0].TritonVersion);
 			});
 			Directory.Delete(dir, true);
+		}
+
+		[Fact]
+		public void UploadComparesTheMonitorsConfigurationWithTheLocationAndListsWhatDiffers()
+		{
+			WithMainWindow((form, loc) =>
+			{
+				Assert.True((bool)Call(form, "Connect"));
+				Connection conn = (Connection)typeof(FormConfiguration).GetField("conn", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+				// The location as activation sends it.
+				conn.YappComm.EchoDownloadFile(loc.ConfigFile, EchoDownloadType.MonitorConfiguration, 32, null);
+				Assert.Equal(new[] { "message" }, Answer(form, () => Call(form, "UploadConfiguration")));
+
+				MonitorConfiguration monConfig = (MonitorConfiguration)typeof(FormConfiguration).GetField("monConfig", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+				monConfig.SampleRate = 900;
+				Assert.Equal(new[] { "Monitor normal sample rate, Monitor normal scan rate" }, Answer(form, () => Call(form, "UploadConfiguration")));
+				// Cancel keeps the location's configuration.
+				Assert.Equal(900, Monitor.Read(loc.ConfigFile).SampleRateNormal);
+			});
+		}
+
+		/// <summary>
+		/// Runs act, cancelling each window it opens over the main window: a FormLifMismatch gives its list, any other "message".
+		/// </summary>
+		static List<string> Answer(FormConfiguration main, Action act)
+		{
+			List<string> seen = new List<string>();
+			using (Timer timer = new Timer { Interval = 200 })
+			{
+				timer.Tick += (s, e) =>
+				{
+					foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f != main).ToArray())
+					{
+						seen.Add(form is FormLifMismatch ? string.Join(", ", form.Controls.OfType<ListBox>().Single().Items.Cast<object>()) : "message");
+						form.DialogResult = DialogResult.Cancel;
+					}
+				};
+				timer.Start();
+				act();
+			}
+			return seen;
 		}
 	}
 }

@@ -55,7 +55,7 @@ namespace GARVOVAN.Tests
 				MonitorFixture.SerialNumber, "Ethernet:127.0.0.1");
 			activate.Activate();
 			Assert.Equal(ActivateResult.Success, activate.Result);
-			Assert.Equal(File.ReadAllBytes(loc.ConfigFile), conn.YappComm.EchoUploadConfiguration(null, 32));
+			Assert.Equal(File.ReadAllBytes(loc.ConfigFile).Concat(new byte[] { 13, 10, 0 }), conn.YappComm.EchoUploadConfiguration(null, 32));
 
 			// Over a link that was hung up nothing is activated, and the failure is logged too.
 			Connection hungUp = monitor.Connect(MonitorFixture.SerialNumber);
@@ -78,7 +78,7 @@ namespace GARVOVAN.Tests
 			Monitor mon = Monitor.Read(loc.ConfigFile);
 			Assert.Equal(0, mon.SampleRateNormal);
 			Assert.Equal(0, mon.ScanRateFast);
-			Assert.Equal(File.ReadAllBytes(loc.ConfigFile), conn.YappComm.EchoUploadConfiguration(null, 32));
+			Assert.Equal(File.ReadAllBytes(loc.ConfigFile).Concat(new byte[] { 13, 10, 0 }), conn.YappComm.EchoUploadConfiguration(null, 32));
 			conn.HangUp();
 			Directory.Delete(folder, true);
 		}
