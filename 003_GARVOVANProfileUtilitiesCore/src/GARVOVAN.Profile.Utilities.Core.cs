@@ -81,7 +81,7 @@ namespace GARVOVAN.Profile.Utilities.Core
 		Rectangular = 9,
 		Area_Velocity = 10,
 		Trapezoidal = 11,
-		LookupTable = 12,
+		LookupTable = Stream,
 
 		// The names under which the location list accepts the five installation kinds.
 		TritonPlus = Pipe,
@@ -882,8 +882,9 @@ namespace GARVOVAN.Profile.Utilities.Core
         TRITON_XRF_MLI = 181,
         DeprecatedMLI2 = TRITON_XRF_MLI,
         TritonCombo = 300,
-        TritonEchoZoom = 301,
-        ComboSensor1 = 302,
+        // The flow devices whose editor ViewDevice hands the point's devices and installation.
+        TritonEchoZoom = Flow,
+        ComboSensor1 = FlowShark,
         FTPOperations = 303,
         Echo = 306,
         EchoPlus = 307,
