@@ -61,6 +61,9 @@ namespace GARVOVAN.Profile.Utilities.Qstart
                     break;
                 case MonitorType.Echo:
                     var longRangeDepth = new EchoLongRangeDepth();
+                    // The types that the Echo series list holds (GetSeriesDevices), so that
+                    // UpdateSeriesDevice finds them.
+                    longRangeDepth.Type = DeviceType.TritonLongRangeDepth;
                     // A fixed mounting offset for the long-range depth sensor; the code does not
                     // show its units.
                     longRangeDepth.PhysicalOffset = 14.0f;
@@ -79,6 +82,7 @@ namespace GARVOVAN.Profile.Utilities.Qstart
                     defaultDevices.Add(this.UpdateSeriesDevice(echoAdvanced));
 
                     var echoAlarm = new EchoAlarm();
+                    echoAlarm.Type = DeviceType.EchoLongRangeDepthAlarm;
                     // Works out to 6.5. Written as a ratio, perhaps to mirror a value kept in
                     // tenths.
                     echoAlarm.BatteryLowThreshold = 65.0f / 10.0f;
@@ -471,7 +475,7 @@ namespace GARVOVAN.Profile.Utilities.Qstart
             }
             catch (Exception ex)
             {
-                MessageBox.Show(string.Format(resourceManager.GetString("strErrorSaving"), ex.Message));
+                MessageBox.Show(resourceManager.GetString("strErrorSaving") + ": " + ex.Message);
             }
             return true;
         }
@@ -924,8 +928,8 @@ namespace GARVOVAN.Profile.Utilities.Qstart
 
             // Get the settings executable
             var settingsXmlFile = string.Format(@"{0}\settings.xml", userFolder);
-            // settings stays null if the user cancels the new-settings dialog. Close() does not
-            // stop this method, so the settings.DataPath access below then throws.
+            // settings stays null if the user cancels the new-settings dialog; the program then
+            // closes without loading anything.
             this.settings = null;
             if (File.Exists(settingsXmlFile))
             {
@@ -971,7 +975,9 @@ namespace GARVOVAN.Profile.Utilities.Qstart
                 }
                 else
                 {
-                    this.Close();
+                    // Close() would be cancelled by the empty location name's validation.
+                    Application.Exit();
+                    return;
                 }
             }
 

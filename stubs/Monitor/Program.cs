@@ -5,7 +5,10 @@
 // modem and Bluetooth links there, and keeps a clock, symbols, arrays, string arrays, basic code,
 // configuration files, firmware and a data log of BinDat records made from its clock.
 //
-//   mono Monitor.exe [--serial 8012] [--series 8000] [--port 2100] [--device /tmp/ttyMON]
+//   mono Monitor.exe [--serial 8012] [--series 8000] [--model 0] [--port 2100] [--device /tmp/ttyMON]
+//
+// --model is the option switch that the system information reports: a series 9000 monitor answers 0 as a
+// RainAlert III and 1 as an Echo (a series 8000 monitor's is not checked).
 //
 // Framing (as YappMessenger defines it): 0x7E, device id, messenger id, message id, length (2),
 // payload, CRC-16/CCITT (2) of the bytes after 0x7E; values big-endian, times seconds since 1970.
@@ -23,7 +26,7 @@ namespace GARVOVAN.Stubs.Monitor
 	{
 		public static void Main(string[] args)
 		{
-			int serial = 8012, series = 8000, port = 2100;
+			int serial = 8012, series = 8000, port = 2100, model = 0;
 			string device = null;
 			for (int i = 0; i + 1 < args.Length; i += 2)
 			{
@@ -31,11 +34,13 @@ namespace GARVOVAN.Stubs.Monitor
 				{
 					case "--serial": serial = int.Parse(args[i + 1]); break;
 					case "--series": series = int.Parse(args[i + 1]); break;
+					case "--model": model = int.Parse(args[i + 1]); break;
 					case "--port": port = int.Parse(args[i + 1]); break;
 					case "--device": device = args[i + 1]; break;
 				}
 			}
 			MonitorState state = new MonitorState(serial, series);
+			state.optionSwitch = model;
 			TcpListener listener = new TcpListener(IPAddress.Loopback, port);
 			listener.Start();
 			Console.WriteLine("Monitor {0} (series {1}) listening on 127.0.0.1:{2}{3}", serial, series, port,
@@ -169,11 +174,15 @@ namespace GARVOVAN.Stubs.Monitor
 			}
 		}
 
+		private byte device;
+
 		private void ReadFrame()
 		{
 			byte[] head = new byte[6];
 			head[0] = Header;
 			ReadExact(head, 1, 5);
+			// Replies carry the id the request was taken under, even when it sets a new serial number.
+			device = (byte)state.DeviceId;
 			int length = (head[4] << 8) | head[5];
 			byte[] frame = new byte[6 + length + 2];
 			Array.Copy(head, frame, 6);
@@ -219,7 +228,7 @@ namespace GARVOVAN.Stubs.Monitor
 		{
 			byte[] frame = new byte[6 + payload.Length + 2];
 			frame[0] = Header;
-			frame[1] = (byte)state.DeviceId;
+			frame[1] = device;
 			frame[2] = messenger;
 			frame[3] = id;
 			frame[4] = (byte)(payload.Length >> 8);
@@ -276,12 +285,13 @@ namespace GARVOVAN.Stubs.Monitor
 		private const int SampleMinutes = 15;
 		private static readonly DateTime Epoch = new DateTime(1970, 1, 1);
 
-		public readonly int Serial, Series;
+		public int Serial;
+		public readonly int Series;
 		private TimeSpan clockOffset = TimeSpan.Zero;
 		private DateTime logStart;
-		private int optionSwitch = 0;
+		internal int optionSwitch = 0;
 		private byte[] radioTimer = new byte[96];
-		private string version = "2.00 ";
+		private string version = "V6.50";
 		private int wakeups = 0, resets = 0;
 		private readonly Dictionary<string, float> symbols = new Dictionary<string, float>();
 		private readonly Dictionary<string, float[]> arrays = new Dictionary<string, float[]>();
@@ -318,8 +328,8 @@ namespace GARVOVAN.Stubs.Monitor
 		{
 			if (name == "X800$")
 			{
-				return new string[] { Series == 9000 ? string.Format("{0} Echo_V{1}.000", Serial, version.Trim())
-					: string.Format("{0} Triton version {1} revision 0", Serial, version.Trim()),
+				return new string[] { Series == 9000 ? string.Format("{0} Echo_V{1}.000", Serial, version.Trim().TrimStart('V'))
+					: string.Format("{0} Triton version {1} revision 0", Serial, version.Trim().TrimStart('V')),
 					"Channel A: sample " + SampleMinutes + " min", "Channel B: battery " + Battery().ToString("0.00") + " V",
 					"IP 127.0.0.1", "Mobile none", "Modem: Model STANDIN Revision 1.0", "IMEI: 000000000000000 ICCID: 0000000000000000000" };
 			}
@@ -355,7 +365,8 @@ namespace GARVOVAN.Stubs.Monitor
 					return One(new byte[] { (byte)DeviceId });
 				case 0x35: // TritonRequestSystemInfo
 					return One(Pack(Serial, optionSwitch));
-				case 0x34: // TritonUpdateSystemInfo
+				case 0x34: // TritonUpdateSystemInfo: the serial number (and so the device id) and the option switch
+					Serial = Long(p, 0);
 					optionSwitch = Long(p, 4);
 					return Ack();
 				case 0x37: // TritonRequestRadioTimerParameters: mode, on and off minutes, seven days of mode, start and end hour
@@ -409,12 +420,12 @@ namespace GARVOVAN.Stubs.Monitor
 				case 0x09: // UploadDataBlock
 					if (uploadBlock >= upload.Count) throw new Refused(2);
 					return One(Concat(Pack((short)(uploadBlock + 1)), upload[uploadBlock++]));
-				case 0x99: // BurnFlash: the downloaded firmware becomes the running version
+				case 0x99: // BurnFlash: the downloaded firmware (its head "V6.60" or "6.60 ", else one step up) becomes the running version
 					if (firmware == null) throw new Refused(2);
 					string head = Encoding.ASCII.GetString(firmware, 0, Math.Min(5, firmware.Length));
 					double v;
-					version = double.TryParse(head, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out v)
-						? head.PadRight(5) : (double.Parse(version, System.Globalization.CultureInfo.InvariantCulture) + 0.01).ToString("0.00", System.Globalization.CultureInfo.InvariantCulture).PadRight(5);
+					version = double.TryParse(head.TrimStart('V'), System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out v)
+						? head.PadRight(5) : "V" + (double.Parse(version.TrimStart('V'), System.Globalization.CultureInfo.InvariantCulture) + 0.01).ToString("0.00", System.Globalization.CultureInfo.InvariantCulture);
 					firmware = null;
 					resets++;
 					return Ack();
