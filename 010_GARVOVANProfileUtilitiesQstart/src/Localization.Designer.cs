@@ -2050,7 +2050,7 @@ namespace GARVOVAN.Profile.Utilities.Qstart
         }
 
         /// <summary>
-        ///   Looks up a localized string similar to Binary File (*.bin)|*.bin..
+        ///   Looks up a localized string similar to Binary File (*.bin)|*.bin.
         /// </summary>
         internal static string strFirmwareBin
         {

@@ -1,6 +1,9 @@
 using System;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using System.Reflection;
 using System.Windows.Forms;
 using System.Xml.Serialization;
@@ -27,9 +30,10 @@ namespace GARVOVAN.Tests
 		}
 
 		/// <summary>
-		/// Runs the main window over a data folder whose default location, SITE1, is a Triton+ on the stand-in.
+		/// Runs the main window over a data folder whose default location, SITE1, is a Triton+ on the stand-in
+		/// unless setup changes it.
 		/// </summary>
-		void WithMainWindow(Action<FormConfiguration, Location> run)
+		void WithMainWindow(Action<FormConfiguration, Location> run, Action<Monitor, PipeInstallation> setup = null)
 		{
 			string config = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
 			string data = Directory.CreateDirectory(Path.Combine(config, "data", "SITE1")).Parent.FullName;
@@ -45,6 +49,7 @@ namespace GARVOVAN.Tests
 			pipe.Devices.Add(new TritonFlow { Name = "Flow", Active = true });
 			pipe.Devices.Add(new EchoClock { Name = "Clock", Active = true, TimeZone = "UTC" });
 			mon.Installations.Add(pipe);
+			setup?.Invoke(mon, pipe);
 			mon.WriteXml(loc.ConfigFile);
 			string user = Directory.CreateDirectory(Path.Combine(config, "garvovan llc", "qstartxml")).FullName;
 			using (StreamWriter writer = new StreamWriter(Path.Combine(user, "settings.xml")))
@@ -99,6 +104,52 @@ namespace GARVOVAN.Tests
 				Assert.Equal(before, logs[0].TritonVersion);
 			});
 			Directory.Delete(dir, true);
+		}
+			[Fact]
+		public void UpgradeOverFtpUploadsTheEncodedFirmwareAndQueuesItOnceInTheTaskList()
+		{
+			string root = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName(), "up", "SITE1")).Parent.Parent.FullName;
+			string first = Path.Combine(root, "echo_v920.bin"), second = Path.Combine(root, "echo_v930.bin");
+			File.WriteAllText(first, "V9.20");
+			File.WriteAllText(second, "V9.30");
+			TcpListener free = new TcpListener(IPAddress.Loopback, 0);
+			free.Start();
+			int port = ((IPEndPoint)free.LocalEndpoint).Port;
+			free.Stop();
+			using (Process ftp = MonitorFixture.Start("/usr/bin/python3", string.Format("-m pyftpdlib -i 127.0.0.1 -p {0} -w -d \"{1}\"", port, root)))
+			{
+				for (int i = 0; i < 100; i++)
+				{
+					try
+					{
+						new TcpClient("127.0.0.1", port).Close();
+						break;
+					}
+					catch (SocketException)
+					{
+						System.Threading.Thread.Sleep(100);
+					}
+				}
+				WithMainWindow((form, loc) =>
+				{
+					Call(form, "UpgradeEchoFirmwareFtp", first);
+					Call(form, "UpgradeEchoFirmwareFtp", second);
+				}, (mon, pipe) =>
+				{
+					mon.Series = 9000;
+					mon.Model = 1;
+					mon.Communication.ConnectionType = ConnectionType.FTP;
+					EchoDataDelivery delivery = new EchoDataDelivery { Name = "Data Delivery", Active = true };
+					delivery.FtpServers[0] = new EchoFtpServer { Server = "127.0.0.1:" + port, Folder = "up", Username = "anonymous",
+						Password = "qstart@", EnableOperations = true };
+					pipe.Devices.RemoveAll(d => !(d is EchoClock));
+					pipe.Devices.Add(delivery);
+				});
+				ftp.Kill();
+			}
+			Assert.Equal("56392E3330", File.ReadAllText(Path.Combine(root, "up", "SITE1", "SITE1_bin.encode")));
+			Assert.Equal(new[] { "D SITE1_bin.encode" }, File.ReadAllLines(Path.Combine(root, "up", "SITE1", "SITE1_tasklist.txt")));
+			Directory.Delete(root, true);
 		}
 	}
 }
