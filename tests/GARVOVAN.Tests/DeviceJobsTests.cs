@@ -35,7 +35,9 @@ namespace GARVOVAN.Tests
 			using (FormAnalog form = new FormAnalog(analog, null))
 			{
 				form.Show();
-				DataTable modules = (DataTable)Find<UltraGrid>(form).DataSource;
+				UltraGrid grid = Find<UltraGrid>(form);
+				Assert.Equal("Pressure 40", grid.DisplayLayout.Bands[0].Columns["TritonRegister"].ValueList.ValueListItems.Last().DisplayText);
+				DataTable modules = (DataTable)grid.DataSource;
 				modules.Rows[1]["ModbusID"] = (short)3;
 				modules.Rows[1]["MinRegister"] = 4;
 				modules.Rows[1]["MaxRegister"] = 20;
