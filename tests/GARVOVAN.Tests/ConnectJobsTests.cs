@@ -1,0 +1,153 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using System.Xml.Serialization;
+using GARVOVAN.Profile.Utilities.Communications;
+using GARVOVAN.Profile.Utilities.Core;
+using GARVOVAN.Profile.Utilities.Qstart;
+using GARVOVAN.Profile.Utilities.XmlConfiguration;
+using Xunit;
+
+namespace GARVOVAN.Tests
+{
+	/// <summary>
+	/// Connect, Abort and the series choice of the main window, against the monitor stand-in.
+	/// </summary>
+	public class ConnectJobsTests : IClassFixture<MonitorFixture>
+	{
+		private readonly MonitorFixture monitor;
+
+		public ConnectJobsTests(MonitorFixture monitor)
+		{
+			this.monitor = monitor;
+		}
+
+		/// <summary>
+		/// Runs the main window with a settings file whose data path is new and whose serial port is the
+		/// given one. Meanwhile FormIDMismatch is answered with "the location's ID is right" and any other
+		/// dialog is closed; the texts they showed are handed to the job's check.
+		/// </summary>
+		static void WithMainWindow(string serialPort, Action<FormConfiguration> job, Action<FormConfiguration, string, string[]> check)
+		{
+			string config = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+			string user = Path.Combine(config, "garvovan llc", "qstartxml");
+			Directory.CreateDirectory(user);
+			Settings settings = new Settings();
+			settings.DataPath = Directory.CreateDirectory(Path.Combine(config, "data")).FullName;
+			settings.SerialPort = serialPort;
+			using (StreamWriter writer = new StreamWriter(Path.Combine(user, "settings.xml")))
+			{
+				new XmlSerializer(typeof(Settings)).Serialize(writer, settings);
+			}
+			string appData = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
+			Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", config);
+			try
+			{
+				using (FormConfiguration form = new FormConfiguration())
+				using (Timer timer = new Timer { Interval = 200 })
+				{
+					form.Show();
+					List<string> shown = new List<string>();
+					timer.Tick += (s, e) =>
+					{
+						foreach (Form dialog in Application.OpenForms.Cast<Form>().Where(f => f != form && f.Visible).ToArray())
+						{
+							shown.Add(string.Join(" ", dialog.Controls.Cast<Control>().Select(c => c.Text)));
+							if (dialog is FormIDMismatch)
+							{
+								((Button)dialog.Controls["buttonLIF"]).PerformClick();
+							}
+							else
+							{
+								dialog.Close();
+							}
+						}
+					};
+					timer.Start();
+					job(form);
+					timer.Stop();
+					check(form, user, shown.ToArray());
+					form.Close();
+				}
+			}
+			finally
+			{
+				Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", appData);
+				Directory.Delete(config, true);
+			}
+		}
+
+		static T Field<T>(FormConfiguration form, string name)
+		{
+			return (T)typeof(FormConfiguration).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+		}
+
+		static object Call(FormConfiguration form, string name)
+		{
+			return typeof(FormConfiguration).GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance, null, Type.EmptyTypes, null).Invoke(form, null);
+		}
+
+		[Fact]
+		public void ConnectOverASerialPortAsksWhichIdIsRightAndGivesTheMonitorTheLocations()
+		{
+			string dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+			Directory.CreateDirectory(dir);
+			using (Process socat = MonitorFixture.Start("socat", string.Format("pty,raw,echo=0,link={0}/mon pty,raw,echo=0,link={0}/pc", dir)))
+			{
+				for (int i = 0; i < 50 && !File.Exists(dir + "/pc"); i++) System.Threading.Thread.Sleep(100);
+				using (MonitorFixture serial = new MonitorFixture(dir + "/mon"))
+				{
+					bool connected = false;
+					WithMainWindow(dir + "/pc", form =>
+					{
+						MonitorConfiguration monConfig = Field<MonitorConfiguration>(form, "monConfig");
+						monConfig.LocationName = "SITE1";
+						monConfig.SerialNumber = 8099;
+						monConfig.Connect = ConnectionType.Serial;
+						Field<MonitoringPointConfiguration>(form, "monPtConfig1").Devices.OfType<EchoClock>().Single().TimeZone = "Pacific/Niue";
+						connected = (bool)Call(form, "Connect");
+					}, (form, user, shown) =>
+					{
+						Assert.Equal(new[] { "The monitor answered with ID 8012,\nbut the location's serial number is 8099. Mismatch Monitor Mismatch Lif Mismatch Hangup" }, shown);
+						Assert.True(connected);
+						Assert.True(File.Exists(Path.Combine(user, "LOG", "pcBUG.TXT")));
+						Call(form, "Hangup");
+					});
+					Assert.Equal(ConnectResult.Success, new Connection().Connect(ConnectionType.Ethernet, 8000, 0, 8099, "127.0.0.1:" + serial.Port, null, true));
+				}
+				socat.Kill();
+			}
+			Directory.Delete(dir, true);
+		}
+
+		[Fact]
+		public void ChoosingTheEchoSeriesGivesItsDefaultDevices()
+		{
+			WithMainWindow("/dev/null", form => Field<MonitorConfiguration>(form, "monConfig").Series = (int)MonitorType.Echo,
+				(form, user, shown) =>
+			{
+				Assert.Empty(shown);
+				Assert.Equal(5, Field<MonitoringPointConfiguration>(form, "monPtConfig1").Devices.Count(d => d != null));
+			});
+		}
+
+		[Fact]
+		public void AbortStopsACollectBetweenBlocks()
+		{
+			Connection conn = monitor.Connect(MonitorFixture.SerialNumber);
+			conn.YappComm.BlocksToStream = 1;
+			int collected = 0;
+			CollectResult result = CollectResult.Other;
+			ArrayList blocks = conn.YappComm.CollectData(DateTime.Now.AddDays(-3), DateTime.Now, null,
+				() => { if (++collected == 2) conn.YappComm.Abort = true; }, ref result);
+			Assert.Equal(CollectResult.UserAbort, result);
+			Assert.Equal(2, blocks.Count);
+			conn.HangUp();
+		}
+	}
+}
