@@ -67,7 +67,6 @@ namespace GARVOVAN.Profile.Utilities.Qstart
                     // A fixed mounting offset for the long-range depth sensor; the code does not
                     // show its units.
                     longRangeDepth.PhysicalOffset = 14.0f;
-                    longRangeDepth.Type = DeviceType.TritonLongRangeDepth;
                     longRangeDepth.Active = true;
                     longRangeDepth.Name = this.resourceManager.GetString("strDeviceSurcharge1");
                     defaultDevices.Add(this.UpdateSeriesDevice(longRangeDepth));
@@ -87,7 +86,6 @@ namespace GARVOVAN.Profile.Utilities.Qstart
                     // Works out to 6.5. Written as a ratio, perhaps to mirror a value kept in
                     // tenths.
                     echoAlarm.BatteryLowThreshold = 65.0f / 10.0f;
-                    echoAlarm.Type = DeviceType.EchoLongRangeDepthAlarm;
                     echoAlarm.Active = true;
                     echoAlarm.Name = this.resourceManager.GetString("strDeviceAlarm1");
                     defaultDevices.Add(this.UpdateSeriesDevice(echoAlarm));
@@ -477,7 +475,7 @@ namespace GARVOVAN.Profile.Utilities.Qstart
             }
             catch (Exception ex)
             {
-                MessageBox.Show(string.Format(resourceManager.GetString("strErrorSaving"), ex.Message));
+                MessageBox.Show(resourceManager.GetString("strErrorSaving") + ": " + ex.Message);
             }
             return true;
         }
@@ -930,8 +928,8 @@ namespace GARVOVAN.Profile.Utilities.Qstart
 
             // Get the settings executable
             var settingsXmlFile = string.Format(@"{0}\settings.xml", userFolder);
-            // settings stays null if the user cancels the new-settings dialog. Close() does not
-            // stop this method, so the settings.DataPath access below then throws.
+            // settings stays null if the user cancels the new-settings dialog; the program then
+            // closes without loading anything.
             this.settings = null;
             if (File.Exists(settingsXmlFile))
             {
@@ -977,7 +975,9 @@ namespace GARVOVAN.Profile.Utilities.Qstart
                 }
                 else
                 {
-                    this.Close();
+                    // Close() would be cancelled by the empty location name's validation.
+                    Application.Exit();
+                    return;
                 }
             }
 
