@@ -105,7 +105,8 @@ namespace GARVOVAN.Tests
 			});
 			Directory.Delete(dir, true);
 		}
-			[Fact]
+
+		[Fact]
 		public void UpgradeOverFtpUploadsTheEncodedFirmwareAndQueuesItOnceInTheTaskList()
 		{
 			string root = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName(), "up", "SITE1")).Parent.Parent.FullName;
