@@ -378,6 +378,15 @@ namespace GARVOVAN.Stubs.Monitor
 				case 0xAD: // SetHighSpeedSerial
 					optionSwitch |= 32;
 					return Ack();
+				case 0x30: // CdpdUploadStatus: the TCP/IP modem's battery (tenths of a volt), signal (dBm, a signed
+					// byte that drifts between -60 and -79 over the hour), outgoing IP and port, port type,
+					// preference and firmware
+					byte[] modem = new byte[29];
+					modem[0] = (byte)(Battery() * 10);
+					modem[1] = (byte)(sbyte)(-60 - Now.Minute % 20);
+					Encoding.ASCII.GetBytes("127.0.0.1:2100", 0, 14, modem, 2);
+					Encoding.ASCII.GetBytes("1.00", 0, 4, modem, 25);
+					return One(modem);
 				case 0x02: // Initialization
 					return One(Initialization());
 				case 0x03: // SetTime
