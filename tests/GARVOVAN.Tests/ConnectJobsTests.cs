@@ -8,6 +8,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 using GARVOVAN.Profile.Utilities.Communications;
+using GARVOVAN.Profile.Utilities.Communications.Protocol;
 using GARVOVAN.Profile.Utilities.Core;
 using GARVOVAN.Profile.Utilities.Qstart;
 using GARVOVAN.Profile.Utilities.XmlConfiguration;
@@ -18,15 +19,8 @@ namespace GARVOVAN.Tests
 	/// <summary>
 	/// Connect, Abort and the series choice of the main window, against the monitor stand-in.
 	/// </summary>
-	public class ConnectJobsTests : IClassFixture<MonitorFixture>
+	public class ConnectJobsTests
 	{
-		private readonly MonitorFixture monitor;
-
-		public ConnectJobsTests(MonitorFixture monitor)
-		{
-			this.monitor = monitor;
-		}
-
 		/// <summary>
 		/// Runs the main window with a settings file whose data path is new and whose serial port is the
 		/// given one. Meanwhile FormIDMismatch is answered with "the location's ID is right" and any other
@@ -137,17 +131,60 @@ namespace GARVOVAN.Tests
 		}
 
 		[Fact]
-		public void AbortStopsACollectBetweenBlocks()
+		public void AbortStopsACollectAndTheStreamAlreadyAskedForIsNotTakenForTheNextReply()
 		{
-			Connection conn = monitor.Connect(MonitorFixture.SerialNumber);
-			conn.YappComm.BlocksToStream = 1;
+			StreamingComm comm = new StreamingComm();
+			Yapp yapp = new Yapp(comm, 12, 8000) { BlocksToStream = 4 };
 			int collected = 0;
 			CollectResult result = CollectResult.Other;
-			ArrayList blocks = conn.YappComm.CollectData(DateTime.Now.AddDays(-3), DateTime.Now, null,
-				() => { if (++collected == 2) conn.YappComm.Abort = true; }, ref result);
+			ArrayList blocks = yapp.CollectData(DateTime.Now.AddDays(-1), DateTime.Now, null,
+				() => { if (++collected == 1) yapp.Abort = true; }, ref result);
 			Assert.Equal(CollectResult.UserAbort, result);
-			Assert.Equal(2, blocks.Count);
-			conn.HangUp();
+			Assert.Single(blocks);
+			yapp.Abort = false;
+			Assert.NotNull(yapp.GetInitializationInfo(false));
+		}
+
+		/// <summary>
+		/// A link to a monitor whose four collect blocks come in one stream, and whose replies are read
+		/// only as fast as the program reads them (a slow modem: nothing is left over to flush).
+		/// </summary>
+		private class StreamingComm : IComm
+		{
+			private readonly List<byte> pending = new List<byte>();
+
+			public int Send(byte[] Message, int Offset, int BytesToSend)
+			{
+				YappMessageId id = (YappMessageId)Message[Offset + 3];
+				if (id == YappMessageId.SetCollectInterval) Reply(id, new byte[] { 0, 0, 0, 4 });
+				else if (id == YappMessageId.CollectionDataBlockRequest) for (byte b = 1; b <= 4; b++) Reply(id, new byte[] { 0, b, 0xFF });
+				else Reply(id, new byte[42]);
+				return BytesToSend;
+			}
+
+			private void Reply(YappMessageId id, byte[] payload)
+			{
+				pending.AddRange(YappMessenger.BuildFrame(12, id, payload, 0, payload.Length));
+			}
+
+			public int Receive(ref byte[] Buffer, int Offset, int BytesToReceive)
+			{
+				int n = Math.Min(BytesToReceive, pending.Count);
+				pending.CopyTo(0, Buffer, Offset, n);
+				pending.RemoveRange(0, n);
+				return n;
+			}
+
+			public void Connect(string connectString) { }
+			public bool IsConnected { get { return true; } }
+			public bool IsListening { get { return false; } }
+			public void Disconnect() { }
+			public void Listen(string Port, AcceptDelegate acceptDelegate) { }
+			public void StopListen() { }
+			public ConnectionType GetConnectionType() { return ConnectionType.Modem; }
+			public void SetTimeouts(int a, int b, int c, int d, int e) { }
+			public void GetTimeouts(out int a, out int b, out int c, out int d, out int e) { a = b = c = d = e = 0; }
+			public string GetIpPort() { return ""; }
 		}
 	}
 }

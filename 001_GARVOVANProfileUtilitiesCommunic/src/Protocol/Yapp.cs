@@ -490,6 +490,13 @@ namespace GARVOVAN.Profile.Utilities.Communications.Protocol
 					if (abort)
 					{
 						Result = CollectResult.Aborted;
+						// The rest of the stream already asked for still comes: it is read and dropped, so
+						// that the next request is not answered by a block of this one.
+						for (; i % stream != 0 && i < count; i++)
+						{
+							int dropped;
+							GetCollectionDataBlock(out dropped, false);
+						}
 						break;
 					}
 					int blockNumber;
