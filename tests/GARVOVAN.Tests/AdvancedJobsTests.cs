@@ -28,15 +28,6 @@ namespace GARVOVAN.Tests
 			this.monitor = monitor;
 		}
 
-		static Location MakeLocation()
-		{
-			string dir = Path.Combine(Path.GetTempPath(), "garvovan-advanced-" + Guid.NewGuid().ToString("N"));
-			Directory.CreateDirectory(dir);
-			Location loc = new Location("SITE1", Path.Combine(dir, "SITE1.xml"));
-			XmlConfigurationTests.MakeMonitor().WriteXml(loc.ConfigFile);
-			return loc;
-		}
-
 		/// <summary>
 		/// Clicks a button of the form; the dialogs it opens meet <paramref name="dialog"/> (the others are closed).
 		/// </summary>
@@ -64,7 +55,7 @@ namespace GARVOVAN.Tests
 		[Fact]
 		public void AdvancedSetsTheClockUpdatesPowerSavingAndLogsTheConfiguration()
 		{
-			Location loc = MakeLocation();
+			Location loc = MonitorJobsTests.MakeLocation();
 			string folder = Path.GetDirectoryName(loc.ConfigFile);
 			Connection conn = monitor.Connect(MonitorFixture.SerialNumber);
 			DateTime reported = DateTime.MinValue;
@@ -120,7 +111,7 @@ namespace GARVOVAN.Tests
 		[Fact]
 		public void ModemFirmwareOverFtpQueuesTheUpdateOnceInTheTaskList()
 		{
-			Location loc = MakeLocation();
+			Location loc = MonitorJobsTests.MakeLocation();
 			string folder = Path.GetDirectoryName(loc.ConfigFile);
 			string root = Path.Combine(folder, "ftp");
 			Directory.CreateDirectory(Path.Combine(root, "up", "SITE1"));

@@ -65,15 +65,6 @@ namespace GARVOVAN.Tests
 			}
 		}
 
-		static Location MakeLocation()
-		{
-			string dir = Path.Combine(Path.GetTempPath(), "garvovan-collect-" + Guid.NewGuid().ToString("N"));
-			Directory.CreateDirectory(dir);
-			Location loc = new Location("SITE1", Path.Combine(dir, "SITE1.xml"));
-			XmlConfigurationTests.MakeMonitor().WriteXml(loc.ConfigFile);
-			return loc;
-		}
-
 		static object Call(FormConfiguration form, string method, params object[] args)
 		{
 			MethodInfo info = typeof(FormConfiguration).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance);
@@ -86,7 +77,7 @@ namespace GARVOVAN.Tests
 		{
 			WithMainWindow(form =>
 			{
-				Location loc = MakeLocation();
+				Location loc = MonitorJobsTests.MakeLocation();
 				string folder = Path.GetDirectoryName(loc.ConfigFile);
 				Connection conn = monitor.Connect(MonitorFixture.SerialNumber);
 				DateTime day = DateTime.Now.Date.AddDays(-1);
@@ -137,7 +128,7 @@ namespace GARVOVAN.Tests
 		[Fact]
 		public void CollectOverFtpTakesTheLocationsDataFilesAndLogsTheirRange()
 		{
-			Location loc = MakeLocation();
+			Location loc = MonitorJobsTests.MakeLocation();
 			string folder = Path.GetDirectoryName(loc.ConfigFile);
 			string delivered = Path.Combine(folder, "ftp", "data", "SITE1");
 			Directory.CreateDirectory(delivered);

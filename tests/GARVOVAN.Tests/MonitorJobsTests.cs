@@ -36,7 +36,7 @@ namespace GARVOVAN.Tests
 		/// <summary>
 		/// A location folder holding the configuration of XmlConfigurationTests.MakeMonitor.
 		/// </summary>
-		static Location MakeLocation()
+		internal static Location MakeLocation()
 		{
 			string dir = Path.Combine(Path.GetTempPath(), "garvovan-jobs-" + Guid.NewGuid().ToString("N"));
 			Directory.CreateDirectory(dir);
