@@ -301,12 +301,11 @@ namespace GARVOVAN.Profile.Utilities.Controls
 		private void FormSMSParameters_Load(object sender, System.EventArgs e)
 		{
 			string items = null;
-			// Declared names, each value once (a later name of a value is an alias).
-			string[] names = Array.ConvertAll(typeof(NotificationType).GetFields(System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Static), f => f.Name);
+			string[] names = ComboBoxHelper.GetDistinctNames(typeof(NotificationType));
 			Array values = Array.ConvertAll(names, n => (NotificationType)Enum.Parse(typeof(NotificationType), n));
 			for(int i=0; i<names.Length; i++)
 			{
-				if((NotificationType)values.GetValue(i) != NotificationType.None && Array.IndexOf(values, values.GetValue(i)) == i)
+				if((NotificationType)values.GetValue(i) != NotificationType.None)
 				{
 					items += string.Format("{0},{1}", names[i], (short) ((NotificationType) values.GetValue(i)));
 					if(i < names.Length-1) 

@@ -278,15 +278,14 @@ namespace GARVOVAN.Profile.Utilities.Controls
 
             // Recipient Type
             itemString = null;
-            // Declared names, each value once (a later name of a value is an alias).
-            string[] names = Array.ConvertAll(typeof(NotificationType).GetFields(System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Static), f => f.Name);
+            string[] names = ComboBoxHelper.GetDistinctNames(typeof(NotificationType));
             Array values = Array.ConvertAll(names, n => (NotificationType)Enum.Parse(typeof(NotificationType), n));
             // NONE is left out of the recipient type list. The separator is added by position in
             // the full enum list, not the filtered one, so it depends on where NONE sits in the
             // enum.
             for(int i = 0; i < names.Length; i++)
             {
-                if((NotificationType)values.GetValue(i) != NotificationType.NONE && Array.IndexOf(values, values.GetValue(i)) == i)
+                if((NotificationType)values.GetValue(i) != NotificationType.NONE)
                 {
                     // Each pair shows the enum name, with the enum value as its numeric value,
                     // e.g. "Name,3".

@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Reflection;
 using System.Windows.Forms;
 
 namespace GARVOVAN.Profile.Utilities.Core
@@ -14,6 +15,26 @@ namespace GARVOVAN.Profile.Utilities.Core
 		/// </summary>
 		public ComboBoxHelper()
 		{
+		}
+
+		/// <summary>
+		/// The names of an enum in declared order, each value once: a later name of a value is an
+		/// alias, not another entry.
+		/// </summary>
+		public static string[] GetDistinctNames(Type enumType)
+		{
+			ArrayList names = new ArrayList();
+			ArrayList values = new ArrayList();
+			foreach (FieldInfo field in enumType.GetFields(BindingFlags.Public | BindingFlags.Static))
+			{
+				object value = field.GetValue(null);
+				if (!values.Contains(value))
+				{
+					values.Add(value);
+					names.Add(field.Name);
+				}
+			}
+			return (string[])names.ToArray(typeof(string));
 		}
 
 		/// <summary>

@@ -2190,14 +2190,12 @@ namespace GARVOVAN.Profile.Utilities.Qstart
 
                 // Pipe Types, in declared order and each value once: a later name of a value is an
                 // alias (Core), not another shape.
-                string[] names = Array.ConvertAll(typeof(PipeType).GetFields(System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Static), f => f.Name);
+                string[] names = ComboBoxHelper.GetDistinctNames(typeof(PipeType));
                 Array values = Array.ConvertAll(names, n => (int)Enum.Parse(typeof(PipeType), n));
 
                 for (int i = 0; i < names.Length; i++)
                 {
                     int val = (int)values.GetValue(i);
-                    if (Array.IndexOf(values, val) < i)
-                        continue;
 
                     PipeType pt = (PipeType)val;
                     // The two triangular pipe shapes are never offered in the list.
