@@ -42,7 +42,9 @@ namespace GARVOVAN.Profile.Utilities.Qstart
             groupBoxSpan.Text = rm.GetString("strHistoricalSpan");
             labelStart.Text = rm.GetString("strHistoricalStart");
             labelEnd.Text = rm.GetString("strHistoricalEnd");
-            dateTimePickerEnd.Value = DateTime.Now;
+            // The pickers show whole minutes, so the times start on a whole minute too.
+            DateTime now = DateTime.Now;
+            dateTimePickerEnd.Value = now.AddTicks(-(now.Ticks % TimeSpan.TicksPerMinute));
             dateTimePickerStart.Value = dateTimePickerEnd.Value.AddDays(-7);
             EnableTimes();
         }

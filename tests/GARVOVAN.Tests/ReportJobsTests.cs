@@ -37,5 +37,16 @@ namespace GARVOVAN.Tests
 				Assert.Equal("MP1\\FLOW", chart.PeString.SubsetLabels[0]);
 			}
 		}
+
+		[Fact]
+		public void HistoricalIntervalHoldsOnlyTheMinutesThePickersShow()
+		{
+			// Hidden seconds in the start would drop the sample at the minute the user set.
+			using (FormHistorical form = new FormHistorical())
+			{
+				Assert.Equal(0, form.StartTime.Ticks % TimeSpan.TicksPerMinute);
+				Assert.Equal(0, form.EndTime.Ticks % TimeSpan.TicksPerMinute);
+			}
+		}
 	}
 }
