@@ -196,6 +196,8 @@ namespace GARVOVAN.Profile.Utilities.Communications
             switch (connType)
             {
                 case ConnectionType.Serial:
+                // An Echo's direct link, which the program shows as Modbus, is a serial link.
+                case ConnectionType.Modbus:
 
                     this.commObj = new Serial(this.baudRate, 2000);
                     address = portStr;

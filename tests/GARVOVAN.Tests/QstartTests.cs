@@ -76,6 +76,13 @@ namespace GARVOVAN.Tests
 				Assert.NotEqual(ConnectionType.Ftp, monitor.Connect);
 				monitor.Connect = ConnectionType.Ethernet;
 				Assert.Equal(ConnectionType.Ethernet, monitor.Connect);
+
+				// A saved Echo read as a direct connection is shown as Modbus, an item of the Echo list.
+				GARVOVAN.Profile.Utilities.XmlConfiguration.Monitor mon = XmlConfigurationTests.MakeMonitor();
+				mon.Model = 1;
+				mon.Communication.ConnectionType = ConnectionType.Directly;
+				monitor.LoadMonitorInfo(mon, LocationMode.Existing);
+				Assert.Equal(ConnectionType.Modbus, monitor.Connect);
 			}
 		}
 	}
