@@ -50,7 +50,7 @@ namespace GARVOVAN.Profile.Utilities.Qstart
 
             RectangleF terminationMessage = new RectangleF(headerTextOffsetX, y, headerBorderWidth - 2 * headerTextOffsetX, 2 * textOffset);
             string sTerminationMessage = string.Format("{0}: {1}", mResourceManager.GetString("strTerminationMessage"), log.TerminationMessage);
-            ev.Graphics.DrawString(sTerminationMessage, this.fontRegular, black, terminationMessage);
+            DrawString(ev, sTerminationMessage, this.fontRegular, black, terminationMessage);
             // Shift the origin past the activate box so the device parameters are drawn below it.
             // DrawActivateResults has already moved it past the header.
             ev.Graphics.TranslateTransform(0, this.activateBorderHeight);
@@ -90,14 +90,14 @@ namespace GARVOVAN.Profile.Utilities.Qstart
           case "TRITON+":
             // The format gets a bool, so the enabled text comes from the bool's string form.
             data = string.Format(mResourceManager.GetString("strModbusEnabled"), log.ModbusID != 0);            
-            ev.Graphics.DrawString(data, fontRegular, black, headerTextOffsetX_1, y, formatNear);
+            DrawString(ev, data, fontRegular, black, headerTextOffsetX_1, y, formatNear);
             if (log.ModbusID != 0)
             {
               data = string.Format(mResourceManager.GetString("strModbusID"), log.ModbusID);
-              ev.Graphics.DrawString(data, fontRegular, black, headerTextOffsetX_3, y, formatNear);
+              DrawString(ev, data, fontRegular, black, headerTextOffsetX_3, y, formatNear);
 
               data = string.Format(mResourceManager.GetString("strResponseDelay"), log.ModbusResponseDelay);
-              ev.Graphics.DrawString(data, fontRegular, black, headerTextOffsetX_5, y, formatNear);          
+              DrawString(ev, data, fontRegular, black, headerTextOffsetX_5, y, formatNear);          
             }
             y += textOffset;
             break;
@@ -108,10 +108,10 @@ namespace GARVOVAN.Profile.Utilities.Qstart
     private void DrawActivateManholeDepth(PrintPageEventArgs ev, ActivateLog log, ref float y)
     {
       // Manhole depth prints only for ECHO and TRITON+.
-      if (log.MonitorStatus.MonitorSeries == "ECHO" || log.MonitorStatus.MonitorSeries == "TRITON+")
+      if (log.MonitorStatus != null && (log.MonitorStatus.MonitorSeries == "ECHO" || log.MonitorStatus.MonitorSeries == "TRITON+"))
       {
         string sData = GetValueString(Units.Distance, this.mResourceManager.GetString("strManholeDepth"), log.ManholeDepth);
-        ev.Graphics.DrawString(sData, this.fontRegular, black, headerTextOffsetX_1, y, formatNear);
+        DrawString(ev, sData, this.fontRegular, black, headerTextOffsetX_1, y, formatNear);
         y += textOffset;
       }
     }
@@ -121,14 +121,14 @@ namespace GARVOVAN.Profile.Utilities.Qstart
       if (log.MpDesc != null && log.MpDesc.Length > 0)
       {
         string sData = string.Format(mResourceManager.GetString("strMpDesc"), 1);
-        ev.Graphics.DrawString(string.Format("{0} {1}", sData, log.MpDesc[0]), fontRegular, black, headerTextOffsetX_1, y, formatNear);
+        DrawString(ev, string.Format("{0} {1}", sData, log.MpDesc[0]), fontRegular, black, headerTextOffsetX_1, y, formatNear);
 
         // A second entry is drawn only when the array has exactly two. Longer arrays show just the
         // first.
         if (log.MpDesc.Length == 2)
         {
           sData = string.Format(mResourceManager.GetString("strMpDesc"), 2);
-          ev.Graphics.DrawString(string.Format("{0} {1}", sData, log.MpDesc[1]), fontRegular, black, headerTextOffsetX_3, y, formatNear);
+          DrawString(ev, string.Format("{0} {1}", sData, log.MpDesc[1]), fontRegular, black, headerTextOffsetX_3, y, formatNear);
         }
         y += textOffset;
       }
@@ -138,12 +138,12 @@ namespace GARVOVAN.Profile.Utilities.Qstart
     {
       if (log.Latitude != null && log.Latitude.Length > 0)
       {
-        ev.Graphics.DrawString(string.Format("{0}: {1}", mResourceManager.GetString("strLatitude"), log.Latitude[0]), fontRegular, black, headerTextOffsetX_1, y, formatNear);
+        DrawString(ev, string.Format("{0}: {1}", mResourceManager.GetString("strLatitude"), log.Latitude[0]), fontRegular, black, headerTextOffsetX_1, y, formatNear);
 
         if (log.Latitude.Length == 2)
         {
           // The second label is the latitude text with "2" appended.
-          ev.Graphics.DrawString(string.Format("{0}: {1}", mResourceManager.GetString("strLatitude") + 2, log.Latitude[1]), fontRegular, black, headerTextOffsetX_3, y, formatNear);
+          DrawString(ev, string.Format("{0}: {1}", mResourceManager.GetString("strLatitude") + 2, log.Latitude[1]), fontRegular, black, headerTextOffsetX_3, y, formatNear);
         }
         y += textOffset;
       }
@@ -151,11 +151,11 @@ namespace GARVOVAN.Profile.Utilities.Qstart
       // Longitude
       if (log.Longitude != null && log.Longitude.Length > 0)
       {
-        ev.Graphics.DrawString(string.Format("{0}: {1}", this.mResourceManager.GetString("strLongitude"), log.Longitude[0]), this.fontRegular, black, headerTextOffsetX_1, y, formatNear);
+        DrawString(ev, string.Format("{0}: {1}", this.mResourceManager.GetString("strLongitude"), log.Longitude[0]), this.fontRegular, black, headerTextOffsetX_1, y, formatNear);
 
         if (log.Longitude.Length == 2)
         {
-          ev.Graphics.DrawString(string.Format("{0}: {1}", this.mResourceManager.GetString("strLongitude") + 2, log.Longitude[1]), this.fontRegular, black, headerTextOffsetX_3, y, formatNear);
+          DrawString(ev, string.Format("{0}: {1}", this.mResourceManager.GetString("strLongitude") + 2, log.Longitude[1]), this.fontRegular, black, headerTextOffsetX_3, y, formatNear);
         }
         y += textOffset;
       }
@@ -166,11 +166,11 @@ namespace GARVOVAN.Profile.Utilities.Qstart
       if (log.DepthSensor != null && log.DepthSensor.Length > 0)
       {
         // Raw sensor codes are cast to the enum. A code with no named value prints as its number.
-        ev.Graphics.DrawString(string.Format("{0}: {1}", "MLI Depth 1", (DepthDeviceType)log.DepthSensor[0]), this.fontRegular, black, headerTextOffsetX_1, y, formatNear);
+        DrawString(ev, string.Format("{0}: {1}", "MLI Depth 1", (DepthDeviceType)log.DepthSensor[0]), this.fontRegular, black, headerTextOffsetX_1, y, formatNear);
 
         if (log.DepthSensor.Length == 2)
         {
-          ev.Graphics.DrawString(string.Format("{0}: {1}", "MLI Depth 2", (DepthDeviceType)log.DepthSensor[1]), this.fontRegular, black, headerTextOffsetX_3, y, formatNear);
+          DrawString(ev, string.Format("{0}: {1}", "MLI Depth 2", (DepthDeviceType)log.DepthSensor[1]), this.fontRegular, black, headerTextOffsetX_3, y, formatNear);
         }
         y += textOffset;
       }
@@ -178,11 +178,11 @@ namespace GARVOVAN.Profile.Utilities.Qstart
       // MLI Velocity Sensors
       if (log.VelocitySensor != null && log.VelocitySensor.Length > 0)
       {
-        ev.Graphics.DrawString(string.Format("{0}: {1}", "MLI Velocity 1", (VelocityDeviceType)log.VelocitySensor[0]), this.fontRegular, black, headerTextOffsetX_1, y, formatNear);
+        DrawString(ev, string.Format("{0}: {1}", "MLI Velocity 1", (VelocityDeviceType)log.VelocitySensor[0]), this.fontRegular, black, headerTextOffsetX_1, y, formatNear);
 
         if (log.VelocitySensor.Length == 2)
         {
-          ev.Graphics.DrawString(string.Format("{0}: {1}", "MLI Velocity 2", (VelocityDeviceType)log.VelocitySensor[1]), this.fontRegular, black, headerTextOffsetX_3, y, formatNear);
+          DrawString(ev, string.Format("{0}: {1}", "MLI Velocity 2", (VelocityDeviceType)log.VelocitySensor[1]), this.fontRegular, black, headerTextOffsetX_3, y, formatNear);
         }
         y += textOffset;
       }
@@ -195,12 +195,12 @@ namespace GARVOVAN.Profile.Utilities.Qstart
       {
         // assumes that Silt units == Distance
         string data = GetValueString(Units.Distance, mResourceManager.GetString("strSilt1"), log.Silts[0]);       
-        ev.Graphics.DrawString(data, this.fontRegular, black, headerTextOffsetX, y, formatNear);
+        DrawString(ev, data, this.fontRegular, black, headerTextOffsetX, y, formatNear);
 
         if (log.Silts.Length == 2)
         {
           data = GetValueString(Units.Distance, mResourceManager.GetString("strSilt2"), log.Silts[1]);
-          ev.Graphics.DrawString(data, this.fontRegular, black, headerTextOffsetX_3, y, formatNear);
+          DrawString(ev, data, this.fontRegular, black, headerTextOffsetX_3, y, formatNear);
         }
         y += textOffset;
       }
@@ -208,11 +208,11 @@ namespace GARVOVAN.Profile.Utilities.Qstart
       // HC
       if (log.HCs != null && log.HCs.Length > 0)
       {
-        ev.Graphics.DrawString(string.Format("{0}: {1}", "HC 1", log.HCs[0].ToString("F2")), this.fontRegular, black, headerTextOffsetX, y, formatNear);
+        DrawString(ev, string.Format("{0}: {1}", "HC 1", log.HCs[0].ToString("F2")), this.fontRegular, black, headerTextOffsetX, y, formatNear);
 
         if (log.HCs.Length == 2)
         {
-          ev.Graphics.DrawString(string.Format("{0}: {1}", "HC 2", log.HCs[1].ToString("F2")), this.fontRegular, black, headerTextOffsetX_3, y, formatNear);
+          DrawString(ev, string.Format("{0}: {1}", "HC 2", log.HCs[1].ToString("F2")), this.fontRegular, black, headerTextOffsetX_3, y, formatNear);
         }
       }
       // This line is reserved whether or not HC readings exist.
@@ -250,8 +250,8 @@ namespace GARVOVAN.Profile.Utilities.Qstart
       MonitorStatus status = log.MonitorStatus;
 
       // print host & monitor time, and their difference
-      ev.Graphics.DrawString(string.Format("{0}: {1}", mResourceManager.GetString("strCurrentHostTime"), Log.StringToDate(status.CurrentHostTime)), fontRegular, black, headerTextOffsetX_1, y, formatNear);
-      ev.Graphics.DrawString(string.Format("{0}: {1}", mResourceManager.GetString("strCurrentMonitorTime"), Log.StringToDate(status.CurrentMonitorTime)), fontRegular, black, headerTextOffsetX_3, y, formatNear);
+      DrawString(ev, string.Format("{0}: {1}", mResourceManager.GetString("strCurrentHostTime"), Log.StringToDate(status.CurrentHostTime)), fontRegular, black, headerTextOffsetX_1, y, formatNear);
+      DrawString(ev, string.Format("{0}: {1}", mResourceManager.GetString("strCurrentMonitorTime"), Log.StringToDate(status.CurrentMonitorTime)), fontRegular, black, headerTextOffsetX_3, y, formatNear);
       y += textOffset;
 
       // time comparison
@@ -297,7 +297,7 @@ namespace GARVOVAN.Profile.Utilities.Qstart
         // Each component is printed as an absolute value, so the warning reads the same whichever
         // clock is ahead.
         string sWarning = string.Format(mResourceManager.GetString("strWarningActivateTimeDifference"), Math.Abs(difference.Days), Math.Abs(difference.Hours), Math.Abs(difference.Minutes), Math.Abs(difference.Seconds));
-        ev.Graphics.DrawString(sWarning, this.fontRegular, black, headerTextOffsetX_1, y, formatNear);
+        DrawString(ev, sWarning, this.fontRegular, black, headerTextOffsetX_1, y, formatNear);
         y += textOffset;
       }
     }
@@ -338,7 +338,7 @@ namespace GARVOVAN.Profile.Utilities.Qstart
         sData = GetTemperatureString(mResourceManager.GetString("strMonitorTemp"), UnitsInformation.ConvertCtoF(status.MonitorTemperature));
       }
 
-      ev.Graphics.DrawString(sData, fontRegular, black, headerTextOffsetX_1, y, formatNear);
+      DrawString(ev, sData, fontRegular, black, headerTextOffsetX_1, y, formatNear);
 
       // Yapp has additional check for X600 battery status
       bool yappPrint = (
@@ -387,7 +387,7 @@ namespace GARVOVAN.Profile.Utilities.Qstart
         sData = GetVoltageString(mResourceManager.GetString("strBatteryVoltage"), status.BatteryVoltage, lowVoltage);
       }
 
-      ev.Graphics.DrawString(sData, fontRegular, black, headerTextOffsetX_3, y, formatNear);
+      DrawString(ev, sData, fontRegular, black, headerTextOffsetX_3, y, formatNear);
       y += textOffset;
 
       // Yapp's Psuedo modem
@@ -395,46 +395,46 @@ namespace GARVOVAN.Profile.Utilities.Qstart
       if (!yapp)
       {
         // For these monitors a true LocalCommunicationsStatus means an error.
-        ev.Graphics.DrawString(string.Format(mResourceManager.GetString("strLocalCommunicationStatus"), (status.LocalCommunicationsStatus ? mResourceManager.GetString("strError") : mResourceManager.GetString("strOK"))), fontRegular, black, headerTextOffsetX_1, y, formatNear);
+        DrawString(ev, string.Format(mResourceManager.GetString("strLocalCommunicationStatus"), (status.LocalCommunicationsStatus ? mResourceManager.GetString("strError") : mResourceManager.GetString("strOK"))), fontRegular, black, headerTextOffsetX_1, y, formatNear);
       }
       else
       {
         // On X-series models the same flag means a multi-block modem. X900 always counts as one.
         bool multiBlockModem = status.LocalCommunicationsStatus || string.Compare(status.ModelNumber, "X900", true) == 0;
 
-        ev.Graphics.DrawString(string.Format("{0}: {1}", mResourceManager.GetString("strMultiBlockModem"), multiBlockModem ? mResourceManager.GetString("strYes") : mResourceManager.GetString("strNo")), fontRegular, black, headerTextOffsetX_1, y, formatNear);
+        DrawString(ev, string.Format("{0}: {1}", mResourceManager.GetString("strMultiBlockModem"), multiBlockModem ? mResourceManager.GetString("strYes") : mResourceManager.GetString("strNo")), fontRegular, black, headerTextOffsetX_1, y, formatNear);
       }
 
       // synctick
       if (this.mMonitorType == MonitorType.Echo)
       {
-        ev.Graphics.DrawString(string.Format("{0}: {1}", mResourceManager.GetString("strScanRate"), status.SampleRate), fontRegular, black, headerTextOffsetX_3, y, formatNear);
+        DrawString(ev, string.Format("{0}: {1}", mResourceManager.GetString("strScanRate"), status.SampleRate), fontRegular, black, headerTextOffsetX_3, y, formatNear);
       }
       else
       {
-        ev.Graphics.DrawString(string.Format("{0}: {1}", mResourceManager.GetString("strSampleRate"), status.SampleRate), fontRegular, black, headerTextOffsetX_3, y, formatNear);
+        DrawString(ev, string.Format("{0}: {1}", mResourceManager.GetString("strSampleRate"), status.SampleRate), fontRegular, black, headerTextOffsetX_3, y, formatNear);
       }
 
 
       // Fast rate exists only in log versions above 2.
       if (log.Version > 2)
       {
-        ev.Graphics.DrawString(string.Format("{0}: {1}", mResourceManager.GetString("strFastRate"), log.FastRate), fontRegular, black, headerTextOffsetX_5, y, formatNear);
+        DrawString(ev, string.Format("{0}: {1}", mResourceManager.GetString("strFastRate"), log.FastRate), fontRegular, black, headerTextOffsetX_5, y, formatNear);
       }
 
       y += textOffset;
 
       if (!yapp)
       {
-        ev.Graphics.DrawString(string.Format("{0}: {1}", mResourceManager.GetString("strEpromVersion"), status.PromVersion), fontRegular, black, headerTextOffsetX_1, y, formatNear);
+        DrawString(ev, string.Format("{0}: {1}", mResourceManager.GetString("strEpromVersion"), status.PromVersion), fontRegular, black, headerTextOffsetX_1, y, formatNear);
       }
       else
       {
-        ev.Graphics.DrawString(string.Format("{0}: {1}", mResourceManager.GetString("strFirmwareVersion"), status.PromVersion), fontRegular, black, headerTextOffsetX_1, y, formatNear);
+        DrawString(ev, string.Format("{0}: {1}", mResourceManager.GetString("strFirmwareVersion"), status.PromVersion), fontRegular, black, headerTextOffsetX_1, y, formatNear);
       }
       
-      ev.Graphics.DrawString(string.Format("{0}: {1}", mResourceManager.GetString("strModelNumber"), status.ModelNumber), fontRegular, black, headerTextOffsetX_3, y, formatNear);   
-      ev.Graphics.DrawString(string.Format("{0}: {1}", mResourceManager.GetString("strEventsPending"), status.EventsPendingMessage), fontRegular, black, headerTextOffsetX_5, y, formatNear);
+      DrawString(ev, string.Format("{0}: {1}", mResourceManager.GetString("strModelNumber"), status.ModelNumber), fontRegular, black, headerTextOffsetX_3, y, formatNear);   
+      DrawString(ev, string.Format("{0}: {1}", mResourceManager.GetString("strEventsPending"), status.EventsPendingMessage), fontRegular, black, headerTextOffsetX_5, y, formatNear);
       
       if (status.TcpIpModemPresent)
       {
@@ -444,7 +444,7 @@ namespace GARVOVAN.Profile.Utilities.Qstart
 
         if (!yapp)
         {
-          ev.Graphics.DrawString(GetVoltageString(mResourceManager.GetString("strTcpIpBatteryVoltage"), status.TcpIpModemBatteryVoltage, yap_lowVoltage), fontRegular, black, headerTextOffsetX_1, y, formatNear);
+          DrawString(ev, GetVoltageString(mResourceManager.GetString("strTcpIpBatteryVoltage"), status.TcpIpModemBatteryVoltage, yap_lowVoltage), fontRegular, black, headerTextOffsetX_1, y, formatNear);
 
           sData = mResourceManager.GetString("strTcpIpSignalStrength");
           sData += ": ";
@@ -456,7 +456,7 @@ namespace GARVOVAN.Profile.Utilities.Qstart
             sData += " ";
             sData += mResourceManager.GetString("strLow");
           }
-          ev.Graphics.DrawString(sData, fontRegular, black, headerTextOffsetX_3, y, formatNear);
+          DrawString(ev, sData, fontRegular, black, headerTextOffsetX_3, y, formatNear);
         }
         else
         {
@@ -470,7 +470,7 @@ namespace GARVOVAN.Profile.Utilities.Qstart
             sData += mResourceManager.GetString("strLow");
           }
 
-          ev.Graphics.DrawString(sData, fontRegular, black, headerTextOffsetX_1, y, formatNear);
+          DrawString(ev, sData, fontRegular, black, headerTextOffsetX_1, y, formatNear);
         }     
       }
     }
@@ -480,9 +480,9 @@ namespace GARVOVAN.Profile.Utilities.Qstart
       // The header box is two header heights tall, and the origin is then moved below it so later
       // boxes draw from zero.
       ev.Graphics.DrawRectangle(pen, 0, 0, headerBorderWidth, headerBorderHeight * 2);
-      ev.Graphics.DrawString(string.Format("{0}: {1}", mResourceManager.GetString("strActivateLog"), mon.Name), fontRegular, black, headerTextOffsetX, headerTextOffsetY, formatNear);
-      ev.Graphics.DrawString(string.Format("{0}: {1}", mResourceManager.GetString("strDateTime"), log.DateTimeValue), fontRegular, black, headerTextOffsetX_3, headerTextOffsetY, formatNear);
-      ev.Graphics.DrawString(log.ConnectString, fontRegular, black, headerTextOffsetX, headerTextOffsetY + textOffset, formatNear);
+      DrawString(ev, string.Format("{0}: {1}", mResourceManager.GetString("strActivateLog"), mon.Name), fontRegular, black, headerTextOffsetX, headerTextOffsetY, formatNear);
+      DrawString(ev, string.Format("{0}: {1}", mResourceManager.GetString("strDateTime"), log.DateTimeValue), fontRegular, black, headerTextOffsetX_3, headerTextOffsetY, formatNear);
+      DrawString(ev, log.ConnectString, fontRegular, black, headerTextOffsetX, headerTextOffsetY + textOffset, formatNear);
       ev.Graphics.TranslateTransform(0, headerBorderHeight * 2);
       // Keep pageLeft in step with each box taken off the page.
       pageLeft -= headerBorderHeight * 2;
@@ -493,24 +493,24 @@ namespace GARVOVAN.Profile.Utilities.Qstart
       // TimeOnline is in seconds, and only the minute and second parts are printed. For example,
       // 125 gives 2 and 5.
       TimeSpan timeOnline = new TimeSpan(0, 0, log.TimeOnline);
-      ev.Graphics.DrawString(string.Format(mResourceManager.GetString("strTimeOnline"), timeOnline.Minutes, timeOnline.Seconds), fontRegular, black, headerTextOffsetX_1, y, formatNear);
-      ev.Graphics.DrawString(string.Format("{0}: {1}", mResourceManager.GetString("strDevices"), log.ActiveDevices), fontRegular, black, headerTextOffsetX_3, y, formatNear);
+      DrawString(ev, string.Format(mResourceManager.GetString("strTimeOnline"), timeOnline.Minutes, timeOnline.Seconds), fontRegular, black, headerTextOffsetX_1, y, formatNear);
+      DrawString(ev, string.Format("{0}: {1}", mResourceManager.GetString("strDevices"), log.ActiveDevices), fontRegular, black, headerTextOffsetX_3, y, formatNear);
       y += textOffset;
 
       // With a status, the series takes the left column and the serial moves right. Without one,
       // the serial goes left.
       if (log.MonitorStatus != null)
       {
-        ev.Graphics.DrawString(string.Format("Series: {0}", log.MonitorStatus.MonitorSeries), fontRegular, black, headerTextOffsetX_1, y, formatNear);
-        ev.Graphics.DrawString(string.Format("{0}: {1}", mResourceManager.GetString("strSerialNumber"), log.SerialNumber), fontRegular, black, headerTextOffsetX_3, y, formatNear);
+        DrawString(ev, string.Format("Series: {0}", log.MonitorStatus.MonitorSeries), fontRegular, black, headerTextOffsetX_1, y, formatNear);
+        DrawString(ev, string.Format("{0}: {1}", mResourceManager.GetString("strSerialNumber"), log.SerialNumber), fontRegular, black, headerTextOffsetX_3, y, formatNear);
       }
       else
       {
-        ev.Graphics.DrawString(string.Format("{0}: {1}", mResourceManager.GetString("strSerialNumber"), log.SerialNumber), fontRegular, black, headerTextOffsetX_1, y, formatNear);
+        DrawString(ev, string.Format("{0}: {1}", mResourceManager.GetString("strSerialNumber"), log.SerialNumber), fontRegular, black, headerTextOffsetX_1, y, formatNear);
       }
       y += textOffset;
 
-      ev.Graphics.DrawString(string.Format("{0}: {1}", mResourceManager.GetString("strResult"), log.Result.ToString()), fontRegular, black, headerTextOffsetX_1, y, formatNear);
+      DrawString(ev, string.Format("{0}: {1}", mResourceManager.GetString("strResult"), log.Result.ToString()), fontRegular, black, headerTextOffsetX_1, y, formatNear);
       y += textOffset;
     }
 
@@ -525,9 +525,9 @@ namespace GARVOVAN.Profile.Utilities.Qstart
         {
           case 0:
             ev.Graphics.DrawRectangle(pen, 0, 0, headerBorderWidth, headerBorderHeight * 2);
-            ev.Graphics.DrawString(string.Format(mResourceManager.GetString("strCollectLog"), mon.Name), fontRegular, black, headerTextOffsetX, headerTextOffsetY, formatNear);
-            ev.Graphics.DrawString(string.Format("{0}: {1}", mResourceManager.GetString("strDateTime"), collectLog.DateTimeValue), fontRegular, black, headerTextOffsetX_3, headerTextOffsetY, formatNear);
-            ev.Graphics.DrawString(collectLog.ConnectString, fontRegular, black, headerTextOffsetX, headerTextOffsetY + textOffset, formatNear);
+            DrawString(ev, string.Format(mResourceManager.GetString("strCollectLog"), mon.Name), fontRegular, black, headerTextOffsetX, headerTextOffsetY, formatNear);
+            DrawString(ev, string.Format("{0}: {1}", mResourceManager.GetString("strDateTime"), collectLog.DateTimeValue), fontRegular, black, headerTextOffsetX_3, headerTextOffsetY, formatNear);
+            DrawString(ev, collectLog.ConnectString, fontRegular, black, headerTextOffsetX, headerTextOffsetY + textOffset, formatNear);
             ev.Graphics.TranslateTransform(0, headerBorderHeight * 2);
 
             this.DrawCollectInfo(ev, mon, collectLog);
@@ -559,11 +559,11 @@ namespace GARVOVAN.Profile.Utilities.Qstart
 
       float offsetY = this.headerTextOffsetY;
 
-      ev.Graphics.DrawString(string.Format("{0}: {1}", mResourceManager.GetString("strSerialNumber"), collectLog.SerialNumber), this.fontRegular, this.black, this.centerTextOffsetX_1, offsetY, formatNear);
+      DrawString(ev, string.Format("{0}: {1}", mResourceManager.GetString("strSerialNumber"), collectLog.SerialNumber), this.fontRegular, this.black, this.centerTextOffsetX_1, offsetY, formatNear);
       offsetY += textOffset;
 
       TimeSpan timeOnline = new TimeSpan(0, 0, collectLog.TimeOnline);
-      ev.Graphics.DrawString(string.Format(this.mResourceManager.GetString("strTimeOnline"), timeOnline.Minutes, timeOnline.Seconds), this.fontRegular, black, headerTextOffsetX_1, offsetY, formatNear);
+      DrawString(ev, string.Format(this.mResourceManager.GetString("strTimeOnline"), timeOnline.Minutes, timeOnline.Seconds), this.fontRegular, black, headerTextOffsetX_1, offsetY, formatNear);
 
       if (monitor.Installations != null)
       {
@@ -572,13 +572,13 @@ namespace GARVOVAN.Profile.Utilities.Qstart
           // One installation uses the first pipe entry. The width prints only when it is not zero.
           float installHeight = collectLog.PipeHeight[0];
           string strData = this.GetValueString(Units.Distance, mResourceManager.GetString("strInstallHeight"), installHeight);
-          ev.Graphics.DrawString(strData, this.fontRegular, this.black, this.centerTextOffsetX_2, offsetY, formatNear);
+          DrawString(ev, strData, this.fontRegular, this.black, this.centerTextOffsetX_2, offsetY, formatNear);
 
           installHeight = collectLog.PipeWidth[0];
           if (installHeight != 0)
           {
             strData = this.GetValueString(Units.Distance, mResourceManager.GetString("strInstallWidth"), installHeight);
-            ev.Graphics.DrawString(strData, this.fontRegular, this.black, this.centerTextOffsetX_3, offsetY, formatNear);
+            DrawString(ev, strData, this.fontRegular, this.black, this.centerTextOffsetX_3, offsetY, formatNear);
           }
         }
         else if (monitor.Installations.Count == 2)
@@ -591,13 +591,13 @@ namespace GARVOVAN.Profile.Utilities.Qstart
           {
             float installHeight = collectLog.PipeHeight[i];
             string strData = this.GetValueString(Units.Distance, string.Format("{0} {1}", mResourceManager.GetString("strInstallHeight"), i + 1), installHeight);
-            ev.Graphics.DrawString(strData, this.fontRegular, this.black, this.centerTextOffsetX_2, offsetY, formatNear);
+            DrawString(ev, strData, this.fontRegular, this.black, this.centerTextOffsetX_2, offsetY, formatNear);
 
             installHeight = collectLog.PipeWidth[i];
             if (installHeight != 0)
             {
               strData = this.GetValueString(Units.Distance, string.Format("{0} {1}", this.mResourceManager.GetString("strInstallWidth"), i + 1), installHeight);
-              ev.Graphics.DrawString(strData, this.fontRegular, this.black, this.centerTextOffsetX_3, offsetY, formatNear);
+              DrawString(ev, strData, this.fontRegular, this.black, this.centerTextOffsetX_3, offsetY, formatNear);
             }
 
             // Step down only between the first and second installation, so the shared advance
@@ -613,22 +613,22 @@ namespace GARVOVAN.Profile.Utilities.Qstart
       // Collect and processed ranges always follow the install rows, whatever the installation
       // count.
       offsetY += textOffset;
-      ev.Graphics.DrawString(string.Format(this.mResourceManager.GetString("strCollectStart"), collectLog.CollectDataStartTime), this.fontRegular, this.black, this.centerTextOffsetX_1, offsetY, formatNear);
-      ev.Graphics.DrawString(string.Format(this.mResourceManager.GetString("strCollectEnd"), collectLog.CollectDataEndTime), this.fontRegular, this.black, this.centerTextOffsetX_2, offsetY, formatNear);
+      DrawString(ev, string.Format(this.mResourceManager.GetString("strCollectStart"), collectLog.CollectDataStartTime), this.fontRegular, this.black, this.centerTextOffsetX_1, offsetY, formatNear);
+      DrawString(ev, string.Format(this.mResourceManager.GetString("strCollectEnd"), collectLog.CollectDataEndTime), this.fontRegular, this.black, this.centerTextOffsetX_2, offsetY, formatNear);
       offsetY += textOffset;
 
-      ev.Graphics.DrawString("Processed Start: " + collectLog.ProcessedDataStartTime, this.fontRegular, this.black, this.centerTextOffsetX_1, offsetY, formatNear);
-      ev.Graphics.DrawString("Processed End: " + collectLog.ProcessedDataEndTime, this.fontRegular, this.black, this.centerTextOffsetX_2, offsetY, formatNear);
+      DrawString(ev, "Processed Start: " + collectLog.ProcessedDataStartTime, this.fontRegular, this.black, this.centerTextOffsetX_1, offsetY, formatNear);
+      DrawString(ev, "Processed End: " + collectLog.ProcessedDataEndTime, this.fontRegular, this.black, this.centerTextOffsetX_2, offsetY, formatNear);
       offsetY += textOffset;
 
       // Errors add the message and start at the wider left offset so the longer text fits.
       if (collectLog.Result == CollectResult.Error)
       {
-        ev.Graphics.DrawString(string.Format("Result: {0}, {1}", collectLog.Result.ToString(), collectLog.ErrorMessage), this.fontRegular, this.black, headerTextOffsetX_1, offsetY, formatNear);
+        DrawString(ev, string.Format("Result: {0}, {1}", collectLog.Result.ToString(), collectLog.ErrorMessage), this.fontRegular, this.black, headerTextOffsetX_1, offsetY, formatNear);
       }
       else
       {
-        ev.Graphics.DrawString("Result: " + collectLog.Result.ToString(), this.fontRegular, this.black, centerTextOffsetX_1, offsetY, formatNear);
+        DrawString(ev, "Result: " + collectLog.Result.ToString(), this.fontRegular, this.black, centerTextOffsetX_1, offsetY, formatNear);
       }
       // Move the origin below the info box for the status and data sections.
       ev.Graphics.TranslateTransform(0, collectInfoBorderHeight);

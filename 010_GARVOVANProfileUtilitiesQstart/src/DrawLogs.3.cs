@@ -26,8 +26,8 @@ namespace GARVOVAN.Profile.Utilities.Qstart
 			ev.Graphics.DrawRectangle(pen, 0, 0, headerBorderWidth, collectBorderHeight);
 			
 			float y = headerTextOffsetY;
-			ev.Graphics.DrawString("Current Host Time: " + Log.StringToDate(status.CurrentHostTime), fontRegular, black, headerTextOffsetX_1, y, formatNear);
-			ev.Graphics.DrawString("Current Monitor Time: " + Log.StringToDate(status.CurrentMonitorTime), fontRegular, black, headerTextOffsetX_3, y, formatNear);
+			DrawString(ev, "Current Host Time: " + Log.StringToDate(status.CurrentHostTime), fontRegular, black, headerTextOffsetX_1, y, formatNear);
+			DrawString(ev, "Current Monitor Time: " + Log.StringToDate(status.CurrentMonitorTime), fontRegular, black, headerTextOffsetX_3, y, formatNear);
 			y += textOffset;
 
             // Host time plus the monitor's zone offset minus monitor time; positive means the
@@ -75,29 +75,29 @@ namespace GARVOVAN.Profile.Utilities.Qstart
 					Math.Abs(timeDifference.Hours),
 					Math.Abs(timeDifference.Minutes),
 					Math.Abs(timeDifference.Seconds));
-				ev.Graphics.DrawString(msg, fontRegular, black, headerTextOffsetX_1, y, formatNear);
+				DrawString(ev, msg, fontRegular, black, headerTextOffsetX_1, y, formatNear);
 				y += textOffset;
 			}
 
-			ev.Graphics.DrawString("Oldest Monitor Data: " + Log.StringToDate(status.DataStartTime), fontRegular, black, headerTextOffsetX_1, y, formatNear);
-			ev.Graphics.DrawString("Newest Monitor Data: " + Log.StringToDate(status.DataEndTime), fontRegular, black, headerTextOffsetX_3, y, formatNear);
+			DrawString(ev, "Oldest Monitor Data: " + Log.StringToDate(status.DataStartTime), fontRegular, black, headerTextOffsetX_1, y, formatNear);
+			DrawString(ev, "Newest Monitor Data: " + Log.StringToDate(status.DataEndTime), fontRegular, black, headerTextOffsetX_3, y, formatNear);
 			y += textOffset;
 
 			msg = GetTemperatureString("Monitor Temp", status.MonitorTemperature);
-			ev.Graphics.DrawString(msg, fontRegular, black, headerTextOffsetX_1, y, formatNear);
+			DrawString(ev, msg, fontRegular, black, headerTextOffsetX_1, y, formatNear);
 			// The model is compared case-insensitively. X800 reports a modem from
 			// LocalCommunicationsStatus, X900 always reports one, and other models read the same
 			// flag as an error bit (true means Error).
 			if(string.Compare(status.ModelNumber, "X800", true) == 0)
 			{
 				msg = string.Format("Multi-block Modem Attached: {0}", ((status.LocalCommunicationsStatus) ? "Yes" : "No"));
-				ev.Graphics.DrawString(msg, fontRegular, black, headerTextOffsetX_3, y, formatNear);
+				DrawString(ev, msg, fontRegular, black, headerTextOffsetX_3, y, formatNear);
 			}
 			else
 			if(string.Compare(status.ModelNumber, "X900", true) == 0)
 			{
 				msg = string.Format("Multi-block Modem Attached: Yes");
-				ev.Graphics.DrawString(msg, fontRegular, black, headerTextOffsetX_3, y, formatNear);
+				DrawString(ev, msg, fontRegular, black, headerTextOffsetX_3, y, formatNear);
 			}
 			else
 			{
@@ -105,32 +105,32 @@ namespace GARVOVAN.Profile.Utilities.Qstart
 				// X800 meaning.
 				if(status.LocalCommunicationsStatus == false)
 				{
-					ev.Graphics.DrawString("Local Communication Status: OK", fontRegular, black, headerTextOffsetX_3, y, formatNear);
+					DrawString(ev, "Local Communication Status: OK", fontRegular, black, headerTextOffsetX_3, y, formatNear);
 				}
 				else
 				{
-					ev.Graphics.DrawString("Local Communication Status: Error", fontRegular, black, headerTextOffsetX_3, y, formatNear);
+					DrawString(ev, "Local Communication Status: Error", fontRegular, black, headerTextOffsetX_3, y, formatNear);
 				}
 			}
 			y += textOffset;
 
-			ev.Graphics.DrawString("Series: " + status.MonitorSeries, fontRegular, black, headerTextOffsetX_1, y, formatNear);
-			ev.Graphics.DrawString("Firmware Version: " + status.PromVersion, fontRegular, black, headerTextOffsetX_3, y, formatNear);
-			ev.Graphics.DrawString("Model Number: " + status.ModelNumber, fontRegular, black, headerTextOffsetX_5, y, formatNear);
+			DrawString(ev, "Series: " + status.MonitorSeries, fontRegular, black, headerTextOffsetX_1, y, formatNear);
+			DrawString(ev, "Firmware Version: " + status.PromVersion, fontRegular, black, headerTextOffsetX_3, y, formatNear);
+			DrawString(ev, "Model Number: " + status.ModelNumber, fontRegular, black, headerTextOffsetX_5, y, formatNear);
 			y += textOffset;
 
 			// BasicProgramFlag set to true means a fault, so the flag is shown inverted as OK or
 			// Error.
 			string str = (status.BasicProgramFlag == true) ? "Error" : "OK";
-			ev.Graphics.DrawString("BASIC Code Program Status: " + str, fontRegular, black, headerTextOffsetX_1, y, formatNear);
+			DrawString(ev, "BASIC Code Program Status: " + str, fontRegular, black, headerTextOffsetX_1, y, formatNear);
 			str = status.BasicCodeProgramMessage;
-			ev.Graphics.DrawString("BASIC Code Fault: " + str, fontRegular, black, headerTextOffsetX_3, y, formatNear);
+			DrawString(ev, "BASIC Code Fault: " + str, fontRegular, black, headerTextOffsetX_3, y, formatNear);
             str = status.EventsPendingMessage;
-			ev.Graphics.DrawString("Event Status: " + str, fontRegular, black, headerTextOffsetX_5, y, formatNear);
+			DrawString(ev, "Event Status: " + str, fontRegular, black, headerTextOffsetX_5, y, formatNear);
 			y += textOffset;
 
             msg = GetVoltageString("Battery Voltage", status.BatteryVoltage, LOW_VOLTAGE);
-			ev.Graphics.DrawString(msg, fontRegular, black, headerTextOffsetX_1, y, formatNear);
+			DrawString(ev, msg, fontRegular, black, headerTextOffsetX_1, y, formatNear);
 			// Echo monitors label the same SampleRate value as a scan rate. Only the caption
 			// differs.
 			if(mMonitorType == MonitorType.Echo)
@@ -141,8 +141,8 @@ namespace GARVOVAN.Profile.Utilities.Qstart
 			{
 				msg = GetValueString(Units.PerSecond, "Sample Rate", status.SampleRate);
 			}
-			ev.Graphics.DrawString(msg, fontRegular, black, headerTextOffsetX_3, y, formatNear);
-			ev.Graphics.DrawString("Abnormal Resets: " + status.NumberOfAbnormalResets.ToString(), fontRegular, black, headerTextOffsetX_5, y, formatNear);
+			DrawString(ev, msg, fontRegular, black, headerTextOffsetX_3, y, formatNear);
+			DrawString(ev, "Abnormal Resets: " + status.NumberOfAbnormalResets.ToString(), fontRegular, black, headerTextOffsetX_5, y, formatNear);
 			y += textOffset;
 
 			if(status.TcpIpModemPresent == true)
@@ -160,7 +160,7 @@ namespace GARVOVAN.Profile.Utilities.Qstart
 					msg += " " + CollectWarnings.Low.ToString();
 				}
 
-				ev.Graphics.DrawString(msg, fontRegular, black, headerTextOffsetX_1, y, formatNear);
+				DrawString(ev, msg, fontRegular, black, headerTextOffsetX_1, y, formatNear);
 			}
 			
 			// The origin moves down by the fixed box height, not by y, so following sections line
@@ -173,7 +173,7 @@ namespace GARVOVAN.Profile.Utilities.Qstart
 			float y = headerTextOffsetY;
 
 			ev.Graphics.DrawRectangle(pen, 0, 0, headerBorderWidth, headerBorderHeight);
-			ev.Graphics.DrawString("Sensor Information", fontRegular, black, headerTextOffsetX, headerTextOffsetY, formatNear);
+			DrawString(ev, "Sensor Information", fontRegular, black, headerTextOffsetX, headerTextOffsetY, formatNear);
 			ev.Graphics.TranslateTransform(0, headerBorderHeight);
 
 			ev.Graphics.DrawRectangle(pen, 0, 0, headerBorderWidth, sensorInfoBorderHeight);
@@ -221,13 +221,13 @@ namespace GARVOVAN.Profile.Utilities.Qstart
 			{
             // monPt is zero-based and is shown one-based, so point 0 prints as "1".
             string msg = string.Format("Selected Temperature {0}: {1}", monPt+1, whichTemperature);
-            ev.Graphics.DrawString(msg, fontRegular, black, centerTextOffsetX_1, y, formatNear);
+            DrawString(ev, msg, fontRegular, black, centerTextOffsetX_1, y, formatNear);
             //if temp is still -99, means the selected sensor does not have a temperature sensor;
             if (temperature != -99.0f) 
             {
                 msg = "Temperature";
                 msg = GetTemperatureString(msg, temperature);
-                ev.Graphics.DrawString(msg, fontRegular, black, centerTextOffsetX_3, y, formatNear);
+                DrawString(ev, msg, fontRegular, black, centerTextOffsetX_3, y, formatNear);
             }
 			y += textOffset;
 
@@ -255,7 +255,7 @@ namespace GARVOVAN.Profile.Utilities.Qstart
 			// ElectronicOffset is formatted with Units.Depth, the same units as the ultrasonic
 			// offsets.
 			string msg = GetValueString(Units.Depth, string.Format("Pressure Offset {0}", monPt+1), par.ElectronicOffset);
-			ev.Graphics.DrawString(msg, fontRegular, black, centerTextOffsetX_1, y, formatNear);
+			DrawString(ev, msg, fontRegular, black, centerTextOffsetX_1, y, formatNear);
 			y += textOffset;
 		}
 
@@ -270,7 +270,7 @@ namespace GARVOVAN.Profile.Utilities.Qstart
 		private void DrawAnalogInputParameters(System.Drawing.Printing.PrintPageEventArgs ev, AnalogInputX6Parameters par)
 		{
 			ev.Graphics.DrawRectangle(pen, 0, 0, headerBorderWidth, headerBorderHeight);
-			ev.Graphics.DrawString(string.Format("Analog Input {0} Parameters", par.Number), fontRegular, black, headerTextOffsetX, headerTextOffsetY, formatNear);
+			DrawString(ev, string.Format("Analog Input {0} Parameters", par.Number), fontRegular, black, headerTextOffsetX, headerTextOffsetY, formatNear);
 			ev.Graphics.TranslateTransform(0, headerBorderHeight);
 			// The body has three rows: entity/store, min/max and input type. These must fit in
 			// parametersBorderHeight.
@@ -280,19 +280,19 @@ namespace GARVOVAN.Profile.Utilities.Qstart
 			float y = headerTextOffsetY;
 			string msg;
 			msg = string.Format("Entity: {0}", par.GetAnalogInputEntity());
-			ev.Graphics.DrawString(msg, fontRegular, black, headerTextOffsetX, y, formatNear);
+			DrawString(ev, msg, fontRegular, black, headerTextOffsetX, y, formatNear);
 			msg = string.Format("Store Data: {0}", par.StoreData);
-			ev.Graphics.DrawString(msg, fontRegular, black, headerTextOffsetX_2, y, formatNear);
+			DrawString(ev, msg, fontRegular, black, headerTextOffsetX_2, y, formatNear);
 			y += textOffset;
 
 			msg = mUnitsInformation.GetValueString(par.GetAnalogInputUnits(), "Min Value", par.MinimumScale);
-			ev.Graphics.DrawString(msg, fontRegular, black, headerTextOffsetX, y, formatNear);
+			DrawString(ev, msg, fontRegular, black, headerTextOffsetX, y, formatNear);
 			msg = mUnitsInformation.GetValueString(par.GetAnalogInputUnits(), "Max Value", par.MaximumScale);
-			ev.Graphics.DrawString(msg, fontRegular, black, headerTextOffsetX_2, y, formatNear);
+			DrawString(ev, msg, fontRegular, black, headerTextOffsetX_2, y, formatNear);
 			y += textOffset;
 
 			msg = string.Format("Input Type: {0}", par.GetAnalogInputType());
-			ev.Graphics.DrawString(msg, fontRegular, black, headerTextOffsetX, y, formatNear);
+			DrawString(ev, msg, fontRegular, black, headerTextOffsetX, y, formatNear);
 
 			ev.Graphics.TranslateTransform(0, parametersBorderHeight);
 		}
@@ -305,7 +305,7 @@ namespace GARVOVAN.Profile.Utilities.Qstart
 			if(par == null) {return;}
 
             string msg = GetValueString(Units.Depth, string.Format("Smart Depth Offset {0}", monPt+1), par.Offset);
-            ev.Graphics.DrawString(msg, fontRegular, black, centerTextOffsetX_1, y, formatNear);
+            DrawString(ev, msg, fontRegular, black, centerTextOffsetX_1, y, formatNear);
             y += textOffset;
 		}
 
@@ -314,7 +314,7 @@ namespace GARVOVAN.Profile.Utilities.Qstart
 			if(par == null) {return;}
 
             string msg = GetValueString(Units.Depth, string.Format("Upward Ultra Offset {0}", monPt+1), par.ElectronicOffset);
-            ev.Graphics.DrawString(msg, fontRegular, black, centerTextOffsetX_1, y, formatNear);
+            DrawString(ev, msg, fontRegular, black, centerTextOffsetX_1, y, formatNear);
             y += textOffset;
 		}
 		#endregion // Collect Sensor Information
@@ -325,10 +325,10 @@ namespace GARVOVAN.Profile.Utilities.Qstart
 			if(collectLog.ProcessedDatasets == null || collectLog.ProcessedDatasets.Count == 0) {return;}
 
 			ev.Graphics.DrawRectangle(pen, 0, 0, headerBorderWidth, headerBorderHeight);
-			ev.Graphics.DrawString("Data (Entity, Number Of Points, Quality)", fontRegular, black, headerTextOffsetX, headerTextOffsetY, formatNear);
+			DrawString(ev, "Data (Entity, Number Of Points, Quality)", fontRegular, black, headerTextOffsetX, headerTextOffsetY, formatNear);
 
 			string msg = string.Format("Span: {0} - {1}", collectLog.ProcessedDataStartTime, collectLog.ProcessedDataEndTime);
-			ev.Graphics.DrawString(msg, fontRegular, black, headerTextOffsetX_3, headerTextOffsetY, formatNear);
+			DrawString(ev, msg, fontRegular, black, headerTextOffsetX_3, headerTextOffsetY, formatNear);
 
 			ev.Graphics.TranslateTransform(0, headerBorderHeight);
 
@@ -344,14 +344,14 @@ namespace GARVOVAN.Profile.Utilities.Qstart
 			// entries is drawn without reading past the list.
 			for(i = 0; i < size; i+=3, y+= textOffset)
 			{
-				ev.Graphics.DrawString((string)collectLog.ProcessedDatasets[i], fontRegular, black, centerTextOffsetX_1, y, formatNear);
+				DrawString(ev, (string)collectLog.ProcessedDatasets[i], fontRegular, black, centerTextOffsetX_1, y, formatNear);
 				if( (i+1) < size)
 				{
-					ev.Graphics.DrawString((string)collectLog.ProcessedDatasets[i+1], fontRegular, black, centerTextOffsetX_2, y, formatNear);
+					DrawString(ev, (string)collectLog.ProcessedDatasets[i+1], fontRegular, black, centerTextOffsetX_2, y, formatNear);
 				}
 				if( (i+2) < size)
 				{
-					ev.Graphics.DrawString((string)collectLog.ProcessedDatasets[i+2], fontRegular, black, centerTextOffsetX_3, y, formatNear);
+					DrawString(ev, (string)collectLog.ProcessedDatasets[i+2], fontRegular, black, centerTextOffsetX_3, y, formatNear);
 				}
 			}
 			ev.Graphics.TranslateTransform(0, headerBorderHeight*rows);
@@ -520,21 +520,21 @@ namespace GARVOVAN.Profile.Utilities.Qstart
 			{
 				
 				ev.Graphics.DrawRectangle(pen, 0, 0, headerBorderWidth, headerBorderHeight);
-				ev.Graphics.DrawString("Firmware Download: " + mon.Name, fontRegular, black, headerTextOffsetX, headerTextOffsetY, formatNear);
+				DrawString(ev, "Firmware Download: " + mon.Name, fontRegular, black, headerTextOffsetX, headerTextOffsetY, formatNear);
 				// Column 4.0 is a fixed x position for the date on the header line.
-				ev.Graphics.DrawString("Date/Time: " + log.DateTimeValue, fontRegular, black, 4.0f, headerTextOffsetY, formatNear);
+				DrawString(ev, "Date/Time: " + log.DateTimeValue, fontRegular, black, 4.0f, headerTextOffsetY, formatNear);
 			
 				ev.Graphics.TranslateTransform(0, headerBorderHeight);
 
 				ev.Graphics.DrawRectangle(pen, 0, 0, headerBorderWidth, parametersBorderHeight);
 				float y = headerTextOffsetY;
-				ev.Graphics.DrawString("Result: " + log.Result, fontRegular, black, headerTextOffsetX, y, formatNear);
+				DrawString(ev, "Result: " + log.Result, fontRegular, black, headerTextOffsetX, y, formatNear);
 				y += textOffset;
-				ev.Graphics.DrawString("Previous Version: " + log.TritonVersion, fontRegular, black, headerTextOffsetX, y, formatNear);
+				DrawString(ev, "Previous Version: " + log.TritonVersion, fontRegular, black, headerTextOffsetX, y, formatNear);
 				y += textOffset;
 				// The transform is not moved past the parameters box, so anything drawn afterwards
 				// starts at that box's top.
-				ev.Graphics.DrawString("Firmware File: " + log.TritonFile, fontRegular, black, headerTextOffsetX, y, formatNear);
+				DrawString(ev, "Firmware File: " + log.TritonFile, fontRegular, black, headerTextOffsetX, y, formatNear);
 			}
 		}
 		#endregion // DrawFirmwareDownload
@@ -594,8 +594,8 @@ namespace GARVOVAN.Profile.Utilities.Qstart
 				RainX6Results rainEntities = (RainX6Results)reading.Results;
 
 				ev.Graphics.DrawRectangle(pen, 0, 0, headerBorderWidth, headerBorderHeight);
-				ev.Graphics.DrawString("Rain Reading For: " + mon.Name, fontRegular, black, headerTextOffsetX, headerTextOffsetY, formatNear);
-				ev.Graphics.DrawString("At: " + rainEntities.DateTimeValue, fontRegular, black, 4.0f, headerTextOffsetY, formatNear);
+				DrawString(ev, "Rain Reading For: " + mon.Name, fontRegular, black, headerTextOffsetX, headerTextOffsetY, formatNear);
+				DrawString(ev, "At: " + rainEntities.DateTimeValue, fontRegular, black, 4.0f, headerTextOffsetY, formatNear);
 			
 				ev.Graphics.TranslateTransform(0, headerBorderHeight);
 
@@ -604,14 +604,14 @@ namespace GARVOVAN.Profile.Utilities.Qstart
 				DrawRainParameters(ev, parameters);
 			
 				ev.Graphics.DrawRectangle(pen, 0, 0, headerBorderWidth, headerBorderHeight);
-				ev.Graphics.DrawString("Results", fontRegular, black, headerTextOffsetX, headerTextOffsetY, formatNear);
+				DrawString(ev, "Results", fontRegular, black, headerTextOffsetX, headerTextOffsetY, formatNear);
 				ev.Graphics.TranslateTransform(0, headerBorderHeight);
 
 				ev.Graphics.DrawRectangle(pen, 0, 0, headerBorderWidth, fieldBorderHeight);
 			
 				float y = headerTextOffsetY;
 				string msg = GetValueString(Units.Inch, "Rain While Online", rainEntities.Rain);
-				ev.Graphics.DrawString(msg, fontRegular, black, headerTextOffsetX, y, formatNear);
+				DrawString(ev, msg, fontRegular, black, headerTextOffsetX, y, formatNear);
 
 				ev.Graphics.TranslateTransform(0, fieldBorderHeight);
 			}
@@ -640,29 +640,29 @@ namespace GARVOVAN.Profile.Utilities.Qstart
 			// The monitoring point is shown one-based after the monitor name, for example
 			// "Site/mp1" for point 0.
 			string str = string.Format("{0}/mp{1}", mon.Name, reading.Results.MonitoringPoint + 1);
-			ev.Graphics.DrawString("Pressure Reading For: " + str, fontRegular, black, headerTextOffsetX, headerTextOffsetY, formatNear);
-			ev.Graphics.DrawString("Date/Time: " + results.DateTimeValue, fontRegular, black, 4.0f, headerTextOffsetY, formatNear);
+			DrawString(ev, "Pressure Reading For: " + str, fontRegular, black, headerTextOffsetX, headerTextOffsetY, formatNear);
+			DrawString(ev, "Date/Time: " + results.DateTimeValue, fontRegular, black, 4.0f, headerTextOffsetY, formatNear);
 
 			ev.Graphics.TranslateTransform(0, headerBorderHeight);
 
 			DrawPressureParameters(ev, parameters);
 			
 			ev.Graphics.DrawRectangle(pen, 0, 0, headerBorderWidth, headerBorderHeight);
-			ev.Graphics.DrawString("Results", fontRegular, black, headerTextOffsetX, headerTextOffsetY, formatNear);
+			DrawString(ev, "Results", fontRegular, black, headerTextOffsetX, headerTextOffsetY, formatNear);
 			ev.Graphics.TranslateTransform(0, headerBorderHeight);
 
 			ev.Graphics.DrawRectangle(pen, 0, 0, headerBorderWidth, resultsBorderHeight);
 			
             float y = headerTextOffsetY;
             string msg = GetValueString(Units.Depth, "Measured Depth", results.MeasuredDepth);
-			ev.Graphics.DrawString(msg, fontRegular, black, headerTextOffsetX, y, formatNear);
+			DrawString(ev, msg, fontRegular, black, headerTextOffsetX, y, formatNear);
             msg = GetValueString(Units.Depth, "Adjusted Depth", results.AdjustedDepth);
-			ev.Graphics.DrawString(msg, fontRegular, black, headerTextOffsetX_3, y, formatNear);
+			DrawString(ev, msg, fontRegular, black, headerTextOffsetX_3, y, formatNear);
 			y += textOffset;
 			
 			// Quality is shown as a percentage with two decimals, so 0.853 prints as 85.30.
 			str = string.Format("Quality: {0:F2}", results.Quality*100f);
-			ev.Graphics.DrawString(str, fontRegular, black, headerTextOffsetX, y, formatNear);
+			DrawString(ev, str, fontRegular, black, headerTextOffsetX, y, formatNear);
 
 			ev.Graphics.TranslateTransform(0, resultsBorderHeight);
 		}

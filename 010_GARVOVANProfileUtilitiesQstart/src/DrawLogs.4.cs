@@ -28,8 +28,8 @@ namespace GARVOVAN.Profile.Utilities.Qstart
             ev.Graphics.DrawRectangle(pen, 0, 0, headerBorderWidth, headerBorderHeight);
             // MonitoringPoint is shown one-based, so point 0 prints as "mp1".
             var surchargeName = string.Format("{0}/mp{1}", mon.Name, reading.Results.MonitoringPoint + 1);
-            ev.Graphics.DrawString("Velocity Reading: " + surchargeName, fontRegular, black, headerTextOffsetX, headerTextOffsetY, formatNear);
-            ev.Graphics.DrawString("Date/Time: " + results.DateTimeValue, fontRegular, black, 4, headerTextOffsetY, formatNear);
+            DrawString(ev, "Velocity Reading: " + surchargeName, fontRegular, black, headerTextOffsetX, headerTextOffsetY, formatNear);
+            DrawString(ev, "Date/Time: " + results.DateTimeValue, fontRegular, black, 4, headerTextOffsetY, formatNear);
             // Later drawing depends on this shift. DrawVelocityParameters starts at the new origin
             // and is expected to leave the origin below its own box.
             ev.Graphics.TranslateTransform(0f, headerBorderHeight);
@@ -37,7 +37,7 @@ namespace GARVOVAN.Profile.Utilities.Qstart
             DrawVelocityParameters(ev, par);
 
             ev.Graphics.DrawRectangle(pen, 0, 0, headerBorderWidth, headerBorderHeight);
-            ev.Graphics.DrawString("Results", fontRegular, black, headerTextOffsetX, headerTextOffsetY, formatNear);
+            DrawString(ev, "Results", fontRegular, black, headerTextOffsetX, headerTextOffsetY, formatNear);
             ev.Graphics.TranslateTransform(0f, headerBorderHeight);
             // The results box is drawn after the title shift, so it sits directly under the
             // "Results" title.
@@ -48,21 +48,21 @@ namespace GARVOVAN.Profile.Utilities.Qstart
             var tempOffsetY = headerTextOffsetY;
 
             var s = GetValueString(Units.VelocityLPS, "Velocity", results.Velocity);
-            ev.Graphics.DrawString(s, fontRegular, black, centerTextOffsetX_1, tempOffsetY, formatNear);
+            DrawString(ev, s, fontRegular, black, centerTextOffsetX_1, tempOffsetY, formatNear);
             s = GetTemperatureString("Temperature", results.Temperature);
-            ev.Graphics.DrawString(s, fontRegular, black, centerTextOffsetX_2, tempOffsetY, formatNear);
+            DrawString(ev, s, fontRegular, black, centerTextOffsetX_2, tempOffsetY, formatNear);
             tempOffsetY += textOffset;
 
             // Quality is stored as a fraction and printed as a percentage with two decimals. For
             // example, 0.8734 prints as "87.34".
             s = string.Format("Quality: {0:F2}", results.Quality * 100);
-            ev.Graphics.DrawString(s, fontRegular, black, centerTextOffsetX_1, tempOffsetY, formatNear);
+            DrawString(ev, s, fontRegular, black, centerTextOffsetX_1, tempOffsetY, formatNear);
             s = string.Format("Maximum Signal: {0}", results.MaximumSignal);
-            ev.Graphics.DrawString(s, fontRegular, black, centerTextOffsetX_2, tempOffsetY, formatNear);
+            DrawString(ev, s, fontRegular, black, centerTextOffsetX_2, tempOffsetY, formatNear);
             tempOffsetY += textOffset;
 
             s = string.Format("AGC Gain: {0}", results.DacGain);
-            ev.Graphics.DrawString(s, fontRegular, black, centerTextOffsetX_1, tempOffsetY, formatNear);
+            DrawString(ev, s, fontRegular, black, centerTextOffsetX_1, tempOffsetY, formatNear);
 
             // Moves past the results box so the caller's next section starts below this one.
             ev.Graphics.TranslateTransform(0f, resultsBorderHeight);
@@ -79,29 +79,29 @@ namespace GARVOVAN.Profile.Utilities.Qstart
 
             ev.Graphics.DrawRectangle(pen, 0, 0, headerBorderWidth, headerBorderHeight);
             var surchargeName = string.Format("{0}/mp{1}", mon.Name, reading.Results.MonitoringPoint + 1);
-            ev.Graphics.DrawString("Velocity Reading: " + surchargeName, fontRegular, black, headerTextOffsetX, headerTextOffsetY, formatNear);
-            ev.Graphics.DrawString("Date/Time: " + results.DateTimeValue, fontRegular, black, 4, headerTextOffsetY, formatNear);
+            DrawString(ev, "Velocity Reading: " + surchargeName, fontRegular, black, headerTextOffsetX, headerTextOffsetY, formatNear);
+            DrawString(ev, "Date/Time: " + results.DateTimeValue, fontRegular, black, 4, headerTextOffsetY, formatNear);
             ev.Graphics.TranslateTransform(0f, headerBorderHeight);
 
             DrawVelocityParameters(ev, par);
 
             ev.Graphics.DrawRectangle(pen, 0, 0, headerBorderWidth, headerBorderHeight);
-            ev.Graphics.DrawString("Results", fontRegular, black, headerTextOffsetX, headerTextOffsetY, formatNear);
+            DrawString(ev, "Results", fontRegular, black, headerTextOffsetX, headerTextOffsetY, formatNear);
             ev.Graphics.TranslateTransform(0f, headerBorderHeight);
             ev.Graphics.DrawRectangle(pen, 0, 0, headerBorderWidth, activateBorderHeight);
 
             var tempOffsetY = headerTextOffsetY;
 
             var s = GetValueString(Units.VelocityLPS, "Velocity", results.Velocity);
-            ev.Graphics.DrawString(s, fontRegular, black, centerTextOffsetX_1, tempOffsetY, formatNear);
+            DrawString(ev, s, fontRegular, black, centerTextOffsetX_1, tempOffsetY, formatNear);
             s = GetTemperatureString("Temperature", results.Temperature);
-            ev.Graphics.DrawString(s, fontRegular, black, centerTextOffsetX_2, tempOffsetY, formatNear);
+            DrawString(ev, s, fontRegular, black, centerTextOffsetX_2, tempOffsetY, formatNear);
             tempOffsetY += textOffset;
 
             s = string.Format("AGC Gain: {0}", results.DacGain);
-            ev.Graphics.DrawString(s, fontRegular, black, centerTextOffsetX_1, tempOffsetY, formatNear);
+            DrawString(ev, s, fontRegular, black, centerTextOffsetX_1, tempOffsetY, formatNear);
             s = string.Format("Quality: {0:F2}", results.Quality * 100);
-            ev.Graphics.DrawString(s, fontRegular, black, centerTextOffsetX_2, tempOffsetY, formatNear);
+            DrawString(ev, s, fontRegular, black, centerTextOffsetX_2, tempOffsetY, formatNear);
             tempOffsetY += textOffset;
 
             // Gates are laid out three per row. The counter cycles 0, 1, 2 to pick the column, and
@@ -127,7 +127,7 @@ namespace GARVOVAN.Profile.Utilities.Qstart
                 s = string.Format("Gate: {0},{1}",
                                   GetValueString(Units.Depth, "D", gate.Depth),
                                   GetValueString(Units.VelocityLPS, "V", gate.Velocity));
-                ev.Graphics.DrawString(s, fontRegular, black, offsetX, tempOffsetY, formatNear);
+                DrawString(ev, s, fontRegular, black, offsetX, tempOffsetY, formatNear);
 
                 // Resetting the counter here is what wraps the next gate back to the first column.
                 if (cnt == 2)
@@ -154,33 +154,33 @@ namespace GARVOVAN.Profile.Utilities.Qstart
 
             ev.Graphics.DrawRectangle(pen, 0, 0, headerBorderWidth, headerBorderHeight);
             var surchargeName = string.Format("{0}/mp{1}", mon.Name, reading.Results.MonitoringPoint + 1);
-            ev.Graphics.DrawString("Velocity Reading: " + surchargeName, fontRegular, black, headerTextOffsetX, headerTextOffsetY, formatNear);
-            ev.Graphics.DrawString("Date/Time: " + results.DateTimeValue, fontRegular, black, 4, headerTextOffsetY, formatNear);
+            DrawString(ev, "Velocity Reading: " + surchargeName, fontRegular, black, headerTextOffsetX, headerTextOffsetY, formatNear);
+            DrawString(ev, "Date/Time: " + results.DateTimeValue, fontRegular, black, 4, headerTextOffsetY, formatNear);
             ev.Graphics.TranslateTransform(0f, headerBorderHeight);
 
             DrawVelocityParameters(ev, par);
 
             ev.Graphics.DrawRectangle(pen, 0, 0, headerBorderWidth, headerBorderHeight);
-            ev.Graphics.DrawString("Results", fontRegular, black, headerTextOffsetX, headerTextOffsetY, formatNear);
+            DrawString(ev, "Results", fontRegular, black, headerTextOffsetX, headerTextOffsetY, formatNear);
             ev.Graphics.TranslateTransform(0f, headerBorderHeight);
             ev.Graphics.DrawRectangle(pen, 0, 0, headerBorderWidth, resultsBorderHeight);
 
             var tempOffsetY = headerTextOffsetY;
 
             var s = GetValueString(Units.VelocityLPS, "Velocity", results.Velocity);
-            ev.Graphics.DrawString(s, fontRegular, black, centerTextOffsetX_1, tempOffsetY, formatNear);
+            DrawString(ev, s, fontRegular, black, centerTextOffsetX_1, tempOffsetY, formatNear);
             tempOffsetY += textOffset;
 
             s = GetTemperatureString("Temperature", results.Temperature);
-            ev.Graphics.DrawString(s, fontRegular, black, centerTextOffsetX_1, tempOffsetY, formatNear);
+            DrawString(ev, s, fontRegular, black, centerTextOffsetX_1, tempOffsetY, formatNear);
             s = string.Format("Quality: {0:F2}", results.Quality * 100d);
-            ev.Graphics.DrawString(s, fontRegular, black, centerTextOffsetX_2, tempOffsetY, formatNear);
+            DrawString(ev, s, fontRegular, black, centerTextOffsetX_2, tempOffsetY, formatNear);
             tempOffsetY += textOffset;
 
             s = string.Format("Maximum Signal: {0}", results.MaximumSignal);
-            ev.Graphics.DrawString(s, fontRegular, black, centerTextOffsetX_1, tempOffsetY, formatNear);
+            DrawString(ev, s, fontRegular, black, centerTextOffsetX_1, tempOffsetY, formatNear);
             s = string.Format("AGC Gain: {0}", results.DacGain);
-            ev.Graphics.DrawString(s, fontRegular, black, centerTextOffsetX_2, tempOffsetY, formatNear);
+            DrawString(ev, s, fontRegular, black, centerTextOffsetX_2, tempOffsetY, formatNear);
 
             ev.Graphics.TranslateTransform(0f, resultsBorderHeight);
         }
@@ -212,14 +212,14 @@ namespace GARVOVAN.Profile.Utilities.Qstart
 
             ev.Graphics.DrawRectangle(pen, 0, 0, headerBorderWidth, headerBorderHeight);
             var surchargeName = string.Format("{0}/mp{1}", mon.Name, reading.Results.MonitoringPoint + 1);
-            ev.Graphics.DrawString("Smart Depth Reading For: " + surchargeName, fontRegular, black, headerTextOffsetX, headerTextOffsetY, formatNear);
-            ev.Graphics.DrawString("Date/Time: " + results.DateTimeValue, fontRegular, black, 4, headerTextOffsetY, formatNear);
+            DrawString(ev, "Smart Depth Reading For: " + surchargeName, fontRegular, black, headerTextOffsetX, headerTextOffsetY, formatNear);
+            DrawString(ev, "Date/Time: " + results.DateTimeValue, fontRegular, black, 4, headerTextOffsetY, formatNear);
             ev.Graphics.TranslateTransform(0f, headerBorderHeight);
 
             DrawUltrasonicParameters(ev, par);
 
             ev.Graphics.DrawRectangle(pen, 0, 0, headerBorderWidth, headerBorderHeight);
-            ev.Graphics.DrawString("Results", fontRegular, black, headerTextOffsetX, headerTextOffsetY, formatNear);
+            DrawString(ev, "Results", fontRegular, black, headerTextOffsetX, headerTextOffsetY, formatNear);
             ev.Graphics.TranslateTransform(0f, headerBorderHeight);
             ev.Graphics.DrawRectangle(pen, 0, 0, headerBorderWidth, ultraResultsBorderHeight12Pairs);
 
@@ -229,21 +229,21 @@ namespace GARVOVAN.Profile.Utilities.Qstart
             {
                 var tempOffsetY = headerTextOffsetY;
                 var s = GetValueString(Units.Depth, "Depth", results.Depths[0]);
-                ev.Graphics.DrawString(s, fontRegular, black, headerTextOffsetX, tempOffsetY, formatNear);
+                DrawString(ev, s, fontRegular, black, headerTextOffsetX, tempOffsetY, formatNear);
                 s = GetValueString(Units.Depth, "Range", results.Ranges[0]);
-                ev.Graphics.DrawString(s, fontRegular, black, headerTextOffsetX_3, tempOffsetY, formatNear);
+                DrawString(ev, s, fontRegular, black, headerTextOffsetX_3, tempOffsetY, formatNear);
                 tempOffsetY += textOffset;
 
                 s = string.Format("Quality: {0:F2}", results.Qualities[0] * 100d);
-                ev.Graphics.DrawString(s, fontRegular, black, headerTextOffsetX, tempOffsetY, formatNear);
+                DrawString(ev, s, fontRegular, black, headerTextOffsetX, tempOffsetY, formatNear);
                 s = GetTemperatureString("Temperature", results.AverageTemperature);
-                ev.Graphics.DrawString(s, fontRegular, black, headerTextOffsetX_3, tempOffsetY, formatNear);
+                DrawString(ev, s, fontRegular, black, headerTextOffsetX_3, tempOffsetY, formatNear);
                 tempOffsetY += textOffset;
 
                 s = string.Format("Max Signal: {0}", results.MaximumSignal[0]);
-                ev.Graphics.DrawString(s, fontRegular, black, headerTextOffsetX, tempOffsetY, formatNear);
+                DrawString(ev, s, fontRegular, black, headerTextOffsetX, tempOffsetY, formatNear);
                 s = string.Format("AGC Gain: {0}", results.DacGain[0]);
-                ev.Graphics.DrawString(s, fontRegular, black, headerTextOffsetX_3, tempOffsetY, formatNear);
+                DrawString(ev, s, fontRegular, black, headerTextOffsetX_3, tempOffsetY, formatNear);
 
                 // The tilt row is added only when both slope and rotation are present. The row
                 // advance sits inside this block, so a reading without tilt leaves no blank line.
@@ -252,17 +252,17 @@ namespace GARVOVAN.Profile.Utilities.Qstart
                     tempOffsetY += textOffset;
 
                     s = String.Format("Sensor Slope: {0:F1}°", results.AccelerometerSlope);
-                    ev.Graphics.DrawString(s, fontRegular, black, headerTextOffsetX_1, tempOffsetY, formatNear);
+                    DrawString(ev, s, fontRegular, black, headerTextOffsetX_1, tempOffsetY, formatNear);
                     s = String.Format("Sensor Rotation: {0:F1}°", results.AccelerometerRotation);
-                    ev.Graphics.DrawString(s, fontRegular, black, headerTextOffsetX_3, tempOffsetY, formatNear);
+                    DrawString(ev, s, fontRegular, black, headerTextOffsetX_3, tempOffsetY, formatNear);
                 }
             } else
             {
                 var tempOffsetY = headerTextOffsetY;
                 var s = GetValueString(Units.Depth, "Average Depth", results.AverageDepth);
-                ev.Graphics.DrawString(s, fontRegular, black, headerTextOffsetX, tempOffsetY, formatNear);
+                DrawString(ev, s, fontRegular, black, headerTextOffsetX, tempOffsetY, formatNear);
                 s = GetTemperatureString("Temperature", results.AverageTemperature);
-                ev.Graphics.DrawString(s, fontRegular, black, headerTextOffsetX_3, tempOffsetY, formatNear);
+                DrawString(ev, s, fontRegular, black, headerTextOffsetX_3, tempOffsetY, formatNear);
                 tempOffsetY += textOffset;
 
                 // The loop is bounded by Depths alone, so SelectedPairs, Ranges, Qualities,
@@ -283,7 +283,7 @@ namespace GARVOVAN.Profile.Utilities.Qstart
                                       mUnitsInformation.GetTitle(Units.Percent),
                                       results.MaximumSignal[i],
                                       results.DacGain[i]);
-                    ev.Graphics.DrawString(s, fontRegular, black, headerTextOffsetX, tempOffsetY, formatNear);
+                    DrawString(ev, s, fontRegular, black, headerTextOffsetX, tempOffsetY, formatNear);
                     tempOffsetY += textOffset;
                 }
             }
@@ -304,35 +304,35 @@ namespace GARVOVAN.Profile.Utilities.Qstart
 
             ev.Graphics.DrawRectangle(pen, 0, 0, headerBorderWidth, headerBorderHeight);
             var surchargeName = string.Format("{0}/mp{1}", mon.Name, reading.Results.MonitoringPoint + 1);
-            ev.Graphics.DrawString("Upward Ultrasonic Reading For: " + surchargeName, fontRegular, black, headerTextOffsetX, headerTextOffsetY, formatNear);
-            ev.Graphics.DrawString("Date/Time: " + results.DateTimeValue, fontRegular, black, 4, headerTextOffsetY, formatNear);
+            DrawString(ev, "Upward Ultrasonic Reading For: " + surchargeName, fontRegular, black, headerTextOffsetX, headerTextOffsetY, formatNear);
+            DrawString(ev, "Date/Time: " + results.DateTimeValue, fontRegular, black, 4, headerTextOffsetY, formatNear);
             ev.Graphics.TranslateTransform(0f, headerBorderHeight);
 
             DrawUltrasonicParameters(ev, par);
 
             ev.Graphics.DrawRectangle(pen, 0, 0, headerBorderWidth, headerBorderHeight);
-            ev.Graphics.DrawString("Results", fontRegular, black, headerTextOffsetX, headerTextOffsetY, formatNear);
+            DrawString(ev, "Results", fontRegular, black, headerTextOffsetX, headerTextOffsetY, formatNear);
             ev.Graphics.TranslateTransform(0f, headerBorderHeight);
             ev.Graphics.DrawRectangle(pen, 0, 0, headerBorderWidth, resultsBorderHeight);
 
             var tempOffsetY = headerTextOffsetY;
 
             var s = GetValueString(Units.Depth, "Measured Depth", results.AverageDepth);
-            ev.Graphics.DrawString(s, fontRegular, black, headerTextOffsetX, tempOffsetY, formatNear);
+            DrawString(ev, s, fontRegular, black, headerTextOffsetX, tempOffsetY, formatNear);
             s = GetValueString(Units.Depth, "Adjusted Depth", results.AdjustedDepth);
-            ev.Graphics.DrawString(s, fontRegular, black, headerTextOffsetX_3, tempOffsetY, formatNear);
+            DrawString(ev, s, fontRegular, black, headerTextOffsetX_3, tempOffsetY, formatNear);
             tempOffsetY += textOffset;
 
             s = string.Format("Quality: {0:F2}", results.Quality * 100);
-            ev.Graphics.DrawString(s, fontRegular, black, headerTextOffsetX, tempOffsetY, formatNear);
+            DrawString(ev, s, fontRegular, black, headerTextOffsetX, tempOffsetY, formatNear);
             s = string.Format("Maximum Signal: {0}", results.MaximumSignal);
-            ev.Graphics.DrawString(s, fontRegular, black, headerTextOffsetX_3, tempOffsetY, formatNear);
+            DrawString(ev, s, fontRegular, black, headerTextOffsetX_3, tempOffsetY, formatNear);
             tempOffsetY += textOffset;
 
             s = GetTemperatureString("Temperature", results.AverageTemperature);
-            ev.Graphics.DrawString(s, fontRegular, black, headerTextOffsetX_1, tempOffsetY, formatNear);
+            DrawString(ev, s, fontRegular, black, headerTextOffsetX_1, tempOffsetY, formatNear);
             s = string.Format("AGC Gain: {0}", results.DacGain);
-            ev.Graphics.DrawString(s, fontRegular, black, headerTextOffsetX_3, tempOffsetY, formatNear);
+            DrawString(ev, s, fontRegular, black, headerTextOffsetX_3, tempOffsetY, formatNear);
             tempOffsetY += textOffset;
 
             // Unlike the smart depth layout, the row for the tilt values has already been advanced
@@ -340,9 +340,9 @@ namespace GARVOVAN.Profile.Utilities.Qstart
             if (results.AccelerometerSlope.HasValue && results.AccelerometerRotation.HasValue)
             {
                 s = String.Format("Sensor Slope: {0:F1}°", results.AccelerometerSlope);
-                ev.Graphics.DrawString(s, fontRegular, black, headerTextOffsetX_1, tempOffsetY, formatNear);
+                DrawString(ev, s, fontRegular, black, headerTextOffsetX_1, tempOffsetY, formatNear);
                 s = String.Format("Sensor Rotation: {0:F1}°", results.AccelerometerRotation);
-                ev.Graphics.DrawString(s, fontRegular, black, headerTextOffsetX_3, tempOffsetY, formatNear);
+                DrawString(ev, s, fontRegular, black, headerTextOffsetX_3, tempOffsetY, formatNear);
             }
 
             ev.Graphics.TranslateTransform(0f, resultsBorderHeight);
@@ -355,7 +355,7 @@ namespace GARVOVAN.Profile.Utilities.Qstart
         private void DrawLongRangeDepthParameters(PrintPageEventArgs ev, LongRangeDepthParameters par)
         {
             ev.Graphics.DrawRectangle(pen, 0, 0, headerBorderWidth, headerBorderHeight);
-            ev.Graphics.DrawString("Long Range Depth Parameters", fontRegular, black, headerTextOffsetX, headerTextOffsetY, formatNear);
+            DrawString(ev, "Long Range Depth Parameters", fontRegular, black, headerTextOffsetX, headerTextOffsetY, formatNear);
             ev.Graphics.TranslateTransform(0f, headerBorderHeight);
 
             ev.Graphics.DrawRectangle(pen, 0, 0, headerBorderWidth, parametersBorderHeight2);
@@ -363,47 +363,47 @@ namespace GARVOVAN.Profile.Utilities.Qstart
             var tempOffsetY = headerTextOffsetY;
 
             var str = "Device: Long Range Depth";
-            ev.Graphics.DrawString(str, fontRegular, black, centerTextOffsetX_1, tempOffsetY, formatNear);
+            DrawString(ev, str, fontRegular, black, centerTextOffsetX_1, tempOffsetY, formatNear);
             var s = GetValueString(Units.Depth, "Manhole Depth", par.ManholeDepth);
-            ev.Graphics.DrawString(s, fontRegular, black, centerTextOffsetX_2, tempOffsetY, formatNear);
-            ev.Graphics.DrawString(string.Format("Store Data: {0}", par.StoreData), fontRegular, black, centerTextOffsetX_3, tempOffsetY, formatNear);
+            DrawString(ev, s, fontRegular, black, centerTextOffsetX_2, tempOffsetY, formatNear);
+            DrawString(ev, string.Format("Store Data: {0}", par.StoreData), fontRegular, black, centerTextOffsetX_3, tempOffsetY, formatNear);
             tempOffsetY += textOffset;
 
             s = GetValueString(Units.Depth, "Physical Offset", par.PhysicalOffset);
-            ev.Graphics.DrawString(s, fontRegular, black, centerTextOffsetX_1, tempOffsetY, formatNear);
+            DrawString(ev, s, fontRegular, black, centerTextOffsetX_1, tempOffsetY, formatNear);
             s = GetValueString(Units.Depth, "Electronic Offset", par.ElectronicOffset);
-            ev.Graphics.DrawString(s, fontRegular, black, centerTextOffsetX_2, tempOffsetY, formatNear);
+            DrawString(ev, s, fontRegular, black, centerTextOffsetX_2, tempOffsetY, formatNear);
             s = GetValueString(Units.Depth, "Blanking", par.Blanking);
-            ev.Graphics.DrawString(s, fontRegular, black, centerTextOffsetX_3, tempOffsetY, formatNear);
+            DrawString(ev, s, fontRegular, black, centerTextOffsetX_3, tempOffsetY, formatNear);
             tempOffsetY += textOffset;
 
             // A power of zero is printed as "Auto" instead of a number. Frequency below follows
             // the same rule.
             s = string.Format("Power: {0}", par.Power == 0 ? "Auto" : par.Power.ToString());
-            ev.Graphics.DrawString(s, fontRegular, black, centerTextOffsetX_1, tempOffsetY, formatNear);
+            DrawString(ev, s, fontRegular, black, centerTextOffsetX_1, tempOffsetY, formatNear);
             // The raw sensor value is cast to the enum so that its name prints. A value with no
             // matching member prints as its number.
-            ev.Graphics.DrawString(string.Format("Temperature Sensor: {0}", (LongRangeWhichTemperature)par.TemperatureSensor), fontRegular, black, centerTextOffsetX_2, tempOffsetY, formatNear);
+            DrawString(ev, string.Format("Temperature Sensor: {0}", (LongRangeWhichTemperature)par.TemperatureSensor), fontRegular, black, centerTextOffsetX_2, tempOffsetY, formatNear);
             s = string.Format("Frequency: {0}", par.Frequency == 0 ? "Auto" : par.Frequency.ToString());
-            ev.Graphics.DrawString(s, fontRegular, black, centerTextOffsetX_3, tempOffsetY, formatNear);
+            DrawString(ev, s, fontRegular, black, centerTextOffsetX_3, tempOffsetY, formatNear);
             tempOffsetY += textOffset;
 
             // Exactly 840 prints "Gain Control: Auto". Any other value is printed in decibels
             // through the unit conversion.
             s = par.GainControl == 840 ? "Gain Control: Auto" : GetValueString(Units.Decibel, "Gain Control", par.GainControl);
-            ev.Graphics.DrawString(s, fontRegular, black, centerTextOffsetX_1, tempOffsetY, formatNear);
-            ev.Graphics.DrawString(string.Format("Disable Capacitance: {0}", par.DisableCapacitance), fontRegular, black, centerTextOffsetX_2, tempOffsetY, formatNear);
-            ev.Graphics.DrawString(string.Format("Log Capacitance: {0}", par.LogCapacitance), fontRegular, black, centerTextOffsetX_3, tempOffsetY, formatNear);
+            DrawString(ev, s, fontRegular, black, centerTextOffsetX_1, tempOffsetY, formatNear);
+            DrawString(ev, string.Format("Disable Capacitance: {0}", par.DisableCapacitance), fontRegular, black, centerTextOffsetX_2, tempOffsetY, formatNear);
+            DrawString(ev, string.Format("Log Capacitance: {0}", par.LogCapacitance), fontRegular, black, centerTextOffsetX_3, tempOffsetY, formatNear);
             tempOffsetY += textOffset;
 
             // N0 rounds to a whole number before the literal percent sign, so 12.6 prints as
             // "13%".
-            ev.Graphics.DrawString(string.Format("Capacitance Threshold: {0:N0}%", par.SurchargeThrehold), fontRegular, black, centerTextOffsetX_1, tempOffsetY, formatNear);
-            ev.Graphics.DrawString(GetTemperatureString("Mar Temp", par.MarchTemperature), fontRegular, black, centerTextOffsetX_2, tempOffsetY, formatNear);
-            ev.Graphics.DrawString(GetTemperatureString("Sept Temp", par.SeptemberTemperature), fontRegular, black, centerTextOffsetX_3, tempOffsetY, formatNear);
+            DrawString(ev, string.Format("Capacitance Threshold: {0:N0}%", par.SurchargeThrehold), fontRegular, black, centerTextOffsetX_1, tempOffsetY, formatNear);
+            DrawString(ev, GetTemperatureString("Mar Temp", par.MarchTemperature), fontRegular, black, centerTextOffsetX_2, tempOffsetY, formatNear);
+            DrawString(ev, GetTemperatureString("Sept Temp", par.SeptemberTemperature), fontRegular, black, centerTextOffsetX_3, tempOffsetY, formatNear);
             tempOffsetY += textOffset;
             
-            ev.Graphics.DrawString(string.Format("Channel: {0}", par.Channel), fontRegular, black, centerTextOffsetX_1, tempOffsetY, formatNear);
+            DrawString(ev, string.Format("Channel: {0}", par.Channel), fontRegular, black, centerTextOffsetX_1, tempOffsetY, formatNear);
 
             // Moves past the parameters box. It must use the same height as the rectangle drawn
             // above.
@@ -418,7 +418,7 @@ namespace GARVOVAN.Profile.Utilities.Qstart
         private void DrawEchoLongRangeDepthParameters(PrintPageEventArgs ev, EchoLongRangeDepthParameters par)
         {
             ev.Graphics.DrawRectangle(pen, 0, 0, headerBorderWidth, headerBorderHeight);
-            ev.Graphics.DrawString("Long Range Depth Parameters", fontRegular, black, headerTextOffsetX, headerTextOffsetY, formatNear);
+            DrawString(ev, "Long Range Depth Parameters", fontRegular, black, headerTextOffsetX, headerTextOffsetY, formatNear);
             ev.Graphics.TranslateTransform(0f, headerBorderHeight);
 
             ev.Graphics.DrawRectangle(pen, 0, 0, headerBorderWidth, parametersBorderHeight);
@@ -426,33 +426,33 @@ namespace GARVOVAN.Profile.Utilities.Qstart
             var tempOffsetY = headerTextOffsetY;
 
             var str = "Device: Long Range Depth";
-            ev.Graphics.DrawString(str, fontRegular, black, centerTextOffsetX_1, tempOffsetY, formatNear);
+            DrawString(ev, str, fontRegular, black, centerTextOffsetX_1, tempOffsetY, formatNear);
             var s = GetValueString(Units.Depth, "Manhole Depth", par.ManholeDepth);
-            ev.Graphics.DrawString(s, fontRegular, black, centerTextOffsetX_2, tempOffsetY, formatNear);
-            ev.Graphics.DrawString(string.Format("Store Data: {0}", par.StoreData), fontRegular, black, centerTextOffsetX_3, tempOffsetY, formatNear);
+            DrawString(ev, s, fontRegular, black, centerTextOffsetX_2, tempOffsetY, formatNear);
+            DrawString(ev, string.Format("Store Data: {0}", par.StoreData), fontRegular, black, centerTextOffsetX_3, tempOffsetY, formatNear);
             tempOffsetY += textOffset;
 
             s = GetValueString(Units.Depth, "Physical Offset", par.PhysicalOffset);
-            ev.Graphics.DrawString(s, fontRegular, black, centerTextOffsetX_1, tempOffsetY, formatNear);
+            DrawString(ev, s, fontRegular, black, centerTextOffsetX_1, tempOffsetY, formatNear);
             s = GetValueString(Units.Depth, "Blanking", par.Blanking);
-            ev.Graphics.DrawString(s, fontRegular, black, centerTextOffsetX_2, tempOffsetY, formatNear);
+            DrawString(ev, s, fontRegular, black, centerTextOffsetX_2, tempOffsetY, formatNear);
             s = string.Format("Power: {0}", par.Power == 0 ? "Auto" : par.Power.ToString());
-            ev.Graphics.DrawString(s, fontRegular, black, centerTextOffsetX_3, tempOffsetY, formatNear);
+            DrawString(ev, s, fontRegular, black, centerTextOffsetX_3, tempOffsetY, formatNear);
             tempOffsetY += textOffset;
 
-            ev.Graphics.DrawString(string.Format("Temperature Sensor: {0}", (LongRangeWhichTemperature)par.TemperatureSensor), fontRegular, black, centerTextOffsetX_1, tempOffsetY, formatNear);
+            DrawString(ev, string.Format("Temperature Sensor: {0}", (LongRangeWhichTemperature)par.TemperatureSensor), fontRegular, black, centerTextOffsetX_1, tempOffsetY, formatNear);
             // Same rule as the plain long range parameters: exactly 840 prints "Auto".
             s = par.GainControl == 840 ? "Gain Control: Auto" : GetValueString(Units.Decibel, "Gain Control", par.GainControl);
-            ev.Graphics.DrawString(s, fontRegular, black, centerTextOffsetX_2, tempOffsetY, formatNear);
-            ev.Graphics.DrawString(string.Format("Unidepth Filtering Enable: {0}", par.UnidepthHoldLastValue), fontRegular, black, centerTextOffsetX_3, tempOffsetY, formatNear);
+            DrawString(ev, s, fontRegular, black, centerTextOffsetX_2, tempOffsetY, formatNear);
+            DrawString(ev, string.Format("Unidepth Filtering Enable: {0}", par.UnidepthHoldLastValue), fontRegular, black, centerTextOffsetX_3, tempOffsetY, formatNear);
             tempOffsetY += textOffset;
 
-            ev.Graphics.DrawString(GetValueString(Units.Depth, "Electronic Offset", par.ElectronicOffset), fontRegular, black, centerTextOffsetX_1, tempOffsetY, formatNear);
-            ev.Graphics.DrawString(GetTemperatureString("March Temp", par.MarchTemperature), fontRegular, black, centerTextOffsetX_2, tempOffsetY, formatNear);
-            ev.Graphics.DrawString(GetTemperatureString("September Temp", par.SeptemberTemperature), fontRegular, black, centerTextOffsetX_3, tempOffsetY, formatNear);
+            DrawString(ev, GetValueString(Units.Depth, "Electronic Offset", par.ElectronicOffset), fontRegular, black, centerTextOffsetX_1, tempOffsetY, formatNear);
+            DrawString(ev, GetTemperatureString("March Temp", par.MarchTemperature), fontRegular, black, centerTextOffsetX_2, tempOffsetY, formatNear);
+            DrawString(ev, GetTemperatureString("September Temp", par.SeptemberTemperature), fontRegular, black, centerTextOffsetX_3, tempOffsetY, formatNear);
             tempOffsetY += textOffset;
 
-            ev.Graphics.DrawString(string.Format("Pressure Store: {0}", par.PressureStore), fontRegular, black, centerTextOffsetX_1, tempOffsetY, formatNear);
+            DrawString(ev, string.Format("Pressure Store: {0}", par.PressureStore), fontRegular, black, centerTextOffsetX_1, tempOffsetY, formatNear);
 
             // Must match the height of the rectangle drawn for this box so the next section lines
             // up.

@@ -28,7 +28,7 @@ namespace GARVOVAN.Profile.Utilities.Qstart
         {
             // draw header
             ev.Graphics.DrawRectangle(pen, 0, 0, headerBorderWidth, headerBorderHeight);
-            ev.Graphics.DrawString("Data Delivery Parameters", fontRegular, black, headerTextOffsetX, headerTextOffsetY, formatNear);
+            DrawString(ev, "Data Delivery Parameters", fontRegular, black, headerTextOffsetX, headerTextOffsetY, formatNear);
 
             // Every section follows the same order: header box at the current origin, shift down
             // by the header height, body box, then shift down by the body height. The caller's
@@ -59,35 +59,35 @@ namespace GARVOVAN.Profile.Utilities.Qstart
                 name = string.Format("Interval: {0} hr", par.Interval / 60 / 60);
             }
 
-            ev.Graphics.DrawString(name, fontRegular, black, centerTextOffsetX_1, offsetY, formatNear);
+            DrawString(ev, name, fontRegular, black, centerTextOffsetX_1, offsetY, formatNear);
 
             // Client mode is labelled by name. Every other mode prints the enum's own ToString
             // text.
             name = (par.Mode == DataDeliveryMode.Client) ? "Mode: FlowView" : string.Format("Mode: {0}", par.Mode);
-            ev.Graphics.DrawString(name, fontRegular, black, centerTextOffsetX_2, offsetY, formatNear);
+            DrawString(ev, name, fontRegular, black, centerTextOffsetX_2, offsetY, formatNear);
 
             // FTP rows only apply to non-client modes. The body box keeps its full height either
             // way, so in client mode the box is left with blank rows.
             if (par.Mode != DataDeliveryMode.Client)
             {
                 name = string.Format("FTP Site: {0}", par.FtpSite);
-                ev.Graphics.DrawString(name, fontRegular, black, centerTextOffsetX_3, offsetY, formatNear);
+                DrawString(ev, name, fontRegular, black, centerTextOffsetX_3, offsetY, formatNear);
 
                 offsetY += textOffset;
 
                 name = string.Format("FTP Folder: {0}", par.FtpFolder);
-                ev.Graphics.DrawString(name, fontRegular, black, centerTextOffsetX_1, offsetY, formatNear);
+                DrawString(ev, name, fontRegular, black, centerTextOffsetX_1, offsetY, formatNear);
 
                 name = string.Format("FTP Username: {0}", par.FtpUsername);
-                ev.Graphics.DrawString(name, fontRegular, black, centerTextOffsetX_2, offsetY, formatNear);
+                DrawString(ev, name, fontRegular, black, centerTextOffsetX_2, offsetY, formatNear);
 
                 name = string.Format("FTP Password: {0}", par.FtpPassword);
-                ev.Graphics.DrawString(name, fontRegular, black, centerTextOffsetX_3, offsetY, formatNear);
+                DrawString(ev, name, fontRegular, black, centerTextOffsetX_3, offsetY, formatNear);
 
                 offsetY += textOffset;
 
                 name = string.Format("FTP Mode: {0}", par.FtpMode);
-                ev.Graphics.DrawString(name, fontRegular, black, centerTextOffsetX_1, offsetY, formatNear);
+                DrawString(ev, name, fontRegular, black, centerTextOffsetX_1, offsetY, formatNear);
             }
 
             // Moves the origin past the body box so the next section starts directly below this
@@ -99,7 +99,7 @@ namespace GARVOVAN.Profile.Utilities.Qstart
         {
             // draw header
             ev.Graphics.DrawRectangle(pen, 0, 0, headerBorderWidth, headerBorderHeight);
-            ev.Graphics.DrawString("Daylight Saving Parameters", fontRegular, black, headerTextOffsetX, headerTextOffsetY, formatNear);
+            DrawString(ev, "Daylight Saving Parameters", fontRegular, black, headerTextOffsetX, headerTextOffsetY, formatNear);
 
             ev.Graphics.TranslateTransform(0, headerBorderHeight);
             ev.Graphics.DrawRectangle(pen, 0, 0, headerBorderWidth, rainParametersBorderHeight);
@@ -115,27 +115,27 @@ namespace GARVOVAN.Profile.Utilities.Qstart
             // culture's MonthNames array, throws IndexOutOfRangeException and aborts the print
             // page.
             string Month_Day_Hour = string.Format("DST Month: {0}", monthNames[par.DSTMonth - 1]);
-            ev.Graphics.DrawString(Month_Day_Hour, fontRegular, black, centerTextOffsetX_1, offsetY, formatNear);
+            DrawString(ev, Month_Day_Hour, fontRegular, black, centerTextOffsetX_1, offsetY, formatNear);
 
             Month_Day_Hour = string.Format("DST Day: {0}", par.DSTDay);
-            ev.Graphics.DrawString(Month_Day_Hour, fontRegular, black, centerTextOffsetX_2, offsetY, formatNear);
+            DrawString(ev, Month_Day_Hour, fontRegular, black, centerTextOffsetX_2, offsetY, formatNear);
 
             // The second argument to GetHour is passed as true for both the DST and Standard
             // hours, so both are formatted the same way.
             Month_Day_Hour = string.Format("DST Hour: {0}", GetHour(par.DSTHour, true));
-            ev.Graphics.DrawString(Month_Day_Hour, fontRegular, black, centerTextOffsetX_3, offsetY, formatNear);
+            DrawString(ev, Month_Day_Hour, fontRegular, black, centerTextOffsetX_3, offsetY, formatNear);
 
             offsetY += textOffset;
 
             // StandardMonth is also 1-based and carries the same range rule as DSTMonth.
             Month_Day_Hour = string.Format("Standard Month: {0}", monthNames[par.StandardMonth - 1]);
-            ev.Graphics.DrawString(Month_Day_Hour, fontRegular, black, centerTextOffsetX_1, offsetY, formatNear);
+            DrawString(ev, Month_Day_Hour, fontRegular, black, centerTextOffsetX_1, offsetY, formatNear);
 
             Month_Day_Hour = string.Format("Standard Day: {0}", par.StandardDay);
-            ev.Graphics.DrawString(Month_Day_Hour, fontRegular, black, centerTextOffsetX_2, offsetY, formatNear);
+            DrawString(ev, Month_Day_Hour, fontRegular, black, centerTextOffsetX_2, offsetY, formatNear);
 
             Month_Day_Hour = string.Format("Standard Hour: {0}", GetHour(par.StandardHour, true));
-            ev.Graphics.DrawString(Month_Day_Hour, fontRegular, black, centerTextOffsetX_3, offsetY, formatNear);
+            DrawString(ev, Month_Day_Hour, fontRegular, black, centerTextOffsetX_3, offsetY, formatNear);
 
             // Advances by the same height used for this section's body box, so the next section
             // lines up below it.
@@ -146,7 +146,7 @@ namespace GARVOVAN.Profile.Utilities.Qstart
         {
             // draw header
             ev.Graphics.DrawRectangle(pen, 0, 0, headerBorderWidth, headerBorderHeight);
-            ev.Graphics.DrawString("Analog Parameters", fontRegular, black, headerTextOffsetX, headerTextOffsetY, formatNear);
+            DrawString(ev, "Analog Parameters", fontRegular, black, headerTextOffsetX, headerTextOffsetY, formatNear);
 
             ev.Graphics.TranslateTransform(0, headerBorderHeight);
             ev.Graphics.DrawRectangle(pen, 0, 0, headerBorderWidth, mliParametersBorderHeight);
@@ -162,27 +162,27 @@ namespace GARVOVAN.Profile.Utilities.Qstart
                 string moduleID = string.Format("Module: {0}", i + 1);
                 // Columns use fixed X positions rather than the shared centre offsets, because
                 // seven fields share one row.
-                ev.Graphics.DrawString(moduleID, fontRegular, black, 0.10f, offsetY, formatNear); // Module ID.
+                DrawString(ev, moduleID, fontRegular, black, 0.10f, offsetY, formatNear); // Module ID.
 
                 moduleID = string.Format("Modbus ID: {0}", par.ModbusID[i]);
-                ev.Graphics.DrawString(moduleID, fontRegular, black, 0.75f, offsetY, formatNear); // Modbus Module ID.
+                DrawString(ev, moduleID, fontRegular, black, 0.75f, offsetY, formatNear); // Modbus Module ID.
 
                 // Only 0 reads as Input. Any other value is shown as Output.
                 moduleID = string.Format((par.ReadWrite[i] == 0) ? "Input" : "Output");
-                ev.Graphics.DrawString(moduleID, fontRegular, black, 1.75f, offsetY, formatNear); // Modbus Read/Write.
+                DrawString(ev, moduleID, fontRegular, black, 1.75f, offsetY, formatNear); // Modbus Read/Write.
 
                 moduleID = string.Format("Register: {0}", par.ModuleRegister[i]);
-                ev.Graphics.DrawString(moduleID, fontRegular, black, 2.25f, offsetY, formatNear); // Module Register.
+                DrawString(ev, moduleID, fontRegular, black, 2.25f, offsetY, formatNear); // Module Register.
 
                 // Only 1 reads as 16bit. Every other value, including 0, is shown as 32bit.
                 moduleID = string.Format((par.Style[i] == 1) ? "16bit" : "32bit");
-                ev.Graphics.DrawString(moduleID, fontRegular, black, 3.25f, offsetY, formatNear); // Style
+                DrawString(ev, moduleID, fontRegular, black, 3.25f, offsetY, formatNear); // Style
 
                 moduleID = string.Format("Min Register: {0}", par.MinimumRegister[i]);
-                ev.Graphics.DrawString(moduleID, fontRegular, black, 3.75f, offsetY, formatNear); // Min Register
+                DrawString(ev, moduleID, fontRegular, black, 3.75f, offsetY, formatNear); // Min Register
 
                 moduleID = string.Format("Max Register: {0}", par.MaximumRegister[i]);
-                ev.Graphics.DrawString(moduleID, fontRegular, black, 5.25f, offsetY, formatNear); // Max Register
+                DrawString(ev, moduleID, fontRegular, black, 5.25f, offsetY, formatNear); // Max Register
 
                 // One row per module, so eight rows must fit inside mliParametersBorderHeight.
                 offsetY += textOffset;
@@ -195,7 +195,7 @@ namespace GARVOVAN.Profile.Utilities.Qstart
         {
             // draw header
             ev.Graphics.DrawRectangle(pen, 0, 0, headerBorderWidth, headerBorderHeight);
-            ev.Graphics.DrawString("XIO Parameters", fontRegular, black, headerTextOffsetX, headerTextOffsetY, formatNear);
+            DrawString(ev, "XIO Parameters", fontRegular, black, headerTextOffsetX, headerTextOffsetY, formatNear);
 
             ev.Graphics.TranslateTransform(0, headerBorderHeight);
             ev.Graphics.DrawRectangle(pen, 0, 0, headerBorderWidth, xioParametersBorderHeight);
@@ -214,34 +214,34 @@ namespace GARVOVAN.Profile.Utilities.Qstart
             for (i = 0; i < 2; i++)
             {
                 xioSetting = string.Format("Analog Input {0} Entity: {1}", i + 1, par.GetAnalogInputName(i));
-                ev.Graphics.DrawString(xioSetting, fontRegular, black, centerTextOffsetX_1, offsetY, formatNear);
+                DrawString(ev, xioSetting, fontRegular, black, centerTextOffsetX_1, offsetY, formatNear);
 
                 // The units come from the input's own configuration, so the minimum and maximum
                 // are printed in whatever unit that input is set to.
                 xioSetting = GetValueString(par.GetAnalogInputUnits(i), string.Format("Analog Input {0} Min", i + 1), par.AnalogInputMinimum[i]);
-                ev.Graphics.DrawString(xioSetting, fontRegular, black, centerTextOffsetX_2, offsetY, formatNear);
+                DrawString(ev, xioSetting, fontRegular, black, centerTextOffsetX_2, offsetY, formatNear);
 
                 xioSetting = GetValueString(par.GetAnalogInputUnits(i), string.Format("Analog Input {0} Max", i + 1), par.AnalogInputMaximum[i]);
-                ev.Graphics.DrawString(xioSetting, fontRegular, black, centerTextOffsetX_3, offsetY, formatNear);
+                DrawString(ev, xioSetting, fontRegular, black, centerTextOffsetX_3, offsetY, formatNear);
 
                 offsetY += textOffset;
 
                 xioSetting = string.Format("Analog Input {0} Avg: {1}", i + 1, par.AnalogInputAverage[i]);
-                ev.Graphics.DrawString(xioSetting, fontRegular, black, centerTextOffsetX_1, offsetY, formatNear);
+                DrawString(ev, xioSetting, fontRegular, black, centerTextOffsetX_1, offsetY, formatNear);
 
                 xioSetting = string.Format("Analog Input {0} Store: {1}", i + 1, par.AnalogInputStoreData[i]);
-                ev.Graphics.DrawString(xioSetting, fontRegular, black, centerTextOffsetX_2, offsetY, formatNear);
+                DrawString(ev, xioSetting, fontRegular, black, centerTextOffsetX_2, offsetY, formatNear);
 
                 xioSetting = string.Format("Analog Input {0} Store Avg: {1}", i + 1, par.AnalogInputStoreAvg[i]);
-                ev.Graphics.DrawString(xioSetting, fontRegular, black, centerTextOffsetX_3, offsetY, formatNear);
+                DrawString(ev, xioSetting, fontRegular, black, centerTextOffsetX_3, offsetY, formatNear);
 
                 offsetY += textOffset;
 
                 xioSetting = string.Format("Analog Input {0} Store Min: {1}", i + 1, par.AnalogInputStoreMin[i]);
-                ev.Graphics.DrawString(xioSetting, fontRegular, black, centerTextOffsetX_1, offsetY, formatNear);
+                DrawString(ev, xioSetting, fontRegular, black, centerTextOffsetX_1, offsetY, formatNear);
 
                 xioSetting = string.Format("Analog Input {0} Store Max: {1}", i + 1, par.AnalogInputStoreMax[i]);
-                ev.Graphics.DrawString(xioSetting, fontRegular, black, centerTextOffsetX_2, offsetY, formatNear);
+                DrawString(ev, xioSetting, fontRegular, black, centerTextOffsetX_2, offsetY, formatNear);
 
                 offsetY += textOffset;
             }
@@ -251,22 +251,22 @@ namespace GARVOVAN.Profile.Utilities.Qstart
             for (i = 0; i < 2; i++)
             {
                 xioSetting = string.Format("Analog Output {0} Entity: {1}", i + 1, par.GetAnalogOutputName(i));
-                ev.Graphics.DrawString(xioSetting, fontRegular, black, centerTextOffsetX_1, offsetY, formatNear);
+                DrawString(ev, xioSetting, fontRegular, black, centerTextOffsetX_1, offsetY, formatNear);
 
                 xioSetting = GetValueString(par.GetAnalogOutputUnits(i), string.Format("Analog Output {0} Min", i + 1), par.AnalogOutputMinimum[i]);
-                ev.Graphics.DrawString(xioSetting, fontRegular, black, centerTextOffsetX_2, offsetY, formatNear);
+                DrawString(ev, xioSetting, fontRegular, black, centerTextOffsetX_2, offsetY, formatNear);
 
                 xioSetting = GetValueString(par.GetAnalogOutputUnits(i), string.Format("Analog Output {0} Max", i + 1), par.AnalogOutputMaximum[i]);
-                ev.Graphics.DrawString(xioSetting, fontRegular, black, centerTextOffsetX_3, offsetY, formatNear);
+                DrawString(ev, xioSetting, fontRegular, black, centerTextOffsetX_3, offsetY, formatNear);
 
                 offsetY += textOffset;
 
                 // The manual value uses the same units as that output's minimum and maximum.
                 xioSetting = GetValueString(par.GetAnalogOutputUnits(i), string.Format("Analog Output {0} Manual", i + 1), par.AnalogOutputManual[i]);
-                ev.Graphics.DrawString(xioSetting, fontRegular, black, centerTextOffsetX_1, offsetY, formatNear);
+                DrawString(ev, xioSetting, fontRegular, black, centerTextOffsetX_1, offsetY, formatNear);
 
                 xioSetting = string.Format("Analog Output {0} Enable Manual: {1}", i + 1, par.AnalogOutputEnableManual[i]);
-                ev.Graphics.DrawString(xioSetting, fontRegular, black, centerTextOffsetX_2, offsetY, formatNear);
+                DrawString(ev, xioSetting, fontRegular, black, centerTextOffsetX_2, offsetY, formatNear);
 
                 offsetY += textOffset;
             }
@@ -276,13 +276,13 @@ namespace GARVOVAN.Profile.Utilities.Qstart
             for (i = 0; i < 2; i++)
             {
                 xioSetting = string.Format("Digital Input {0} Entity: {1}", i + 1, par.GetDigitalInputName(i));
-                ev.Graphics.DrawString(xioSetting, fontRegular, black, centerTextOffsetX_1, offsetY, formatNear);
+                DrawString(ev, xioSetting, fontRegular, black, centerTextOffsetX_1, offsetY, formatNear);
 
                 xioSetting = string.Format("Digital Input {0} Store: {1}", i + 1, par.DigitalInputStoreData[i]);
-                ev.Graphics.DrawString(xioSetting, fontRegular, black, centerTextOffsetX_2, offsetY, formatNear);
+                DrawString(ev, xioSetting, fontRegular, black, centerTextOffsetX_2, offsetY, formatNear);
 
                 xioSetting = string.Format("Digital Output {0} Entity: {1}", i + 1, par.GetDigitalOutputName(i));
-                ev.Graphics.DrawString(xioSetting, fontRegular, black, centerTextOffsetX_3, offsetY, formatNear);
+                DrawString(ev, xioSetting, fontRegular, black, centerTextOffsetX_3, offsetY, formatNear);
 
                 offsetY += textOffset;
             }
@@ -296,7 +296,7 @@ namespace GARVOVAN.Profile.Utilities.Qstart
         {
             // draw header
             ev.Graphics.DrawRectangle(pen, 0, 0, headerBorderWidth, headerBorderHeight);
-            ev.Graphics.DrawString("Modem Setup Parameters", fontRegular, black, headerTextOffsetX, headerTextOffsetY, formatNear);
+            DrawString(ev, "Modem Setup Parameters", fontRegular, black, headerTextOffsetX, headerTextOffsetY, formatNear);
 
             ev.Graphics.TranslateTransform(0, headerBorderHeight);
             ev.Graphics.DrawRectangle(pen, 0, 0, headerBorderWidth, parametersBorderHeight);
@@ -307,47 +307,47 @@ namespace GARVOVAN.Profile.Utilities.Qstart
             // Parameters 1 to 9 are printed under their generic numbers. Only parameter 10 has a
             // named label (APN).
             string parameters = string.Format("Param 1: {0}", par.Parameter1);
-            ev.Graphics.DrawString(parameters, fontRegular, black, centerTextOffsetX_1, offsetY, formatNear);
+            DrawString(ev, parameters, fontRegular, black, centerTextOffsetX_1, offsetY, formatNear);
 
             parameters = string.Format("Param 2: {0}", par.Parameter2);
-            ev.Graphics.DrawString(parameters, fontRegular, black, centerTextOffsetX_2, offsetY, formatNear);
+            DrawString(ev, parameters, fontRegular, black, centerTextOffsetX_2, offsetY, formatNear);
 
             offsetY += textOffset;
 
             parameters = string.Format("Param 3: {0}", par.Parameter3);
-            ev.Graphics.DrawString(parameters, fontRegular, black, centerTextOffsetX_1, offsetY, formatNear);
+            DrawString(ev, parameters, fontRegular, black, centerTextOffsetX_1, offsetY, formatNear);
 
             parameters = string.Format("Param 4: {0}", par.Parameter4);
-            ev.Graphics.DrawString(parameters, fontRegular, black, centerTextOffsetX_2, offsetY, formatNear);
+            DrawString(ev, parameters, fontRegular, black, centerTextOffsetX_2, offsetY, formatNear);
 
             offsetY += textOffset;
 
             parameters = string.Format("Param 5: {0}", par.Parameter5);
-            ev.Graphics.DrawString(parameters, fontRegular, black, centerTextOffsetX_1, offsetY, formatNear);
+            DrawString(ev, parameters, fontRegular, black, centerTextOffsetX_1, offsetY, formatNear);
 
             parameters = string.Format("Param 6: {0}", par.Parameter6);
-            ev.Graphics.DrawString(parameters, fontRegular, black, centerTextOffsetX_2, offsetY, formatNear);
+            DrawString(ev, parameters, fontRegular, black, centerTextOffsetX_2, offsetY, formatNear);
 
             offsetY += textOffset;
 
             parameters = string.Format("Param 7: {0}", par.Parameter7);
-            ev.Graphics.DrawString(parameters, fontRegular, black, centerTextOffsetX_1, offsetY, formatNear);
+            DrawString(ev, parameters, fontRegular, black, centerTextOffsetX_1, offsetY, formatNear);
 
             parameters = string.Format("Param 8: {0}", par.Parameter8);
-            ev.Graphics.DrawString(parameters, fontRegular, black, centerTextOffsetX_2, offsetY, formatNear);
+            DrawString(ev, parameters, fontRegular, black, centerTextOffsetX_2, offsetY, formatNear);
 
             offsetY += textOffset;
 
             parameters = string.Format("Param 9: {0}", par.Parameter9);
-            ev.Graphics.DrawString(parameters, fontRegular, black, centerTextOffsetX_1, offsetY, formatNear);
+            DrawString(ev, parameters, fontRegular, black, centerTextOffsetX_1, offsetY, formatNear);
 
             // The APN shares the last row with the debug flag, which is why this row has three
             // columns while the others have two.
             parameters = string.Format("APN: {0}", par.Parameter10);
-            ev.Graphics.DrawString(parameters, fontRegular, black, centerTextOffsetX_2, offsetY, formatNear);
+            DrawString(ev, parameters, fontRegular, black, centerTextOffsetX_2, offsetY, formatNear);
 
             parameters = string.Format("Enable Debug: {0}", par.EnableDebug);
-            ev.Graphics.DrawString(parameters, fontRegular, black, centerTextOffsetX_3, offsetY, formatNear);
+            DrawString(ev, parameters, fontRegular, black, centerTextOffsetX_3, offsetY, formatNear);
 
 
             ev.Graphics.TranslateTransform(0, parametersBorderHeight);
@@ -357,10 +357,10 @@ namespace GARVOVAN.Profile.Utilities.Qstart
         {
             // draw header
             ev.Graphics.DrawRectangle(pen, 0, 0, headerBorderWidth, headerBorderHeight);
-            ev.Graphics.DrawString("Rain Parameters", fontRegular, black, headerTextOffsetX, headerTextOffsetY, formatNear);
+            DrawString(ev, "Rain Parameters", fontRegular, black, headerTextOffsetX, headerTextOffsetY, formatNear);
             // MonitoringPoint is zero-based and printed 1-based, so 0 shows as "Monitoring Point:
             // 1".
-            ev.Graphics.DrawString(string.Format("Monitoring Point: {0}", par.MonitoringPoint + 1), fontRegular, black, headerTextOffsetX_3, headerTextOffsetY, formatNear);
+            DrawString(ev, string.Format("Monitoring Point: {0}", par.MonitoringPoint + 1), fontRegular, black, headerTextOffsetX_3, headerTextOffsetY, formatNear);
 
             ev.Graphics.TranslateTransform(0, headerBorderHeight);
             ev.Graphics.DrawRectangle(pen, 0, 0, headerBorderWidth, echoRainParametersBorderHeight);
@@ -370,33 +370,33 @@ namespace GARVOVAN.Profile.Utilities.Qstart
 
             // set up string
             string parameters = GetValueString(Units.MillimetersCubic, "Rain Per Tip", par.RainPerTip);
-            ev.Graphics.DrawString(parameters, fontRegular, black, centerTextOffsetX_1, offsetY, formatNear);
+            DrawString(ev, parameters, fontRegular, black, centerTextOffsetX_1, offsetY, formatNear);
 
             parameters = string.Format("Rain Intensity Interval : {0} min", par.IntensityInterval);
-            ev.Graphics.DrawString(parameters, fontRegular, black, centerTextOffsetX_2, offsetY, formatNear);
+            DrawString(ev, parameters, fontRegular, black, centerTextOffsetX_2, offsetY, formatNear);
 
             parameters = string.Format("Log UK Intensity : {0}", par.LogUKIntensity);
-            ev.Graphics.DrawString(parameters, fontRegular, black, centerTextOffsetX_3, offsetY, formatNear);
+            DrawString(ev, parameters, fontRegular, black, centerTextOffsetX_3, offsetY, formatNear);
 
             offsetY += textOffset;
 
             parameters = "Log Intensity: " + par.LogIntensity;
-            ev.Graphics.DrawString(parameters, fontRegular, black, centerTextOffsetX_1, offsetY, formatNear);
+            DrawString(ev, parameters, fontRegular, black, centerTextOffsetX_1, offsetY, formatNear);
 
             // 0 means Synchronous. Any other value is shown as Asynchronous.
             parameters = string.Format("Logging Mode: {0}", par.LoggingMode == 0 ? "Synchronous" : "Asynchronous");
-            ev.Graphics.DrawString(parameters, fontRegular, black, centerTextOffsetX_2, offsetY, formatNear);
+            DrawString(ev, parameters, fontRegular, black, centerTextOffsetX_2, offsetY, formatNear);
 
             offsetY += textOffset;
 
             parameters = string.Format("Alarm Enable: {0}", par.AlarmEnable);
-            ev.Graphics.DrawString(parameters, fontRegular, black, centerTextOffsetX_1, offsetY, formatNear);
+            DrawString(ev, parameters, fontRegular, black, centerTextOffsetX_1, offsetY, formatNear);
 
             parameters = GetValueString(Units.MillimetersCubic, "Alarm Threshold", par.AlarmThreshold);
-            ev.Graphics.DrawString(parameters, fontRegular, black, centerTextOffsetX_2, offsetY, formatNear);
+            DrawString(ev, parameters, fontRegular, black, centerTextOffsetX_2, offsetY, formatNear);
 
             parameters = GetValueString(Units.MillimetersCubic, "Alarm RTN", par.AlarmReturnToNormal);
-            ev.Graphics.DrawString(parameters, fontRegular, black, centerTextOffsetX_3, offsetY, formatNear);
+            DrawString(ev, parameters, fontRegular, black, centerTextOffsetX_3, offsetY, formatNear);
 
             ev.Graphics.TranslateTransform(0, echoRainParametersBorderHeight);
         }
@@ -405,7 +405,7 @@ namespace GARVOVAN.Profile.Utilities.Qstart
         {
             // draw header
             ev.Graphics.DrawRectangle(pen, 0, 0, headerBorderWidth, headerBorderHeight);
-            ev.Graphics.DrawString("Sampler Parameters", fontRegular, black, headerTextOffsetX, headerTextOffsetY, formatNear);
+            DrawString(ev, "Sampler Parameters", fontRegular, black, headerTextOffsetX, headerTextOffsetY, formatNear);
 
             ev.Graphics.TranslateTransform(0, headerBorderHeight);
             ev.Graphics.DrawRectangle(pen, 0, 0, headerBorderWidth, echoRainParametersBorderHeight);
@@ -438,20 +438,20 @@ namespace GARVOVAN.Profile.Utilities.Qstart
             }
 
             string parameters = string.Format("Sampling Type: {0}", description);
-            ev.Graphics.DrawString(parameters, fontRegular, black, centerTextOffsetX_1, offsetY, formatNear);
+            DrawString(ev, parameters, fontRegular, black, centerTextOffsetX_1, offsetY, formatNear);
 
             parameters = string.Format("Pulse Length : {0} sec", par.Delay);
-            ev.Graphics.DrawString(parameters, fontRegular, black, centerTextOffsetX_2, offsetY, formatNear);
+            DrawString(ev, parameters, fontRegular, black, centerTextOffsetX_2, offsetY, formatNear);
 
             parameters = string.Format("Samples Per Wakeup : {0}", par.SamplesPerWakeup);
-            ev.Graphics.DrawString(parameters, fontRegular, black, centerTextOffsetX_3, offsetY, formatNear);
+            DrawString(ev, parameters, fontRegular, black, centerTextOffsetX_3, offsetY, formatNear);
 
             offsetY += textOffset;
 
             // The trigger is printed in the unit picked by the switch above, so changing a case's
             // unit changes how the stored trigger reads.
             parameters = GetValueString(units, "Trigger", par.Trigger);
-            ev.Graphics.DrawString(parameters, fontRegular, black, centerTextOffsetX_1, offsetY, formatNear);
+            DrawString(ev, parameters, fontRegular, black, centerTextOffsetX_1, offsetY, formatNear);
 
             offsetY += textOffset;
 
@@ -462,7 +462,7 @@ namespace GARVOVAN.Profile.Utilities.Qstart
         {
             // draw header
             ev.Graphics.DrawRectangle(pen, 0, 0, headerBorderWidth, headerBorderHeight);
-            ev.Graphics.DrawString("Inclinometer Parameters", fontRegular, black, headerTextOffsetX, headerTextOffsetY, formatNear);
+            DrawString(ev, "Inclinometer Parameters", fontRegular, black, headerTextOffsetX, headerTextOffsetY, formatNear);
 
             ev.Graphics.TranslateTransform(0, headerBorderHeight);
             ev.Graphics.DrawRectangle(pen, 0, 0, headerBorderWidth, echoRainParametersBorderHeight);
@@ -472,11 +472,11 @@ namespace GARVOVAN.Profile.Utilities.Qstart
 
             // set up string
             string parameters = string.Format("Store Data: {0}", par.StoreData);
-            ev.Graphics.DrawString(parameters, fontRegular, black, centerTextOffsetX_1, offsetY, formatNear);
+            DrawString(ev, parameters, fontRegular, black, centerTextOffsetX_1, offsetY, formatNear);
 
             // The threshold is printed as stored, with no unit conversion.
             parameters = string.Format("Threshold : {0} degress", par.Threshold);
-            ev.Graphics.DrawString(parameters, fontRegular, black, centerTextOffsetX_2, offsetY, formatNear);
+            DrawString(ev, parameters, fontRegular, black, centerTextOffsetX_2, offsetY, formatNear);
 
             ev.Graphics.TranslateTransform(0, echoRainParametersBorderHeight);
         }
@@ -485,7 +485,7 @@ namespace GARVOVAN.Profile.Utilities.Qstart
         {
             // draw header
             ev.Graphics.DrawRectangle(pen, 0, 0, headerBorderWidth, headerBorderHeight);
-            ev.Graphics.DrawString("Smart Depth Parameters", fontRegular, black, headerTextOffsetX, headerTextOffsetY, formatNear);
+            DrawString(ev, "Smart Depth Parameters", fontRegular, black, headerTextOffsetX, headerTextOffsetY, formatNear);
 
             ev.Graphics.TranslateTransform(0, headerBorderHeight);
             ev.Graphics.DrawRectangle(pen, 0, 0, headerBorderWidth, parametersBorderHeight);
@@ -511,18 +511,18 @@ namespace GARVOVAN.Profile.Utilities.Qstart
                     break;
             }
 
-            ev.Graphics.DrawString(device, fontRegular, black, centerTextOffsetX_1, offsetY, formatNear);
+            DrawString(ev, device, fontRegular, black, centerTextOffsetX_1, offsetY, formatNear);
 
             string parameters = GetValueString(Units.Meters, "Install Height", par.PipeHeight);
-            ev.Graphics.DrawString(parameters, fontRegular, black, centerTextOffsetX_2, offsetY, formatNear);
+            DrawString(ev, parameters, fontRegular, black, centerTextOffsetX_2, offsetY, formatNear);
 
             offsetY += textOffset;
 
             parameters = GetValueString(Units.Meters, "Physical Offset", par.PhysicalOffset);
-            ev.Graphics.DrawString(parameters, fontRegular, black, centerTextOffsetX_1, offsetY, formatNear);
+            DrawString(ev, parameters, fontRegular, black, centerTextOffsetX_1, offsetY, formatNear);
 
             parameters = GetValueString(Units.Meters, "Electronic Offset", par.Offset);
-            ev.Graphics.DrawString(parameters, fontRegular, black, centerTextOffsetX_2, offsetY, formatNear);
+            DrawString(ev, parameters, fontRegular, black, centerTextOffsetX_2, offsetY, formatNear);
 
             // A blanking of zero means the device picks it automatically. Any nonzero value is
             // shown as a distance in meters.
@@ -534,19 +534,19 @@ namespace GARVOVAN.Profile.Utilities.Qstart
             {
                 parameters = GetValueString(Units.Meters, "Blanking", par.Blanking);
             }
-            ev.Graphics.DrawString(parameters, fontRegular, black, centerTextOffsetX_3, offsetY, formatNear);
+            DrawString(ev, parameters, fontRegular, black, centerTextOffsetX_3, offsetY, formatNear);
 
             offsetY += textOffset;
 
             // set up string
             parameters = string.Format("Mode: {0}", par.Mode == 0 ? "Normal" : "High Power");
-            ev.Graphics.DrawString(parameters, fontRegular, black, centerTextOffsetX_1, offsetY, formatNear);
+            DrawString(ev, parameters, fontRegular, black, centerTextOffsetX_1, offsetY, formatNear);
 
             temperatureSensor = string.Format("Temperature Sensor: {0}", temperatureSensor);
-            ev.Graphics.DrawString(temperatureSensor, fontRegular, black, centerTextOffsetX_2, offsetY, formatNear);
+            DrawString(ev, temperatureSensor, fontRegular, black, centerTextOffsetX_2, offsetY, formatNear);
 
             parameters = string.Format("Channel: {0}", par.Channel);
-            ev.Graphics.DrawString(parameters, fontRegular, black, centerTextOffsetX_3, offsetY, formatNear);
+            DrawString(ev, parameters, fontRegular, black, centerTextOffsetX_3, offsetY, formatNear);
 
             ev.Graphics.TranslateTransform(0, parametersBorderHeight);
         }
@@ -555,7 +555,7 @@ namespace GARVOVAN.Profile.Utilities.Qstart
         {
             // draw header
             ev.Graphics.DrawRectangle(pen, 0, 0, headerBorderWidth, headerBorderHeight);
-            ev.Graphics.DrawString("Upward Ultrasonic Parameters", fontRegular, black, headerTextOffsetX, headerTextOffsetY, formatNear);
+            DrawString(ev, "Upward Ultrasonic Parameters", fontRegular, black, headerTextOffsetX, headerTextOffsetY, formatNear);
 
             ev.Graphics.TranslateTransform(0, headerBorderHeight);
             ev.Graphics.DrawRectangle(pen, 0, 0, headerBorderWidth, parametersBorderHeight);
@@ -587,18 +587,18 @@ namespace GARVOVAN.Profile.Utilities.Qstart
                     break;
             }
 
-            ev.Graphics.DrawString(device, fontRegular, black, centerTextOffsetX_1, offsetY, formatNear);
+            DrawString(ev, device, fontRegular, black, centerTextOffsetX_1, offsetY, formatNear);
 
             string parameters = GetValueString(Units.Meters, "Install Height", par.PipeHeight);
-            ev.Graphics.DrawString(parameters, fontRegular, black, centerTextOffsetX_2, offsetY, formatNear);
+            DrawString(ev, parameters, fontRegular, black, centerTextOffsetX_2, offsetY, formatNear);
 
             offsetY += textOffset;
 
             parameters = GetValueString(Units.Meters, "Physical Offset", par.PhysicalOffset);
-            ev.Graphics.DrawString(parameters, fontRegular, black, centerTextOffsetX_1, offsetY, formatNear);
+            DrawString(ev, parameters, fontRegular, black, centerTextOffsetX_1, offsetY, formatNear);
 
             parameters = GetValueString(Units.Meters, "Electronic Offset", par.ElectronicOffset);
-            ev.Graphics.DrawString(parameters, fontRegular, black, centerTextOffsetX_2, offsetY, formatNear);
+            DrawString(ev, parameters, fontRegular, black, centerTextOffsetX_2, offsetY, formatNear);
 
             offsetY += textOffset;
 
@@ -607,10 +607,10 @@ namespace GARVOVAN.Profile.Utilities.Qstart
             // settings control shows.
             parameters = ComboBoxHelper.GetComboBoxPairsString(mUserControlsResourceManager.GetString("strVelocityFlowType"), (int)par.FlowType);
             parameters = string.Format("Flow Type: {0}", parameters);
-            ev.Graphics.DrawString(parameters, fontRegular, black, centerTextOffsetX_1, offsetY, formatNear);
+            DrawString(ev, parameters, fontRegular, black, centerTextOffsetX_1, offsetY, formatNear);
 
             parameters = string.Format("Temperature Sensor: {0}", par.TemperatureSensor);
-            ev.Graphics.DrawString(parameters, fontRegular, black, centerTextOffsetX_2, offsetY, formatNear);
+            DrawString(ev, parameters, fontRegular, black, centerTextOffsetX_2, offsetY, formatNear);
 
             offsetY += textOffset;
 
@@ -625,10 +625,10 @@ namespace GARVOVAN.Profile.Utilities.Qstart
                 parameters = "Deadband: Auto";
             }
 
-            ev.Graphics.DrawString(parameters, fontRegular, black, centerTextOffsetX_1, offsetY, formatNear);
+            DrawString(ev, parameters, fontRegular, black, centerTextOffsetX_1, offsetY, formatNear);
 
             parameters = string.Format("Channel: {0}", par.Channel);
-            ev.Graphics.DrawString(parameters, fontRegular, black, centerTextOffsetX_2, offsetY, formatNear);
+            DrawString(ev, parameters, fontRegular, black, centerTextOffsetX_2, offsetY, formatNear);
 
             // Advances past this body box so any following section starts below it.
             ev.Graphics.TranslateTransform(0, parametersBorderHeight);

@@ -16,7 +16,7 @@ namespace GARVOVAN.Profile.Utilities.Qstart
 		{
 			#region Border
 			ev.Graphics.DrawRectangle(pen, 0, 0, this.headerBorderWidth, this.headerBorderHeight);
-			ev.Graphics.DrawString("Time Zone Parameters", fontRegular, black, this.headerTextOffsetX, this.headerTextOffsetY, formatNear);
+			DrawString(ev, "Time Zone Parameters", fontRegular, black, this.headerTextOffsetX, this.headerTextOffsetY, formatNear);
 			// Each section's page origin moves down by what it has drawn, so the next section
 			// starts at local y = 0; the order of border, header and body depends on this
 			// cumulative translation.
@@ -26,11 +26,11 @@ namespace GARVOVAN.Profile.Utilities.Qstart
 			#region Top
 			float y = this.headerTextOffsetY;
 			string txt = string.Format("TimeZone: {0}", par.TimeZone);
-			ev.Graphics.DrawString(txt, fontRegular, black, this.centerTextOffsetX_1, y, formatNear);
+			DrawString(ev, txt, fontRegular, black, this.centerTextOffsetX_1, y, formatNear);
 			txt = string.Format("UTC Offset: {0}", par.UTCOffset);
-			ev.Graphics.DrawString(txt, fontRegular, black, this.centerTextOffsetX_2, y, formatNear);
+			DrawString(ev, txt, fontRegular, black, this.centerTextOffsetX_2, y, formatNear);
 			txt = string.Format("Enable DST: {0}", par.EnableDST);
-			ev.Graphics.DrawString(txt, fontRegular, black, this.centerTextOffsetX_3, y, formatNear);
+			DrawString(ev, txt, fontRegular, black, this.centerTextOffsetX_3, y, formatNear);
 			y += this.textOffset;
 			#endregion
 			// The DST rule is read only when EnableDST is true, so DSTRule need not be set when
@@ -38,17 +38,17 @@ namespace GARVOVAN.Profile.Utilities.Qstart
 			if (par.EnableDST)
 			{
 				#region Bottom
-				ev.Graphics.DrawString(string.Format("Delta: {0}", par.DSTRule.Delta), fontRegular, black, this.centerTextOffsetX_1, y, formatNear);
-				ev.Graphics.DrawString(string.Format("Start: {0}", par.DSTRule.Start), fontRegular, black, this.centerTextOffsetX_2, y, formatNear);
-				ev.Graphics.DrawString(string.Format("End: {0}", par.DSTRule.End), fontRegular, black, this.centerTextOffsetX_3, y, formatNear);
+				DrawString(ev, string.Format("Delta: {0}", par.DSTRule.Delta), fontRegular, black, this.centerTextOffsetX_1, y, formatNear);
+				DrawString(ev, string.Format("Start: {0}", par.DSTRule.Start), fontRegular, black, this.centerTextOffsetX_2, y, formatNear);
+				DrawString(ev, string.Format("End: {0}", par.DSTRule.End), fontRegular, black, this.centerTextOffsetX_3, y, formatNear);
 				y += this.textOffset;
 				string txtInner = string.Format("{0},{1},{2},{3},{4},{5}", par.DSTRule.TransitionStart.Month, par.DSTRule.TransitionStart.Week, par.DSTRule.TransitionStart.Day, par.DSTRule.TransitionStart.Hour, par.DSTRule.TransitionStart.Minute, par.DSTRule.TransitionStart.Second);
 				txt = string.Format("Transition Start (M,W,D,H,M,S): {0}", txtInner);
-				ev.Graphics.DrawString(txt, fontRegular, black, this.centerTextOffsetX_1, y, formatNear);
+				DrawString(ev, txt, fontRegular, black, this.centerTextOffsetX_1, y, formatNear);
 				y += this.textOffset;
 				txtInner = string.Format("{0},{1},{2},{3},{4},{5}", par.DSTRule.TransitionEnd.Month, par.DSTRule.TransitionEnd.Week, par.DSTRule.TransitionEnd.Day, par.DSTRule.TransitionEnd.Hour, par.DSTRule.TransitionEnd.Minute, par.DSTRule.TransitionEnd.Second);
 				txt = string.Format("Transition End (M,W,D,H,M,S): {0}", txtInner);
-				ev.Graphics.DrawString(txt, fontRegular, black, this.centerTextOffsetX_1, y, formatNear);
+				DrawString(ev, txt, fontRegular, black, this.centerTextOffsetX_1, y, formatNear);
 				y += this.textOffset;
 				#endregion
 			}
@@ -143,10 +143,10 @@ namespace GARVOVAN.Profile.Utilities.Qstart
 				return;
 			#region Border
 			ev.Graphics.DrawRectangle(pen, 0, 0, this.headerBorderWidth, headerBorderHeight);
-			ev.Graphics.DrawString("Modem Power Configuration: " + locName, fontRegular, black, headerTextOffsetX, headerTextOffsetY, formatNear);
+			DrawString(ev, "Modem Power Configuration: " + locName, fontRegular, black, headerTextOffsetX, headerTextOffsetY, formatNear);
 			// The date is drawn at x = 4 with the same y as the title; the title offset is
 			// expected to keep the two from overlapping.
-			ev.Graphics.DrawString("Date/Time: " + log.DateTimeValue.ToString(), fontRegular, black, 4, headerTextOffsetY, formatNear);
+			DrawString(ev, "Date/Time: " + log.DateTimeValue.ToString(), fontRegular, black, 4, headerTextOffsetY, formatNear);
 			ev.Graphics.TranslateTransform(0, this.headerBorderHeight);
 			ev.Graphics.DrawRectangle(pen, 0, 0, this.headerBorderWidth, powerSavingBorderHeight);
 			#endregion
@@ -157,9 +157,9 @@ namespace GARVOVAN.Profile.Utilities.Qstart
 			for (int i = 0; i < log.Days.Length; i++)
 			{
 				string day = GetDay(i);
-				ev.Graphics.DrawString(string.Format("{0} Mode: {1}", day, log.Days[i].Mode), fontRegular, black, this.headerTextOffsetX_1, y, formatNear);
-				ev.Graphics.DrawString(string.Format("Start: {0}", GetHour(log.Days[i].On, true)), fontRegular, black, this.headerTextOffsetX_2_1, y, formatNear);
-				ev.Graphics.DrawString(string.Format("End: {0}", GetHour(log.Days[i].Off, false)), fontRegular, black, this.headerTextOffsetX_4, y, formatNear);
+				DrawString(ev, string.Format("{0} Mode: {1}", day, log.Days[i].Mode), fontRegular, black, this.headerTextOffsetX_1, y, formatNear);
+				DrawString(ev, string.Format("Start: {0}", GetHour(log.Days[i].On, true)), fontRegular, black, this.headerTextOffsetX_2_1, y, formatNear);
+				DrawString(ev, string.Format("End: {0}", GetHour(log.Days[i].Off, false)), fontRegular, black, this.headerTextOffsetX_4, y, formatNear);
 				y += this.textOffset;
 			}
 			#endregion
@@ -211,11 +211,11 @@ namespace GARVOVAN.Profile.Utilities.Qstart
 			// The monitoring point is stored from zero but printed from one; for example, point 0
 			// prints as "mp1".
 			string description = string.Format("{0}/mp{1}", mon.Name, reading.Results.MonitoringPoint + 1);
-			ev.Graphics.DrawString(string.Format("Accelerometer Reading For: {0}", description), fontRegular, black, headerTextOffsetX, headerTextOffsetY, formatNear);
-			ev.Graphics.DrawString("Date/Time: " + res.DateTimeValue, fontRegular, black, 4, headerTextOffsetY, formatNear);
+			DrawString(ev, string.Format("Accelerometer Reading For: {0}", description), fontRegular, black, headerTextOffsetX, headerTextOffsetY, formatNear);
+			DrawString(ev, "Date/Time: " + res.DateTimeValue, fontRegular, black, 4, headerTextOffsetY, formatNear);
 			ev.Graphics.TranslateTransform(0, this.headerBorderHeight);
 			ev.Graphics.DrawRectangle(pen, 0, 0, this.headerBorderWidth, headerBorderHeight);
-			ev.Graphics.DrawString("Results", fontRegular, black, headerTextOffsetX, headerTextOffsetY, formatNear);
+			DrawString(ev, "Results", fontRegular, black, headerTextOffsetX, headerTextOffsetY, formatNear);
 			ev.Graphics.TranslateTransform(0, this.headerBorderHeight);
 			// The results box always has the fixed height ultraResultsBorderHeight, although read
 			// mode draws two more rows than set mode.
@@ -226,23 +226,23 @@ namespace GARVOVAN.Profile.Utilities.Qstart
 			float y = this.headerTextOffsetY;
 			// In set mode only the reference row is printed; X, Y, Z and tilt are shown only in
 			// read mode.
-			ev.Graphics.DrawString(par.ReadAccelerometer ? "Read" : "Set", fontRegular, black, this.centerTextOffsetX_1, y, formatNear);
+			DrawString(ev, par.ReadAccelerometer ? "Read" : "Set", fontRegular, black, this.centerTextOffsetX_1, y, formatNear);
 			y += this.textOffset;
 			if (par.ReadAccelerometer)
 			{
-				ev.Graphics.DrawString(string.Format("X: {0}", res.X), fontRegular, black, this.centerTextOffsetX_1, y, formatNear);
-				ev.Graphics.DrawString(string.Format("Y: {0}", res.Y), fontRegular, black, this.centerTextOffsetX_2, y, formatNear);
-				ev.Graphics.DrawString(string.Format("Z: {0}", res.Z), fontRegular, black, this.centerTextOffsetX_3, y, formatNear);
+				DrawString(ev, string.Format("X: {0}", res.X), fontRegular, black, this.centerTextOffsetX_1, y, formatNear);
+				DrawString(ev, string.Format("Y: {0}", res.Y), fontRegular, black, this.centerTextOffsetX_2, y, formatNear);
+				DrawString(ev, string.Format("Z: {0}", res.Z), fontRegular, black, this.centerTextOffsetX_3, y, formatNear);
 				y += this.textOffset;
 			}
-			ev.Graphics.DrawString(string.Format("X Ref: {0}", res.XReference), fontRegular, black, this.centerTextOffsetX_1, y, formatNear);
-			ev.Graphics.DrawString(string.Format("Y Ref: {0}", res.YReference), fontRegular, black, this.centerTextOffsetX_2, y, formatNear);
-			ev.Graphics.DrawString(string.Format("Z Ref: {0}", res.ZReference), fontRegular, black, this.centerTextOffsetX_3, y, formatNear);
+			DrawString(ev, string.Format("X Ref: {0}", res.XReference), fontRegular, black, this.centerTextOffsetX_1, y, formatNear);
+			DrawString(ev, string.Format("Y Ref: {0}", res.YReference), fontRegular, black, this.centerTextOffsetX_2, y, formatNear);
+			DrawString(ev, string.Format("Z Ref: {0}", res.ZReference), fontRegular, black, this.centerTextOffsetX_3, y, formatNear);
 			y += this.textOffset;
 			if (par.ReadAccelerometer)
 			{
-				ev.Graphics.DrawString(string.Format("Tilt: {0}", res.Tilt), fontRegular, black, this.centerTextOffsetX_1, y, formatNear);
-				ev.Graphics.DrawString(string.Format("Tilt Detected: {0}", res.TiltDetected), fontRegular, black, this.centerTextOffsetX_2, y, formatNear);
+				DrawString(ev, string.Format("Tilt: {0}", res.Tilt), fontRegular, black, this.centerTextOffsetX_1, y, formatNear);
+				DrawString(ev, string.Format("Tilt Detected: {0}", res.TiltDetected), fontRegular, black, this.centerTextOffsetX_2, y, formatNear);
 				y += this.textOffset;
 			}
 			#endregion
@@ -256,11 +256,11 @@ namespace GARVOVAN.Profile.Utilities.Qstart
 			// After the drawing, the origin is left at the top of the result box, not below it;
 			// the caller must advance past that last box.
 			ev.Graphics.DrawRectangle(pen, 0, 0, this.headerBorderWidth, headerBorderHeight);
-			ev.Graphics.DrawString("Set Time: " + mon.Name, fontRegular, black, headerTextOffsetX, headerTextOffsetY, formatNear);
-			ev.Graphics.DrawString("Date/Time: " + log.DateTimeValue.ToString(), fontRegular, black, 4, headerTextOffsetY, formatNear);
+			DrawString(ev, "Set Time: " + mon.Name, fontRegular, black, headerTextOffsetX, headerTextOffsetY, formatNear);
+			DrawString(ev, "Date/Time: " + log.DateTimeValue.ToString(), fontRegular, black, 4, headerTextOffsetY, formatNear);
 			ev.Graphics.TranslateTransform(0, this.headerBorderHeight);
 			ev.Graphics.DrawRectangle(pen, 0, 0, this.headerBorderWidth, headerBorderHeight);
-			ev.Graphics.DrawString("Result: " + log.Result, fontRegular, black, headerTextOffsetX, headerTextOffsetY, formatNear);
+			DrawString(ev, "Result: " + log.Result, fontRegular, black, headerTextOffsetX, headerTextOffsetY, formatNear);
 			#endregion
 		}
 
@@ -271,7 +271,7 @@ namespace GARVOVAN.Profile.Utilities.Qstart
 			// apply inside the cell bounds.
 			RectangleF recf = new RectangleF(x, y, width, height);
 			ev.Graphics.DrawRectangle(pen, x, y, width, height);
-			ev.Graphics.DrawString(text, font, brush, recf, format);
+			DrawString(ev, text, font, brush, recf, format);
 		}
 
 		private void AddMonitoringPointToHeader(PrintPageEventArgs ev, int monitoringPoint, float borderHeight)
@@ -283,7 +283,7 @@ namespace GARVOVAN.Profile.Utilities.Qstart
 			float y = this.headerTextOffsetY;
 			// The point number is shown from one, the same as the mp label in the accelerometer
 			// header.
-			ev.Graphics.DrawString(string.Format("Monitoring Point: {0}", monitoringPoint + 1), fontRegular, black, this.headerTextOffsetX_3, y, formatNear);
+			DrawString(ev, string.Format("Monitoring Point: {0}", monitoringPoint + 1), fontRegular, black, this.headerTextOffsetX_3, y, formatNear);
 			ev.Graphics.TranslateTransform(0, borderHeight);
 		}
 	}

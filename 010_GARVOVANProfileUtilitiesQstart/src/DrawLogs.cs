@@ -464,6 +464,27 @@ namespace GARVOVAN.Profile.Utilities.Qstart
             this.textOffset = fontSize + this.headerTextOffsetY;
         }
 
+        /// <summary>
+        /// Draws a string at (x, y) in inches, the page unit.
+        /// </summary>
+        private void DrawString(PrintPageEventArgs ev, string s, Font font, Brush brush, float x, float y, StringFormat format)
+        {
+            this.DrawString(ev, s, font, brush, new RectangleF(x, y, 0, 0), format);
+        }
+
+        /// <summary>
+        /// Draws a string in a layout rectangle in inches, the page unit. libgdiplus takes the
+        /// rectangle of DrawString in pixels whatever the page unit, so the origin is moved to its
+        /// corner and its size given in pixels (a size of 0 sets no bounds).
+        /// </summary>
+        private void DrawString(PrintPageEventArgs ev, string s, Font font, Brush brush, RectangleF layout, StringFormat format = null)
+        {
+            System.Drawing.Drawing2D.GraphicsState state = ev.Graphics.Save();
+            ev.Graphics.TranslateTransform(layout.X, layout.Y);
+            ev.Graphics.DrawString(s, font, brush, new RectangleF(0, 0, layout.Width * ev.Graphics.DpiX, layout.Height * ev.Graphics.DpiY), format);
+            ev.Graphics.Restore(state);
+        }
+
         #endregion
 
         #region DrawVelocityParameters
@@ -517,7 +538,7 @@ namespace GARVOVAN.Profile.Utilities.Qstart
                     // The value is converted and labelled in the user's velocity units.
                     string rawVelocityString = GetValueString(Units.VelocityUnits, mResourceManager.GetString("strRawVelocity"), comboResults.Velocity);
                     // The value goes in the third column, 5.0 to the right.
-                    ev.Graphics.DrawString(rawVelocityString, this.fontRegular, this.black, centerTextOffsetX_3, currentY, this.formatNear);
+                    DrawString(ev, rawVelocityString, this.fontRegular, this.black, centerTextOffsetX_3, currentY, this.formatNear);
                     ev.Graphics.TranslateTransform(0, parametersBorderHeight);
                 }
             }
@@ -563,14 +584,14 @@ namespace GARVOVAN.Profile.Utilities.Qstart
 					float currentY = headerTextOffsetY + textOffset * 4f;
 
                     string depthString = GetValueString(Units.DepthUnits, mResourceManager.GetString("strDepth"), comboResults.AdjustedDepth);
-                    ev.Graphics.DrawString(depthString, this.fontRegular, this.black, centerTextOffsetX_1, currentY, this.formatNear);
+                    DrawString(ev, depthString, this.fontRegular, this.black, centerTextOffsetX_1, currentY, this.formatNear);
 
                     // Temperature is printed only for result types other than
                     // ComboPressureResults.
                     if (!(comboResults is ComboPressureResults))
                     {
                         string tempString = GetTemperatureString(mResourceManager.GetString("strTemp"), comboResults.Temperature);
-                        ev.Graphics.DrawString(tempString, this.fontRegular, this.black, centerTextOffsetX_2, currentY, this.formatNear);
+                        DrawString(ev, tempString, this.fontRegular, this.black, centerTextOffsetX_2, currentY, this.formatNear);
                     }
                     // This undoes the upward translation above, so later drawing starts where it
                     // did before.
@@ -682,8 +703,8 @@ namespace GARVOVAN.Profile.Utilities.Qstart
                     {
                         currentY += textOffset *4f ;
 
-                        ev.Graphics.DrawString(mUnitsInformation.GetValueString(Units.DepthUnits, mResourceManager.GetString("strDepth"), comboResults.AverageDepth), fontRegular, black, centerTextOffsetX_1, currentY, formatNear);
-                        ev.Graphics.DrawString(GetTemperatureString(mResourceManager.GetString("strTemperature"), comboResults.AverageTemperature), fontRegular, black, centerTextOffsetX_2, currentY, formatNear);
+                        DrawString(ev, mUnitsInformation.GetValueString(Units.DepthUnits, mResourceManager.GetString("strDepth"), comboResults.AverageDepth), fontRegular, black, centerTextOffsetX_1, currentY, formatNear);
+                        DrawString(ev, GetTemperatureString(mResourceManager.GetString("strTemperature"), comboResults.AverageTemperature), fontRegular, black, centerTextOffsetX_2, currentY, formatNear);
                     }
                     else if (comboResults is ComboUpwardUltrasonicResults)
                     {
@@ -691,8 +712,8 @@ namespace GARVOVAN.Profile.Utilities.Qstart
 
                         // Upward ultrasonic results show AdjustedDepth, while the plain combo
                         // results show AverageDepth.
-                        ev.Graphics.DrawString(mUnitsInformation.GetValueString(Units.DepthUnits, mResourceManager.GetString("strDepth"), (comboResults as ComboUpwardUltrasonicResults).AdjustedDepth), fontRegular, black, centerTextOffsetX_1, currentY, formatNear);
-                        ev.Graphics.DrawString(GetTemperatureString(mResourceManager.GetString("strTemperature"), comboResults.AverageTemperature), fontRegular, black, centerTextOffsetX_2, currentY, formatNear);
+                        DrawString(ev, mUnitsInformation.GetValueString(Units.DepthUnits, mResourceManager.GetString("strDepth"), (comboResults as ComboUpwardUltrasonicResults).AdjustedDepth), fontRegular, black, centerTextOffsetX_1, currentY, formatNear);
+                        DrawString(ev, GetTemperatureString(mResourceManager.GetString("strTemperature"), comboResults.AverageTemperature), fontRegular, black, centerTextOffsetX_2, currentY, formatNear);
                     }
 
                     ev.Graphics.TranslateTransform(0, parametersBorderHeight);
@@ -1091,10 +1112,10 @@ namespace GARVOVAN.Profile.Utilities.Qstart
             {
                 // draw header 
                 ev.Graphics.DrawRectangle(this.pen, 0, 0, headerBorderWidth, headerBorderHeight);
-                ev.Graphics.DrawString(String.Format("{0}: {1}", mResourceManager.GetString("strDeactivate"), mon.Name),
+                DrawString(ev, String.Format("{0}: {1}", mResourceManager.GetString("strDeactivate"), mon.Name),
                                 this.fontRegular, this.black, this.headerTextOffsetX, this.headerTextOffsetY, this.formatNear);
 
-                ev.Graphics.DrawString(String.Format("{0}: {1}",
+                DrawString(ev, String.Format("{0}: {1}",
                                 mResourceManager.GetString("strDateTime"),
                                 log.DateTimeValue.ToString()), this.fontRegular,
                                 this.black, 4, this.headerTextOffsetY, this.formatNear);
@@ -1106,7 +1127,7 @@ namespace GARVOVAN.Profile.Utilities.Qstart
 
                 // The second row uses the same width and height as the first header band.
                 ev.Graphics.DrawRectangle(this.pen, 0, 0, headerBorderWidth, headerBorderHeight);
-                ev.Graphics.DrawString(String.Format("{0}: {1}",
+                DrawString(ev, String.Format("{0}: {1}",
                                 mResourceManager.GetString("strResult"),
                                 log.Result), this.fontRegular, this.black, this.headerTextOffsetX, this.headerTextOffsetY, this.formatNear);
             }

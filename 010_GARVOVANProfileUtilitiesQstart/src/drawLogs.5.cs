@@ -36,11 +36,11 @@ namespace GARVOVAN.Profile.Utilities.Qstart
                 // Monitoring points are stored zero-based and printed one-based, so point 0 prints
                 // as mp1.
                 monitorName = string.Format("{0}/mp{1}", mon.Name, reading.Results.MonitoringPoint + 1);
-                ev.Graphics.DrawString("Long Range Depth Reading For: " + monitorName,
+                DrawString(ev, "Long Range Depth Reading For: " + monitorName,
                     fontRegular, black, headerTextOffsetX, headerTextOffsetY, formatNear);
                 // The timestamp is drawn at x = 4 on the same header line as the title. It relies
                 // on formatNear and the header offsets to keep the two from overlapping.
-                ev.Graphics.DrawString("Date/Time: " + sample.DateTimeValue, fontRegular, black,
+                DrawString(ev, "Date/Time: " + sample.DateTimeValue, fontRegular, black,
                    4, headerTextOffsetY, formatNear);
 
                 // Each block draws at y = 0 and then shifts the transform down by its own height,
@@ -52,7 +52,7 @@ namespace GARVOVAN.Profile.Utilities.Qstart
                 DrawLongRangeDepthParameters(ev, par);
 
                 ev.Graphics.DrawRectangle(pen, 0, 0, headerBorderWidth, headerBorderHeight);
-                ev.Graphics.DrawString("Results", fontRegular, black, headerTextOffsetX, headerTextOffsetY, formatNear);
+                DrawString(ev, "Results", fontRegular, black, headerTextOffsetX, headerTextOffsetY, formatNear);
                 ev.Graphics.TranslateTransform(0, headerBorderHeight);
                 // The results box uses ultraResultsBorderHeight for four text rows. Adding a row
                 // here needs a taller box.
@@ -61,25 +61,25 @@ namespace GARVOVAN.Profile.Utilities.Qstart
 
                 float texty = headerTextOffsetY;
                 monitorName = GetValueString(Utilities.Core.Units.Depth, "Depth", sample.Depth);
-                ev.Graphics.DrawString(monitorName, fontRegular, black, headerTextOffsetX, texty, formatNear);
+                DrawString(ev, monitorName, fontRegular, black, headerTextOffsetX, texty, formatNear);
                 monitorName = GetValueString(Utilities.Core.Units.Depth, "Range", sample.Range);
-                ev.Graphics.DrawString(monitorName, fontRegular, black, headerTextOffsetX_3, texty, formatNear);
+                DrawString(ev, monitorName, fontRegular, black, headerTextOffsetX_3, texty, formatNear);
                 texty += textOffset;
                 float val = sample.MaximumSignal;
-                ev.Graphics.DrawString("Max Signal: " + val.ToString("F2"), fontRegular, black, headerTextOffsetX, texty, formatNear);
+                DrawString(ev, "Max Signal: " + val.ToString("F2"), fontRegular, black, headerTextOffsetX, texty, formatNear);
                 // Quality and CapacitanceQuality are scaled by 100 for printing as a percentage. A
                 // stored 0.875 prints as 87.50.
                 val = sample.Quality * 100;
-                ev.Graphics.DrawString("Quality: " + val.ToString("F2"), fontRegular, black, headerTextOffsetX_3, texty, formatNear);
+                DrawString(ev, "Quality: " + val.ToString("F2"), fontRegular, black, headerTextOffsetX_3, texty, formatNear);
                 texty += textOffset;
                 val = sample.Capacitance;
-                ev.Graphics.DrawString("Capacitance: " + val.ToString("F3"), fontRegular, black, headerTextOffsetX, texty, formatNear);
+                DrawString(ev, "Capacitance: " + val.ToString("F3"), fontRegular, black, headerTextOffsetX, texty, formatNear);
                 val = sample.CapacitanceQuality * 100;
-                ev.Graphics.DrawString("Capacitance Quality: " + val.ToString("F2"), fontRegular, black, headerTextOffsetX_3, texty, formatNear);
+                DrawString(ev, "Capacitance Quality: " + val.ToString("F2"), fontRegular, black, headerTextOffsetX_3, texty, formatNear);
                 texty += textOffset;
                 monitorName = GetValueString(Utilities.Core.Units.Temperature, "Temperature", sample.Temperature);
-                ev.Graphics.DrawString(monitorName, fontRegular, black, headerTextOffsetX, texty, formatNear);
-                ev.Graphics.DrawString(string.Format("AGC Gain: {0:F2}", sample.Gain), fontRegular, black, headerTextOffsetX_3, texty, formatNear);
+                DrawString(ev, monitorName, fontRegular, black, headerTextOffsetX, texty, formatNear);
+                DrawString(ev, string.Format("AGC Gain: {0:F2}", sample.Gain), fontRegular, black, headerTextOffsetX_3, texty, formatNear);
                 texty += textOffset;
                 // Moves the transform past the results box to where the next report section
                 // starts. texty is local and does not carry over.
@@ -92,43 +92,43 @@ namespace GARVOVAN.Profile.Utilities.Qstart
 
                 ev.Graphics.DrawRectangle(pen, 0, 0, headerBorderWidth, headerBorderHeight);
                 monitorName = string.Format("{0}/mp{1}", mon.Name, reading.Results.MonitoringPoint + 1);
-                ev.Graphics.DrawString("Long Range Depth Reading For: " + monitorName,
+                DrawString(ev, "Long Range Depth Reading For: " + monitorName,
                     fontRegular, black, headerTextOffsetX, headerTextOffsetY, formatNear);
-                ev.Graphics.DrawString("Date/Time: " + sample.DateTimeValue, fontRegular, black,
+                DrawString(ev, "Date/Time: " + sample.DateTimeValue, fontRegular, black,
                    4, headerTextOffsetY, formatNear);
 
                 ev.Graphics.TranslateTransform(0, headerBorderHeight);
                 DrawEchoLongRangeDepthParameters(ev, par);
 
                 ev.Graphics.DrawRectangle(pen, 0, 0, headerBorderWidth, headerBorderHeight);
-                ev.Graphics.DrawString("Results", fontRegular, black, headerTextOffsetX, headerTextOffsetY, formatNear);
+                DrawString(ev, "Results", fontRegular, black, headerTextOffsetX, headerTextOffsetY, formatNear);
                 ev.Graphics.TranslateTransform(0, headerBorderHeight);
                 float h = ultraResultsBorderHeight;
                 ev.Graphics.DrawRectangle(pen, 0, 0, headerBorderWidth, h);
                 float texty = headerTextOffsetY;
                 float val;
                 monitorName = GetValueString(Utilities.Core.Units.Depth, "Depth", sample.Depth);
-                ev.Graphics.DrawString(monitorName, fontRegular, black, headerTextOffsetX, texty, formatNear);
+                DrawString(ev, monitorName, fontRegular, black, headerTextOffsetX, texty, formatNear);
                 monitorName = GetValueString(Utilities.Core.Units.Depth, "Range", sample.Range);
-                ev.Graphics.DrawString(monitorName, fontRegular, black, headerTextOffsetX_3, texty, formatNear);
+                DrawString(ev, monitorName, fontRegular, black, headerTextOffsetX_3, texty, formatNear);
                 // The echo layout uses three columns (X, X_3, X_5), unlike the two-column plain
                 // long-range layout above.
                 val = sample.Quality * 100;
-                ev.Graphics.DrawString("Quality: " + val.ToString("F2"), fontRegular, black, headerTextOffsetX_5, texty, formatNear);
+                DrawString(ev, "Quality: " + val.ToString("F2"), fontRegular, black, headerTextOffsetX_5, texty, formatNear);
                 texty += textOffset;
                 val = sample.PressureVoltage;
-                ev.Graphics.DrawString("Pressure Voltage: " + val.ToString("F3"), fontRegular, black, headerTextOffsetX, texty, formatNear);
-                ev.Graphics.DrawString(GetValueString(Utilities.Core.Units.Depth, "Pressure Depth", sample.PressureDepth), fontRegular, black, headerTextOffsetX_3, texty, formatNear);
+                DrawString(ev, "Pressure Voltage: " + val.ToString("F3"), fontRegular, black, headerTextOffsetX, texty, formatNear);
+                DrawString(ev, GetValueString(Utilities.Core.Units.Depth, "Pressure Depth", sample.PressureDepth), fontRegular, black, headerTextOffsetX_3, texty, formatNear);
                 // Overflow prints as True only when the stored value is exactly 1. Any other value
                 // prints False.
-                ev.Graphics.DrawString(string.Format("Overflow: {0}", sample.Overflow == 1),
+                DrawString(ev, string.Format("Overflow: {0}", sample.Overflow == 1),
                     fontRegular, black, headerTextOffsetX_5, texty, formatNear);
                 texty += textOffset;
                 monitorName = GetValueString(Utilities.Core.Units.Temperature, "Temperature", sample.Temperature);
-                ev.Graphics.DrawString(monitorName, fontRegular, black, headerTextOffsetX, texty, formatNear);
+                DrawString(ev, monitorName, fontRegular, black, headerTextOffsetX, texty, formatNear);
                 val = sample.MaximumSignal;
-                ev.Graphics.DrawString(string.Format("Max Signal: {0:F2}", val), fontRegular, black, headerTextOffsetX_3, texty, formatNear);
-                ev.Graphics.DrawString(string.Format("AGC Gain: {0:F2}", sample.Gain), fontRegular, black, headerTextOffsetX_5, texty, formatNear);
+                DrawString(ev, string.Format("Max Signal: {0:F2}", val), fontRegular, black, headerTextOffsetX_3, texty, formatNear);
+                DrawString(ev, string.Format("AGC Gain: {0:F2}", sample.Gain), fontRegular, black, headerTextOffsetX_5, texty, formatNear);
                 texty += textOffset;
                 ev.Graphics.TranslateTransform(0, h);
             }
@@ -148,16 +148,16 @@ namespace GARVOVAN.Profile.Utilities.Qstart
                 AnalogInputX6Results sample = (AnalogInputX6Results)reading.Results;
 
                 ev.Graphics.DrawRectangle(pen, 0, 0, headerBorderWidth, headerBorderHeight);
-                ev.Graphics.DrawString("Analog Input Reading For: " + mon.Name, fontRegular,
+                DrawString(ev, "Analog Input Reading For: " + mon.Name, fontRegular,
                     black, headerTextOffsetX, headerTextOffsetY, formatNear);
-                ev.Graphics.DrawString("At: " + sample.DateTimeValue, fontRegular, black,
+                DrawString(ev, "At: " + sample.DateTimeValue, fontRegular, black,
                     4, headerTextOffsetY, formatNear);
 
                 ev.Graphics.TranslateTransform(0, headerBorderHeight);
                 DrawAnalogInputParameters(ev, par);
 
                 ev.Graphics.DrawRectangle(pen, 0, 0, headerBorderWidth, headerBorderHeight);
-                ev.Graphics.DrawString("Results", fontRegular, black, headerTextOffsetX, headerTextOffsetY, formatNear);
+                DrawString(ev, "Results", fontRegular, black, headerTextOffsetX, headerTextOffsetY, formatNear);
                 ev.Graphics.TranslateTransform(0, headerBorderHeight);
                 // The results area is a single row, so fieldBorderHeight is used for both the box
                 // and the translate below.
@@ -166,7 +166,7 @@ namespace GARVOVAN.Profile.Utilities.Qstart
                 float texty = headerTextOffsetY;
                 // The raw value is printed as stored, without units or scaling.
                 string monitorName = string.Format("Unadjusted value: {0}", sample.Value);
-                ev.Graphics.DrawString(monitorName, fontRegular, black, headerTextOffsetX, texty, formatNear);
+                DrawString(ev, monitorName, fontRegular, black, headerTextOffsetX, texty, formatNear);
                 ev.Graphics.TranslateTransform(0, fieldBorderHeight);
             }
         }
@@ -187,26 +187,26 @@ namespace GARVOVAN.Profile.Utilities.Qstart
                 FlowResults sample = (FlowResults)reading.Results;
 
                 ev.Graphics.DrawRectangle(pen, 0, 0, headerBorderWidth, headerBorderHeight);
-                ev.Graphics.DrawString("Flow Reading For: " + mon.Name, fontRegular,
+                DrawString(ev, "Flow Reading For: " + mon.Name, fontRegular,
                     black, headerTextOffsetX, headerTextOffsetY, formatNear);
-                ev.Graphics.DrawString("At: " + sample.DateTimeValue, fontRegular, black,
+                DrawString(ev, "At: " + sample.DateTimeValue, fontRegular, black,
                     4, headerTextOffsetY, formatNear);
 
                 ev.Graphics.TranslateTransform(0, headerBorderHeight);
                 DrawFlowX6Parameters(ev, par);
 
                 ev.Graphics.DrawRectangle(pen, 0, 0, headerBorderWidth, headerBorderHeight);
-                ev.Graphics.DrawString("Results", fontRegular, black, headerTextOffsetX, headerTextOffsetY, formatNear);
+                DrawString(ev, "Results", fontRegular, black, headerTextOffsetX, headerTextOffsetY, formatNear);
                 ev.Graphics.TranslateTransform(0, headerBorderHeight);
                 ev.Graphics.DrawRectangle(pen, 0, 0, headerBorderWidth, resultsBorderHeight);
 
                 float texty = headerTextOffsetY;
                 string monitorName = GetValueString(Units.Depth, "Depth", sample.Depth);
-                ev.Graphics.DrawString(monitorName, fontRegular, black, centerTextOffsetX_1, texty, formatNear);
+                DrawString(ev, monitorName, fontRegular, black, centerTextOffsetX_1, texty, formatNear);
                 monitorName = GetValueString(Units.Velocity, "Velocity", sample.Velocity);
-                ev.Graphics.DrawString(monitorName, fontRegular, black, centerTextOffsetX_2, texty, formatNear);
+                DrawString(ev, monitorName, fontRegular, black, centerTextOffsetX_2, texty, formatNear);
                 monitorName = GetValueString(Units.FlowQuantity, "Quantity", sample.Quantity);
-                ev.Graphics.DrawString(monitorName, fontRegular, black, centerTextOffsetX_3, texty, formatNear);
+                DrawString(ev, monitorName, fontRegular, black, centerTextOffsetX_3, texty, formatNear);
                 
                 ev.Graphics.TranslateTransform(0, resultsBorderHeight);
             }
@@ -225,7 +225,7 @@ namespace GARVOVAN.Profile.Utilities.Qstart
             string timeStr = string.Format(fmtStr);
 
             ev.Graphics.DrawRectangle(pen, 0, 0, headerBorderWidth, headerBorderHeight);
-            ev.Graphics.DrawString(string.Format("Confirmation: {0} - {1}", cal.LocationName, cal.DateTimeValue.ToString(timeStr)),
+            DrawString(ev, string.Format("Confirmation: {0} - {1}", cal.LocationName, cal.DateTimeValue.ToString(timeStr)),
                 fontRegular, black, headerTextOffsetX, headerTextOffsetY, formatNear);
 
             ev.Graphics.TranslateTransform(0, headerBorderHeight);
@@ -233,11 +233,11 @@ namespace GARVOVAN.Profile.Utilities.Qstart
 
             float texty = headerTextOffsetY;
             string monitorName = GetValueString(Units.Depth, "Field Depth", cal.FieldMeasurementInitial.DOF);
-            ev.Graphics.DrawString(monitorName, fontRegular, black, centerTextOffsetX_1, texty, formatNear);
+            DrawString(ev, monitorName, fontRegular, black, centerTextOffsetX_1, texty, formatNear);
             monitorName = GetValueString(Units.Depth, "Depth Acc", cal.FieldMeasurementInitial.DOFAccuracy);
-            ev.Graphics.DrawString(monitorName, fontRegular, black, centerTextOffsetX_2, texty, formatNear);
+            DrawString(ev, monitorName, fontRegular, black, centerTextOffsetX_2, texty, formatNear);
             monitorName = GetValueString(Units.Velocity, "Field Vel", cal.FieldMeasurementInitial.Velocity1);
-            ev.Graphics.DrawString(monitorName, fontRegular, black, centerTextOffsetX_3, texty, formatNear);
+            DrawString(ev, monitorName, fontRegular, black, centerTextOffsetX_3, texty, formatNear);
             texty += textOffset;
             // float.MinValue marks a field measurement that was not taken. When VelocityL1 holds
             // it, the whole nine-point L/C/R grid, the profile average and the final values are
@@ -245,40 +245,40 @@ namespace GARVOVAN.Profile.Utilities.Qstart
             if (cal.FieldMeasurementInitial.VelocityL1 != float.MinValue)
             {
                 monitorName = GetValueString(Units.Velocity, "L1", cal.FieldMeasurementInitial.VelocityL1);
-                ev.Graphics.DrawString(monitorName, fontRegular, black, centerTextOffsetX_1, texty, formatNear);
+                DrawString(ev, monitorName, fontRegular, black, centerTextOffsetX_1, texty, formatNear);
                 monitorName = GetValueString(Units.Velocity, "C1", cal.FieldMeasurementInitial.VelocityC1);
-                ev.Graphics.DrawString(monitorName, fontRegular, black, centerTextOffsetX_2, texty, formatNear);
+                DrawString(ev, monitorName, fontRegular, black, centerTextOffsetX_2, texty, formatNear);
                 monitorName = GetValueString(Units.Velocity, "R1", cal.FieldMeasurementInitial.VelocityR1);
-                ev.Graphics.DrawString(monitorName, fontRegular, black, centerTextOffsetX_3, texty, formatNear);
+                DrawString(ev, monitorName, fontRegular, black, centerTextOffsetX_3, texty, formatNear);
                 texty += textOffset;
                 monitorName = GetValueString(Units.Velocity, "L2", cal.FieldMeasurementInitial.VelocityL2);
-                ev.Graphics.DrawString(monitorName, fontRegular, black, centerTextOffsetX_1, texty, formatNear);
+                DrawString(ev, monitorName, fontRegular, black, centerTextOffsetX_1, texty, formatNear);
                 monitorName = GetValueString(Units.Velocity, "C2", cal.FieldMeasurementInitial.VelocityC2);
-                ev.Graphics.DrawString(monitorName, fontRegular, black, centerTextOffsetX_2, texty, formatNear);
+                DrawString(ev, monitorName, fontRegular, black, centerTextOffsetX_2, texty, formatNear);
                 monitorName = GetValueString(Units.Velocity, "R2", cal.FieldMeasurementInitial.VelocityR2);
-                ev.Graphics.DrawString(monitorName, fontRegular, black, centerTextOffsetX_3, texty, formatNear);
+                DrawString(ev, monitorName, fontRegular, black, centerTextOffsetX_3, texty, formatNear);
                 texty += textOffset;
                 monitorName = GetValueString(Units.Velocity, "L3", cal.FieldMeasurementInitial.VelocityL3);
-                ev.Graphics.DrawString(monitorName, fontRegular, black, centerTextOffsetX_1, texty, formatNear);
+                DrawString(ev, monitorName, fontRegular, black, centerTextOffsetX_1, texty, formatNear);
                 monitorName = GetValueString(Units.Velocity, "C3", cal.FieldMeasurementInitial.VelocityC3);
-                ev.Graphics.DrawString(monitorName, fontRegular, black, centerTextOffsetX_2, texty, formatNear);
+                DrawString(ev, monitorName, fontRegular, black, centerTextOffsetX_2, texty, formatNear);
                 monitorName = GetValueString(Units.Velocity, "R3", cal.FieldMeasurementInitial.VelocityR3);
-                ev.Graphics.DrawString(monitorName, fontRegular, black, centerTextOffsetX_3, texty, formatNear);
+                DrawString(ev, monitorName, fontRegular, black, centerTextOffsetX_3, texty, formatNear);
                 texty += textOffset;
                 monitorName = GetValueString(Units.Velocity, "Velocity Profile Average", cal.FieldMeasurementInitial.VelocityProfile);
-                ev.Graphics.DrawString(monitorName, fontRegular, black, centerTextOffsetX_1, texty, formatNear);
+                DrawString(ev, monitorName, fontRegular, black, centerTextOffsetX_1, texty, formatNear);
                 // The final depth and velocity share the profile-average row. texty advances once
                 // after this block whether or not they print, so the row spacing stays the same.
                 if (cal.FieldMeasurementInitial.DepthFinal != float.MinValue)
                 {
                     monitorName = GetValueString(Units.Depth, "Final Depth", cal.FieldMeasurementInitial.DepthFinal);
-                    ev.Graphics.DrawString(monitorName, fontRegular, black, centerTextOffsetX_2, texty, formatNear);
+                    DrawString(ev, monitorName, fontRegular, black, centerTextOffsetX_2, texty, formatNear);
                     monitorName = GetValueString(Units.Velocity, "Final Velocity", cal.FieldMeasurementInitial.VelocityFinal);
-                    ev.Graphics.DrawString(monitorName, fontRegular, black, centerTextOffsetX_3, texty, formatNear);
+                    DrawString(ev, monitorName, fontRegular, black, centerTextOffsetX_3, texty, formatNear);
                 }
                 texty += textOffset;
             }
-            ev.Graphics.DrawString(string.Format("Crew: {0}", cal.FieldMeasurementInitial.Initials), fontRegular, black, centerTextOffsetX_1, texty, formatNear);
+            DrawString(ev, string.Format("Crew: {0}", cal.FieldMeasurementInitial.Initials), fontRegular, black, centerTextOffsetX_1, texty, formatNear);
 
             // An AirDOF of zero means no air range was taken and the type prints as DOF. Any other
             // value prints the bat type and the range. This test uses zero, not float.MinValue, so
@@ -292,20 +292,20 @@ namespace GARVOVAN.Profile.Utilities.Qstart
                     type = "Crown of Pipe";
                 else if (cal.FieldMeasurementInitial.AirDOFType == (int)DepthMeasurementType.AirDOFManhole)
                     type = "Manhole";
-                ev.Graphics.DrawString(string.Format("Type: {0}", type), fontRegular, black, centerTextOffsetX_2, texty, formatNear);
+                DrawString(ev, string.Format("Type: {0}", type), fontRegular, black, centerTextOffsetX_2, texty, formatNear);
                 monitorName = GetValueString(Units.Depth, "Range", cal.FieldMeasurementInitial.AirDOF);
-                ev.Graphics.DrawString(monitorName, fontRegular, black, centerTextOffsetX_3, texty, formatNear);
+                DrawString(ev, monitorName, fontRegular, black, centerTextOffsetX_3, texty, formatNear);
             }
             else
             {
-                ev.Graphics.DrawString("Type: DOF", fontRegular, black, centerTextOffsetX_2, texty, formatNear);
+                DrawString(ev, "Type: DOF", fontRegular, black, centerTextOffsetX_2, texty, formatNear);
             }
             texty += textOffset;
             // Silt gets a row only when measured. Otherwise the monitor row moves up.
             if (cal.FieldMeasurementInitial.Silt != float.MinValue)
             {
                 monitorName = GetValueString(Units.Depth, "Silt", cal.FieldMeasurementInitial.Silt);
-                ev.Graphics.DrawString(monitorName, fontRegular, black, centerTextOffsetX_1, texty, formatNear);
+                DrawString(ev, monitorName, fontRegular, black, centerTextOffsetX_1, texty, formatNear);
                 texty += textOffset;
             }
             // Column counter for the monitor row: each value present takes the next slot through
@@ -317,17 +317,17 @@ namespace GARVOVAN.Profile.Utilities.Qstart
             if (cal.MonitorMeasurement.UltrasonicResults.AverageDepth != float.MinValue)
             {
                 monitorName = GetValueString(Units.Depth, "Monitor Ultra", cal.MonitorMeasurement.UltrasonicResults.AverageDepth);
-                ev.Graphics.DrawString(monitorName, fontRegular, black, GetCenterTextOffset(i++), texty, formatNear);
+                DrawString(ev, monitorName, fontRegular, black, GetCenterTextOffset(i++), texty, formatNear);
             }
             if (cal.MonitorMeasurement.PressureResults.AdjustedDepth != float.MinValue)
             {
                 monitorName = GetValueString(Units.Depth, "Monitor Pressure", cal.MonitorMeasurement.PressureResults.AdjustedDepth);
-                ev.Graphics.DrawString(monitorName, fontRegular, black, GetCenterTextOffset(i++), texty, formatNear);
+                DrawString(ev, monitorName, fontRegular, black, GetCenterTextOffset(i++), texty, formatNear);
             }
             if (cal.MonitorMeasurement.VelocityResults.Velocity != float.MinValue)
             {
                 monitorName = GetValueString(Units.Velocity, "Monitor Velocity", cal.MonitorMeasurement.VelocityResults.Velocity);
-                ev.Graphics.DrawString(monitorName, fontRegular, black, GetCenterTextOffset(i++), texty, formatNear);
+                DrawString(ev, monitorName, fontRegular, black, GetCenterTextOffset(i++), texty, formatNear);
             }
             texty += textOffset;
             // Qualities is indexed 0 to 2 below, so when it is set it must hold at least three
@@ -341,26 +341,26 @@ namespace GARVOVAN.Profile.Utilities.Qstart
                 if (cal.MonitorMeasurement.UltrasonicResults.AverageDepth != float.MinValue)
                 {
                     monitorName = GetValueString(Units.Percent, "Ultra Quality", cal.MonitorMeasurement.UltrasonicResults.Qualities[0]);
-                    ev.Graphics.DrawString(monitorName, fontRegular, black, GetCenterTextOffset(i++), texty, formatNear);
+                    DrawString(ev, monitorName, fontRegular, black, GetCenterTextOffset(i++), texty, formatNear);
                 }
                 if (cal.MonitorMeasurement.PressureResults.AdjustedDepth != float.MinValue)
                 {
                     monitorName = GetValueString(Units.Percent, "Pressure Quality", cal.MonitorMeasurement.UltrasonicResults.Qualities[1]);
-                    ev.Graphics.DrawString(monitorName, fontRegular, black, GetCenterTextOffset(i++), texty, formatNear);
+                    DrawString(ev, monitorName, fontRegular, black, GetCenterTextOffset(i++), texty, formatNear);
                 }
                 if (cal.MonitorMeasurement.VelocityResults.Velocity != float.MinValue)
                 {
                     monitorName = GetValueString(Units.Percent, "Velocity Quality", cal.MonitorMeasurement.UltrasonicResults.Qualities[2]);
-                    ev.Graphics.DrawString(monitorName, fontRegular, black, GetCenterTextOffset(i++), texty, formatNear);
+                    DrawString(ev, monitorName, fontRegular, black, GetCenterTextOffset(i++), texty, formatNear);
                 }
                 texty += textOffset;
             }
             monitorName = GetValueString(Units.Depth, "Install Height", cal.FieldMeasurementInitial.PipeHeight);
-            ev.Graphics.DrawString(monitorName, fontRegular, black, centerTextOffsetX_1, texty, formatNear);
-            ev.Graphics.DrawString(string.Format("Sensor: {0}", cal.FieldMeasurementInitial.VelocityMeter1), fontRegular, black, centerTextOffsetX_2, texty, formatNear);
+            DrawString(ev, monitorName, fontRegular, black, centerTextOffsetX_1, texty, formatNear);
+            DrawString(ev, string.Format("Sensor: {0}", cal.FieldMeasurementInitial.VelocityMeter1), fontRegular, black, centerTextOffsetX_2, texty, formatNear);
             texty += textOffset;
             // cal.Comment must not be null here, or this line throws.
-            ev.Graphics.DrawString(string.Format("Comment: {0}", cal.Comment.Text), fontRegular, black, centerTextOffsetX_1, texty, formatNear);
+            DrawString(ev, string.Format("Comment: {0}", cal.Comment.Text), fontRegular, black, centerTextOffsetX_1, texty, formatNear);
         }
         /// <summary>
         /// Maps a column index to its x offset: 1 and 2 give the second and third columns, and
@@ -385,7 +385,7 @@ namespace GARVOVAN.Profile.Utilities.Qstart
         void DrawPressureParameters(PrintPageEventArgs ev, ComboPressureParameters par)
         {
             ev.Graphics.DrawRectangle(pen, 0, 0, headerBorderWidth, headerBorderHeight);
-            ev.Graphics.DrawString("Pressure Parameters", fontRegular, black, headerTextOffsetX, headerTextOffsetY, formatNear);
+            DrawString(ev, "Pressure Parameters", fontRegular, black, headerTextOffsetX, headerTextOffsetY, formatNear);
 
             ev.Graphics.TranslateTransform(0, headerBorderHeight);
             ev.Graphics.DrawRectangle(pen, 0, 0, headerBorderWidth, parametersBorderHeight);
@@ -397,17 +397,17 @@ namespace GARVOVAN.Profile.Utilities.Qstart
             {
                 monitorName = "Device: Pressure 3";
             }
-            ev.Graphics.DrawString(monitorName, fontRegular, black, centerTextOffsetX_1, texty, formatNear);
+            DrawString(ev, monitorName, fontRegular, black, centerTextOffsetX_1, texty, formatNear);
 
             monitorName = string.Format("Temperature Sensor: {0}", par.TemperatureSensor);
-            ev.Graphics.DrawString(monitorName, fontRegular, black, centerTextOffsetX_2, texty, formatNear);
-            ev.Graphics.DrawString(string.Format("Channel: {0}", par.Channel), fontRegular, black, centerTextOffsetX_3, texty, formatNear);
+            DrawString(ev, monitorName, fontRegular, black, centerTextOffsetX_2, texty, formatNear);
+            DrawString(ev, string.Format("Channel: {0}", par.Channel), fontRegular, black, centerTextOffsetX_3, texty, formatNear);
             texty += textOffset;
             monitorName = GetValueString(Units.Depth, "Physical Offset", par.PhysicalOffset);
-            ev.Graphics.DrawString(monitorName, fontRegular, black, centerTextOffsetX_1, texty, formatNear);
+            DrawString(ev, monitorName, fontRegular, black, centerTextOffsetX_1, texty, formatNear);
             monitorName = GetValueString(Units.Depth, "Electronic Offset", par.ElectronicOffset);
-            ev.Graphics.DrawString(monitorName, fontRegular, black, centerTextOffsetX_2, texty, formatNear);
-            ev.Graphics.DrawString(string.Format("Automatic Calibration: {0}", par.AutomaticCalibration), fontRegular, black, centerTextOffsetX_3, texty, formatNear);
+            DrawString(ev, monitorName, fontRegular, black, centerTextOffsetX_2, texty, formatNear);
+            DrawString(ev, string.Format("Automatic Calibration: {0}", par.AutomaticCalibration), fontRegular, black, centerTextOffsetX_3, texty, formatNear);
 
             ev.Graphics.TranslateTransform(0, parametersBorderHeight);
         }
@@ -451,14 +451,14 @@ namespace GARVOVAN.Profile.Utilities.Qstart
         void DrawFlowX6Parameters(PrintPageEventArgs ev, FlowX6Parameters par)
         {
             ev.Graphics.DrawRectangle(pen, 0, 0, headerBorderWidth, headerBorderHeight);
-            ev.Graphics.DrawString("Flow Parameters", fontRegular, black, headerTextOffsetX, headerTextOffsetY, formatNear);
+            DrawString(ev, "Flow Parameters", fontRegular, black, headerTextOffsetX, headerTextOffsetY, formatNear);
 
             ev.Graphics.TranslateTransform(0, headerBorderHeight);
             ev.Graphics.DrawRectangle(pen, 0, 0, headerBorderWidth, rainParametersBorderHeight);
 
             float texty = headerTextOffsetY;
             string monitorName = string.Format("Store Data: {0}", par.StoreData);
-            ev.Graphics.DrawString(monitorName, fontRegular, black, centerTextOffsetX_1, texty, formatNear);
+            DrawString(ev, monitorName, fontRegular, black, centerTextOffsetX_1, texty, formatNear);
 
             ev.Graphics.TranslateTransform(0, rainParametersBorderHeight);
         }
@@ -469,21 +469,21 @@ namespace GARVOVAN.Profile.Utilities.Qstart
         void DrawFlowLossParameters(PrintPageEventArgs ev, FlowLossParameters par)
         {
             ev.Graphics.DrawRectangle(pen, 0, 0, headerBorderWidth, headerBorderHeight);
-            ev.Graphics.DrawString("Flow Loss Parameters", fontRegular, black, headerTextOffsetX, headerTextOffsetY, formatNear);
+            DrawString(ev, "Flow Loss Parameters", fontRegular, black, headerTextOffsetX, headerTextOffsetY, formatNear);
 
             ev.Graphics.TranslateTransform(0, headerBorderHeight);
             ev.Graphics.DrawRectangle(pen, 0, 0, headerBorderWidth, echoRainParametersBorderHeight);
 
             float texty = headerTextOffsetY;
             string monitorName = string.Format("Type: {0}", par.FlowLossType);
-            ev.Graphics.DrawString(monitorName, fontRegular, black, centerTextOffsetX_1, texty, formatNear);
+            DrawString(ev, monitorName, fontRegular, black, centerTextOffsetX_1, texty, formatNear);
             monitorName = string.Format("Percentage: {0}", par.Percent);
-            ev.Graphics.DrawString(monitorName, fontRegular, black, centerTextOffsetX_2, texty, formatNear);
+            DrawString(ev, monitorName, fontRegular, black, centerTextOffsetX_2, texty, formatNear);
             monitorName = string.Format("Sensitivity: {0}", par.Sensitivity);
-            ev.Graphics.DrawString(monitorName, fontRegular, black, centerTextOffsetX_3, texty, formatNear);
+            DrawString(ev, monitorName, fontRegular, black, centerTextOffsetX_3, texty, formatNear);
             texty += textOffset;
             monitorName = string.Format("Clear pattern history: {0}", par.ClearPatternHistory);
-            ev.Graphics.DrawString(monitorName, fontRegular, black, centerTextOffsetX_1, texty, formatNear);
+            DrawString(ev, monitorName, fontRegular, black, centerTextOffsetX_1, texty, formatNear);
 
             ev.Graphics.TranslateTransform(0, echoRainParametersBorderHeight);
         }
@@ -493,14 +493,14 @@ namespace GARVOVAN.Profile.Utilities.Qstart
         void DrawFtpDiagnosticParameters(PrintPageEventArgs ev, FtpDiagnosticParameters par)
         {
             ev.Graphics.DrawRectangle(pen, 0, 0, headerBorderWidth, headerBorderHeight);
-            ev.Graphics.DrawString("FTP Operations Parameters", fontRegular, black, headerTextOffsetX, headerTextOffsetY, formatNear);
+            DrawString(ev, "FTP Operations Parameters", fontRegular, black, headerTextOffsetX, headerTextOffsetY, formatNear);
 
             ev.Graphics.TranslateTransform(0, headerBorderHeight);
             ev.Graphics.DrawRectangle(pen, 0, 0, headerBorderWidth, rainParametersBorderHeight);
 
             float texty = headerTextOffsetY;
             string monitorName = string.Format("FTP Site: {0}", par.Address);
-            ev.Graphics.DrawString(monitorName, fontRegular, black, centerTextOffsetX_1, texty, formatNear);
+            DrawString(ev, monitorName, fontRegular, black, centerTextOffsetX_1, texty, formatNear);
             // The interval label is singular only for exactly 1. Zero and every other value print
             // with "hrs".
             if (par.Interval == 1)
@@ -508,17 +508,17 @@ namespace GARVOVAN.Profile.Utilities.Qstart
             else
                 monitorName = string.Format("Interval: {0} hrs", par.Interval);
 
-            ev.Graphics.DrawString(monitorName, fontRegular, black, centerTextOffsetX_2, texty, formatNear);
+            DrawString(ev, monitorName, fontRegular, black, centerTextOffsetX_2, texty, formatNear);
             monitorName = string.Format("FTP Mode: {0}", par.FtpMode);
-            ev.Graphics.DrawString(monitorName, fontRegular, black, centerTextOffsetX_3, texty, formatNear);
+            DrawString(ev, monitorName, fontRegular, black, centerTextOffsetX_3, texty, formatNear);
             texty += textOffset;
 
             monitorName = string.Format("FTP Folder: {0}", par.Folder);
-            ev.Graphics.DrawString(monitorName, fontRegular, black, centerTextOffsetX_1, texty, formatNear);
+            DrawString(ev, monitorName, fontRegular, black, centerTextOffsetX_1, texty, formatNear);
             monitorName = string.Format("FTP Username: {0}", par.Username);
-            ev.Graphics.DrawString(monitorName, fontRegular, black, centerTextOffsetX_2, texty, formatNear);
+            DrawString(ev, monitorName, fontRegular, black, centerTextOffsetX_2, texty, formatNear);
             monitorName = string.Format("FTP Password: {0}", par.Password);
-            ev.Graphics.DrawString(monitorName, fontRegular, black, centerTextOffsetX_3, texty, formatNear);
+            DrawString(ev, monitorName, fontRegular, black, centerTextOffsetX_3, texty, formatNear);
 
             ev.Graphics.TranslateTransform(0, rainParametersBorderHeight);
         }

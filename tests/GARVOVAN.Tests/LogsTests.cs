@@ -1,7 +1,11 @@
 using System;
+using System.Drawing;
+using System.Drawing.Printing;
 using System.IO;
+using System.Linq;
 using GARVOVAN.Profile.Utilities.Core;
 using GARVOVAN.Profile.Utilities.Logs;
+using GARVOVAN.Profile.Utilities.Qstart;
 using GARVOVAN.Profile.Utilities.XmlConfiguration;
 using Xunit;
 
@@ -79,6 +83,29 @@ namespace GARVOVAN.Tests
 			Assert.Equal(10, clock.DSTDay);
 			Assert.Equal(11, clock.StandardMonth);
 			Directory.Delete(dir, true);
+		}
+
+		[Fact]
+		public void FtpActivationLogIsDrawnWithItsTextInPlace()
+		{
+			// As ActivateMonitor.ActivateFtp writes it: no monitor status.
+			ActivateLog log = new ActivateLog(Log.LogType.Activate, ActivateResult.Success, "SITE1", DateTime.Now, 0, "Success", null);
+			log.ConnectString = "FTP";
+			using (Bitmap page = new Bitmap(850, 1100))
+			using (Graphics g = Graphics.FromImage(page))
+			{
+				g.Clear(Color.White);
+				// Each page as FormLogs sets it up: inches, the origin half an inch in.
+				g.PageUnit = GraphicsUnit.Inch;
+				g.TranslateTransform(0.5f, 0.5f);
+				int currentPage = 0;
+				new DrawLogs(MonitorType.Echo, new UnitsInformation()).DrawActivate(new PrintPageEventArgs(g, Rectangle.Empty, new Rectangle(0, 0, 850, 1100), null),
+					new Monitor { Name = "SITE1" }, ref currentPage, log);
+				// The date stands in the header's first row, 3 inches from its left edge.
+				float dpi = g.DpiX;
+				Assert.Contains(Enumerable.Range((int)(3.5f * dpi), (int)dpi), x => Enumerable.Range((int)(0.55f * dpi), (int)(0.2f * dpi))
+					.Any(y => page.GetPixel(x, y).R < 128));
+			}
 		}
 	}
 }
