@@ -77,11 +77,13 @@ namespace GARVOVAN.Tests
 				monitor.Connect = ConnectionType.Ethernet;
 				Assert.Equal(ConnectionType.Ethernet, monitor.Connect);
 
-				// A saved Echo read as a direct connection is shown as Modbus, an item of the Echo list.
+				// An Echo saved through the direct link its list starts on reloads as that item, Modbus.
+				monitor.Series = (int)MonitorType.Echo;
 				GARVOVAN.Profile.Utilities.XmlConfiguration.Monitor mon = XmlConfigurationTests.MakeMonitor();
 				mon.Model = 1;
-				mon.Communication.ConnectionType = ConnectionType.Directly;
+				mon.Communication.ConnectionType = monitor.Connect;
 				monitor.LoadMonitorInfo(mon, LocationMode.Existing);
+				Assert.Equal(mon.Communication.ConnectionType, monitor.Connect);
 				Assert.Equal(ConnectionType.Modbus, monitor.Connect);
 			}
 		}
