@@ -8,7 +8,6 @@ using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
 using System.Windows.Forms;
-using System.Xml.Serialization;
 using GARVOVAN.Profile.Utilities.Communications;
 using GARVOVAN.Profile.Utilities.Core;
 using GARVOVAN.Profile.Utilities.DataProcess;
@@ -38,15 +37,7 @@ namespace GARVOVAN.Tests
 		/// </summary>
 		static void WithMainWindow(Action<FormConfiguration> test)
 		{
-			string config = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
-			string user = Path.Combine(config, "garvovan llc", "qstartxml");
-			Directory.CreateDirectory(user);
-			Settings settings = new Settings { CsvQualityValues = true };
-			settings.DataPath = Directory.CreateDirectory(Path.Combine(config, "data")).FullName;
-			using (StreamWriter writer = new StreamWriter(Path.Combine(user, "settings.xml")))
-			{
-				new XmlSerializer(typeof(Settings)).Serialize(writer, settings);
-			}
+			string config = LocationJobsTests.NewConfig(new Settings { CsvQualityValues = true });
 			string appData = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
 			Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", config);
 			try

@@ -6,7 +6,6 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
-using System.Xml.Serialization;
 using GARVOVAN.Profile.Utilities.Communications;
 using GARVOVAN.Profile.Utilities.Communications.Protocol;
 using GARVOVAN.Profile.Utilities.Core;
@@ -28,50 +27,38 @@ namespace GARVOVAN.Tests
 		/// </summary>
 		static void WithMainWindow(string serialPort, Action<FormConfiguration> job, Action<FormConfiguration, string, string[]> check)
 		{
-			string config = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
-			string user = Path.Combine(config, "garvovan llc", "qstartxml");
-			Directory.CreateDirectory(user);
-			Settings settings = new Settings();
-			settings.DataPath = Directory.CreateDirectory(Path.Combine(config, "data")).FullName;
-			settings.SerialPort = serialPort;
-			using (StreamWriter writer = new StreamWriter(Path.Combine(user, "settings.xml")))
-			{
-				new XmlSerializer(typeof(Settings)).Serialize(writer, settings);
-			}
-			string appData = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
-			Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", config);
+			string config = LocationJobsTests.NewConfig(new Settings { SerialPort = serialPort });
 			try
 			{
-				using (FormConfiguration form = new FormConfiguration())
-				using (Timer timer = new Timer { Interval = 200 })
+				LocationJobsTests.RunMainWindow(config, form =>
 				{
-					form.Show();
-					List<string> shown = new List<string>();
-					timer.Tick += (s, e) =>
+					using (Timer timer = new Timer { Interval = 200 })
 					{
-						foreach (Form dialog in Application.OpenForms.Cast<Form>().Where(f => f != form && f.Visible).ToArray())
+						List<string> shown = new List<string>();
+						timer.Tick += (s, e) =>
 						{
-							shown.Add(string.Join(" ", dialog.Controls.Cast<Control>().Select(c => c.Text)));
-							if (dialog is FormIDMismatch)
+							foreach (Form dialog in Application.OpenForms.Cast<Form>().Where(f => f != form && f.Visible).ToArray())
 							{
-								((Button)dialog.Controls["buttonLIF"]).PerformClick();
+								shown.Add(string.Join(" ", dialog.Controls.Cast<Control>().Select(c => c.Text)));
+								if (dialog is FormIDMismatch)
+								{
+									((Button)dialog.Controls["buttonLIF"]).PerformClick();
+								}
+								else
+								{
+									dialog.Close();
+								}
 							}
-							else
-							{
-								dialog.Close();
-							}
-						}
-					};
-					timer.Start();
-					job(form);
-					timer.Stop();
-					check(form, user, shown.ToArray());
-					form.Close();
-				}
+						};
+						timer.Start();
+						job(form);
+						timer.Stop();
+						check(form, LocationJobsTests.UserFolder(config, ""), shown.ToArray());
+					}
+				});
 			}
 			finally
 			{
-				Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", appData);
 				Directory.Delete(config, true);
 			}
 		}

@@ -53,26 +53,20 @@ namespace GARVOVAN.Tests
 			mon.Installations.Add(pipe);
 			setup?.Invoke(mon, pipe);
 			mon.WriteXml(loc.ConfigFile);
-			string user = Directory.CreateDirectory(Path.Combine(config, "garvovan llc", "qstartxml")).FullName;
-			using (StreamWriter writer = new StreamWriter(Path.Combine(user, "settings.xml")))
+			using (StreamWriter writer = new StreamWriter(LocationJobsTests.UserFolder(config, "settings.xml")))
 			{
 				new XmlSerializer(typeof(Settings)).Serialize(writer, new Settings { DataPath = data, Location = loc });
 			}
-			string appData = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
-			Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", config);
 			try
 			{
-				using (FormConfiguration form = new FormConfiguration())
+				LocationJobsTests.RunMainWindow(config, form =>
 				{
-					form.Show();
 					run(form, loc);
 					Call(form, "Hangup");
-					form.Close();
-				}
+				});
 			}
 			finally
 			{
-				Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", appData);
 				Directory.Delete(config, true);
 			}
 		}

@@ -17,7 +17,7 @@ namespace GARVOVAN.Tests
 		static readonly XmlSerializer SettingsXml = new XmlSerializer(typeof(Settings));
 
 		/// <summary>A user folder under a new XDG_CONFIG_HOME whose settings.xml points at an existing data path.</summary>
-		static string NewConfig(Settings settings)
+		internal static string NewConfig(Settings settings)
 		{
 			string config = Path.Combine(Path.GetTempPath(), "garvovan-locs-" + Guid.NewGuid().ToString("N"));
 			settings.DataPath = Directory.CreateDirectory(Path.Combine(config, "data")).FullName;
@@ -26,7 +26,7 @@ namespace GARVOVAN.Tests
 			return config;
 		}
 
-		static string UserFolder(string config, string file)
+		internal static string UserFolder(string config, string file)
 		{
 			return Path.Combine(Directory.CreateDirectory(Path.Combine(config, "garvovan llc", "qstartxml")).FullName, file);
 		}
@@ -38,7 +38,7 @@ namespace GARVOVAN.Tests
 		}
 
 		/// <summary>Starts the program's main window on the user folder, runs the job in it, then closes it as the user does.</summary>
-		static void RunMainWindow(string config, Action<FormConfiguration> job)
+		internal static void RunMainWindow(string config, Action<FormConfiguration> job)
 		{
 			// Mono takes %APPDATA% (SpecialFolder.ApplicationData) from XDG_CONFIG_HOME.
 			string appData = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");

@@ -1,8 +1,6 @@
 using System;
-using System.IO;
 using System.Linq;
 using System.Windows.Forms;
-using System.Xml.Serialization;
 using GARVOVAN.Profile.Utilities.Core;
 using GARVOVAN.Profile.Utilities.Qstart;
 using Xunit;
@@ -14,40 +12,19 @@ namespace GARVOVAN.Tests
 		[Fact]
 		public void MainWindowStartsWithCaptionsFromTheResources()
 		{
-			string config = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
-			string user = Path.Combine(config, "garvovan llc", "qstartxml");
-			Directory.CreateDirectory(user);
-			Settings settings = new Settings();
-			settings.DataPath = Directory.CreateDirectory(Path.Combine(config, "data")).FullName;
-			using (StreamWriter writer = new StreamWriter(Path.Combine(user, "settings.xml")))
+			LocationJobsTests.RunMainWindow(LocationJobsTests.NewConfig(new Settings()), form =>
 			{
-				new XmlSerializer(typeof(Settings)).Serialize(writer, settings);
-			}
-			// Mono takes %APPDATA% (SpecialFolder.ApplicationData) from XDG_CONFIG_HOME.
-			string appData = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
-			Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", config);
-			try
-			{
-				using (FormConfiguration form = new FormConfiguration())
-				{
-					form.Show();
-					StatusStrip status = form.Controls.OfType<StatusStrip>().Single();
-					Assert.Equal("Disconnected", status.Items[0].Text);
-					Assert.True(form.Visible);
+				StatusStrip status = form.Controls.OfType<StatusStrip>().Single();
+				Assert.Equal("Disconnected", status.Items[0].Text);
+				Assert.True(form.Visible);
 
-					// A new Echo location gets its default devices from the Echo series list.
-					MonitorConfiguration monitor = Find<MonitorConfiguration>(form);
-					monitor.Series = (int)MonitorType.Echo;
-					DeviceType[] echo = { DeviceType.EchoAdvanced, DeviceType.TritonAlarms, DeviceType.EchoClock,
-						DeviceType.TritonDataDelivery, DeviceType.TritonLongRangeDepth };
-					Assert.Equal(echo.OrderBy(t => t), Find<MonitoringPointConfiguration>(form).Devices.Select(d => d.Type).OrderBy(t => t));
-					form.Close();
-				}
-			}
-			finally
-			{
-				Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", appData);
-			}
+				// A new Echo location gets its default devices from the Echo series list.
+				MonitorConfiguration monitor = Find<MonitorConfiguration>(form);
+				monitor.Series = (int)MonitorType.Echo;
+				DeviceType[] echo = { DeviceType.EchoAdvanced, DeviceType.TritonAlarms, DeviceType.EchoClock,
+					DeviceType.TritonDataDelivery, DeviceType.TritonLongRangeDepth };
+				Assert.Equal(echo.OrderBy(t => t), Find<MonitoringPointConfiguration>(form).Devices.Select(d => d.Type).OrderBy(t => t));
+			});
 		}
 
 		static T Find<T>(Control parent) where T : Control
