@@ -145,9 +145,10 @@ namespace GARVOVAN.Profile.Utilities.Communications.Devices
                             break;
                         }
 
-                        // Whenever the trailing window of received text begins with ERR, the
-                        // command is sent again; the overall 30-second deadline is not reset.
-                        if (strTmp.StartsWith("ERR"))
+                        // Whenever the trailing window of received text begins with ERR, or the
+                        // received text ends with ERR when the expected response is shorter than ERR,
+                        // the command is sent again; the overall 30-second deadline is not reset.
+                        if (strTmp.StartsWith("ERR") || (nLen < 3 && bufferString1.EndsWith("ERR")))
                         {
                             Debug.WriteLine(String.Format("Received an error: {0}, resending {1}",strTmp,command));
                             Send(Source, 0, cnt);
