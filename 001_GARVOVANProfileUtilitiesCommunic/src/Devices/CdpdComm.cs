@@ -82,9 +82,10 @@ namespace GARVOVAN.Profile.Utilities.Communications.Devices
 						throw new CommunicationException(CommErr.ErrFail,resMgr.GetString("ConnErr"), e);
 					}
 					// The loop ends after the first successful connect; if the timer expires
-					// first, the method returns with no error.
+					// first, a timeout error is thrown.
 					return;
 				}	// End of connect loop
+				throw new CommunicationException(CommErr.ErrTimedOut, resMgr.GetString("ConnErr"));
 			}	// End of if( ConnectString != null )
 			else
 			{
