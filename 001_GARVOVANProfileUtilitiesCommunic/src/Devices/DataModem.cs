@@ -444,6 +444,8 @@ namespace GARVOVAN.Profile.Utilities.Communications.Devices
     /// </summary>
     public void Dispose()
     {
+      if (IsDisposed)
+        return;
       ModemClosePort();
       IsDisposed = true;
     }
@@ -1520,8 +1522,10 @@ namespace GARVOVAN.Profile.Utilities.Communications.Devices
 
           }
           int write = this.PortRead(inBuf, curBufferPosition, 1);
+          isConnected = CarrierDetect();
           Thread.Sleep(5);
         }
+        curModemState = modemState.CONNECTED;
       }
       return true;    
     }
@@ -2125,7 +2129,7 @@ namespace GARVOVAN.Profile.Utilities.Communications.Devices
   {
     get
     { 
-      return CarrierDetect();
+      return !IsDisposed && CarrierDetect();
     }
     set {}
   }
