@@ -334,11 +334,17 @@ namespace GARVOVAN.Profile.Utilities.Communications.Devices
 					{
 						// Shutdown runs before Close so pending data is flushed; a socket that is
 						// already shut down throws and is reported as DisconnErr.
-						socket.Shutdown(SocketShutdown.Both);
-						socket.Close();
-						// Cleared only on success, so after a failure the same socket is kept and
-						// Disconnect can be called again.
-						socket = null;
+						try
+						{
+							socket.Shutdown(SocketShutdown.Both);
+						}
+						finally
+						{
+							// Closed and cleared even when Shutdown fails, so the handle is
+							// always released.
+							socket.Close();
+							socket = null;
+						}
 					}
 					catch(Exception ex)
 					{
@@ -687,6 +693,18 @@ namespace GARVOVAN.Profile.Utilities.Communications.Devices
 				{
 					// A socket closed while an accept is pending ends the loop without error.
 					;
+				}
+				catch(Exception ex)
+				{
+					// A failed accept or a throwing callback must not stop the accept loop.
+					System.Diagnostics.Debug.WriteLine("accept " + ex.Message);
+					try
+					{
+						socket.BeginAccept(new AsyncCallback(OnConnectRequest), callback);
+					}
+					catch(Exception)
+					{
+					}
 				}
 			}
 		}
