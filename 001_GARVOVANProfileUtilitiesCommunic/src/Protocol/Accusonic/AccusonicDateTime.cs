@@ -202,6 +202,8 @@ namespace GARVOVAN.Profile.Utilities.Communications.Protocol.Accusonic
 				// stays 12.
 				h = (!this.twentyFourHour && this.amPmFlag == 1 && this.hour < 12)
 					?this.hour + 12: this.hour;
+				if( !this.twentyFourHour && this.amPmFlag == 0 && this.hour == 12 )
+					h = 0;
 
 				return new DateTime( Year, Month, Date, h, Minute, Second);
 			}
