@@ -147,7 +147,7 @@ namespace GARVOVAN.Profile.Utilities.Communications.Protocol.Accusonic
 				throw new ArgumentOutOfRangeException( "Offset", Offset, "Invalid offset value." );
 
 			for( int i = 0; i < 8; i++ )
-				this.analogOutputs[ i ] = new AnalogOutput( Data, 16 + (i * 4) );
+				this.analogOutputs[ i ] = new AnalogOutput( Data, Offset + (i * 4) );
 		}
 
 		public AnalogOutput[] AnalogOutputs
