@@ -44,9 +44,9 @@ namespace GARVOVAN.Profile.Utilities.Communications.Protocol.Accusonic
 			if( Offset < 0 || ( Data.Length + Offset ) < ( Offset + 76 ) )
 				throw new ArgumentOutOfRangeException( "Offset", Offset, "Invalid offset value." );
 
-			// This reads absolute index 14, not relative to Offset, and overlaps the low byte of
-			// the main record count when Offset is 0.
-			this.dldMainNumParams = Data[ 14 ];
+			// This reads index 14 relative to Offset, and overlaps a byte of the main record
+			// count.
+			this.dldMainNumParams = Data[ Offset + 14 ];
 
 			// The data file length spans two 32-bit words, low word first, combined into a 64-bit
 			// value.
