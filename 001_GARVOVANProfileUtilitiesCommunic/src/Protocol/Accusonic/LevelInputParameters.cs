@@ -167,7 +167,7 @@ namespace GARVOVAN.Profile.Utilities.Communications.Protocol.Accusonic
 				if( Data.Length - Offset > 79 )
 				{
 					for( int i = 0; i < 4; i++ )
-						this.levelInputs[ i ] = new LevelInput( Data, 16 + (i * 4) );
+						this.levelInputs[ i ] = new LevelInput( Data, Offset + (i * 4) );
 				}
 				else
 					throw new ApplicationException( "Invalid Offset value." );
