@@ -53,7 +53,7 @@ namespace GARVOVAN.Profile.Utilities.Communications.Protocol.Accusonic
 						// The first token is parsed as a hex ID and the last token as the entity
 						// name, so any tokens between them are ignored. For example, "1A3 xyz"
 						// maps "xyz" to 419.
-						string[] parsedArray = readLine.Split(new char[] {' ', '\n', '\t'});
+						string[] parsedArray = readLine.Trim().Split(new char[] {' ', '\n', '\t'});
 						// When a name repeats, the first ID read is kept and later ones are only
 						// logged.
 						if (!this.entityList.ContainsKey(parsedArray[parsedArray.Length - 1]))
