@@ -28,7 +28,7 @@ namespace GARVOVAN.Profile.Utilities.Communications.Protocol.Accusonic
 			if( Data.GetLength( 0 ) < 360 )
 				throw new ArgumentException( "Invalid data array length.", "Data" );
 
-			if( Offset < 0 || ( Data.GetLength( 0 ) + Offset ) <= 360 )
+			if( Offset < 0 || ( Data.GetLength( 0 ) - Offset ) < 360 )
 				throw new ArgumentException( "Invalid offset value", "Offset" );
 
 			for( int dataIndex = Offset, pathIndex = 0; pathIndex < 10; pathIndex++, dataIndex += 4 )
