@@ -161,7 +161,7 @@ namespace GARVOVAN.Profile.Utilities.Communications.Protocol.Accusonic
 			}
 					
 			idx = 464;
-			for (int i = 0; i < 4; i++)
+			for (int i = 0; i < 4; i++, idx += 4)
 			{
 				// This mask moves up one bit per path, so path c sets bit c.
 				int pathEnableBits = 1;
