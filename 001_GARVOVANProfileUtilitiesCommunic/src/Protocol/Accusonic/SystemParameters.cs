@@ -116,10 +116,10 @@ namespace GARVOVAN.Profile.Utilities.Communications.Protocol.Accusonic
 					this.serialData = (eSerialData)Enum.ToObject(typeof(eSerialData), BitConverter.ToInt32(Data, Offset + 28));
 					// Any nonzero word reads as true.
 					this.autoStoreParameters = BitConverter.ToInt32(Data, Offset + 32) != 0;
-					this.mode = (eMode)Enum.ToObject(typeof(eMode), BitConverter.ToInt32(Data, Offset + 32));
-					this.flowAverage = (eFlowAverageInterval)Enum.ToObject(typeof(eFlowAverageInterval), BitConverter.ToInt32(Data, Offset + 36));
-					this.displayUnits = (eDisplayUnits)Enum.ToObject(typeof(eDisplayUnits), BitConverter.ToInt32(Data, Offset + 40));
-					this.detectionMethod = (eDetectionMethod)Enum.ToObject(typeof(eDetectionMethod), BitConverter.ToInt32(Data, Offset + 44));
+					this.mode = (eMode)Enum.ToObject(typeof(eMode), BitConverter.ToInt32(Data, Offset + 36));
+					this.flowAverage = (eFlowAverageInterval)Enum.ToObject(typeof(eFlowAverageInterval), BitConverter.ToInt32(Data, Offset + 40));
+					this.displayUnits = (eDisplayUnits)Enum.ToObject(typeof(eDisplayUnits), BitConverter.ToInt32(Data, Offset + 44));
+					this.detectionMethod = (eDetectionMethod)Enum.ToObject(typeof(eDetectionMethod), BitConverter.ToInt32(Data, Offset + 48));
 					
 				}
 				else
@@ -140,21 +140,34 @@ namespace GARVOVAN.Profile.Utilities.Communications.Protocol.Accusonic
 			byte[] tmpByte;
 
 			tmpByte = BitConverter.GetBytes((float)this.flowScaling);
+			tmpByte.CopyTo(outByte, 0);
 			tmpByte = BitConverter.GetBytes((float)this.volumeScaling);
+			tmpByte.CopyTo(outByte, 4);
 			tmpByte = BitConverter.GetBytes((float)this.measurementInterval);
+			tmpByte.CopyTo(outByte, 8);
 			tmpByte = BitConverter.GetBytes((float)this.samplingRate);
+			tmpByte.CopyTo(outByte, 12);
 			tmpByte = BitConverter.GetBytes((float)this.analogOutScaling);
+			tmpByte.CopyTo(outByte, 16);
 			tmpByte = BitConverter.GetBytes((int)this.numberOfAccumulations);
-			tmpByte = BitConverter.GetBytes((int)this.mode);
+			tmpByte.CopyTo(outByte, 20);
+			tmpByte = BitConverter.GetBytes((int)this.units);
+			tmpByte.CopyTo(outByte, 24);
 			tmpByte = BitConverter.GetBytes((int)this.serialData);
+			tmpByte.CopyTo(outByte, 28);
 			{
 				int temp = this.autoStoreParameters ? 1 : 0;
 				tmpByte = BitConverter.GetBytes(temp);
+				tmpByte.CopyTo(outByte, 32);
 			}
 			tmpByte = BitConverter.GetBytes((int)this.mode);
+			tmpByte.CopyTo(outByte, 36);
 			tmpByte = BitConverter.GetBytes((int)this.flowAverage);
+			tmpByte.CopyTo(outByte, 40);
 			tmpByte = BitConverter.GetBytes((int)this.displayUnits);
+			tmpByte.CopyTo(outByte, 44);
 			tmpByte = BitConverter.GetBytes((int)this.detectionMethod);
+			tmpByte.CopyTo(outByte, 48);
 
 			return outByte;
 		}
