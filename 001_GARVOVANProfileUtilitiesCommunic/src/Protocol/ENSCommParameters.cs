@@ -279,8 +279,8 @@ namespace GARVOVAN.Profile.Utilities.Communications.Protocol
                     {
                         throw new ArgumentException("Invalid IP address", "Connect String", e);
                     }
-                    // Octet values of 0 are rejected along with values above 255.
-                    if ((convertedOctets[i] < 1) || (convertedOctets[i] > 255))
+                    // Octet values below 0 or above 255 are rejected.
+                    if ((convertedOctets[i] < 0) || (convertedOctets[i] > 255))
                     {
                         throw new ArgumentException("Invalid IP address", "Connect String");
                     }
