@@ -34,13 +34,12 @@ namespace GARVOVAN.Profile.Utilities.Communications.Protocol
 					{
 						if	( ( Offset >= 0 )&&( ( Data.Length - Offset ) >= 128 ) )
 						{
-							// Skip the checksum
+							// Read the 32 entry words
 							for( int i = 0; i < 32; i++ )
 							{
-								// Entries are read from Data at a fixed index 16, not relative to
-								// Offset, so a non-zero Offset still reads the same bytes; 16 + 32
-								// * 4 = 144 bytes are needed, more than the 128 checked.
-								uint work = BitConverter.ToUInt32( Data, 16 + ( i * 4 ) );
+								// Entries are read from Data relative to Offset; 32 * 4 = 128
+								// bytes are needed, as checked.
+								uint work = BitConverter.ToUInt32( Data, Offset + ( i * 4 ) );
 								// Zero and all-ones words mark empty slots and are skipped.
 								if	( ( work != 0 )&&( work != uint.MaxValue ) )
 								{
@@ -108,7 +107,7 @@ namespace GARVOVAN.Profile.Utilities.Communications.Protocol
 		public byte[] GetAsByteArray()
 		{
 			// 32 four-byte words fill the 128-byte buffer; unused slots stay zero, which the
-			// decoder treats as empty. Entries start at index 0, not 16 as the decoder reads them.
+			// decoder treats as empty. Entries start at index 0, as the decoder reads them.
 			byte[] outbytes = new byte[ 128 ];
 			int dx = 0; 
 
