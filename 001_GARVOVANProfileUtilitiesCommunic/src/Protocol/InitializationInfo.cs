@@ -138,10 +138,10 @@ namespace GARVOVAN.Profile.Utilities.Communications.Protocol
    Array.Copy(BitConverter.GetBytes(m_bLocalCommunicationsStatus), 0, retPack, 22, 1);
 
    Encoding enc = new ASCIIEncoding();
-   // Exactly five and four bytes are copied, so PromVersion and ModelNumber shorter than that make
-   // Array.Copy throw.
-   Array.Copy(enc.GetBytes(m_strPromVersion), 0, retPack, 23, 5);
-   Array.Copy(enc.GetBytes(m_strModelNumber), 0, retPack, 28, 4);
+   // At most five and four bytes are copied; PromVersion and ModelNumber shorter than that leave
+   // the remaining bytes zero.
+   Array.Copy(enc.GetBytes(m_strPromVersion), 0, retPack, 23, Math.Min(enc.GetByteCount(m_strPromVersion), 5));
+   Array.Copy(enc.GetBytes(m_strModelNumber), 0, retPack, 28, Math.Min(enc.GetByteCount(m_strModelNumber), 4));
 
    Array.Copy(BitConverter.GetBytes(m_bPressureContainmentStatus), 0, retPack, 32, 1);
 
