@@ -270,12 +270,11 @@ namespace GARVOVAN.Profile.Utilities.Communications.Protocol
    Array.Copy(System.BitConverter.GetBytes((short)this.destId[1]),0,Packet,18,1);
 
    Encoding enc = new ASCIIEncoding();
-   // The copy length is the string length, so a string longer than its field spills into the next
-   // field or throws past the buffer end; unused bytes stay zero.
-   Array.Copy(enc.GetBytes(phoneNumber[0]),0,Packet,19,this.phoneNumber[0].Length);
-   Array.Copy(enc.GetBytes(phoneNumber[1]),0,Packet,44,this.phoneNumber[1].Length);
+   // The copy length is the string length, capped at the field width; unused bytes stay zero.
+   Array.Copy(enc.GetBytes(phoneNumber[0]),0,Packet,19,Math.Min(this.phoneNumber[0].Length,25));
+   Array.Copy(enc.GetBytes(phoneNumber[1]),0,Packet,44,Math.Min(this.phoneNumber[1].Length,25));
 
-   Array.Copy(enc.GetBytes(eventText), 0, Packet, 69, this.eventText.Length);
+   Array.Copy(enc.GetBytes(eventText), 0, Packet, 69, Math.Min(this.eventText.Length,80));
 
    return Packet;
   }
