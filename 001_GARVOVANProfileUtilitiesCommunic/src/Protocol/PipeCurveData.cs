@@ -64,11 +64,10 @@ namespace GARVOVAN.Profile.Utilities.Communications.Protocol
             for (int i = 0; i < 32; i++)
             {
                 Array.Copy(BitConverter.GetBytes(avgVel[i]), 0, result, i * 4, 4);
-                // The writing order here is average, interpreted, segment counter, depth, which
-                // swaps the middle two tables compared with the reading constructor. Reading this
-                // output back gives segCtr and interpVel exchanged.
-                Array.Copy(BitConverter.GetBytes(interpVel[i]), 0, result, (i + 32) * 4, 4);
-                Array.Copy(BitConverter.GetBytes(segCtr[i]), 0, result, (i + 64) * 4, 4);
+                // The writing order here is average, segment counter, interpreted, depth, which
+                // matches the reading constructor.
+                Array.Copy(BitConverter.GetBytes(segCtr[i]), 0, result, (i + 32) * 4, 4);
+                Array.Copy(BitConverter.GetBytes(interpVel[i]), 0, result, (i + 64) * 4, 4);
                 Array.Copy(BitConverter.GetBytes(dpthTable[i]), 0, result, (i + 96) * 4, 4);
             }
             Array.Copy(BitConverter.GetBytes(lastVel), 0, result, 512, 4);
