@@ -66,8 +66,13 @@ namespace GARVOVAN.Profile.Utilities.Controls
             {
                 connectionType = value;
                 // RADIO and any unknown value share the default branch. It hides the diagnostics,
-                // check-in and message controls and clears their values. No other branch makes
-                // them visible again.
+                // check-in and message controls and clears their values. They are shown here
+                // first so the other branches leave them visible.
+                checkBoxDiagnostics.Visible = true;
+                checkBoxCheckIn.Visible = true;
+                labelCheckInHour.Visible = true;
+                comboBoxCheckInHour.Visible = true;
+                buttonSMS.Visible = true;
                 switch (connectionType)
                 {
                     case ConnectionType.HTTP:
