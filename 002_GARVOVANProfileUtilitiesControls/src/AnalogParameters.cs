@@ -242,7 +242,7 @@ namespace GARVOVAN.Profile.Utilities.Controls
             // resource strings are joined with no separator, so each one must end with ';' for the
             // entries to split correctly. Each entry is "caption,value", and one without a comma
             // makes vals[1] throw.
-            string[] strTechnology = ("None,-1;" + mResourceManager.GetString("strLDArray") + mResourceManager.GetString("strLDArray2") + mResourceManager.GetString("strLDArray3")).Split(';');
+            string[] strTechnology = ("None,-1;" + mResourceManager.GetString("strLDArray") + mResourceManager.GetString("strLDArray2") + mResourceManager.GetString("strLDArray3")).Split(new char[] { ';' }, StringSplitOptions.RemoveEmptyEntries);
             foreach (string tech in strTechnology)
             {
                 string[] vals = tech.Split(',');
