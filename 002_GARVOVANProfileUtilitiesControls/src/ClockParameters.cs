@@ -89,6 +89,9 @@ namespace GARVOVAN.Profile.Utilities.Controls {
             string list = null;
             string[] monthNames = CultureInfo.CurrentCulture.DateTimeFormat.MonthNames;
             for( int i=0; i<monthNames.Length; ++i ) { 
+               if( monthNames[i].Length == 0 ) {
+                   continue;
+               }
                if( i != 0 ) {
                    list += ";";
                }
@@ -114,18 +117,14 @@ namespace GARVOVAN.Profile.Utilities.Controls {
                 if( i != 0 ) {
                     hours += ";";
                 }
-                for( int j=0; j<25; ++j ) {
-                    if( j == 0 ) {
-                        hours += "12AM,0;";
-                    } else if( j >= 1 && j <= 11 ) {
-                        hours += string.Format( "{0}AM,{1};", j, j );
-                    } else if( j == 12 ) {
-                        hours += string.Format( "12PM,12;" );
-                    } else if( j >= 13 && j <= 22 ) {
-                        hours += string.Format( "{0}PM,{1};", (j-12), j );
-                    } else if( j == 23 ) {
-                        hours += string.Format( "11PM,23" );
-                    }
+                if( i == 0 ) {
+                    hours += "12AM,0";
+                } else if( i >= 1 && i <= 11 ) {
+                    hours += string.Format( "{0}AM,{1}", i, i );
+                } else if( i == 12 ) {
+                    hours += string.Format( "12PM,12" );
+                } else if( i >= 13 && i <= 23 ) {
+                    hours += string.Format( "{0}PM,{1}", (i-12), i );
                 }
             }
             GARVOVAN.Profile.Utilities.Core.ComboBoxHelper.LoadComboBoxPairs( this.comboBoxDSTHour, hours );
