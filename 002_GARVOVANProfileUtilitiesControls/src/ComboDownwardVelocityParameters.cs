@@ -794,7 +794,7 @@ namespace GARVOVAN.Profile.Utilities.Controls
 		private void buttonAdvanced_Click(object sender, System.EventArgs e)
 		{
 			FormComboAdvancedParameters formAdvanced = new FormComboAdvancedParameters();
-			formAdvanced.Sensor = ComboSensor.CbShallow;
+			formAdvanced.Sensor = sensor;
 			formAdvanced.PingAmplitude = pingAmplitude;
 			formAdvanced.DacGain = dacGain;
 
