@@ -528,6 +528,15 @@ namespace GARVOVAN.Profile.Utilities.Controls
 			catch (Exception ex)
 			{
 				MessageBox.Show(string.Format("Error loading parameters: {0}", ex.Message));
+
+				if (comboBoxAPN.DataSource == null)
+				{
+					var fallbackProviders = new ArrayList();
+					fallbackProviders.Add(new APNProvider("NORBEFEN.COM", "client", "garvovan"));
+					comboBoxAPN.DataSource = fallbackProviders;
+					comboBoxAPN.DisplayMember = "Host";
+					comboBoxAPN.SelectedIndexChanged += new EventHandler(comboBoxAPN_SelectedIndexChanged);
+				}
 			}
 			finally
 			{
@@ -569,7 +578,7 @@ namespace GARVOVAN.Profile.Utilities.Controls
 					// setter falls back to the first entry.
 					var modemApProvider = ModemAPNProvider;
 
-					LoadParameters();
+					LoadAPNParameters();
 
 					ModemAPNProvider = modemApProvider;
 				}
