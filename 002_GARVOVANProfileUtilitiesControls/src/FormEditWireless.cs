@@ -131,6 +131,7 @@ namespace GARVOVAN.Profile.Utilities.Controls
                 comboBoxType.DataSource = types;
 
                 listView.SelectedIndexChanged += new EventHandler(this.listView_SelectedIndexChanged);
+                comboBoxType.SelectedIndexChanged += new EventHandler(this.comboBoxType_SelectedIndexChanged);
 			}
 			catch(System.Exception exc)
 			{
@@ -174,6 +175,11 @@ namespace GARVOVAN.Profile.Utilities.Controls
 			{
 				MessageBox.Show(exc.Message);
 			}
+		}
+
+		private void comboBoxType_SelectedIndexChanged(object sender, System.EventArgs e)
+		{
+			textBoxValue2.Enabled = (string)comboBoxType.SelectedItem == "APN";
 		}
 
 		private void buttonAdd_Click(object sender, System.EventArgs e)
