@@ -1978,7 +1978,7 @@ namespace GARVOVAN.Profile.Utilities.Controls
 														"µV",
 														"#"};
 			this.unitsItemFPThreshold.UnitsInformation = unitsInformation7;
-			this.unitsItemFPThreshold.UnitsType = GARVOVAN.Profile.Utilities.Core.Units.Velocity;
+			this.unitsItemFPThreshold.UnitsType = GARVOVAN.Profile.Utilities.Core.Units.Flow;
 			this.unitsItemFPThreshold.Value = 0F;
 			// 
 			// comboBoxFPType
@@ -3336,9 +3336,9 @@ namespace GARVOVAN.Profile.Utilities.Controls
 				int nSelection = (int)comboBoxSamplerEntity.SelectedValue;
 				Units eUnitsType;
 
-				// The flow proportional entry and the velocity entries both map to Flow units, so
-				// the thresholds show in flow units for them. Any value not listed falls back to
-				// Units.Nothing.
+				// The flow proportional entry maps to Flow units and the velocity entries map to
+				// Velocity units, so the thresholds show in matching units. Any value not listed
+				// falls back to Units.Nothing.
 				switch((SystemVariable)nSelection)
 				{
 				case SystemVariable.DVELO:
@@ -3370,7 +3370,7 @@ namespace GARVOVAN.Profile.Utilities.Controls
 				case SystemVariable.VELO:
 				case SystemVariable.VELO2:
 
-					eUnitsType = Units.Flow;
+					eUnitsType = Units.Velocity;
 					break;
 
 				default:
