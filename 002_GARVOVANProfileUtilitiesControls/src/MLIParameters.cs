@@ -2159,7 +2159,7 @@ namespace GARVOVAN.Profile.Utilities.Controls
 		private void SetRainAlertMode()
 		{
 			bool enable = !mRainAlertMode;
-			groupBoxDualDataRate.Enabled = enable;
+			DualDataRateEnable();
 			groupBoxDataOptimization.Enabled = enable;
 			groupBoxDepthAlarms.Enabled = enable;
 			groupBoxLowFlowAlarm.Enabled = enable;
@@ -2470,6 +2470,8 @@ namespace GARVOVAN.Profile.Utilities.Controls
 							case DeviceTypes.SurfaceCombo2:
 							case DeviceTypes.SmartDepthCombo2:
 							case DeviceTypes.PeakComboSL2:
+							case DeviceTypes.IplCombo1:
+							case DeviceTypes.IplCombo2:
 								//Include Combo Depth Sensors in the list
 								monPtDevices.Add(((IDevice)device).Type);
 								break;
