@@ -138,6 +138,7 @@ namespace GARVOVAN.Profile.Utilities.Controls
                     if (((APNProvider)comboBoxAPN.Items[i]).Host == value)
                     {
                         comboBoxAPN.SelectedIndex = i;
+                        comboBoxAPN_SelectedIndexChanged(null, null);
                         foundHost = true;
                         break;
                     }
