@@ -71,6 +71,7 @@ namespace GARVOVAN.Profile.Utilities.DataProcess
         /// <returns></returns>
         public void Read(string filename, ArrayList entities, DateTime start, DateTime end)
         {
+            StreamReader sr = null;
             try
             {
                 if (File.Exists(filename))
@@ -92,9 +93,8 @@ namespace GARVOVAN.Profile.Utilities.DataProcess
                     // setup file reader and date time format
                     string dtFormat = "M/d/yyyy h:mm:ss tt";
                     int[] entOffs = null;
-                    // The reader is not closed on any path, so the file handle stays open until
-                    // the reader is collected.
-                    StreamReader sr = new StreamReader(filename);
+                    // The reader is closed in the finally block on every path.
+                    sr = new StreamReader(filename);
 
                     // process the header lines
                     string txt = sr.ReadLine();
@@ -240,6 +240,11 @@ namespace GARVOVAN.Profile.Utilities.DataProcess
             {
                 // The original exception is kept as the inner exception.
                 throw new Exception(string.Format("Error processing {0}: {1}", filename, e.Message), e);
+            }
+            finally
+            {
+                if (sr != null)
+                    sr.Close();
             }
         }
 
