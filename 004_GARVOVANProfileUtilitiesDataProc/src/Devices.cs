@@ -42,7 +42,7 @@ namespace GARVOVAN.Profile.Utilities.DataProcess
 				// it's pressure sensor
 				dev = GetPressure(tnumber);
 			}
-			else if (tprefix == 0x3)
+			else if (tprefix == 0x3 && !(type >= 0x320 && type <= 0x3A1))
 			{
 				dev = GetAnalogIn(type);
 			}
