@@ -190,7 +190,13 @@ namespace GARVOVAN.Profile.Utilities.DataProcess {
         }
 
         public override int GetHashCode() {
-            return base.GetHashCode();
+            unchecked {
+                int hash = 17;
+                hash = hash * 31 + (this.location != null ? this.location.GetHashCode() : 0);
+                hash = hash * 31 + (this.entity != null ? this.entity.GetHashCode() : 0);
+                hash = hash * 31 + this.monPt;
+                return hash;
+            }
         }
     }
 }
