@@ -26,6 +26,8 @@ namespace GARVOVAN.Profile.Utilities.Logs
         /// </summary>
         private float mAverageToPeak = 0.90f;
 
+        public CalibrationTableEntry() { }
+
         public CalibrationTableEntry(DateTime dateTime, float depth, float accuracy, float velocity, bool measuredVelocity, float quantity, float hc, float avgToPeak)
         {
             mDateTime = Log.DateToString(dateTime);
