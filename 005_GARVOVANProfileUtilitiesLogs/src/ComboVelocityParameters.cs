@@ -159,6 +159,7 @@ namespace GARVOVAN.Profile.Utilities.Logs
             this.ComboDevice = (short)type;
 
             this.monitoringPoint = monPt;
+            this.temperatureSensor = velTempSensor;
             this.sensitivity = velSensitivity;
             this.direction = velDirection;
             this.flowType = velFlowType;
