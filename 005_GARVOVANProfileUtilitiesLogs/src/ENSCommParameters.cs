@@ -97,8 +97,7 @@ namespace GARVOVAN.Profile.Utilities.Logs
 				{
 					try
 					{
-						// Each octet must parse and fall in 1 to 255, so a 0 octet is rejected
-						// too.
+						// Each octet must parse and fall in 0 to 255.
 						octet[ipx] = Convert.ToInt32(addr[ipx]);
 					}
 					catch (Exception fe)
@@ -107,7 +106,7 @@ namespace GARVOVAN.Profile.Utilities.Logs
 						throw new ArgumentException("Invalid IP address", "Connect String", fe);
 					}
 					// Good conversion, but may not be in the right range
-					if (octet[ipx] < 1 || octet[ipx] > 255)
+					if (octet[ipx] < 0 || octet[ipx] > 255)
 					{
 						// Yep, also bad.
 						throw new ArgumentException ("Invalid IP address", "Connect String");
