@@ -534,7 +534,7 @@ namespace GARVOVAN.Profile.Utilities.Logs
         }
 
         /// <summary>
-        /// Returns DateTime.MaxValue when there are no ultrasonic results, so callers comparing
+        /// Returns DateTime.MaxValue when there are no results, so callers comparing
         /// times should treat MaxValue as "no time available".
         /// </summary>
         public DateTime DateTime
@@ -544,20 +544,17 @@ namespace GARVOVAN.Profile.Utilities.Logs
                 // Starts at the largest possible value so that any real reading time compares as
                 // earlier.
                 DateTime maxValue = DateTime.MaxValue;
-                if (this.mUltrasonicResults != null)
+                if ((this.mUltrasonicResults != null) && (this.mUltrasonicResults.DateTimeValue < maxValue))
                 {
-                    if (this.mUltrasonicResults.DateTimeValue < maxValue)
-                    {
-                        maxValue = this.mUltrasonicResults.DateTimeValue;
-                    }
-                    else if (this.mVelocityResults.DateTimeValue < maxValue)
-                    {
-                        maxValue = this.mVelocityResults.DateTimeValue;
-                    }
-                    else if (this.mPressureResults.DateTimeValue < maxValue)
-                    {
-                        maxValue = this.mPressureResults.DateTimeValue;
-                    }
+                    maxValue = this.mUltrasonicResults.DateTimeValue;
+                }
+                if ((this.mVelocityResults != null) && (this.mVelocityResults.DateTimeValue < maxValue))
+                {
+                    maxValue = this.mVelocityResults.DateTimeValue;
+                }
+                if ((this.mPressureResults != null) && (this.mPressureResults.DateTimeValue < maxValue))
+                {
+                    maxValue = this.mPressureResults.DateTimeValue;
                 }
                 return maxValue;
             }
