@@ -107,9 +107,9 @@ namespace GARVOVAN.Profile.Utilities.Logs
 
         public static string DateToString(DateTime dt)
         {
-            // Uses the current culture's calendar and separators, so the text only matches
-            // StringToDate's en-US parse where those agree.
-            return dt.ToString("MM/dd/yyyy HH:mm:ss");
+            // Uses the invariant culture's calendar and separators, so the text matches
+            // StringToDate's en-US parse on any machine culture.
+            return dt.ToString("MM/dd/yyyy HH:mm:ss", CultureInfo.InvariantCulture);
         }
 
         /// <summary>
