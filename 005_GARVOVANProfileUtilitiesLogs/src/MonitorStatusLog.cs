@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Globalization;
 using System.Xml.Serialization;
 using GARVOVAN.Profile.Utilities.Core;
 
@@ -268,11 +269,11 @@ namespace GARVOVAN.Profile.Utilities.Logs
                         string[] array = ((string)obj).Split(new char[] { ',' });
                         if (array.Length == 3)
                         {
-                            // Parsing follows the current culture. Any parse failure is rethrown
+                            // Parsing uses the invariant culture. Any parse failure is rethrown
                             // below as a plain Exception that carries only the message.
-                            int id = Convert.ToInt32(array[0]);
-                            int key = Convert.ToInt32(array[1]);
-                            float value = Convert.ToSingle(array[2]);
+                            int id = Convert.ToInt32(array[0], CultureInfo.InvariantCulture);
+                            int key = Convert.ToInt32(array[1], CultureInfo.InvariantCulture);
+                            float value = Convert.ToSingle(array[2], CultureInfo.InvariantCulture);
 
                             // Entries with a set index other than 0 or 1 are ignored.
                             if (id == 0)
@@ -350,7 +351,7 @@ namespace GARVOVAN.Profile.Utilities.Logs
                         {
                             // The outer index i becomes the set index, so only elements 0 and 1
                             // can be restored by GetAccuYappSysVars.
-                            string value = string.Format("{0},{1},{2}", i,
+                            string value = string.Format(CultureInfo.InvariantCulture, "{0},{1},{2}", i,
                                 accuYappSysVars[i].SysVarsList.GetKey(j), accuYappSysVars[i].SysVarsList.GetByIndex(j));
                             accuYappSysVarsList.Add(value);
                         }
