@@ -45,8 +45,8 @@ namespace GARVOVAN.Profile.Utilities.Procedures
             }
 
             // The stamp is taken before the request, so it marks when the reading started. It is
-            // the local clock shifted by timeZoneOffset hours.
-            DateTime results_dt = System.DateTime.Now.AddHours(timeZoneOffset);
+            // the UTC clock shifted by timeZoneOffset hours.
+            DateTime results_dt = System.DateTime.UtcNow.AddHours(timeZoneOffset);
 
             // The device takes the pressure switch as an integer flag: 1 when pressure is stored,
             // 0 otherwise.

@@ -29,7 +29,8 @@ namespace GARVOVAN.Profile.Utilities.Procedures
         #region Constructors
 
         /// <summary>
-        /// tzOffset is a whole number of hours added to the local clock for result timestamps.
+        /// tzOffset is a whole number of hours added to the clock for result timestamps: the local
+        /// clock, or UTC for the Echo long range depth and rain gauge readers.
         /// </summary>
         protected ReadDevice(int tzOffset)
         {
