@@ -906,10 +906,10 @@ namespace GARVOVAN.Profile.Utilities.Qstart
 
             bool dSupportsDownload = false;
             CultureInfo cultureEnUs = new CultureInfo("en-US");
-            float fsoftware = Convert.ToSingle(initialInfo.PromVersion.Substring(1), cultureEnUs);
+            float fsoftware = Convert.ToSingle(initialInfo.PromVersion.Substring(1).TrimEnd('S', 's'), cultureEnUs);
             // Above 4.64 the monitor accepts one packed activate.dat file; older firmware gets the
             // separate files through OldActivate. The version string must begin with one character
-            // (the 'V') followed by a number; a trailing letter makes the parse throw.
+            // (the 'V') followed by a number; a trailing 'S'/'s' suffix is dropped before parsing.
             if (fsoftware > 4.64)
                 dSupportsDownload = true;
 
@@ -2069,9 +2069,9 @@ namespace GARVOVAN.Profile.Utilities.Qstart
 		{
 			ArrayList titles = GetUnitTitles();
 			
-			// ArrayList.ToArray() returns object[], so this cast to string[] fails at run time;
-			// GetUnitTitles' result would need ToArray(typeof(string)).
-			conn.YappComm.DownloadStringArray("UNITS$", (string[])titles.ToArray());
+			// ArrayList.ToArray() returns object[], so ToArray(typeof(string)) is used to get a
+			// string[].
+			conn.YappComm.DownloadStringArray("UNITS$", (string[])titles.ToArray(typeof(string)));
 		}
 
 		private float[] GetUnitFactors()
