@@ -110,9 +110,8 @@ namespace GARVOVAN.Profile.Utilities.Qstart
             if (reading.Parameters != null && reading.Results != null)
             {
                 // Pressure readings are dispatched on the Results type, while rain and velocity
-                // readings are dispatched on the Parameters type. Results that are neither
-                // Pressure5kResults nor ComboPressureResults draw nothing, and so does
-                // PressureX6Results, which this method never routes.
+                // readings are dispatched on the Parameters type. Results that are not
+                // Pressure5kResults, ComboPressureResults or PressureX6Results draw nothing.
                 if (reading.Results is Pressure5kResults)
                 {
                     DrawPressure5kReading(ev, lif, reading);
@@ -120,6 +119,10 @@ namespace GARVOVAN.Profile.Utilities.Qstart
                 else if (reading.Results is ComboPressureResults)
                 {
                     DrawComboPressureReading(ev, lif, reading);
+                }
+                else if (reading.Results is PressureX6Results)
+                {
+                    DrawPressureX6Reading(ev, lif, reading);
                 }
             }
         }
