@@ -178,7 +178,7 @@ namespace GARVOVAN.Profile.Utilities.Qstart
       text = string.Format("Recipient Type 4: {0}", (object) par.RecipientType4);
       ev.Graphics.DrawString(text, this.fontRegular, (Brush) this.black, this.centerTextOffsetX_3, y, this.formatNear);
       y += this.textOffset;
-      text = string.Format("Recipient Type 5: {0}", (object) par.Recipient5);
+      text = string.Format("Recipient Type 5: {0}", (object) par.RecipientType5);
       ev.Graphics.DrawString(text, this.fontRegular, (Brush) this.black, this.centerTextOffsetX_1, y, this.formatNear);
       text = string.Format("Check In Enable: {0}", (object) par.CheckInEnable);
       ev.Graphics.DrawString(text, this.fontRegular, (Brush) this.black, this.centerTextOffsetX_2, y, this.formatNear);
