@@ -75,9 +75,9 @@ namespace GARVOVAN.Profile.Utilities.Qstart
             if (mNumMonitoringPoints == 1)
             {
                 ev.Graphics.DrawString(string.Format(mResourceManager.GetString("strRainEnable"), par.BasicTriggerEnable[3]), fontRegular, black, centerTextOffsetX_1, currentHeight, formatNear);
-                value = GetValueString(Units.Feet, mResourceManager.GetString("strRainThreshold"), par.RainThreshold);
+                value = GetValueString(Units.Inches, mResourceManager.GetString("strRainThreshold"), par.RainThreshold);
                 ev.Graphics.DrawString(value, fontRegular, black, centerTextOffsetX_2, currentHeight, formatNear);
-                value = GetValueString(Units.Feet, mResourceManager.GetString("strRainReturn"), par.RainReturn);
+                value = GetValueString(Units.Inches, mResourceManager.GetString("strRainReturn"), par.RainReturn);
                 ev.Graphics.DrawString(value, fontRegular, black, centerTextOffsetX_3, currentHeight, formatNear);
                 currentHeight += textOffset;
             }
@@ -507,7 +507,7 @@ namespace GARVOVAN.Profile.Utilities.Qstart
                                     DrawPressureParameters(ev, log, 0);
                                     pageLeft -= borderHeight;
                                 }
-                                else
+                                else if (log.DeviceParams != null)
                                 {
                                     // This is a fallback to a Pressure6k entry in DeviceParams.
                                     // Only the first one found is drawn, because of the break
@@ -545,7 +545,7 @@ namespace GARVOVAN.Profile.Utilities.Qstart
                                     DrawRainParameters(ev, log, 0);
                                     pageLeft -= borderHeight;
                                 }
-                                else
+                                else if (log.DeviceParams != null)
                                 {
                                     // get 6k rain parameters
                                     foreach (DeviceParameters dev in log.DeviceParams)
