@@ -513,7 +513,11 @@ namespace GARVOVAN.Profile.Utilities.Qstart
                     // This height test must agree with the containerHeight choice inside the MliX6
                     // overload. Otherwise the point label is placed against a box of a different
                     // size.
-                    if (mMonitorType == MonitorType.TritonIM || mMonitorType == MonitorType.TritonPlus)
+                    if (mMonitorType == MonitorType.FlowHawk ||
+                        mMonitorType == MonitorType.FlowShark ||
+                        mMonitorType == MonitorType.MiniSam ||
+                        mMonitorType == MonitorType.TritonIM ||
+                        mMonitorType == MonitorType.TritonPlus)
                     {
                         AddMonitoringPointToHeader(ev, monitoringPoint, mliTIMParametersBorderHeight + headerBorderHeight);
                     }
@@ -538,10 +542,14 @@ namespace GARVOVAN.Profile.Utilities.Qstart
             //Offset to the next portion of the document
             ev.Graphics.TranslateTransform(0, headerBorderHeight);
       
-            // TritonIM and TritonPlus print extra cross-check rows and need the taller 2.13-inch
+            // Monitors that print the extra cross-check rows need the taller 2.13-inch
             // box. Other monitors use 1.63 inches.
             float containerHeight = mliParametersBorderHeight;
-            if (mMonitorType == MonitorType.TritonIM || mMonitorType == MonitorType.TritonPlus)
+            if (mMonitorType == MonitorType.FlowHawk ||
+                mMonitorType == MonitorType.FlowShark ||
+                mMonitorType == MonitorType.MiniSam ||
+                mMonitorType == MonitorType.TritonIM ||
+                mMonitorType == MonitorType.TritonPlus)
             {
                 containerHeight = mliTIMParametersBorderHeight;
             }
