@@ -192,7 +192,10 @@ namespace GARVOVAN.Profile.Utilities.Qstart
                                 isUpdated = false;
                             }
                         }
-                        this.commParams.Modem = modemType;
+                        if (isUpdated)
+                        {
+                            this.commParams.Modem = modemType;
+                        }
                     }
 
                     if (isUpdated)
