@@ -634,6 +634,7 @@ namespace GARVOVAN.Profile.Utilities.Qstart
             }
             finally
             {
+                this.monConfig.seriesChanged -= new SeriesChanged(this.MonConfigSeriesChanged);
                 this.monConfig.seriesChanged += new SeriesChanged(this.MonConfigSeriesChanged);
                 if (flag)
                 {
