@@ -36,9 +36,9 @@ namespace GARVOVAN.Profile.Utilities.Qstart
 			// Devices from both monitoring points go into one list, so the per-channel counts
 			// below cover the whole monitor, not each point alone.
 			devices.AddRange(monPtConfig2.Devices);
-			// With zero or one device nothing is validated at all, so the flow, rain, clock,
-			// advanced and alarm checks only run when there are at least two devices.
-			if(devices.Count > 1)
+			// With zero devices nothing is validated at all, so the flow, rain, clock,
+			// advanced and alarm checks only run when there is at least one device.
+			if(devices.Count > 0)
 			{
 				int numUltrasonicChannel1 = 0;
 				int numUltrasonicChannel2 = 0;
