@@ -462,6 +462,7 @@ namespace GARVOVAN.Profile.Utilities.Qstart {
 			} catch (Exception ex) {
 				isConnected = false;
 				MessageBox.Show(ex.Message);
+				Hangup();
 				conn = null;
 				SetStatus(resourceManager.GetString("strDisconnected"));
 			} finally {
