@@ -464,8 +464,8 @@ namespace GARVOVAN.Profile.Utilities.Qstart
                     FieldMeasurement field = new FieldMeasurement();
                     field.DateTimeValue = dateTime;
                     field.PipeHeight = pipeHeight;
-                    // Convert.ToSingle parses with the current culture, unlike the date above.
-                    field.Velocity1 = Convert.ToSingle(split[4]) / velConv;
+                    // Convert.ToSingle parses with the invariant culture, like the date above.
+                    field.Velocity1 = Convert.ToSingle(split[4], provider) / velConv;
 
                     // The keywords are checked in order, so text containing more than one takes
                     // the first match (Crown 1, Manhole 2, Bat 0). Text matching none leaves
@@ -484,12 +484,12 @@ namespace GARVOVAN.Profile.Utilities.Qstart
                         field.AirDOFType = 0;
                     }
 
-                    field.DOF = Convert.ToSingle(split[2]) / depthConv;
-                    field.DOFAccuracy = Convert.ToSingle(split[3]) / depthConv;
+                    field.DOF = Convert.ToSingle(split[2], provider) / depthConv;
+                    field.DOFAccuracy = Convert.ToSingle(split[3], provider) / depthConv;
                     // The file has no separate air depth accuracy column, so the field depth
                     // accuracy is reused.
                     field.AirDOFAccuracy = field.DOFAccuracy;
-                    field.AirDOF = Convert.ToSingle(split[11]) / depthConv;
+                    field.AirDOF = Convert.ToSingle(split[11], provider) / depthConv;
                     field.Initials = split[8];
                     field.VelocityMeter1 = monPt;
 
@@ -508,7 +508,7 @@ namespace GARVOVAN.Profile.Utilities.Qstart
 
                     if (hasUltra)
                     {
-                        ur.AverageDepth = Convert.ToSingle(split[5]) / depthConv;
+                        ur.AverageDepth = Convert.ToSingle(split[5], provider) / depthConv;
                     }
                     else
                     {
@@ -519,7 +519,7 @@ namespace GARVOVAN.Profile.Utilities.Qstart
 
                     if (hasPressure)
                     {
-                        pr.AdjustedDepth = Convert.ToSingle(split[6]) / depthConv;
+                        pr.AdjustedDepth = Convert.ToSingle(split[6], provider) / depthConv;
                     }
                     else
                     {
@@ -530,7 +530,7 @@ namespace GARVOVAN.Profile.Utilities.Qstart
 
                     if (hasVel)
                     {
-                        vr.Velocity = Convert.ToSingle(split[7]) / velConv;
+                        vr.Velocity = Convert.ToSingle(split[7], provider) / velConv;
                     }
                     else
                     {
