@@ -205,7 +205,7 @@ namespace GARVOVAN.Profile.Utilities.Qstart
                 string lookupFile = Path.GetDirectoryName(location.ConfigFile);
                 lookupFile += string.Format("\\mp{0}-lookup.csv", monitoringPoint);
 				writer = new StreamWriter(lookupFile, false);
-				string line = string.Format("{0},{1}", this.depthTitle, this.quantityTitle);
+				string line = string.Format("{0}{1}{2}", this.depthTitle, this.delimiter, this.quantityTitle);
 				writer.WriteLine(line);
 				writer.Flush();
 				// MaximumDepth is rebuilt from the saved rows in display units, then divided back
