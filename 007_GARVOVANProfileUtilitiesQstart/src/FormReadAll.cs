@@ -84,6 +84,11 @@ namespace GARVOVAN.Profile.Utilities.Qstart
 
         private void SetStatus(string status)
         {
+            if (this.InvokeRequired)
+            {
+                this.BeginInvoke(new StatusMessage(SetStatus), new object[] { status });
+                return;
+            }
             toolStripStatusLabel1.Text = status;
         }
 
@@ -332,9 +337,9 @@ namespace GARVOVAN.Profile.Utilities.Qstart
                 if (rd != null) rd.Abort = true;
 
                 SetStatus("Waiting for sensor firing to complete before closing");
-                // Blocks the UI thread until the worker thread returns. Any exception here is
-                // swallowed so the form still closes.
-                if (thread != null) thread.Join();
+                // Waits for the worker thread to return while still processing UI messages. Any
+                // exception here is swallowed so the form still closes.
+                while (thread != null && !thread.Join(50)) Application.DoEvents();
 
             }
             catch (Exception)
