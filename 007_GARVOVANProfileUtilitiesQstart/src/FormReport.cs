@@ -278,7 +278,7 @@ namespace GARVOVAN.Profile.Utilities.Qstart
                 Gigasoft.ProEssentials.Api.PEvset(pesgo.PeSpecial.HObject, 2140, y, tot);
 
                 // Must be done after data set for inheritence
-                FormatAxes(ftQuantEntities.Count, velocityEntities.Count, quantityEntities.Count, rateEntities.Count, vquantityEntities.Count, inchEntities.Count);
+                FormatAxes(ftQuantEntities.Count, velocityEntities.Count, quantityEntities.Count, rateEntities.Count + onoffEntities.Count, vquantityEntities.Count, inchEntities.Count);
 
                 // Widens the range to whole days. An end of 2:15 PM becomes 23:59:59 of that day,
                 // and a start becomes midnight of its day.
