@@ -47,7 +47,7 @@ namespace GARVOVAN.Profile.Utilities.Qstart
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return locationName == null ? 0 : locationName.GetHashCode();
         }
     }
 }
