@@ -777,12 +777,12 @@ namespace GARVOVAN.Profile.Utilities.Qstart
                     else if (monit.LinkPath.StartsWith("TCP"))
                     {
                         cType = ConnectionType.TCP;
-                        linkPath = tempString[1];
+                        if (tempString.Length > 1) linkPath = tempString[1];
                     }
                     else if (monit.LinkPath.StartsWith("MODEM"))
                     {
                         cType = ConnectionType.Modem;
-                        linkPath = tempString[1];
+                        if (tempString.Length > 1) linkPath = tempString[1];
                     }
                     else if (monit.LinkPath.StartsWith("FTP"))
                     {
