@@ -99,6 +99,7 @@ namespace GARVOVAN.Profile.Utilities.Qstart
                                 xmlCommunication.Address = split[1];
                             break;
                         case "tcp/ip":
+                        case "tcpip":
                             xmlCommunication.ConnectionType = GARVOVAN.Profile.Utilities.Core.ConnectionType.TCP_IP;
                             if (split.Length == 2)
                                 xmlCommunication.Address = split[1];
@@ -797,6 +798,8 @@ namespace GARVOVAN.Profile.Utilities.Qstart
                         lif9kAdvanced.NotificationSmtpServer = xml9kNotification.SmtpServer;
                         lif9kAdvanced.NotificationSmtpUsername = xml9kNotification.SmtpUsername;
                         lif9kAdvanced.NotificationSmtpPassword = xml9kNotification.SmtpPassword;
+                        lif9kAdvanced.NotificationEmailNormalInterval = xml9kNotification.EmailNormalInterval;
+                        lif9kAdvanced.NotificationEmailFastInterval = xml9kNotification.EmailFastInterval;
                         break;
                     case DeviceType.Modem9k:
                         GARVOVAN.Profile.Utilities.XmlConfiguration.EchoModem xml9kModem = xmlDev as GARVOVAN.Profile.Utilities.XmlConfiguration.EchoModem;
@@ -1031,12 +1034,18 @@ namespace GARVOVAN.Profile.Utilities.Qstart
                     default:
                         GARVOVAN.FileIO.PipeInstallation lifPipeInst = new GARVOVAN.FileIO.PipeInstallationClass();
                         GARVOVAN.Profile.Utilities.XmlConfiguration.PipeInstallation xmlPipeInst = xmlInst as GARVOVAN.Profile.Utilities.XmlConfiguration.PipeInstallation;
-                        lifPipeInst.Height = (float)xmlPipeInst.Height;
-                        lifPipeInst.Width = (float)xmlPipeInst.Width;
+                        if (xmlPipeInst != null)
+                        {
+                            lifPipeInst.Height = (float)xmlPipeInst.Height;
+                            lifPipeInst.Width = (float)xmlPipeInst.Width;
+                        }
                         lifMonPoint.Description = lifPipeInst;
 
-                        lifPipeInst.FrictionFactorTable = xmlPipeInst.FrictionFactor;
-                        lifPipeInst.Computation = (short)xmlPipeInst.PipeType;
+                        if (xmlPipeInst != null)
+                        {
+                            lifPipeInst.FrictionFactorTable = xmlPipeInst.FrictionFactor;
+                            lifPipeInst.Computation = (short)xmlPipeInst.PipeType;
+                        }
                         break;
                     case InstallationType.Rain:
                         lifMonPoint.InstallationType = InstallationTypes.RainGauge;
