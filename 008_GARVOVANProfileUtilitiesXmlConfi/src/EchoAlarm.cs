@@ -331,7 +331,7 @@ namespace GARVOVAN.Profile.Utilities.XmlConfiguration
                    &&(highHighEnable == g.highHighEnable)&&(highHighThreshold == g.highHighThreshold)
                    &&(fullPipeEnable == g.fullPipeEnable)&&(fullPipeThreshold == g.fullPipeThreshold)
                    &&(highFlowEnable == g.highFlowEnable)&&(highFlowThreshold == g.highFlowThreshold)
-                   &&(overflowEnable == g.overflowEnable) &&(unidepthsToAverage == g.unidepthsToAverage)
+                   &&(overflowEnable == g.overflowEnable)&&(overflowThreshold == g.overflowThreshold) &&(unidepthsToAverage == g.unidepthsToAverage)
                     && (tiltEnable == g.tiltEnable) && (tiltThreshold == g.tiltThreshold))
                 {
                     retVal = true;
