@@ -94,7 +94,8 @@ namespace GARVOVAN.Profile.Utilities.XmlConfiguration
                 if (enableDST == g.enableDST && 
                     (string.Compare(timeZone, g.timeZone, false) == 0) && 
                     (string.Compare(utcOffset, g.utcOffset, false) == 0) && 
-                    (dstRule.Equals(g.dstRule)))
+                    (dstRule.Equals(g.dstRule)) &&
+                    syncTime == g.syncTime)
                 {
                     retVal = true;
                 }
