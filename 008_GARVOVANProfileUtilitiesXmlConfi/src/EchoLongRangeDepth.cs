@@ -200,7 +200,7 @@ namespace GARVOVAN.Profile.Utilities.XmlConfiguration
                     (compensatedTemperatureSeptember == g.compensatedTemperatureSeptember) &&
                     (frequency == g.frequency) && (gainControl == g.gainControl) && (physicalOffset == g.physicalOffset) &&
                     (power == g.power) && (pressureStore == g.pressureStore) && (storeData == g.storeData) &&
-                    (temperatureSensor == g.temperatureSensor)&&
+                    (temperatureSensor == g.temperatureSensor)&& (unidepthStore == g.unidepthStore) &&
                     (holdLastValue == g.holdLastValue)&&(electronicOffset == g.electronicOffset))
                 {
                     retVal = true;
