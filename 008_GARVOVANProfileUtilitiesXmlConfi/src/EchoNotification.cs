@@ -194,6 +194,8 @@ namespace GARVOVAN.Profile.Utilities.XmlConfiguration
                     (string.Compare(smtpPassword, g.smtpPassword, false) == 0)&&
                     (string.Compare(smtpServer, g.smtpServer, false) == 0) &&
                     (string.Compare(smtpUsername, g.smtpUsername, false) == 0)&&
+                    (includeModemStatistics == g.includeModemStatistics) &&
+                    (includeDeviceStatistics == g.includeDeviceStatistics) &&
 					(emailNormalInterval == g.emailNormalInterval) && 
                     (emailFastInterval == g.emailFastInterval))
                 {
