@@ -21,8 +21,8 @@ namespace GARVOVAN.Profile.Utilities.XmlConfiguration
         }
 
         /// <summary>
-        /// Equal only when the flow installation fields match, range, capacity and width match
-        /// exactly, and the tables hold equal entries in the same order.
+        /// Equal only when the flow installation fields match, range, capacity, width and flume
+        /// type match exactly, and the tables hold equal entries in the same order.
         /// </summary>
         public override bool Equals(object obj)
         {
@@ -36,7 +36,8 @@ namespace GARVOVAN.Profile.Utilities.XmlConfiguration
                     var flumeInstallation = (FlumeInstallation)obj;
                     if (Range == flumeInstallation.Range &&
                        Capacity == flumeInstallation.Capacity &&
-                       Width == flumeInstallation.Width)
+                       Width == flumeInstallation.Width &&
+                       FlumeType == flumeInstallation.FlumeType)
                     {
                         // The tables are compared in stored order without sorting; the first
                         // differing entry stops the loop.
