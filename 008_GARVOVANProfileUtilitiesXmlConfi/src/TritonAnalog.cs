@@ -58,11 +58,18 @@ namespace GARVOVAN.Profile.Utilities.XmlConfiguration
                 if (base.Equals(obj))
                 {
                     TritonAnalog analog = (TritonAnalog)obj;
-                    isEqual = true;
-                    // The bound is the other record's MaximumRegister length, so every compared
-                    // array on both records must be at least that long. The loop keeps going after
-                    // a mismatch, but once the result is false it stays false.
-                    for (int i = 0; i < analog.MaximumRegister.Length; i++)
+                    isEqual = MaximumRegister.Length == analog.MaximumRegister.Length &&
+                        MinimumRegister.Length == analog.MinimumRegister.Length &&
+                        ModbusID.Length == analog.ModbusID.Length &&
+                        MaximumVariable.Length == analog.MaximumVariable.Length &&
+                        MinimumVariable.Length == analog.MinimumVariable.Length &&
+                        ModuleRegister.Length == analog.ModuleRegister.Length &&
+                        TritonRegister.Length == analog.TritonRegister.Length &&
+                        Style.Length == analog.Style.Length;
+                    // Records whose compared arrays differ in length are unequal. The bound is the
+                    // other record's MaximumRegister length, so every compared array on both
+                    // records must be at least that long. The loop stops once the result is false.
+                    for (int i = 0; isEqual && i < analog.MaximumRegister.Length; i++)
                     {
                         if (MaximumRegister[i] != analog.MaximumRegister[i] ||
                             MinimumRegister[i] != analog.MinimumRegister[i] ||
