@@ -57,6 +57,7 @@ namespace GARVOVAN.Profile.Utilities.XmlConfiguration
                     if (Folder == ftp.Folder &&
                     Address == ftp.Address &&
                     FtpMode == ftp.FtpMode &&
+                    Interval == ftp.Interval &&
                     Username == ftp.Username &&
                     Password == ftp.Password)
                         isEqual = true;
