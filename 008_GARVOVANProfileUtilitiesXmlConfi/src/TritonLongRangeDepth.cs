@@ -236,6 +236,7 @@ namespace GARVOVAN.Profile.Utilities.XmlConfiguration
                             disableCapacitance == lrd.disableCapacitance &&
                             electronicOffset == lrd.electronicOffset &&
                             surchargeThreshold == lrd.surchargeThreshold &&
+                            unidepthStore == lrd.unidepthStore &&
                             logCapacitance == lrd.logCapacitance)
 
                             isEqual = true;
