@@ -99,7 +99,10 @@ namespace GARVOVAN.Profile.Utilities.XmlConfiguration
         /// </summary>
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            int hash = ((int)type).GetHashCode();
+            hash = hash * 31 + (factor == 0.0f ? 0 : factor.GetHashCode());
+            hash = hash * 31 + (title == null ? 0 : StringComparer.CurrentCulture.GetHashCode(title));
+            return hash;
         }
 
         #endregion
