@@ -41,7 +41,8 @@ namespace GARVOVAN.Profile.Utilities.XmlConfiguration
                        Length == weirInstallation.Length &&
                        Breadth == weirInstallation.Breadth &&
                        Height == weirInstallation.Height &&
-                       Coefficient == weirInstallation.Coefficient)
+                       Coefficient == weirInstallation.Coefficient &&
+                       WeirType == weirInstallation.WeirType)
                     {
                         if (Table.Count == weirInstallation.Table.Count)
                         {
@@ -62,7 +63,7 @@ namespace GARVOVAN.Profile.Utilities.XmlConfiguration
                     }
                     else
                     {
-                        // One message covers all six parameters; it does not say which one
+                        // One message covers all seven parameters; it does not say which one
                         // differs.
                         mismatches.Add("Weir installation parameters");
                     }
