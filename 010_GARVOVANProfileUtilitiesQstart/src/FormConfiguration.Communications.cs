@@ -609,7 +609,7 @@ namespace GARVOVAN.Profile.Utilities.Qstart
           // is kept.
           if (settings.AlwaysUseMonitorLif && serial == 8000)
           {
-            conn.YappComm.DeviceId = conn.MonitorID;
+            conn.YappComm.DeviceId = conn.MonitorID%100;
             SetStatus(resourceManager.GetString("strRetrievingSystemInformation"));
             sysInfo = conn.YappComm.TritonGetSystemInformation();
             monConfig.SerialNumber = sysInfo.SerialNumber;
@@ -717,6 +717,16 @@ namespace GARVOVAN.Profile.Utilities.Qstart
     {
       success = false;
       MessageBox.Show(e.Message);
+      try
+      {
+        if (conn != null)
+        {
+          conn.HangUp();
+        }
+      }
+      catch
+      {
+      }
       conn = null;
       SetStatus(resourceManager.GetString("strDisconnected"));
     }
