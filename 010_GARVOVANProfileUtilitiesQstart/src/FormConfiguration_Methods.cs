@@ -565,10 +565,10 @@ namespace GARVOVAN.Profile.Utilities.Qstart
                             {
                                 zipFile.AddFile(fileName, entryName);
                             }
-                            // The second sensor's files are checked from the form's second point
-                            // config, which holds the currently loaded location and may not be the
-                            // location being archived.
-                            if (monPtConfig2.InstallationSpecificType != InstallationSpecificType.NA) //dual sensor
+                            // The second sensor's files are checked from the archived location's own
+                            // config file, not from the location currently loaded in the form.
+                            GARVOVAN.Profile.Utilities.XmlConfiguration.Monitor archMon = GARVOVAN.Profile.Utilities.XmlConfiguration.Monitor.Read(loc.ConfigFile);
+                            if (archMon != null && archMon.Installations != null && archMon.Installations.Count > 1) //dual sensor
                             {
                                 fileName = string.Format(@"{0}\SILT.M02", locFolder);
                                 if (File.Exists(fileName))
