@@ -1697,6 +1697,7 @@ namespace GARVOVAN.Profile.Utilities.Qstart
             device.VelocityMaximum = combo.Velocity.MaximumVelocity;
             device.VelocityDacGain = (float)combo.Velocity.DacGain;
             device.VelocityPingAmplitude = (float)combo.Velocity.PingAmplitude;
+            device.VelocityGain = combo.Velocity.Gain;
         }
 
         private void UpdateTritonLongRangeDepth()
