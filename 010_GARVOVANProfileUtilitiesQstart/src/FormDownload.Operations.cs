@@ -908,7 +908,7 @@ namespace GARVOVAN.Profile.Utilities.Qstart
                         if (monitorType == MonitorType.TritonPlus)
                         {
                             InitializationInfo initializationInformation = conn.YappComm.GetInitializationInfo(false);
-                            float version = Convert.ToSingle(initializationInformation.PromVersion.Substring(1));
+                            float version = Convert.ToSingle(initializationInformation.PromVersion.Substring(1), System.Globalization.CultureInfo.InvariantCulture);
 
                             if (version < 6.4)
                             {
