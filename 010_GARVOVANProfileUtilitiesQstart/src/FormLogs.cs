@@ -170,6 +170,24 @@ namespace GARVOVAN.Profile.Utilities.Qstart
                                 logType = CommunicationLogs.TritonConfiguration;
                             break;
 
+                        case LogType.Ultrasonic:
+                            {
+                                logs = new GARVOVAN.Profile.Utilities.Logs.Logs();
+                                dr = (DiagnosticReadings)GARVOVAN.Profile.Utilities.Logs.ReadLogs.ReadAllXmlLogsFile(CommunicationLogs.DiagnosticModeCollect, dirname);
+
+                                if (dr != null)
+                                {
+                                    foreach (DiagnosticReading dgr in dr)
+                                    {
+                                        if (dgr.Results is UltrasonicResults)
+                                        {
+                                            logs.Add(dgr);
+                                        }
+                                    }
+                                }
+                            }
+                            break;
+
                         case LogType.UpwardUltrasonic:
                             {
                                 logs = new GARVOVAN.Profile.Utilities.Logs.Logs();
@@ -391,7 +409,8 @@ namespace GARVOVAN.Profile.Utilities.Qstart
 
             if (File.Exists(confirmfile))
             {
-                StreamReader reader = new StreamReader(confirmfile);
+                using (StreamReader reader = new StreamReader(confirmfile))
+                {
                 string strLine = null;
 
                 // The first three lines are read and only the third is kept: its columns 0, 2 and
@@ -559,6 +578,7 @@ namespace GARVOVAN.Profile.Utilities.Qstart
                     l.MonitorMeasurement = mm;
 
                     logs.Add(l);
+                }
                 }
             }
 
