@@ -44,8 +44,8 @@ namespace GARVOVAN.Profile.Utilities.Qstart
 
     public override int GetHashCode()
     {
-      // use default implementation
-      return base.GetHashCode();
+      // hash on LocationName, the same value Equals compares
+      return LocationName == null ? 0 : LocationName.GetHashCode();
     }
   #endregion //Public Methods
   }
