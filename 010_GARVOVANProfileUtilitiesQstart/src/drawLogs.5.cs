@@ -434,7 +434,7 @@ namespace GARVOVAN.Profile.Utilities.Qstart
             }
             else
             {
-                if (i >= 1 && i <= 10)
+                if (i >= 0 && i <= 10)
                     time = string.Format("{0}AM", i + 1);
                 else if (i == 11)
                     time = "12PM";
