@@ -6,6 +6,7 @@ using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using GARVOVAN.Profile.Utilities.Communications;
+using GARVOVAN.Profile.Utilities.Communications.Devices;
 using GARVOVAN.Profile.Utilities.Communications.Protocol;
 using GARVOVAN.Profile.Utilities.Core;
 using Xunit;
@@ -129,6 +130,49 @@ namespace GARVOVAN.Tests
 					Assert.Equal("8000", conn.YappComm.GetInitializationInfo(false).ModelNumber);
 					conn.HangUp();
 				}
+				socat.Kill();
+			}
+			Directory.Delete(dir, true);
+		}
+
+		[Fact]
+		public void BluetoothPairingIsSentAgainWhenTheAdapterAnswersError()
+		{
+			string dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+			Directory.CreateDirectory(dir);
+			using (Process socat = MonitorFixture.Start("socat", string.Format("pty,raw,echo=0,link={0}/mon pty,raw,echo=0,link={0}/pc", dir)))
+			{
+				for (int i = 0; i < 50 && !File.Exists(dir + "/pc"); i++) System.Threading.Thread.Sleep(100);
+				// The adapter refuses the first ATC and takes the next; ATP answers DATA, anything else OK.
+				new System.Threading.Thread(() =>
+				{
+					try
+					{
+						using (FileStream input = new FileStream(dir + "/mon", FileMode.Open, FileAccess.Read, FileShare.ReadWrite, 1))
+						using (FileStream output = new FileStream(dir + "/mon", FileMode.Open, FileAccess.Write, FileShare.ReadWrite, 1))
+						{
+							string line = "";
+							int b, refused = 0;
+							while ((b = input.ReadByte()) >= 0)
+							{
+								if (b != '\r' && b != '\n') { line += (char)b; continue; }
+								if (line.Length == 0) continue;
+								string reply = line.StartsWith("ATC") && refused++ == 0 ? "ERROR" : line == "ATP" ? "DATA" : "OK";
+								byte[] r = System.Text.Encoding.ASCII.GetBytes("\r\n" + reply + "\r\n");
+								output.Write(r, 0, r.Length);
+								output.Flush();
+								line = "";
+							}
+						}
+					}
+					catch (IOException)
+					{
+					}
+				}) { IsBackground = true }.Start();
+				Bluetooth bluetooth = new Bluetooth(9600, 2000, MonitorFixture.SerialNumber);
+				bluetooth.Connect(dir + "/pc");
+				Assert.True(bluetooth.IsConnected);
+				bluetooth.Disconnect();
 				socat.Kill();
 			}
 			Directory.Delete(dir, true);
