@@ -203,6 +203,13 @@ namespace GARVOVAN.Tests
 			conn.HangUp();
 		}
 
+		[Fact]
+		public void HolidayTableReadsBackTheTableItWrites()
+		{
+			ArrayList days = new ArrayList { new DateTime(2015, 7, 4, 12, 30, 20), new DateTime(2015, 12, 25) };
+			Assert.Equal(days, new HolidayTable(new HolidayTable(days).GetAsByteArray(), 0).Holidays);
+		}
+
 		[Theory]
 		[InlineData("crc", YappErr.BadCrc)]
 		[InlineData("nak", YappErr.MaximumNak)]
