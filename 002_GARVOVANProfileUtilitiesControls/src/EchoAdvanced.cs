@@ -161,6 +161,7 @@ namespace GARVOVAN.Profile.Utilities.Controls
 					if (((APNProvider)comboBoxAPN.Items[i]).Host == value)
 					{
 						comboBoxAPN.SelectedIndex = i;
+						comboBoxAPN_SelectedIndexChanged(null, null);
 						hostFound = true;
 						break;
 					}
