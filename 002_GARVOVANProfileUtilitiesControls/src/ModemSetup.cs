@@ -534,9 +534,19 @@ namespace GARVOVAN.Profile.Utilities.Controls
             }
             catch (Exception ex)
             {
-                // Errors are reported and not rethrown. The combo boxes may then stay cleared or
-                // only partly bound.
+                // Errors are reported and not rethrown. The provider boxes may then stay cleared
+                // or only partly bound; an unbound APN box gets the default APN, so the APNHost
+                // setter can still fall back to index 0.
                 MessageBox.Show(string.Format("Error loading parameters: {0}", ex.Message));
+
+                if (comboBoxAPN.DataSource == null)
+                {
+                    ArrayList apns = new ArrayList();
+                    apns.Add(new APNProvider("apn.example", "client", "<apn-password>"));
+                    comboBoxAPN.DataSource = apns;
+                    comboBoxAPN.DisplayMember = "Host";
+                    comboBoxAPN.SelectedIndexChanged += new EventHandler(comboBoxAPN_SelectedIndexChanged);
+                }
             }
             finally
             {
