@@ -60,5 +60,18 @@ namespace GARVOVAN.Tests
 				Assert.NotEqual(string.Empty, box.ErrorProvider.GetError(box));
 			}
 		}
+
+		[Fact]
+		public void ClockParametersListEachMonthAndHourOnce()
+		{
+			using (Form form = new Form())
+			{
+				ClockParameters clock = new ClockParameters();
+				form.Controls.Add(clock);
+				form.Show();
+				Assert.Equal(12, ((ComboBox)clock.Controls.Find("comboBoxDSTMonth", true).Single()).Items.Count);
+				Assert.Equal(24, ((ComboBox)clock.Controls.Find("comboBoxDSTHour", true).Single()).Items.Count);
+			}
+		}
 	}
 }
