@@ -73,5 +73,19 @@ namespace GARVOVAN.Tests
 				Assert.Equal(24, ((ComboBox)clock.Controls.Find("comboBoxDSTHour", true).Single()).Items.Count);
 			}
 		}
+
+		[Fact]
+		public void AlarmPanelShowsDiagnosticsAgainWhenLeavingRadio()
+		{
+			using (Form form = new Form())
+			{
+				AlarmParameters2 alarm = new AlarmParameters2();
+				form.Controls.Add(alarm);
+				form.Show();
+				alarm.ConnectionType = ConnectionType.RADIO;
+				alarm.ConnectionType = ConnectionType.HTTP;
+				Assert.True(alarm.Controls.Find("checkBoxDiagnostics", true).Single().Visible);
+			}
+		}
 	}
 }
