@@ -118,6 +118,7 @@ namespace GARVOVAN.Profile.Utilities.Logs
             this.ComboDevice = (short)type;
 
             this.monitoringPoint = monPt;
+            this.temperatureSensor = velTempSensor;
             this.acquisition = velAcquisition;
             this.direction = velDirection;
             this.flowType = velFlowType;
