@@ -45,5 +45,17 @@ namespace GARVOVAN.Tests
 			Assert.False(read.Equals(changed));
 			Assert.Contains("Installations count", read.Mismatches);
 		}
+
+		[Fact]
+		public void AChangedEchoClockSyncTimeIsAMismatch()
+		{
+			// As the location switch compares the edited configuration with the saved one.
+			Monitor saved = MakeMonitor(), edited = MakeMonitor();
+			EchoClock clock = new EchoClock { Name = "Echo Clock" };
+			saved.Installations[0].Devices.Add(clock);
+			edited.Installations[0].Devices.Add(new EchoClock { Name = "Echo Clock", DSTRule = clock.DSTRule, SyncTime = false });
+			Assert.False(edited.Equals(saved));
+			Assert.Equal(new[] { "Installation Echo Clock parameters" }, edited.Mismatches);
+		}
 	}
 }
