@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.Drawing.Printing;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using GARVOVAN.Profile.Utilities.Core;
@@ -83,6 +84,23 @@ namespace GARVOVAN.Tests
 			Assert.Equal(10, clock.DSTDay);
 			Assert.Equal(11, clock.StandardMonth);
 			Directory.Delete(dir, true);
+		}
+
+		[Fact]
+		public void LogTimeReadsBackUnderACultureWithAnotherCalendar()
+		{
+			// th-TH counts years in the Thai Buddhist calendar.
+			CultureInfo culture = CultureInfo.CurrentCulture;
+			CultureInfo.CurrentCulture = new CultureInfo("th-TH");
+			try
+			{
+				DateTime time = new DateTime(2024, 5, 13, 10, 20, 30);
+				Assert.Equal(time, new Log("Loc", time).DateTimeValue);
+			}
+			finally
+			{
+				CultureInfo.CurrentCulture = culture;
+			}
 		}
 
 		[Fact]
