@@ -325,9 +325,8 @@ namespace GARVOVAN.Profile.Utilities.Qstart
                         if (!CheckForSave())
                         {
                             monConfig.LocationName = lastLocation;
-                            // The return still runs the finally block, so seriesChanged is
-                            // re-subscribed even though it was never removed on this path. That
-                            // leaves the handler attached twice.
+                            // The return still runs the finally block, which removes
+                            // seriesChanged before re-subscribing it, so it stays attached once.
                             return;
                         }
                     }
@@ -357,6 +356,7 @@ namespace GARVOVAN.Profile.Utilities.Qstart
             finally
             {
                 // Reset the event listener
+                monConfig.seriesChanged -= new SeriesChanged(MonConfigSeriesChanged);
                 monConfig.seriesChanged += new SeriesChanged(MonConfigSeriesChanged);
                 // locationChanged is re-subscribed only if it was subscribed on entry, so a caller
                 // that had it detached keeps it detached.
