@@ -192,7 +192,7 @@ namespace GARVOVAN.Profile.Utilities.Qstart
                     bool setConnectType = true;
 
                     // Relies on commParams from an earlier Get in the same way. Answering No to
-                    // the warning skips only the write to the monitor.
+                    // the warning skips the write to the monitor and keeps the cached type.
                     ModemType modemType = (ModemType)comboBoxConnectType.SelectedValue;
                     if (modemType != commParams.Modem)
                     {
@@ -209,7 +209,10 @@ namespace GARVOVAN.Profile.Utilities.Qstart
                             }
                         }
 
-                        commParams.Modem = modemType;
+                        if (setConnectType)
+                        {
+                            commParams.Modem = modemType;
+                        }
                     }
 
                     if (setConnectType)
