@@ -402,9 +402,9 @@ namespace GARVOVAN.Profile.Utilities.Qstart
             List<Device> devices = monPtConfig1.Devices;
             devices.AddRange(monPtConfig2.Devices);
 
-            // With one device or none, nothing below runs. That skips the channel, rain, clock,
+            // With no device, nothing below runs. That skips the channel, rain, clock,
             // notification and alarm handling as well as the channel count.
-            if (devices.Count > 1)
+            if (devices.Count > 0)
             {
                 int depthCount = 0;
                 int velocityCount = 0;
