@@ -465,7 +465,7 @@ namespace GARVOVAN.Profile.Utilities.Qstart
                     // Each value is divided by the unit factor from the header. If the factor were
                     // 2, a file value of 10 would be stored as 5. Depth columns use depthp and
                     // velocity columns use velp.
-                    f.Velocity1 = Convert.ToSingle(split[4]) / velp;
+                    f.Velocity1 = Convert.ToSingle(split[4], format) / velp;
                     string tempType = split[10];
                     // The air type is chosen by a word in column 10, tested in this order. If none
                     // of the three words is present, AirDOFType keeps the value a new
@@ -478,12 +478,12 @@ namespace GARVOVAN.Profile.Utilities.Qstart
                         else
                             if (tempType.Contains("Bat"))
                                 f.AirDOFType = 0;
-                    f.DOF = Convert.ToSingle(split[2]) / depthp;
-                    f.DOFAccuracy = Convert.ToSingle(split[3]) / depthp;
+                    f.DOF = Convert.ToSingle(split[2], format) / depthp;
+                    f.DOFAccuracy = Convert.ToSingle(split[3], format) / depthp;
                     // The file has no separate column for air depth accuracy, so the depth
                     // accuracy is reused.
                     f.AirDOFAccuracy = f.DOFAccuracy;
-                    f.AirDOF = Convert.ToSingle(split[11]) / depthp;
+                    f.AirDOF = Convert.ToSingle(split[11], format) / depthp;
                     f.Initials = split[8];
                     f.VelocityMeter1 = velmeter;
                     Comment c = new Comment();
@@ -496,16 +496,16 @@ namespace GARVOVAN.Profile.Utilities.Qstart
                     // row gets the grid and the final values but no qualities.
                     if (split.Length >= 22)
                     {
-                        f.VelocityL1 = Convert.ToSingle(split[12]) / velp;
-                        f.VelocityL2 = Convert.ToSingle(split[13]) / velp;
-                        f.VelocityL3 = Convert.ToSingle(split[14]) / velp;
-                        f.VelocityC1 = Convert.ToSingle(split[15]) / velp;
-                        f.VelocityC2 = Convert.ToSingle(split[16]) / velp;
-                        f.VelocityC3 = Convert.ToSingle(split[17]) / velp;
-                        f.VelocityR1 = Convert.ToSingle(split[18]) / velp;
-                        f.VelocityR2 = Convert.ToSingle(split[19]) / velp;
-                        f.VelocityR3 = Convert.ToSingle(split[20]) / velp;
-                        f.VelocityProfile = Convert.ToSingle(split[21]) / velp;
+                        f.VelocityL1 = Convert.ToSingle(split[12], format) / velp;
+                        f.VelocityL2 = Convert.ToSingle(split[13], format) / velp;
+                        f.VelocityL3 = Convert.ToSingle(split[14], format) / velp;
+                        f.VelocityC1 = Convert.ToSingle(split[15], format) / velp;
+                        f.VelocityC2 = Convert.ToSingle(split[16], format) / velp;
+                        f.VelocityC3 = Convert.ToSingle(split[17], format) / velp;
+                        f.VelocityR1 = Convert.ToSingle(split[18], format) / velp;
+                        f.VelocityR2 = Convert.ToSingle(split[19], format) / velp;
+                        f.VelocityR3 = Convert.ToSingle(split[20], format) / velp;
+                        f.VelocityProfile = Convert.ToSingle(split[21], format) / velp;
                     }
                     else
                     {
@@ -518,9 +518,9 @@ namespace GARVOVAN.Profile.Utilities.Qstart
 
                     if (split.Length >= 25)
                     {
-                        f.Silt = Convert.ToSingle(split[22]) / depthp;
-                        f.DepthFinal = Convert.ToSingle(split[23]) / depthp;
-                        f.VelocityFinal = Convert.ToSingle(split[24]) / velp;
+                        f.Silt = Convert.ToSingle(split[22], format) / depthp;
+                        f.DepthFinal = Convert.ToSingle(split[23], format) / depthp;
+                        f.VelocityFinal = Convert.ToSingle(split[24], format) / velp;
                     }
                     else
                     {
@@ -538,14 +538,14 @@ namespace GARVOVAN.Profile.Utilities.Qstart
                     {
                         u.Qualities = new float[3];
                         for (int j = 0; j < u.Qualities.Length; j++)
-                            u.Qualities[j] = Convert.ToSingle(split[j + 25]);
+                            u.Qualities[j] = Convert.ToSingle(split[j + 25], format);
                     }
                     // Monitor depth, pressure depth and monitor velocity come from columns 5, 6
                     // and 7. Each is read only when the sensor name says that reading exists, and
                     // otherwise gets float.MinValue.
                     if (hasUltra == true)
                     {
-                        u.AverageDepth = Convert.ToSingle(split[5]) / depthp;
+                        u.AverageDepth = Convert.ToSingle(split[5], format) / depthp;
                     }
                     else
                     {
@@ -556,7 +556,7 @@ namespace GARVOVAN.Profile.Utilities.Qstart
                     PressureResults pp = new PressureResults();
                     if (hasPressure == true)
                     {
-                        pp.AdjustedDepth = Convert.ToSingle(split[6]) / depthp;
+                        pp.AdjustedDepth = Convert.ToSingle(split[6], format) / depthp;
                     }
                     else
                     {
@@ -567,7 +567,7 @@ namespace GARVOVAN.Profile.Utilities.Qstart
                     VelocityResults v = new VelocityResults();
                     if (hasVel == true)
                     {
-                        v.Velocity = Convert.ToSingle(split[7]) / velp;
+                        v.Velocity = Convert.ToSingle(split[7], format) / velp;
                     }
                     else
                     {
