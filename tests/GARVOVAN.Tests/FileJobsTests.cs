@@ -147,6 +147,34 @@ namespace GARVOVAN.Tests
 		}
 
 		[Fact]
+		public void FormLogsReadsTheConfirmationCsvsPointDecimalsUnderACommaCulture()
+		{
+			string dataPath = NewFolder();
+			Location loc = SaveLocation(dataPath);
+			File.WriteAllLines(Path.Combine(Path.GetDirectoryName(loc.ConfigFile), "confirm.csv"), new[] {
+				"SITE1", "Timestamp,Sensor,Field Depth,Depth Acc,Field Velocity,Ultrasonic,Pressure,Velocity,Crew,Comment,Type,Range",
+				"yyyy-MM-dd HH:mm:ss,,in,in,fps,in,in,fps,,,in", "2024-05-01 08:00:00,MP1UPV,12.5,0.25,1.5,12.4,12.3,1.4,AB,,Bat,0" });
+			System.Globalization.CultureInfo culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+			System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+			try
+			{
+				using (FormLogs form = new FormLogs(loc, MonitorType.TritonPlus, null))
+				{
+					form.Show();
+					Find<ComboBox>(form).SelectedValue = (int)LogType.Confirmation;
+					Calibration calibration = (Calibration)Find<ListBox>(form).Items[0];
+					Assert.Equal(12.5f, calibration.FieldMeasurementInitial.DOF);
+					Assert.Equal(1.5f, calibration.FieldMeasurementInitial.Velocity1);
+				}
+			}
+			finally
+			{
+				System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+			}
+			Directory.Delete(dataPath, true);
+		}
+
+		[Fact]
 		public void ReportOfABinFileTabulatesItsTimestamps()
 		{
 			ArrayList entities = DataProcessTests.MakeBinFile().Process(XmlConfigurationTests.MakeMonitor(),
