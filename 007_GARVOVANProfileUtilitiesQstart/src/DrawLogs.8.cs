@@ -43,9 +43,9 @@ namespace GARVOVAN.Profile.Utilities.Qstart
 
     /// <summary>
     /// Turns an hour index into a 12-hour label. When on is true, 0..23 maps directly: 0 gives
-    /// "12AM", 12 gives "12PM" and 13 gives "1PM". When on is false, the label is one hour later: 1
-    /// gives "2AM", 11 gives "12PM", 12 gives "1PM" and 23 gives "12AM". Any index outside the
-    /// handled ranges, and 0 when on is false, falls back to "12AM".
+    /// "12AM", 12 gives "12PM" and 13 gives "1PM". When on is false, the label is one hour later: 0
+    /// gives "1AM", 11 gives "12PM", 12 gives "1PM" and 23 gives "12AM". Any index outside the
+    /// handled ranges falls back to "12AM".
     /// </summary>
     private string GetHour(int i, bool on)
     {
@@ -65,7 +65,7 @@ namespace GARVOVAN.Profile.Utilities.Qstart
         else if (i == 23)
           hour = "11PM";
       }
-      else if (i >= 1 && i <= 10)
+      else if (i >= 0 && i <= 10)
         hour = string.Format("{0}AM", (object) (i + 1));
       else if (i == 11)
         hour = "12PM";
