@@ -407,7 +407,8 @@ namespace GARVOVAN.Profile.Utilities.Qstart
             string confirmPath = string.Format("{0}\\confirm.csv", lifDir);
             if (File.Exists(confirmPath))
             {
-                StreamReader sr = new StreamReader(confirmPath);
+                using (StreamReader sr = new StreamReader(confirmPath))
+                {
 
                 string source;
 
@@ -546,8 +547,7 @@ namespace GARVOVAN.Profile.Utilities.Qstart
                     // logs is never null here, because it is created on the first data row.
                     logs.Add(calib);
                 }
-
-                sr.Close();
+                }
             }
 
             return logs;
