@@ -172,10 +172,13 @@ namespace GARVOVAN.Profile.Utilities.Qstart
                              if (File.Exists(fileObj))
                                  zip.AddFile(fileObj, entryLoc);
 
-                             // The second point's SILT and VGAIN files are included only when a
-                             // second monitoring point is configured. This is tested against the
-                             // current form settings, not against each archived location.
-                             if (monPtConfig2.InstallationSpecificType != InstallationSpecificType.None)
+                             // The second point's SILT and VGAIN files are included only when the
+                             // archived location's own LIF has a second monitoring point, not the
+                             // location currently loaded in the form.
+                             GARVOVAN.FileIO.Lif archLif = new GARVOVAN.FileIO.LifClass();
+                             archLif.Read(qstartLoc.LifFile);
+                             Array archPoints = LifHelper.GetMonitoringPoints(archLif);
+                             if (archPoints != null && archPoints.Length > 1)
                              {
                                  fileObj = String.Format(@"{0}\SILT.M02", dir);
                                  if (File.Exists(fileObj))
