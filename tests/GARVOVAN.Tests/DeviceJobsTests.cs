@@ -58,6 +58,19 @@ namespace GARVOVAN.Tests
 		}
 
 		[Fact]
+		public void VelocityGainEditedForASlimLinePeakIsKeptAfterOk()
+		{
+			TritonPeakSlimLine peak = new TritonPeakSlimLine { Name = "Peak", Type = DeviceType.TritonPeakSlimLine };
+			using (FormDevice form = new FormDevice(peak, null, new Location("SITEA", "SITEA.xml"), new UnitsInformation(), MonitorType.TritonPlus, 24f, 0, null))
+			{
+				form.Show();
+				Find<PeakComboSL>(form).Velocity.Gain = 1.5f;
+				Find<Button>(form, "buttonOK").PerformClick();
+			}
+			Assert.Equal(1.5f, peak.VelocityGain);
+		}
+
+		[Fact]
 		public void LookupTableEditedInFormLookupIsKeptInTheMonitoringPointsCsvBesideTheLocation()
 		{
 			string dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "garvovan-lookup-" + Guid.NewGuid().ToString("N"))).FullName;
