@@ -107,6 +107,32 @@ namespace GARVOVAN.Tests
 		}
 
 		[Fact]
+		public void ConnectWithAlwaysUseMonitorLifTakesTheMonitorsSerialNumberWithoutAsking()
+		{
+			using (MonitorFixture monitor = new MonitorFixture())
+			{
+				bool connected = false;
+				WithMainWindow("/dev/null", form =>
+				{
+					Field<Settings>(form, "settings").AlwaysUseMonitorLif = true;
+					MonitorConfiguration monConfig = Field<MonitorConfiguration>(form, "monConfig");
+					monConfig.LocationName = "SITE1";
+					monConfig.SerialNumber = 8099;
+					monConfig.Connect = ConnectionType.Ethernet;
+					monConfig.LinkPath = "127.0.0.1:" + monitor.Port;
+					Field<MonitoringPointConfiguration>(form, "monPtConfig1").Devices.OfType<EchoClock>().Single().TimeZone = "Pacific/Niue";
+					connected = (bool)Call(form, "Connect");
+				}, (form, user, shown) =>
+				{
+					Assert.Empty(shown);
+					Assert.True(connected);
+					Assert.Equal(MonitorFixture.SerialNumber, Field<MonitorConfiguration>(form, "monConfig").SerialNumber);
+					Call(form, "Hangup");
+				});
+			}
+		}
+
+		[Fact]
 		public void ChoosingTheEchoSeriesGivesItsDefaultDevices()
 		{
 			WithMainWindow("/dev/null", form => Field<MonitorConfiguration>(form, "monConfig").Series = (int)MonitorType.Echo,
