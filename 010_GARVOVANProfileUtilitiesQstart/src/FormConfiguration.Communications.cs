@@ -48,11 +48,11 @@ namespace GARVOVAN.Profile.Utilities.Qstart
      switch (type)
      {
       case MonitorType.TritonPlus:
-       // The first character of PromVersion is skipped and the rest is parsed as a number in the
-       // current culture. For example, a remainder of "6.50" gives 6.50, which is at least 6.44,
+       // The first character of PromVersion is skipped and the rest is parsed as a number with a
+       // point for decimals, whatever the PC's culture. For example, a remainder of "6.50" gives 6.50, which is at least 6.44,
        // so clearing data is offered. A remainder that is not numeric throws, and the outer catch
        // reports it.
-       clearData = Convert.ToSingle(info2.PromVersion.Substring(1)) >= 6.44F;
+       clearData = Convert.ToSingle(info2.PromVersion.Substring(1), System.Globalization.CultureInfo.InvariantCulture) >= 6.44F;
        
        DeactivateEcho(loc);
        break;
@@ -60,7 +60,7 @@ namespace GARVOVAN.Profile.Utilities.Qstart
       case MonitorType.Eagle:
        // Same parse as for TritonPlus, but against 8.12. A remainder of "8.10" does not offer
        // clearing data.
-       clearData = Convert.ToSingle(info2.PromVersion.Substring(1)) >= 8.12F;
+       clearData = Convert.ToSingle(info2.PromVersion.Substring(1), System.Globalization.CultureInfo.InvariantCulture) >= 8.12F;
 
        DeactivateEcho(loc);
        break;
