@@ -397,8 +397,7 @@ namespace GARVOVAN.Profile.Utilities.Qstart
                 throw new Exception("ECHO monitors currently support pipe installations only.  Please configure a pipe installation.");
             }
 
-            // This takes point 1's own list and appends point 2's devices into it, so each call
-            // grows monPtConfig1.Devices. Calling it twice duplicates point 2's devices there.
+            // Devices returns a new list, so appending point 2's devices leaves point 1's list as it is.
             List<Device> devices = monPtConfig1.Devices;
             devices.AddRange(monPtConfig2.Devices);
 
