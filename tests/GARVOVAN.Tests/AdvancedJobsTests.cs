@@ -126,7 +126,7 @@ namespace GARVOVAN.Tests
 				delivery.FtpServers[0] = new EchoFtpServer { Server = "127.0.0.1:" + port, Folder = "up", Username = "anonymous",
 					Password = "qstart@", EnableOperations = true };
 				// Without a link only the modem firmware group works; over FTP the update is always offered.
-				using (FormAdvanced form = new FormAdvanced(null, loc, TimeSpan.Zero, MonitorType.Echo) { FtpHelper = new FtpHelper(loc, delivery, 8012) })
+				using (FormAdvanced form = new FormAdvanced(null, loc, TimeSpan.Zero, MonitorType.Echo) { FtpHelper = new FtpHelper(loc, delivery, MonitorFixture.SerialNumber) })
 				{
 					form.Show();
 					Click(form, "buttonModemFirmware", ClickOk);

@@ -23,7 +23,7 @@ namespace GARVOVAN.Profile.Utilities.Communications.Protocol
             // default instance keeps 237.
             this.retryInterval = 1 * 237;
 
-            for (int i = 0; i < 3; i++)
+            for (int i = 0; i < MaxRecipients; i++)
             {
                 recipients[i] = "";
                 notificationTypes[i] = NotificationType.EMAIL;
@@ -197,7 +197,7 @@ namespace GARVOVAN.Profile.Utilities.Communications.Protocol
 
             // Each recipient takes 40 four-byte slots (160 bytes), starting at 72, 232 and 392;
             // reading stops at the first zero byte.
-            for (int i = 0; i < 3; i++)
+            for (int i = 0; i < MaxRecipients; i++)
             {
                 position = 72 + (i * 4 * 40);
                 sb = new StringBuilder();
@@ -217,7 +217,7 @@ namespace GARVOVAN.Profile.Utilities.Communications.Protocol
             }
             // The three notification types follow the recipients at 552, 556 and 560.
             position = 552;
-            for (int i = 0; i < 3; i++)
+            for (int i = 0; i < MaxRecipients; i++)
             {
                 this.notificationTypes[i] = (NotificationType)BitConverter.ToInt32(Data, Offset + position);
                 position += 4;
@@ -252,7 +252,7 @@ namespace GARVOVAN.Profile.Utilities.Communications.Protocol
             Array.Copy(BitConverter.GetBytes(numRetries), 0, data, 64, 4);
             Array.Copy(BitConverter.GetBytes(retryInterval), 0, data, 68, 4);
             int position = 0;
-            for (int i = 0; i < 3; i++)
+            for (int i = 0; i < MaxRecipients; i++)
             {
                 position = 72 + (i * 4 * 40);
                 encoding = new ASCIIEncoding();
@@ -265,7 +265,7 @@ namespace GARVOVAN.Profile.Utilities.Communications.Protocol
                 }
             }
             position = 552;
-            for (int i = 0; i < 3; i++)
+            for (int i = 0; i < MaxRecipients; i++)
             {
                 int notType = (int)notificationTypes[i];
                 Array.Copy(BitConverter.GetBytes(notType), 0, data, position, 4);
