@@ -1600,7 +1600,7 @@ namespace GARVOVAN.Profile.Utilities.Communications.Devices
       if (buffer == null)
         throw new ArgumentNullException();
       int bytesRead = 0;
-      sPort.SetTimeouts(0, 0, (int)(timeOut*1000), (int)0, (int)(timeOut*1000));
+      sPort.SetTimeouts(0, 0, (int)(timeOut*1000), 0, (int)(timeOut*1000));
       if (sPort != null && CarrierDetect())
       {
         bytesRead = PortRead(buffer, offset, nChars);

@@ -40,21 +40,21 @@ namespace GARVOVAN.Profile.Utilities.Communications.Protocol.Accusonic
 		public LevelInput( float Input4mA, float Input20mA, int Resistor, float MinimumInput, int LevelFilter )
 		{
 			if( Input4mA < -50.0f || Input4mA > +50.0f )
-				throw new ArgumentOutOfRangeException( "Input4mA", (object) this.inp4mA, "4mA input value must be in range -50.0 to +50.0." );
+				throw new ArgumentOutOfRangeException( "Input4mA", this.inp4mA, "4mA input value must be in range -50.0 to +50.0." );
 
 			if( Input20mA < -50.0f || Input20mA > +50.0f )
-				throw new ArgumentOutOfRangeException( "Input20mA", (object) this.inp20mA, "20mA input value must be in range -50.0 to +50.0." );
+				throw new ArgumentOutOfRangeException( "Input20mA", this.inp20mA, "20mA input value must be in range -50.0 to +50.0." );
 
 			// Allowed resistor values are 50 to 250 ohms inclusive, matching the default of 50.
 			if( Resistor < 50 || Resistor > 250 )
-				throw new ArgumentOutOfRangeException( "Resistor", (object)Resistor, "Minimum input resistor value must be in range 50 ohms to 250 ohms." );
+				throw new ArgumentOutOfRangeException( "Resistor", Resistor, "Minimum input resistor value must be in range 50 ohms to 250 ohms." );
 
 			if( MinimumInput < 0.0f || MinimumInput > 10.0f )
-				throw new ArgumentOutOfRangeException( "MinimumInput", (object) MinimumInput, "Minimum input value must be in range 0.0mA to 10.0mA." );
+				throw new ArgumentOutOfRangeException( "MinimumInput", MinimumInput, "Minimum input value must be in range 0.0mA to 10.0mA." );
 
 			// Filter settings 0 to 4 inclusive are accepted.
 			if( LevelFilter < 0 || LevelFilter > 4 )
-				throw new ArgumentOutOfRangeException( "LevelFilter", (object)LevelFilter, "Level filter value must be in range 0 to 4." );
+				throw new ArgumentOutOfRangeException( "LevelFilter", LevelFilter, "Level filter value must be in range 0 to 4." );
 
 
 			this.inp4mA = Input4mA;
@@ -77,7 +77,7 @@ namespace GARVOVAN.Profile.Utilities.Communications.Protocol.Accusonic
 				// The upper bound is compared as a double; 50.0 is exact in both types so the
 				// limit is unchanged.
 				if( value < -50.0f || value > 50.0 )
-					throw new ArgumentOutOfRangeException( "Input4mA", (object)value, "4mA input value must be in range -50.0 to +50.0." );
+					throw new ArgumentOutOfRangeException( "Input4mA", value, "4mA input value must be in range -50.0 to +50.0." );
 
 				this.inp4mA = value;
 			}
@@ -92,7 +92,7 @@ namespace GARVOVAN.Profile.Utilities.Communications.Protocol.Accusonic
 			set
 			{
 				if( value < -50.0f || value > 50.0 )
-					throw new ArgumentOutOfRangeException( "Input20mA", (object)value, "20mA input value must be in range -50.0 to +50.0." );
+					throw new ArgumentOutOfRangeException( "Input20mA", value, "20mA input value must be in range -50.0 to +50.0." );
 
 				this.inp20mA = value;
 			}
@@ -107,7 +107,7 @@ namespace GARVOVAN.Profile.Utilities.Communications.Protocol.Accusonic
 			set
 			{
 				if( value < 50 || value > 250 )
-					throw new ArgumentOutOfRangeException( "Resistor", (object)value, "Resistor value must be in range 50 ohms to 250 ohms." );
+					throw new ArgumentOutOfRangeException( "Resistor", value, "Resistor value must be in range 50 ohms to 250 ohms." );
 
 				this.resistor = value;
 			}
@@ -122,7 +122,7 @@ namespace GARVOVAN.Profile.Utilities.Communications.Protocol.Accusonic
 			set
 			{
 				if( value < 0.0f || value > 10.0f )
-					throw new ArgumentOutOfRangeException( "MinimumInput", (object) value, "Minimum mA input level must be in range 0.0mA to 10.0mA." );
+					throw new ArgumentOutOfRangeException( "MinimumInput", value, "Minimum mA input level must be in range 0.0mA to 10.0mA." );
 
 				this.minInput = value;
 			}
@@ -137,7 +137,7 @@ namespace GARVOVAN.Profile.Utilities.Communications.Protocol.Accusonic
 			set
 			{
 				if( value < 0 || value > 4 )
-					throw new ArgumentOutOfRangeException( "LevelFilter", (object)LevelFilter, "Level filter value must be in range 0 to 4." );
+					throw new ArgumentOutOfRangeException( "LevelFilter", LevelFilter, "Level filter value must be in range 0 to 4." );
 
 				this.levelFilter = value;
 			}

@@ -46,7 +46,7 @@ namespace GARVOVAN.Profile.Utilities.Communications.Protocol.Accusonic
 				// Allowed thresholds are -99999 to 999999 inclusive; the lower bound has one digit
 				// fewer.
 				if( value < -99999.0 || value > 999999.0 )
-					throw new ArgumentOutOfRangeException( "Threshold", (object)value, "Threshold value must be in range -99999.0 to 999999.0" );
+					throw new ArgumentOutOfRangeException( "Threshold", value, "Threshold value must be in range -99999.0 to 999999.0" );
 
 				this.threshold = value;
 			}
@@ -87,7 +87,7 @@ namespace GARVOVAN.Profile.Utilities.Communications.Protocol.Accusonic
 				// Delays of 1 to 999 inclusive are allowed; the default of 0 can only come from
 				// the constructor or device data.
 				if( value < 1 || value > 999 )
-					throw new ArgumentOutOfRangeException( "Delay", (object)this.delay, "Argument value must be in range 1 to 999." );
+					throw new ArgumentOutOfRangeException( "Delay", this.delay, "Argument value must be in range 1 to 999." );
 
 				this.delay = value;
 			}
