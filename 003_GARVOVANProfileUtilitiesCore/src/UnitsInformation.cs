@@ -620,8 +620,7 @@ namespace GARVOVAN.Profile.Utilities.Core
         /// </summary>
         public static float ConvertFtoC(float temperatureF)
         {
-            float temperatureC = (temperatureF - 32) / 1.8f;
-            return temperatureC;
+            return (temperatureF - 32) / 1.8f;
         }
 
         /// <summary>

@@ -349,8 +349,7 @@ namespace GARVOVAN.Profile.Utilities.DataProcess
 
 		private string GetEntityName(int type, Devices devs, Logicals logicals)
 		{
-			string ret = logicals.GetEntityName(type);
-			return ret;
+			return logicals.GetEntityName(type);
 		}
 
 		private string GetAnalogName(int type)

@@ -241,8 +241,7 @@ namespace GARVOVAN.Profile.Utilities.DataProcess
 					);
 			}
 			// When several devices share a type, the first one in installation order is returned.
-			Device device = devices.Where(x => x.Type == type).FirstOrDefault();
-			return device;
+			return devices.Where(x => x.Type == type).FirstOrDefault();
 		}
 
 		public Device GetPressure(int number)
@@ -295,8 +294,7 @@ namespace GARVOVAN.Profile.Utilities.DataProcess
 
 		public Device GetSampler()
 		{
-			Device ret = GetDevice(DeviceType.AutoSampler);
-			return ret;
+			return GetDevice(DeviceType.AutoSampler);
 		}
 
 		public Device GetAnalogIn(int number)
@@ -364,8 +362,7 @@ namespace GARVOVAN.Profile.Utilities.DataProcess
 
 		public Device GetSamples()
 		{
-			Device ret = GetDevice(DeviceType.AutoSampler);
-			return ret;
+			return GetDevice(DeviceType.AutoSampler);
 		}
 
 		public Device GetAccumulator(int number)

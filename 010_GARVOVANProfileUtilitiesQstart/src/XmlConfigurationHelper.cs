@@ -55,8 +55,7 @@ namespace GARVOVAN.Profile.Utilities.Qstart
         public static Device GetDevice(Core.DeviceType type, Monitor mon)
         {
             List<Device> devices = GetDevices(mon);
-            Device found = (from d in devices where d.Type==type select d).FirstOrDefault();
-            return found;
+            return (from d in devices where d.Type==type select d).FirstOrDefault();
         }
 
         /// <summary>

@@ -247,8 +247,7 @@ namespace GARVOVAN.Profile.Utilities.Communications.Devices
             {
                 // Returns what the stream delivered, which can be fewer than NumBytesToRead when
                 // the read timeout expires first. Throws if Connect has not been called.
-                int bytesRead = this.stream.Read(Buffer, Offset, NumBytesToRead);
-                return bytesRead;
+                return this.stream.Read(Buffer, Offset, NumBytesToRead);
             }
             catch (Exception e)
             {

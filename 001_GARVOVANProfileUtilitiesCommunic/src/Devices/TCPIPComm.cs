@@ -524,8 +524,7 @@ namespace GARVOVAN.Profile.Utilities.Communications.Devices
 									}
 									// With a blocking socket this normally sends everything, but
 									// callers should still check the returned count.
-									int nBytesSent = socket.Send(message, offset, bytesToSend, SocketFlags.None);
-									return nBytesSent;
+									return socket.Send(message, offset, bytesToSend, SocketFlags.None);
 								}
 								catch(Exception ex)
 								{

@@ -226,8 +226,7 @@ namespace GARVOVAN.Profile.Utilities.Communications.Protocol
    DateTime epoch = new DateTime(1970, 1, 1);
    TimeSpan t = dt - epoch;
    // Seconds since 1970-01-01 with no time-zone adjustment; the int cast overflows after 2038.
-   int tme = (int)t.TotalSeconds;
-   return tme;
+   return (int)t.TotalSeconds;
   }
  }
 }
