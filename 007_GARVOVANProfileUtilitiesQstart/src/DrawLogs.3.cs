@@ -125,17 +125,17 @@ namespace GARVOVAN.Profile.Utilities.Qstart
 			{
 				if( arr.Length == 1 )
 				{
-					float i32 = collectLog.PipeHeight[0];
-					string str = GetValueString( Units.HeightTwo, mResourceManager.GetString( "strInstallHeight" ), i32 );
+					float installSize = collectLog.PipeHeight[0];
+					string str = GetValueString( Units.HeightTwo, mResourceManager.GetString( "strInstallHeight" ), installSize );
 
 					ev.Graphics.DrawString( str, fontRegular, black, centerTextOffsetX_2, nextY, formatNear );
 
-					i32 = collectLog.PipeWidth[0];
+					installSize = collectLog.PipeWidth[0];
 
 					// A width of 0 means no width is printed, so the column stays blank.
-					if( i32 != 0 )
+					if( installSize != 0 )
 					{
-						str = GetValueString( Units.HeightTwo, mResourceManager.GetString( "strInstallWidth" ), i32 );
+						str = GetValueString( Units.HeightTwo, mResourceManager.GetString( "strInstallWidth" ), installSize );
 
 						ev.Graphics.DrawString( str, fontRegular, black, centerTextOffsetX_3, nextY, formatNear );
 					}
@@ -149,16 +149,16 @@ namespace GARVOVAN.Profile.Utilities.Qstart
 
 					for( short n = 0; n < 2; n ++ )
 					{
-						float i32 = collectLog.PipeHeight[n];
-						string str = GetValueString( Units.HeightTwo, string.Format( "{0} {1}", mResourceManager.GetString( "strInstallHeight" ), n + 1 ), i32 );
+						float installSize = collectLog.PipeHeight[n];
+						string str = GetValueString( Units.HeightTwo, string.Format( "{0} {1}", mResourceManager.GetString( "strInstallHeight" ), n + 1 ), installSize );
 
 						ev.Graphics.DrawString( str, fontRegular, black, centerTextOffsetX_2, nextY, formatNear );
 
-						i32 = collectLog.PipeWidth[n];
+						installSize = collectLog.PipeWidth[n];
 
-						if( i32 != 0 )
+						if( installSize != 0 )
 						{
-							str = GetValueString( Units.HeightTwo, string.Format( "{0} {1}", mResourceManager.GetString( "strInstallWidth" ), n + 1 ), i32 );
+							str = GetValueString( Units.HeightTwo, string.Format( "{0} {1}", mResourceManager.GetString( "strInstallWidth" ), n + 1 ), installSize );
 
 							ev.Graphics.DrawString( str, fontRegular, black, centerTextOffsetX_3, nextY, formatNear );
 						}

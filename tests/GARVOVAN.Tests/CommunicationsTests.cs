@@ -266,8 +266,13 @@ namespace GARVOVAN.Tests
 			public void Listen(string Port, AcceptDelegate acceptDelegate) { }
 			public void StopListen() { }
 			public ConnectionType GetConnectionType() { return ConnectionType.Ethernet; }
-			public void SetTimeouts(int a, int b, int c, int d, int e) { }
-			public void GetTimeouts(out int a, out int b, out int c, out int d, out int e) { a = b = c = d = e = 0; }
+			public void SetTimeouts(int ReadIntervalTimeout, int ReadTotalTimeoutMultiplier, int ReadTotalTimeoutConstant,
+				int WriteTotalTimeoutMultiplier, int WriteTotalTimeoutConstant) { }
+			public void GetTimeouts(out int ReadIntervalTimeout, out int ReadTotalTimeoutMultiplier, out int ReadTotalTimeoutConstant,
+				out int WriteTotalTimeoutMultiplier, out int WriteTotalTimeoutConstant)
+			{
+				ReadIntervalTimeout = ReadTotalTimeoutMultiplier = ReadTotalTimeoutConstant = WriteTotalTimeoutMultiplier = WriteTotalTimeoutConstant = 0;
+			}
 			public string GetIpPort() { return ""; }
 		}
 	}
