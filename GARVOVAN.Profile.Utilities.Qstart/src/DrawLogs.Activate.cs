@@ -570,14 +570,14 @@ namespace GARVOVAN.Profile.Utilities.Qstart
         if (monitor.Installations.Count == 1)
         {
           // One installation uses the first pipe entry. The width prints only when it is not zero.
-          float installHeight = collectLog.PipeHeight[0];
-          string strData = this.GetValueString(Units.Distance, mResourceManager.GetString("strInstallHeight"), installHeight);
+          float installSize = collectLog.PipeHeight[0];
+          string strData = this.GetValueString(Units.Distance, mResourceManager.GetString("strInstallHeight"), installSize);
           DrawString(ev, strData, this.fontRegular, this.black, this.centerTextOffsetX_2, offsetY, formatNear);
 
-          installHeight = collectLog.PipeWidth[0];
-          if (installHeight != 0)
+          installSize = collectLog.PipeWidth[0];
+          if (installSize != 0)
           {
-            strData = this.GetValueString(Units.Distance, mResourceManager.GetString("strInstallWidth"), installHeight);
+            strData = this.GetValueString(Units.Distance, mResourceManager.GetString("strInstallWidth"), installSize);
             DrawString(ev, strData, this.fontRegular, this.black, this.centerTextOffsetX_3, offsetY, formatNear);
           }
         }
@@ -589,14 +589,14 @@ namespace GARVOVAN.Profile.Utilities.Qstart
 
           for (short i = 0; i < 2; i++)
           {
-            float installHeight = collectLog.PipeHeight[i];
-            string strData = this.GetValueString(Units.Distance, string.Format("{0} {1}", mResourceManager.GetString("strInstallHeight"), i + 1), installHeight);
+            float installSize = collectLog.PipeHeight[i];
+            string strData = this.GetValueString(Units.Distance, string.Format("{0} {1}", mResourceManager.GetString("strInstallHeight"), i + 1), installSize);
             DrawString(ev, strData, this.fontRegular, this.black, this.centerTextOffsetX_2, offsetY, formatNear);
 
-            installHeight = collectLog.PipeWidth[i];
-            if (installHeight != 0)
+            installSize = collectLog.PipeWidth[i];
+            if (installSize != 0)
             {
-              strData = this.GetValueString(Units.Distance, string.Format("{0} {1}", this.mResourceManager.GetString("strInstallWidth"), i + 1), installHeight);
+              strData = this.GetValueString(Units.Distance, string.Format("{0} {1}", this.mResourceManager.GetString("strInstallWidth"), i + 1), installSize);
               DrawString(ev, strData, this.fontRegular, this.black, this.centerTextOffsetX_3, offsetY, formatNear);
             }
 
