@@ -866,7 +866,7 @@ namespace GARVOVAN.Profile.Utilities.Core
         ProfilerFlow = FlowLoss1,
         Average = FlowLoss2,
 
-        // Flow devices: 008's TritonFlow takes Flow and Flow + 1.
+        // Flow devices: XmlConfiguration's TritonFlow takes Flow and Flow + 1.
         Flow = 260,
         FlowShark = 261,
         TritonFlow = Flow,

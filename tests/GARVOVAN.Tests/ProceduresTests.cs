@@ -10,7 +10,7 @@ using Xunit;
 namespace GARVOVAN.Tests
 {
 	/// <summary>
-	/// The sensor readers of part 006 against the monitor stand-in over TCP loopback: each reader's
+	/// The sensor readers of the Procedures assembly against the monitor stand-in over TCP loopback: each reader's
 	/// results hold what the monitor reports for the sensor, with the device's offsets applied.
 	/// The stand-in's readings drift slowly with its clock, hence the three-decimal comparisons.
 	/// </summary>
