@@ -57,6 +57,14 @@ namespace GARVOVAN.Tests
 			return Process.Start(new ProcessStartInfo(program, arguments) { UseShellExecute = false, RedirectStandardOutput = true });
 		}
 
+		/// <summary>Starts a socat pseudo-terminal pair for the cable, the monitor's end dir/mon and the PC's dir/pc, and waits for the PC's end.</summary>
+		public static Process StartCable(string dir)
+		{
+			Process socat = Start("socat", string.Format("pty,raw,echo=0,link={0}/mon pty,raw,echo=0,link={0}/pc", dir));
+			for (int i = 0; i < 50 && !File.Exists(dir + "/pc"); i++) System.Threading.Thread.Sleep(100);
+			return socat;
+		}
+
 		public Connection Connect(int serialNumber)
 		{
 			Connection conn = new Connection();
@@ -120,9 +128,8 @@ namespace GARVOVAN.Tests
 		{
 			string dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
 			Directory.CreateDirectory(dir);
-			using (Process socat = MonitorFixture.Start("socat", string.Format("pty,raw,echo=0,link={0}/mon pty,raw,echo=0,link={0}/pc", dir)))
+			using (Process socat = MonitorFixture.StartCable(dir))
 			{
-				for (int i = 0; i < 50 && !File.Exists(dir + "/pc"); i++) System.Threading.Thread.Sleep(100);
 				using (MonitorFixture serial = new MonitorFixture(dir + "/mon"))
 				{
 					Connection conn = new Connection();
@@ -140,9 +147,8 @@ namespace GARVOVAN.Tests
 		{
 			string dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
 			Directory.CreateDirectory(dir);
-			using (Process socat = MonitorFixture.Start("socat", string.Format("pty,raw,echo=0,link={0}/mon pty,raw,echo=0,link={0}/pc", dir)))
+			using (Process socat = MonitorFixture.StartCable(dir))
 			{
-				for (int i = 0; i < 50 && !File.Exists(dir + "/pc"); i++) System.Threading.Thread.Sleep(100);
 				// The adapter refuses the first ATC and takes the next; ATP answers DATA, anything else OK.
 				new System.Threading.Thread(() =>
 				{

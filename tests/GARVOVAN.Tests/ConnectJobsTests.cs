@@ -78,9 +78,8 @@ namespace GARVOVAN.Tests
 		{
 			string dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
 			Directory.CreateDirectory(dir);
-			using (Process socat = MonitorFixture.Start("socat", string.Format("pty,raw,echo=0,link={0}/mon pty,raw,echo=0,link={0}/pc", dir)))
+			using (Process socat = MonitorFixture.StartCable(dir))
 			{
-				for (int i = 0; i < 50 && !File.Exists(dir + "/pc"); i++) System.Threading.Thread.Sleep(100);
 				using (MonitorFixture serial = new MonitorFixture(dir + "/mon"))
 				{
 					bool connected = false;
