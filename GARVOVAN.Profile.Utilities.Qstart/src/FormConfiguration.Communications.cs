@@ -49,9 +49,9 @@ namespace GARVOVAN.Profile.Utilities.Qstart
      {
       case MonitorType.TritonPlus:
        // The first character of PromVersion is skipped and the rest is parsed as a number with a
-       // point for decimals, whatever the PC's culture. For example, a remainder of "6.50" gives 6.50, which is at least 6.44,
-       // so clearing data is offered. A remainder that is not numeric throws, and the outer catch
-       // reports it.
+       // point for decimals, whatever the PC's culture. For example, a remainder of "6.50" gives
+       // 6.50, which is at least 6.44, so clearing data is offered. A remainder that is not
+       // numeric throws, and the outer catch reports it.
        clearData = Convert.ToSingle(info2.PromVersion.Substring(1), System.Globalization.CultureInfo.InvariantCulture) >= 6.44F;
        
        DeactivateEcho(loc);

@@ -397,7 +397,8 @@ namespace GARVOVAN.Profile.Utilities.Qstart
                 throw new Exception("ECHO monitors currently support pipe installations only.  Please configure a pipe installation.");
             }
 
-            // Devices returns a new list, so appending point 2's devices leaves point 1's list as it is.
+            // Devices returns a new list, so appending point 2's devices leaves point 1's list as
+            // it is.
             List<Device> devices = monPtConfig1.Devices;
             devices.AddRange(monPtConfig2.Devices);
 
