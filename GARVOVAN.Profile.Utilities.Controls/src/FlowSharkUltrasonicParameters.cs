@@ -364,9 +364,7 @@ namespace GARVOVAN.Profile.Utilities.Controls
 				unitsItemDepthOffset.Value = x.DepthOffset;
 				unitsItemScrubbingWindow.Value = x.ScrubbingWindow;
 				unitsItemTemperatureOffset.Value = x.TemperatureOffset;
-				// The refire box is filled from the device's UseDefaults value, not from a refire
-				// setting.
-				checkBoxRefireEnable.Checked = x.UseDefaults;
+				checkBoxRefireEnable.Checked = x.RefireEnable;
 				// Forcing auto blanking also zeroes and disables the override field through its
 				// CheckedChanged handler.
 				checkBoxBlankingAuto.Checked = true;
