@@ -459,10 +459,12 @@ namespace GARVOVAN.Profile.Utilities.Qstart
             switch (dev.Type)
             {
                 case DeviceTypes.Device8kAdvanced1c:
-                case DeviceTypes.Device8kAdvanced3c:
                 case DeviceTypes.Device8kSmartCombo1A:
-                case DeviceTypes.Device8kSmartCombo3A:
                     enabled = ((Device8kCombo1) dev.Description).PressureEnable;
+                    break;
+                case DeviceTypes.Device8kAdvanced3c:
+                case DeviceTypes.Device8kSmartCombo3A:
+                    enabled = ((Device8kProfiler) dev.Description).PressureEnable;
                     break;
                 default:
                     break;
