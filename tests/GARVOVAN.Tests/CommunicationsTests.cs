@@ -216,6 +216,17 @@ namespace GARVOVAN.Tests
 			Assert.Equal(days, new HolidayTable(new HolidayTable(days).GetAsByteArray(), 0).Holidays);
 		}
 
+		[Fact]
+		public void PipeCurveDataReadsLastAndExpectedVelocity()
+		{
+			byte[] block = new byte[520];
+			BitConverter.GetBytes(1.5f).CopyTo(block, 512);
+			BitConverter.GetBytes(2.25f).CopyTo(block, 516);
+			PipeCurveData curve = new PipeCurveData(block, 0);
+			Assert.Equal(1.5f, curve.LastVelocity);
+			Assert.Equal(2.25f, curve.ExpectedVelocity);
+		}
+
 		[Theory]
 		[InlineData("crc", YappErr.BadCrc)]
 		[InlineData("nak", YappErr.MaximumNak)]

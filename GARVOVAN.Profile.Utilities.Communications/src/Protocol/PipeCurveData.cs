@@ -34,7 +34,8 @@ namespace GARVOVAN.Profile.Utilities.Communications.Protocol
         {
             // The block holds four tables of 32 floats, each 128 bytes long: average velocity at
             // 0, segment counter at 128, interpreted velocity at 256 and depth at 384. Data must
-            // hold at least Offset + 512 bytes.
+            // hold at least Offset + 512 bytes; the last and expected velocity floats at 512 and
+            // 516 are read only when Data holds them.
             for (int i = 0; i < 32; i++)
             {
                 avgVel[i] = BitConverter.ToSingle(Data, i * 4 + Offset);
@@ -42,6 +43,11 @@ namespace GARVOVAN.Profile.Utilities.Communications.Protocol
                 segCtr[i] = BitConverter.ToSingle(Data, ((i + 32) * 4) + Offset);
                 interpVel[i] = BitConverter.ToSingle(Data, ((i + 64) * 4) + Offset);
                 dpthTable[i] = BitConverter.ToSingle(Data, ((i + 96) * 4) + Offset);
+            }
+            if (Data.Length >= Offset + 520)
+            {
+                lastVel = BitConverter.ToSingle(Data, 512 + Offset);
+                expectedVel = BitConverter.ToSingle(Data, 516 + Offset);
             }
         }
 
@@ -58,8 +64,8 @@ namespace GARVOVAN.Profile.Utilities.Communications.Protocol
         public byte[] GetAsByteArray()
         {
             // 520 bytes are four 128-byte tables followed by the last and expected velocity floats
-            // at 512 and 516. The constructor never reads those two values, so they are written as
-            // 0 unless set some other way.
+            // at 512 and 516. Those two are 0 unless this instance was read from a block that
+            // holds them.
             byte[] result = new byte[520];
             for (int i = 0; i < 32; i++)
             {
