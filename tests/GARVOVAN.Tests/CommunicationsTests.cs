@@ -143,6 +143,28 @@ namespace GARVOVAN.Tests
 		}
 
 		[Fact]
+		public void ModemDialsTheNumberGivenToConnect()
+		{
+			string dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+			Directory.CreateDirectory(dir);
+			using (Process socat = MonitorFixture.StartCable(dir))
+			{
+				using (MonitorFixture serial = new MonitorFixture(dir + "/mon"))
+				{
+					List<string> sent = new List<string>();
+					DataModem modem = new DataModem(dir + "/pc", "5550100", null,
+						(isRead, count, error, message) => { if (!isRead) sent.Add(System.Text.Encoding.ASCII.GetString(message, 0, count)); }, null);
+					modem.ScriptFolder = dir;
+					modem.Connect("5550199");
+					Assert.Contains("ATDT5550199\r\n", sent);
+					modem.Disconnect();
+				}
+				socat.Kill();
+			}
+			Directory.Delete(dir, true);
+		}
+
+		[Fact]
 		public void BluetoothPairingIsSentAgainWhenTheAdapterAnswersError()
 		{
 			string dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));

@@ -2084,7 +2084,7 @@ namespace GARVOVAN.Profile.Utilities.Communications.Devices
     /// </summary>
     public void CallMonitor(String connectString)
     {
-      string phoneNumberStr = connectString;
+      phoneNumber = connectString;
 
       //throws an exception if there is an error on the dial
       if (ModemModelString == string.Empty)
