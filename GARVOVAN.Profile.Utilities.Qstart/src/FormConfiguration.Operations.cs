@@ -579,8 +579,8 @@ namespace GARVOVAN.Profile.Utilities.Qstart
         }
 
         /// <summary>
-        /// Encodes the .bin file, uploads it into the location's folder on the first FTP server,
-        /// and then schedules it in that folder's task list.
+        /// Encodes the .bin or .im file, uploads it into the location's folder on the first FTP
+        /// server, and then schedules it in that folder's task list.
         /// </summary>
         private void UpgradeEchoFirmwareFtp(string firmware)
         {
@@ -613,7 +613,7 @@ namespace GARVOVAN.Profile.Utilities.Qstart
                 //check for valid file
                 string extension = Path.GetExtension(firmware);
 
-                if (string.Compare(extension, ".bin", true) == 0)
+                if ((string.Compare(extension, ".bin", true) == 0) || (string.Compare(extension, ".im", true) == 0))
                 {
                     SetStatus(resourceManager.GetString("strFirmwareUploading"));
 

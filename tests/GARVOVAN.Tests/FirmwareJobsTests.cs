@@ -147,8 +147,9 @@ namespace GARVOVAN.Tests
 		public void UpgradeOverFtpUploadsTheEncodedFirmwareAndQueuesItOnceInTheTaskList()
 		{
 			string root = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName(), "up", "SITE1")).Parent.Parent.FullName;
-			string first = Path.Combine(root, "echo_v920.bin"), second = Path.Combine(root, "echo_v930.bin");
+			string first = Path.Combine(root, "echo_v920.bin"), second = Path.Combine(root, "echo_v930.bin"), image = Path.Combine(root, "triton_v660.im");
 			File.WriteAllText(first, "V9.20");
+			File.WriteAllText(image, "V6.60");
 			File.WriteAllText(second, "V9.30");
 			TcpListener free = new TcpListener(IPAddress.Loopback, 0);
 			free.Start();
@@ -170,6 +171,9 @@ namespace GARVOVAN.Tests
 				}
 				WithMainWindow((form, loc) =>
 				{
+					// A Triton+ is offered .im files; they go up under the same name.
+					Call(form, "UpgradeEchoFirmwareFtp", image);
+					Assert.Equal("56362E3630", File.ReadAllText(Path.Combine(root, "up", "SITE1", "SITE1_bin.encode")));
 					Call(form, "UpgradeEchoFirmwareFtp", first);
 					Call(form, "UpgradeEchoFirmwareFtp", second);
 				}, (mon, pipe) =>
