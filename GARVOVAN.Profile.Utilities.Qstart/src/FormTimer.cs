@@ -88,17 +88,26 @@ namespace GARVOVAN.Profile.Utilities.Qstart
             cancel = true;
         }
 
+		private void FormTimer_FormClosing(object sender, System.Windows.Forms.FormClosingEventArgs e)
+		{
+			// However the dialog closes (Cancel, the close box, or the countdown's end), the
+			// worker makes no further call on it.
+			cancel = true;
+		}
+
 		// This method is called from a Thread.  Do not call GUI controls directly!!
 		private void TimerThread()
 		{
 			// cancel is read only between one-second sleeps, so the loop can run up to a second
-			// after Cancel is pressed.
+			// after the dialog closes; it then ends without another call on the closed form.
 			for (int i = 0; i < timer && !cancel; i++)
 			{
 				System.Threading.Thread.Sleep(1000);
-				IncrementProgressBar();
+				if (!cancel)
+					IncrementProgressBar();
 			}
-			CloseForm();
+			if (!cancel)
+				CloseForm();
 		}
 
 		// This method is called from a Thread.  Do not call GUI controls directly!!
@@ -181,6 +190,7 @@ namespace GARVOVAN.Profile.Utilities.Qstart
             this.Name = "FormTimer";
             this.Text = "Cancel Action";
             this.Load += new System.EventHandler(this.FormTimer_Load);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.FormTimer_FormClosing);
             this.groupBoxProgress.ResumeLayout(false);
             this.ResumeLayout(false);
 		}

@@ -27,6 +27,27 @@ namespace GARVOVAN.Tests
 			});
 		}
 
+		[Fact]
+		public void ClosingTheActivateCountdownMidCountLeavesItCancelled()
+		{
+			using (FormTimer countdown = new FormTimer("Cancel Activate", "Activate", 3))
+			using (Timer close = new Timer { Interval = 1500 })
+			{
+				// The close box, between two ticks of the countdown.
+				close.Tick += (s, e) => { close.Stop(); countdown.Close(); };
+				close.Start();
+				Assert.Equal(DialogResult.Cancel, countdown.ShowDialog());
+				// A handle again, so that a late call of the worker shows here instead of throwing on its thread.
+				Assert.NotEqual(IntPtr.Zero, countdown.Handle);
+				ProgressBar bar = Find<ProgressBar>(countdown);
+				int value = bar.Value;
+				for (DateTime end = DateTime.Now.AddSeconds(2.5); DateTime.Now < end; System.Threading.Thread.Sleep(20))
+					Application.DoEvents();
+				Assert.Equal(value, bar.Value);
+				Assert.Equal(DialogResult.Cancel, countdown.DialogResult);
+			}
+		}
+
 		static T Find<T>(Control parent) where T : Control
 		{
 			return parent.Controls.OfType<T>().FirstOrDefault()
