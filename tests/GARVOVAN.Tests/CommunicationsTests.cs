@@ -65,6 +65,22 @@ namespace GARVOVAN.Tests
 			return socat;
 		}
 
+		/// <summary>Runs body with the stand-in on a new cable (see StartCable) in a new folder, given as dir.</summary>
+		public static void OnCable(Action<string, MonitorFixture> body)
+		{
+			string dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+			Directory.CreateDirectory(dir);
+			using (Process socat = StartCable(dir))
+			{
+				using (MonitorFixture serial = new MonitorFixture(dir + "/mon"))
+				{
+					body(dir, serial);
+				}
+				socat.Kill();
+			}
+			Directory.Delete(dir, true);
+		}
+
 		public Connection Connect(int serialNumber)
 		{
 			Connection conn = new Connection();
@@ -126,42 +142,28 @@ namespace GARVOVAN.Tests
 		[Fact]
 		public void ConnectsOverASerialLinkThroughAPseudoTerminalPair()
 		{
-			string dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
-			Directory.CreateDirectory(dir);
-			using (Process socat = MonitorFixture.StartCable(dir))
+			MonitorFixture.OnCable((dir, serial) =>
 			{
-				using (MonitorFixture serial = new MonitorFixture(dir + "/mon"))
-				{
-					Connection conn = new Connection();
-					Assert.Equal(ConnectResult.Success, conn.Connect(ConnectionType.Serial, 8000, 0, MonitorFixture.SerialNumber, null, dir + "/pc", true));
-					Assert.Equal("8000", conn.YappComm.GetInitializationInfo(false).ModelNumber);
-					conn.HangUp();
-				}
-				socat.Kill();
-			}
-			Directory.Delete(dir, true);
+				Connection conn = new Connection();
+				Assert.Equal(ConnectResult.Success, conn.Connect(ConnectionType.Serial, 8000, 0, MonitorFixture.SerialNumber, null, dir + "/pc", true));
+				Assert.Equal("8000", conn.YappComm.GetInitializationInfo(false).ModelNumber);
+				conn.HangUp();
+			});
 		}
 
 		[Fact]
 		public void ModemDialsTheNumberGivenToConnect()
 		{
-			string dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
-			Directory.CreateDirectory(dir);
-			using (Process socat = MonitorFixture.StartCable(dir))
+			MonitorFixture.OnCable((dir, serial) =>
 			{
-				using (MonitorFixture serial = new MonitorFixture(dir + "/mon"))
-				{
-					List<string> sent = new List<string>();
-					DataModem modem = new DataModem(dir + "/pc", "5550100", null,
-						(isRead, count, error, message) => { if (!isRead) sent.Add(System.Text.Encoding.ASCII.GetString(message, 0, count)); }, null);
-					modem.ScriptFolder = dir;
-					modem.Connect("5550199");
-					Assert.Contains("ATDT5550199\r\n", sent);
-					modem.Disconnect();
-				}
-				socat.Kill();
-			}
-			Directory.Delete(dir, true);
+				List<string> sent = new List<string>();
+				DataModem modem = new DataModem(dir + "/pc", "5550100", null,
+					(isRead, count, error, message) => { if (!isRead) sent.Add(System.Text.Encoding.ASCII.GetString(message, 0, count)); }, null);
+				modem.ScriptFolder = dir;
+				modem.Connect("5550199");
+				Assert.Contains("ATDT5550199\r\n", sent);
+				modem.Disconnect();
+			});
 		}
 
 		[Fact]

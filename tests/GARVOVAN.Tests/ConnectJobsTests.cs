@@ -76,33 +76,26 @@ namespace GARVOVAN.Tests
 		[Fact]
 		public void ConnectOverASerialPortAsksWhichIdIsRightAndGivesTheMonitorTheLocations()
 		{
-			string dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
-			Directory.CreateDirectory(dir);
-			using (Process socat = MonitorFixture.StartCable(dir))
+			MonitorFixture.OnCable((dir, serial) =>
 			{
-				using (MonitorFixture serial = new MonitorFixture(dir + "/mon"))
+				bool connected = false;
+				WithMainWindow(dir + "/pc", form =>
 				{
-					bool connected = false;
-					WithMainWindow(dir + "/pc", form =>
-					{
-						MonitorConfiguration monConfig = Field<MonitorConfiguration>(form, "monConfig");
-						monConfig.LocationName = "SITE1";
-						monConfig.SerialNumber = 8099;
-						monConfig.Connect = ConnectionType.Serial;
-						Field<MonitoringPointConfiguration>(form, "monPtConfig1").Devices.OfType<EchoClock>().Single().TimeZone = "Pacific/Niue";
-						connected = (bool)Call(form, "Connect");
-					}, (form, user, shown) =>
-					{
-						Assert.Equal(new[] { "The monitor answered with ID 8012,\nbut the location's serial number is 8099. Mismatch Monitor Mismatch Lif Mismatch Hangup" }, shown);
-						Assert.True(connected);
-						Assert.True(File.Exists(Path.Combine(user, "LOG", "pcBUG.TXT")));
-						Call(form, "Hangup");
-					});
-					Assert.Equal(ConnectResult.Success, new Connection().Connect(ConnectionType.Ethernet, 8000, 0, 8099, "127.0.0.1:" + serial.Port, null, true));
-				}
-				socat.Kill();
-			}
-			Directory.Delete(dir, true);
+					MonitorConfiguration monConfig = Field<MonitorConfiguration>(form, "monConfig");
+					monConfig.LocationName = "SITE1";
+					monConfig.SerialNumber = 8099;
+					monConfig.Connect = ConnectionType.Serial;
+					Field<MonitoringPointConfiguration>(form, "monPtConfig1").Devices.OfType<EchoClock>().Single().TimeZone = "Pacific/Niue";
+					connected = (bool)Call(form, "Connect");
+				}, (form, user, shown) =>
+				{
+					Assert.Equal(new[] { "The monitor answered with ID 8012,\nbut the location's serial number is 8099. Mismatch Monitor Mismatch Lif Mismatch Hangup" }, shown);
+					Assert.True(connected);
+					Assert.True(File.Exists(Path.Combine(user, "LOG", "pcBUG.TXT")));
+					Call(form, "Hangup");
+				});
+				Assert.Equal(ConnectResult.Success, new Connection().Connect(ConnectionType.Ethernet, 8000, 0, 8099, "127.0.0.1:" + serial.Port, null, true));
+			});
 		}
 
 		[Fact]
